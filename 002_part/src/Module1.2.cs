@@ -1,0 +1,845 @@
+using System.Management;
+using Microsoft.VisualC;
+using ATL;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Each DDV_MaxChars follows the DDX_Text of the same field, so a failed length check refers to
+    /// that control. Keep each pair together when reordering.
+    /// </summary>
+    internal static unsafe void CNotificationsSetupDlg_DoDataExchange(CNotificationsSetupDlg* dialog, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1200, (CWnd*)((byte*)dialog + 120));
+        DDX_Check(pDX, 1200, (int*)((byte*)dialog + 204));
+        DDX_Control(pDX, 1077, (CWnd*)((byte*)dialog + 208));
+        bh* text1 = (bh*)((byte*)dialog + 292);
+        DDX_Text(pDX, 1077, text1);
+        // Limits control 1077 to 2 characters.
+        DDV_MaxChars(pDX, text1, 2);
+        DDX_Control(pDX, 1182, (CWnd*)((byte*)dialog + 296));
+        bh* text2 = (bh*)((byte*)dialog + 380);
+        DDX_Text(pDX, 1182, text2);
+        DDV_MaxChars(pDX, text2, 2);
+        DDX_Control(pDX, 1201, (CWnd*)((byte*)dialog + 384));
+        DDX_Check(pDX, 1201, (int*)((byte*)dialog + 468));
+        DDX_Control(pDX, 1203, (CWnd*)((byte*)dialog + 472));
+        DDX_Check(pDX, 1203, (int*)((byte*)dialog + 556));
+        DDX_Control(pDX, 1206, (CWnd*)((byte*)dialog + 648));
+        DDX_Check(pDX, 1206, (int*)((byte*)dialog + 732));
+        DDX_Control(pDX, 1204, (CWnd*)((byte*)dialog + 736));
+        DDX_Check(pDX, 1204, (int*)((byte*)dialog + 820));
+        DDX_Control(pDX, 1205, (CWnd*)((byte*)dialog + 912));
+        DDX_Check(pDX, 1205, (int*)((byte*)dialog + 996));
+        DDX_Control(pDX, 1207, (CWnd*)((byte*)dialog + 1000));
+        DDX_Check(pDX, 1207, (int*)((byte*)dialog + 1084));
+        DDX_Control(pDX, 1211, (CWnd*)((byte*)dialog + 1264));
+        DDX_Check(pDX, 1211, (int*)((byte*)dialog + 1348));
+        DDX_Control(pDX, 1209, (CWnd*)((byte*)dialog + 1088));
+        DDX_Check(pDX, 1209, (int*)((byte*)dialog + 1172));
+        DDX_Control(pDX, 1210, (CWnd*)((byte*)dialog + 1176));
+        DDX_Check(pDX, 1210, (int*)((byte*)dialog + 1260));
+        DDX_Control(pDX, 1208, (CWnd*)((byte*)dialog + 560));
+        DDX_Check(pDX, 1208, (int*)((byte*)dialog + 644));
+        DDX_Control(pDX, 1212, (CWnd*)((byte*)dialog + 1352));
+        DDX_Check(pDX, 1212, (int*)((byte*)dialog + 1436));
+        DDX_Control(pDX, 1214, (CWnd*)((byte*)dialog + 1440));
+        DDX_Check(pDX, 1214, (int*)((byte*)dialog + 1524));
+        DDX_Control(pDX, 1323, (CWnd*)((byte*)dialog + 1528));
+        DDX_Text(pDX, 1323, (bh*)((byte*)dialog + 1612));
+        DDX_Control(pDX, 1202, (CWnd*)((byte*)dialog + 1616));
+        DDX_Check(pDX, 1202, (int*)((byte*)dialog + 1700));
+        DDX_Control(pDX, 1322, (CWnd*)((byte*)dialog + 1704));
+        DDX_Text(pDX, 1322, (bh*)((byte*)dialog + 1788));
+        DDX_Control(pDX, 1327, (CWnd*)((byte*)dialog + 824));
+        bh* text3 = (bh*)((byte*)dialog + 908);
+        DDX_Text(pDX, 1327, text3);
+        DDV_MaxChars(pDX, text3, 2);
+        DDX_Control(pDX, 1369, (CWnd*)((byte*)dialog + 1792));
+        DDX_Check(pDX, 1369, (int*)((byte*)dialog + 1876));
+        DDX_Control(pDX, 1183, (CWnd*)((byte*)dialog + 1880));
+        bh* text4 = (bh*)((byte*)dialog + 1964);
+        DDX_Text(pDX, 1183, text4);
+        // Control 1183 accepts 1 character.
+        DDV_MaxChars(pDX, text4, 1);
+    }
+
+    internal static unsafe CRuntimeClass* CNotificationsSetupDlg_GetThisClass() => CDialog_GetThisClass();
+
+    /// <summary>
+    /// The two date-time controls fill the CTime members at +212 and +316. The text fields limited
+    /// to 2, 5, 3 and 5 characters are checked right after their exchange.
+    /// </summary>
+    internal static unsafe void CPeriodicPositionTimeInputDlg_DoDataExchange(CPeriodicPositionTimeInputDlg* dialog, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1314, (CWnd*)((byte*)dialog + 116));
+        DDX_DateTimeCtrl(pDX, 1314, (CTime*)((byte*)dialog + 212));
+        DDX_Control(pDX, 1315, (CWnd*)((byte*)dialog + 220));
+        DDX_DateTimeCtrl(pDX, 1315, (CTime*)((byte*)dialog + 316));
+        DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 324));
+        bh* text1 = (bh*)((byte*)dialog + 408);
+        DDX_Text(pDX, 1066, text1);
+        DDV_MaxChars(pDX, text1, 2);
+        DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 412));
+        bh* text2 = (bh*)((byte*)dialog + 496);
+        DDX_Text(pDX, 1067, text2);
+        DDV_MaxChars(pDX, text2, 5);
+        DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 500));
+        DDX_Text(pDX, 1068, (bh*)((byte*)dialog + 584));
+        DDX_Control(pDX, 1069, (CWnd*)((byte*)dialog + 588));
+        bh* text3 = (bh*)((byte*)dialog + 672);
+        DDX_Text(pDX, 1069, text3);
+        DDV_MaxChars(pDX, text3, 3);
+        DDX_Control(pDX, 1070, (CWnd*)((byte*)dialog + 676));
+        bh* text4 = (bh*)((byte*)dialog + 760);
+        DDX_Text(pDX, 1070, text4);
+        DDV_MaxChars(pDX, text4, 5);
+        DDX_Control(pDX, 1071, (CWnd*)((byte*)dialog + 764));
+        DDX_Text(pDX, 1071, (bh*)((byte*)dialog + 848));
+        DDX_Control(pDX, 1083, (CWnd*)((byte*)dialog + 852));
+        DDX_Text(pDX, 1083, (bh*)((byte*)dialog + 936));
+        DDX_Control(pDX, 1086, (CWnd*)((byte*)dialog + 940));
+        DDX_Text(pDX, 1086, (bh*)((byte*)dialog + 1024));
+    }
+
+    internal static unsafe AFX_MSGMAP* CPeriodicPositionTimeInputDlg_GetMessageMap(CPeriodicPositionTimeInputDlg* dialog) => CPeriodicPositionTimeInputDlg_GetThisMessageMap();
+
+    /// <summary>
+    /// Returns 1 only if both time checks return non-zero and all eight text fields are non-empty.
+    /// The time checks run first on every call. Once any check fails, the remaining checks are
+    /// skipped.
+    /// </summary>
+    internal static unsafe int CPeriodicPositionTimeInputDlg_IsInputComplete(CPeriodicPositionTimeInputDlg* dialog)
+    {
+        int num = 1;
+        if (CPeriodicPositionTimeInputDlg_StartTime_ExitOnNonCompliantInput(dialog) == 0 ||
+            CPeriodicPositionTimeInputDlg_EndTime_ExitOnNonCompliantInput(dialog) == 0 ||
+            CString_IsEmpty((bm*)((byte*)dialog + 408)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 496)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 584)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 672)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 760)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 848)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 936)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1024)))
+        {
+            num = 0;
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// Moves focus to the control at +588, which is bound to ID 1069.
+    /// </summary>
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillfocusEditEndfreqsec(CPeriodicPositionTimeInputDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 588));
+    }
+
+    /// <summary>
+    /// Moves focus to the control at +852, which is bound to ID 1083.
+    /// </summary>
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillfocusEditStartfreqsec(CPeriodicPositionTimeInputDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 852));
+    }
+
+    /// <summary>
+    /// UpdateData(TRUE) first pulls every field from the controls. Then the start-time control is
+    /// read into the CTime at +212. *pResult is set to 0 for the notification.
+    /// </summary>
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillfocusStarttime(CPeriodicPositionTimeInputDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
+    {
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)dialog, 1314), (CTime*)((byte*)dialog + 212));
+        *pResult = 0;
+    }
+
+    /// <summary>
+    /// Same as the start-time handler, for control 1315 and the CTime at +316.
+    /// </summary>
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillFocussStoptime(CPeriodicPositionTimeInputDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
+    {
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)dialog, 1315), (CTime*)((byte*)dialog + 316));
+        *pResult = 0;
+    }
+
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnValidateStarttimeFreqSec(CPeriodicPositionTimeInputDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 588));
+    }
+
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnValidateStarttimeTimeMinutes(CPeriodicPositionTimeInputDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 852));
+    }
+
+    /// <summary>
+    /// Keeps a running counter at +96. A flag of 5 increments it, and any other flag resets it to
+    /// 0. The new value is returned. Calls with 5, 5, 5, then 1 return 1, 2, 3, 0.
+    /// </summary>
+    internal static unsafe int CPositionDropPlan_GetWaitFlag(CPositionDropPlan* plan, int iWaitFlag)
+    {
+        int* waitCount = (int*)((byte*)plan + 96);
+        switch (iWaitFlag)
+        {
+            case 1:
+                *waitCount = 0;
+                break;
+            case 5:
+                *waitCount = *waitCount + 1;
+                break;
+            default:
+                *waitCount = 0;
+                break;
+        }
+        return *waitCount;
+    }
+
+    /// <summary>
+    /// Writes the field at +92, which is separate from the counter that GetWaitFlag updates.
+    /// </summary>
+    internal static unsafe void CPositionDropPlan_SetWaitFlag(CPositionDropPlan* plan, int iWaitFlag) => *(int*)((byte*)plan + 92) = iWaitFlag;
+
+    /// <summary>
+    /// Frees the buffer whose pointer is stored at offset 0.
+    /// </summary>
+    internal static unsafe void std_ln_Release(std.ln* buffer) => delete(*(int*)buffer);
+
+    internal static unsafe void std_lp_Release(std.lp* buffer) => delete(*(int*)buffer);
+
+    /// <summary>
+    /// Destroys each CString in [_First, _Last) at a 4-byte stride. The memory itself is not freed
+    /// here.
+    /// </summary>
+    internal static unsafe void std_DestroyRange(std.lh* vector, bh* _First, bh* _Last)
+    {
+        for (bh* ptr = _First; ptr != _Last; ptr = (bh*)((byte*)ptr + 4))
+        {
+            CString_Destruct(ptr);
+        }
+    }
+
+    /// <summary>
+    /// The vector stores first, last and end pointers at +12, +16 and +20. Every string is
+    /// destroyed before the buffer is freed. All three pointers are zeroed, so a second call does
+    /// nothing.
+    /// </summary>
+    internal static unsafe void std_Tidy(std.lh* vector)
+    {
+        bh* first = (bh*)(*(int*)((byte*)vector + 12));
+        if (first != null)
+        {
+            bh* last = (bh*)(*(int*)((byte*)vector + 16));
+            for (bh* ptr = first; ptr != last; ptr = (bh*)((byte*)ptr + 4))
+            {
+                CString_Destruct(ptr);
+            }
+            delete(*(int*)((byte*)vector + 12));
+        }
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
+    }
+
+    /// <summary>
+    /// The count argument is ignored; the pointer is freed directly.
+    /// </summary>
+    internal static unsafe void std_lm_Deallocate(std.lm* allocator, bs* _Ptr, uint count) => delete((void*)_Ptr);
+
+    internal static unsafe void std_lo_Deallocate(std.lo* allocator, bh* _Ptr, uint count) => delete((void*)_Ptr);
+
+    /// <summary>
+    /// Each 16-byte plan element is destroyed before the buffer is freed. Size (+8) and capacity
+    /// (+12) are zeroed even when no buffer was allocated.
+    /// </summary>
+    internal static unsafe void dy_RemoveAll(dy* array)
+    {
+        if (*(int*)((byte*)array + 4) != 0)
+        {
+            int num = 0;
+            if (0 < *(int*)((byte*)array + 8))
+            {
+                int num2 = 0;
+                do
+                {
+                    POSITION_DROP_PLAN_ELEMENT_dtor(*(int*)((byte*)array + 4) + num2);
+                    num++;
+                    num2 += 16;
+                } while (num < *(int*)((byte*)array + 8));
+            }
+            free(*(int*)((byte*)array + 4));
+            *(int*)((byte*)array + 4) = 0;
+        }
+        *(int*)((byte*)array + 12) = 0;
+        *(int*)((byte*)array + 8) = 0;
+    }
+
+    /// <summary>
+    /// The element count precedes the elements in the stream. When loading, the array is resized to
+    /// that count before the elements are read into it, so the buffer is always large enough.
+    /// </summary>
+    internal static unsafe void dy_Serialize(dy* array, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            CArchive_WriteCount(ar, (uint)(*(int*)((byte*)array + 8)));
+        }
+        else
+        {
+            uint num = CArchive_ReadCount(ar);
+            dy_SetSize(array, (int)num, -1);
+        }
+        CPositionDropPlan_SerializeElements(ar, (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
+    }
+
+    /// <summary>
+    /// Forward copy by assignment. Elements are 4-byte CStrings, and the returned pointer is the
+    /// end of the destination. Three elements span 12 bytes, so the result is _Dest + 12. Overlap
+    /// works only when the destination starts before the source.
+    /// </summary>
+    internal static unsafe bh* std_Copy(bh* _First, bh* _Last, bh* _Dest)
+    {
+        bh* result = (bh*)((byte*)_Dest + (((byte*)_Last - (byte*)_First) >> 2) * 4);
+        if (_First != _Last)
+        {
+            long offset = (byte*)_Dest - (byte*)_First;
+            bh* source = _First;
+            do
+            {
+                CString_Assign((bh*)((byte*)source + offset), source);
+                source = (bh*)((byte*)source + 4);
+            } while (source != _Last);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// _Dest is the end of the destination range. Copying runs from the last element to the first,
+    /// so a destination overlapping to the right of the source is not overwritten before it is
+    /// read. With three elements the result is _Dest - 12.
+    /// </summary>
+    internal static unsafe bh* std_CopyBackward(bh* _First, bh* _Last, bh* _Dest)
+    {
+        bh* result = (bh*)((byte*)_Dest - ((((byte*)_Last - (byte*)_First) >> 2) << 2));
+        if (_First != _Last)
+        {
+            long offset = (byte*)_Dest - (byte*)_Last;
+            bh* source = _Last;
+            do
+            {
+                source = (bh*)((byte*)source - 4);
+                CString_Assign((bh*)((byte*)source + offset), source);
+            } while (source != _First);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// A negative index throws. An index at or past the size grows the array to nIndex + 1, so
+    /// setting index 4 on an empty array gives 5 elements.
+    /// </summary>
+    internal static unsafe void dy_SetAt(dy* array, int nIndex, CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* newElement)
+    {
+        if (nIndex < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        if (nIndex >= *(int*)((byte*)array + 8))
+        {
+            dy_SetSize(array, nIndex + 1, -1);
+        }
+        // Elements are 16 bytes, made of four CStrings at +0, +4, +8 and +12, copied member by
+        // member.
+        CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* element = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)(nIndex * 16 + *(int*)((byte*)array + 4));
+        CString_Assign((bh*)element, (bh*)newElement);
+        CString_Assign((bh*)((byte*)element + 4), (bh*)((byte*)newElement + 4));
+        CString_Assign((bh*)((byte*)element + 8), (bh*)((byte*)newElement + 8));
+        CString_Assign((bh*)((byte*)element + 12), (bh*)((byte*)newElement + 12));
+    }
+
+    /// <summary>
+    /// Reads or writes plan elements as raw 16-byte blocks. Bit 0 of the archive mode set means
+    /// loading. A non-zero count with a null buffer throws before any I/O. A count of zero does
+    /// nothing.
+    /// </summary>
+    internal static unsafe void CPositionDropPlan_SerializeElements(CArchive* ar, CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+        if ((*(int*)((byte*)ar + 24) & 1) != 0)
+        {
+            uint num = (uint)nCount;
+            CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* ptr = pElements;
+            if (num > 0U)
+            {
+                while (true)
+                {
+                    uint num2 = num;
+                    // Each pass handles at most 134217727 elements, so the byte count stays below
+                    // 2^31: 134217727 * 16 = 2147483632. A count of 300000000 is read in three
+                    // passes of 134217727, 134217727 and 31564546 elements.
+                    if (num < 134217727U)
+                    {
+                        num2 = num;
+                    }
+                    else
+                    {
+                        num2 = 134217727U;
+                    }
+                    uint num3 = num2 * 16U;
+                    uint num4 = num3;
+                    // A short read stops the loop and throws an archive exception. Elements
+                    // already copied stay in the buffer.
+                    if (CArchive_Read(ar, ptr, num4) != num4)
+                    {
+                        break;
+                    }
+                    num -= num2;
+                    ptr = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)ptr + (num3 & 2147483647U));
+                    if (num <= 0U)
+                    {
+                        return;
+                    }
+                }
+                AfxThrowArchiveException(3, null);
+                return;
+            }
+        }
+        else
+        {
+            uint num5 = (uint)nCount;
+            CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* ptr2 = pElements;
+            if (num5 > 0U)
+            {
+                do
+                {
+                    uint num6 = num5;
+                    // Writing uses the same 134217727-element cap as reading, so chunk sizes match
+                    // on both sides.
+                    if (num5 >= 134217727U)
+                    {
+                        num6 = 134217727U;
+                    }
+                    else
+                    {
+                        num6 = num5;
+                    }
+                    uint num7 = num6 * 16U;
+                    CArchive_Write(ar, ptr2, num7);
+                    num5 -= num6;
+                    ptr2 = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)ptr2 + (num7 & 2147483647U));
+                } while (num5 > 0U);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A null _Ptr constructs nothing. If the CString construction throws, the finally block runs
+    /// the placement delete for the same memory.
+    /// </summary>
+    internal static unsafe void std_Construct(std.lo* allocator, bh* _Ptr, bh* _Val)
+    {
+        void* memory = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                constructed = true;
+                return;
+            }
+            CString_Construct(_Ptr, _Val);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)_Ptr, memory);
+            }
+        }
+    }
+
+    internal static unsafe CRuntimeClass* CPositionDropPlanDlg_GetThisClass() => CDialog_GetThisClass();
+
+    /// <summary>
+    /// The check box for ID 1170 is exchanged without a control member.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanDlg_DoDataExchange(CPositionDropPlanDlg* dialog, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1190, (CWnd*)((byte*)dialog + 284));
+        DDX_Text(pDX, 1190, (bh*)((byte*)dialog + 368));
+        DDX_Control(pDX, 1193, (CWnd*)((byte*)dialog + 372));
+        DDX_Control(pDX, 1324, (CWnd*)((byte*)dialog + 464));
+        DDX_Text(pDX, 1324, (bh*)((byte*)dialog + 548));
+        DDX_Control(pDX, 1286, (CWnd*)((byte*)dialog + 552));
+        DDX_Control(pDX, 1294, (CWnd*)((byte*)dialog + 116));
+        DDX_Control(pDX, 1296, (CWnd*)((byte*)dialog + 200));
+        DDX_Check(pDX, 1170, (int*)((byte*)dialog + 460));
+    }
+
+    internal static unsafe AFX_MSGMAP* CPositionDropPlanDlg_GetMessageMap(CPositionDropPlanDlg* dialog) => CPositionDropPlanDlg_GetThisMessageMap();
+
+    internal static unsafe void CPositionDropPlanDlg_OnInitDialog(CPositionDropPlanDlg* dialog) => CPositionDropPlanDlg_Init(dialog);
+
+    internal static unsafe CRuntimeClass* CPositionDropPlanIncrementsDlg_GetThisClass() => CDialog_GetThisClass();
+
+    /// <summary>
+    /// DDX_Radio for ID 1197 comes first and fills +1608. The text fields use limits of 2 or 3 for
+    /// the first field and 5 for the second, and the third field of each group has no limit.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_DoDataExchange(CPositionDropPlanIncrementsDlg* dialog, CDataExchange* pDX)
+    {
+        DDX_Radio(pDX, 1197, (int*)((byte*)dialog + 1608));
+        DDX_Control(pDX, 1296, (CWnd*)((byte*)dialog + 116));
+        bh* text1 = (bh*)((byte*)dialog + 200);
+        DDX_Text(pDX, 1296, text1);
+        DDV_MaxChars(pDX, text1, 2);
+        DDX_Control(pDX, 1297, (CWnd*)((byte*)dialog + 204));
+        bh* text2 = (bh*)((byte*)dialog + 288);
+        DDX_Text(pDX, 1297, text2);
+        DDV_MaxChars(pDX, text2, 5);
+        DDX_Control(pDX, 1299, (CWnd*)((byte*)dialog + 292));
+        bh* text3 = (bh*)((byte*)dialog + 376);
+        DDX_Text(pDX, 1299, text3);
+        DDV_MaxChars(pDX, text3, 2);
+        DDX_Control(pDX, 1300, (CWnd*)((byte*)dialog + 380));
+        bh* text4 = (bh*)((byte*)dialog + 464);
+        DDX_Text(pDX, 1300, text4);
+        DDV_MaxChars(pDX, text4, 5);
+        DDX_Control(pDX, 1298, (CWnd*)((byte*)dialog + 468));
+        DDX_Text(pDX, 1298, (bh*)((byte*)dialog + 552));
+        DDX_Control(pDX, 1304, (CWnd*)((byte*)dialog + 556));
+        bh* text5 = (bh*)((byte*)dialog + 640);
+        DDX_Text(pDX, 1304, text5);
+        DDV_MaxChars(pDX, text5, 2);
+        DDX_Control(pDX, 1305, (CWnd*)((byte*)dialog + 644));
+        bh* text6 = (bh*)((byte*)dialog + 728);
+        DDX_Text(pDX, 1305, text6);
+        DDV_MaxChars(pDX, text6, 5);
+        DDX_Control(pDX, 1303, (CWnd*)((byte*)dialog + 732));
+        DDX_Text(pDX, 1303, (bh*)((byte*)dialog + 816));
+        DDX_Control(pDX, 1301, (CWnd*)((byte*)dialog + 820));
+        bh* text7 = (bh*)((byte*)dialog + 904);
+        DDX_Text(pDX, 1301, text7);
+        DDV_MaxChars(pDX, text7, 3);
+        DDX_Control(pDX, 1302, (CWnd*)((byte*)dialog + 908));
+        bh* text8 = (bh*)((byte*)dialog + 992);
+        DDX_Text(pDX, 1302, text8);
+        DDV_MaxChars(pDX, text8, 5);
+        DDX_Control(pDX, 1307, (CWnd*)((byte*)dialog + 996));
+        bh* text9 = (bh*)((byte*)dialog + 1080);
+        DDX_Text(pDX, 1307, text9);
+        DDV_MaxChars(pDX, text9, 3);
+        DDX_Control(pDX, 1308, (CWnd*)((byte*)dialog + 1084));
+        bh* text10 = (bh*)((byte*)dialog + 1168);
+        DDX_Text(pDX, 1308, text10);
+        DDV_MaxChars(pDX, text10, 5);
+        DDX_Control(pDX, 1306, (CWnd*)((byte*)dialog + 1172));
+        DDX_Text(pDX, 1306, (bh*)((byte*)dialog + 1256));
+        DDX_Control(pDX, 1310, (CWnd*)((byte*)dialog + 1260));
+        bh* text11 = (bh*)((byte*)dialog + 1344);
+        DDX_Text(pDX, 1310, text11);
+        DDV_MaxChars(pDX, text11, 3);
+        DDX_Control(pDX, 1311, (CWnd*)((byte*)dialog + 1348));
+        bh* text12 = (bh*)((byte*)dialog + 1432);
+        DDX_Text(pDX, 1311, text12);
+        DDV_MaxChars(pDX, text12, 5);
+        DDX_Control(pDX, 1309, (CWnd*)((byte*)dialog + 1436));
+        DDX_Text(pDX, 1309, (bh*)((byte*)dialog + 1520));
+        DDX_Control(pDX, 1313, (CWnd*)((byte*)dialog + 1612));
+        DDX_Control(pDX, 1314, (CWnd*)((byte*)dialog + 1696));
+        DDX_Control(pDX, 1312, (CWnd*)((byte*)dialog + 1524));
+    }
+
+    internal static unsafe AFX_MSGMAP* CPositionDropPlanIncrementsDlg_GetMessageMap(CPositionDropPlanIncrementsDlg* dialog) => CPositionDropPlanIncrementsDlg_GetThisMessageMap();
+
+    /// <summary>
+    /// Stores the radio index used by DDX_Radio for ID 1197. The controls show it on the next
+    /// UpdateData(FALSE).
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_SetSelection(CPositionDropPlanIncrementsDlg* dialog, int* iSelection)
+    {
+        *(int*)((byte*)dialog + 1608) = *iSelection;
+    }
+
+    /// <summary>
+    /// Sends the same message to four edit handles with wParam set to the read-only flag as given.
+    /// The buttons at +468, +732 and +1612 are enabled only when that flag is 0.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnSetWritePermission(CPositionDropPlanIncrementsDlg* dialog, int* bReadOnly)
+    {
+        SendMessageA(*(int*)((byte*)dialog + 148), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 236), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 324), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 412), 207U, (uint)(*bReadOnly), 0);
+        // Enable is the inverse of read-only: 0 gives 1 and any non-zero value gives 0.
+        int num = (*bReadOnly == 0) ? 1 : 0;
+        CWnd_EnableWindow((CWnd*)((byte*)dialog + 468), num);
+        SendMessageA(*(int*)((byte*)dialog + 588), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 676), 207U, (uint)(*bReadOnly), 0);
+        int num2 = (*bReadOnly == 0) ? 1 : 0;
+        CWnd_EnableWindow((CWnd*)((byte*)dialog + 732), num2);
+        int num3 = (*bReadOnly == 0) ? 1 : 0;
+        CWnd_EnableWindow((CWnd*)((byte*)dialog + 1612), num3);
+    }
+
+    /// <summary>
+    /// Same pattern as OnSetWritePermission for the second group of handles and buttons, ending
+    /// with the control at +1696.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnSetWritePermission2(CPositionDropPlanIncrementsDlg* dialog, int* bReadOnly)
+    {
+        SendMessageA(*(int*)((byte*)dialog + 852), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 940), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 1028), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 1116), 207U, (uint)(*bReadOnly), 0);
+        int num = (*bReadOnly == 0) ? 1 : 0;
+        CWnd_EnableWindow((CWnd*)((byte*)dialog + 1172), num);
+        SendMessageA(*(int*)((byte*)dialog + 1292), 207U, (uint)(*bReadOnly), 0);
+        SendMessageA(*(int*)((byte*)dialog + 1380), 207U, (uint)(*bReadOnly), 0);
+        int num2 = (*bReadOnly == 0) ? 1 : 0;
+        CWnd_EnableWindow((CWnd*)((byte*)dialog + 1436), num2);
+        int num3 = (*bReadOnly == 0) ? 1 : 0;
+        CWnd_EnableWindow((CWnd*)((byte*)dialog + 1696), num3);
+    }
+
+    /// <summary>
+    /// UpdateData(TRUE) runs first so edits in other fields survive the UpdateData(FALSE) that
+    /// pushes the eight cleared group 1 strings back to the screen.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnValidateGroup1(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CString_Empty((bm*)((byte*)dialog + 200));
+        CString_Empty((bm*)((byte*)dialog + 288));
+        CString_Empty((bm*)((byte*)dialog + 376));
+        CString_Empty((bm*)((byte*)dialog + 464));
+        CString_Empty((bm*)((byte*)dialog + 552));
+        CString_Empty((bm*)((byte*)dialog + 640));
+        CString_Empty((bm*)((byte*)dialog + 728));
+        CString_Empty((bm*)((byte*)dialog + 816));
+        CWnd_UpdateData((CWnd*)dialog, 0);
+    }
+
+    /// <summary>
+    /// Same as group 1, for the eight strings from +904 to +1520.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnValidateGroup3(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CString_Empty((bm*)((byte*)dialog + 904));
+        CString_Empty((bm*)((byte*)dialog + 992));
+        CString_Empty((bm*)((byte*)dialog + 1080));
+        CString_Empty((bm*)((byte*)dialog + 1168));
+        CString_Empty((bm*)((byte*)dialog + 1256));
+        CString_Empty((bm*)((byte*)dialog + 1344));
+        CString_Empty((bm*)((byte*)dialog + 1432));
+        CString_Empty((bm*)((byte*)dialog + 1520));
+        CWnd_UpdateData((CWnd*)dialog, 0);
+    }
+
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnValidateGroupumFileIncTime(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CPositionDropPlanIncrementsDlg_OnValidateGroup1(dialog);
+    }
+
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnValidateGroupumWrfIncTime(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CPositionDropPlanIncrementsDlg_OnValidateGroup3(dialog);
+    }
+
+    /// <summary>
+    /// Returns 1 when all eight group 1 strings are non-empty and 0 when any is empty.
+    /// </summary>
+    internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup1EmptyString(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        int num = 1;
+        if (CString_IsEmpty((bm*)((byte*)dialog + 200)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 288)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 376)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 464)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 552)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 640)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 728)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 816)))
+        {
+            num = 0;
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// Returns 1 when all eight group 3 strings are non-empty and 0 when any is empty.
+    /// </summary>
+    internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup3EmptyString(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        int num = 1;
+        if (CString_IsEmpty((bm*)((byte*)dialog + 904)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 992)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1080)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1168)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1256)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1344)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1432)) ||
+            CString_IsEmpty((bm*)((byte*)dialog + 1520)))
+        {
+            num = 0;
+        }
+        return num;
+    }
+
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnKillfocusEdit1Sec1(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 556));
+    }
+
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnKillfocusEdit1Sec2(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 556));
+    }
+
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnKillfocusEdit4Sec1(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 1260));
+    }
+
+    internal static unsafe void CPositionDropPlanIncrementsDlg_OnKillfocusEdit4Sec2(CPositionDropPlanIncrementsDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 1260));
+    }
+
+    /// <summary>
+    /// Returns the array pointer stored at +1780 as it stands.
+    /// </summary>
+    internal static unsafe lv* CPositionDropPlanIncrementsDlg_GetRentNames(CPositionDropPlanIncrementsDlg* dialog) => (lv*)(*(int*)((byte*)dialog + 1780));
+
+    /// <summary>
+    /// Each CString is destroyed before the buffer is freed. Size and capacity are reset even when
+    /// the array was already empty.
+    /// </summary>
+    internal static unsafe void CStringArray_RemoveAll(lv* array)
+    {
+        if (*(int*)((byte*)array + 4) != 0)
+        {
+            int num = 0;
+            if (0 < *(int*)((byte*)array + 8))
+            {
+                do
+                {
+                    CString_Destruct((bh*)(num * 4 + *(int*)((byte*)array + 4)));
+                    num++;
+                } while (num < *(int*)((byte*)array + 8));
+            }
+            free(*(int*)((byte*)array + 4));
+            *(int*)((byte*)array + 4) = 0;
+        }
+        *(int*)((byte*)array + 12) = 0;
+        *(int*)((byte*)array + 8) = 0;
+    }
+
+    /// <summary>
+    /// Returns the index of the new element, which is the size before the call. An empty array
+    /// returns 0. The array is grown before the assignment, so the target slot exists.
+    /// </summary>
+    internal static unsafe int CStringArray_Add(lv* array, bh* newElement)
+    {
+        int num = *(int*)((byte*)array + 8);
+        if (num < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        CStringArray_SetSize(array, num + 1, -1);
+        CString_Assign((bh*)(num * 4 + *(int*)((byte*)array + 4)), newElement);
+        return num;
+    }
+
+    /// <summary>
+    /// Like the plan array, the count is written or read first and the array is resized before its
+    /// elements are serialized.
+    /// </summary>
+    internal static unsafe void CStringArray_Serialize(lv* array, CArchive* ar)
+    {
+        if ((*(int*)((byte*)ar + 24) & 1) == 0)
+        {
+            CArchive_WriteCount(ar, (uint)(*(int*)((byte*)array + 8)));
+        }
+        else
+        {
+            uint num = CArchive_ReadCount(ar);
+            CStringArray_SetSize(array, (int)num, -1);
+        }
+        CStringArray_SerializeElements(ar, *(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
+    }
+
+    internal static unsafe CRuntimeClass* CPositionDropPlanLatitudeDlg_GetThisClass() => CDialog_GetThisClass();
+
+    /// <summary>
+    /// Only the first two fields have length limits: 2 and 5 characters.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanLatitudeDlg_DoDataExchange(CPositionDropPlanLatitudeDlg* dialog, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 116));
+        bh* text1 = (bh*)((byte*)dialog + 200);
+        DDX_Text(pDX, 1066, text1);
+        DDV_MaxChars(pDX, text1, 2);
+        DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 204));
+        bh* text2 = (bh*)((byte*)dialog + 288);
+        DDX_Text(pDX, 1067, text2);
+        DDV_MaxChars(pDX, text2, 5);
+        DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 292));
+        DDX_Text(pDX, 1068, (bh*)((byte*)dialog + 376));
+        DDX_Control(pDX, 1204, (CWnd*)((byte*)dialog + 380));
+        DDX_Text(pDX, 1204, (bh*)((byte*)dialog + 464));
+    }
+
+    internal static unsafe AFX_MSGMAP* CPositionDropPlanLatitudeDlg_GetMessageMap(CPositionDropPlanLatitudeDlg* dialog) => CPositionDropPlanLatitudeDlg_GetThisMessageMap();
+
+    /// <summary>
+    /// The setters write the member strings only. The controls change on the next
+    /// UpdateData(FALSE).
+    /// </summary>
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_DD(CPositionDropPlanLatitudeDlg* dialog, bh* sLatDD) => CString_Assign((bh*)((byte*)dialog + 200), sLatDD);
+
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_MMMM(CPositionDropPlanLatitudeDlg* dialog, bh* sLatMMMM) => CString_Assign((bh*)((byte*)dialog + 288), sLatMMMM);
+
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Dir(CPositionDropPlanLatitudeDlg* dialog, bh* sLatDir) => CString_Assign((bh*)((byte*)dialog + 376), sLatDir);
+
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Note(CPositionDropPlanLatitudeDlg* dialog, bh* sNote) => CString_Assign((bh*)((byte*)dialog + 464), sNote);
+
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Operation(CPositionDropPlanLatitudeDlg* dialog, bh* sOperation) => CString_Assign((bh*)((byte*)dialog + 468), sOperation);
+
+    /// <summary>
+    /// Closes the dialog through OnOK only when degrees, minutes and direction are all filled.
+    /// Otherwise it stays open with no message. The note field is not required.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanLatitudeDlg_OnValidateCoordinates(CPositionDropPlanLatitudeDlg* dialog)
+    {
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        if (!CString_IsEmpty((bm*)((byte*)dialog + 200)) &&
+            !CString_IsEmpty((bm*)((byte*)dialog + 288)) &&
+            !CString_IsEmpty((bm*)((byte*)dialog + 376)))
+        {
+            CDialog_OnOK((CDialog*)dialog);
+        }
+    }
+
+    /// <summary>
+    /// Moves focus to the control at +380, which is bound to ID 1204.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanLatitudeDlg_OnKillfocusDir(CPositionDropPlanLatitudeDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 380));
+    }
+
+    internal static unsafe void CPositionDropPlanLatitudeDlg_OnKillfocusEditOk(CPositionDropPlanLatitudeDlg* dialog)
+    {
+        CWnd_SetFocus((CWnd*)((byte*)dialog + 380));
+    }
+
+    internal static unsafe CRuntimeClass* CPositionDropPlanLongitudeDlg_GetThisClass() => CDialog_GetThisClass();
+}

@@ -1,0 +1,1062 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Static helpers that read and write fields of the dialog, plot and drop plan objects at fixed
+/// byte offsets. Pointers are held as 32-bit ints, so every offset here must match the object
+/// layout exactly.
+/// </summary>
+internal class Module1
+{
+    /// <summary>
+    /// Copies 24-byte elements forward from [_First, _Last) to _Dest with gqw and returns the end
+    /// of the written range. For example, 3 elements give _Dest + 72.
+    /// </summary>
+    internal unsafe static std.ir* gql(std.ir* _First, std.ir* _Last, std.ir* _Dest)
+    {
+        std.ir* b = default(std.ir*);
+        std.ir* result = default(std.ir*);
+        std.ir* c = default(std.ir*);
+        result = (std.ir*)(((long)_Last - (long)_First) / 24 * 24 + (long)_Dest);
+        b = _First;
+        if (_First != _Last)
+        {
+            // c is the byte distance between the two ranges, so c + b is the destination slot that
+            // matches b.
+            c = (std.ir*)((long)_Dest - (long)_First);
+            do
+            {
+                gqw((std.ir*)((long)c + (long)b), b);
+                b = (std.ir*)((long)b + 24);
+            }
+            while ((long)b != (long)_Last);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Copies backward, last element first, and returns the start of the written range; 3 elements
+    /// ending at _Dest give _Dest - 72. Walking backward means a destination that overlaps the
+    /// source from above is written only after those source elements were read.
+    /// </summary>
+    internal unsafe static std.ir* gqn(std.ir* _First, std.ir* _Last, std.ir* _Dest)
+    {
+        std.ir* b = default(std.ir*);
+        std.ir* result = default(std.ir*);
+        std.ir* c = default(std.ir*);
+        result = (std.ir*)((long)_Dest - ((long)_Last - (long)_First) / 24 * 24);
+        b = _Last;
+        if (_First != _Last)
+        {
+            c = (std.ir*)((long)_Dest - (long)_Last);
+            do
+            {
+                // Steps back before copying because _Last points one past the final element.
+                b = (std.ir*)((long)b - 24);
+                grf((std.ir*)((long)c + (long)b), b);
+            }
+            while ((long)b != (long)_First);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Assigns newElement at nIndex. When nIndex is at or past the count at +8, the array first
+    /// grows to nIndex + 1; a negative index throws.
+    /// </summary>
+    internal unsafe static void gqr(dz* b, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
+    {
+        if (nIndex < 0)
+            AfxThrowInvalidArgException();
+        if (nIndex >= ((int*)((long)b + 8L))[0])
+            gqq(b, nIndex + 1, -1);
+        // Elements are 16 bytes: four string fields at +0, +4, +8 and +12, assigned one by one
+        // through lzx.
+        CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)b + 4L))[0]);
+        lzx((ATL.bh*)ptr, (ATL.bh*)newElement);
+        lzx((ATL.bh*)((long)ptr + 4), (ATL.bh*)((long)newElement + 4));
+        lzx((ATL.bh*)((long)ptr + 8), (ATL.bh*)((long)newElement + 8));
+        lzx((ATL.bh*)((long)ptr + 12), (ATL.bh*)((long)newElement + 12));
+    }
+
+    internal unsafe static void gqs(CArchive* ar, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* pElements, int nCount)
+    {
+        // A zero count with a null array is accepted and does nothing.
+        if (nCount != 0 && pElements == null)
+            AfxThrowInvalidArgException();
+
+        // Bit 0 of the archive mode word at +24 picks the direction. When it is clear, the
+        // elements go out through mdu; when it is set, they are read in through mdt.
+        if ((int)(((int*)((long)ar + 24L))[0] & 1) == 0)
+        {
+            uint num = (uint)nCount;
+            CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = pElements;
+            if (nCount != 0)
+            {
+                do
+                {
+                    uint num2;
+                    if (num < 134217727u)
+                    {
+                        num2 = num;
+                    }
+                    else
+                    {
+                        num2 = 134217727u;
+                    }
+
+                    // Chunks are capped at 134217727 elements so the byte count fits in a signed
+                    // 32-bit value: 134217727 * 16 = 2147483632, just under 2^31. Larger counts
+                    // take several passes.
+                    uint num3 = num2 * 16u;
+                    mdu(ar, (void*)ptr, num3);
+                    num -= num2;
+                    ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num3 + (long)ptr);
+                }
+                while (!(num <= 0u));
+            }
+        }
+        else
+        {
+            uint num4 = (uint)nCount;
+            CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr2 = pElements;
+            if (nCount != 0)
+            {
+                do
+                {
+                    uint num5;
+                    if (num4 < 134217727u)
+                    {
+                        num5 = num4;
+                    }
+                    else
+                    {
+                        num5 = 134217727u;
+                    }
+
+                    uint num6 = num5 * 16u;
+                    uint num7 = num6;
+                    uint num8 = mdt(ar, (void*)ptr2, num7);
+                    // A read that returns fewer bytes than asked raises archive exception 3, and
+                    // the remaining elements are not filled.
+                    if (num8 != num7)
+                    {
+                        AfxThrowArchiveException(3, 0);
+                    }
+
+                    num4 -= num5;
+                    ptr2 = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num6 + (long)ptr2);
+                }
+                while (!(num4 <= 0u));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Assigns the double buffer of _Right to b. Each holds first, last and end pointers at +12,
+    /// +16 and +20, and element counts are byte differences shifted right by 3.
+    /// </summary>
+    internal unsafe static std.ir* gqw(std.ir* b, std.ir* _Right)
+    {
+        // Self assignment is skipped, so the copy never reads from a buffer it may free below.
+        if (b != _Right)
+        {
+            int num = ((int*)((long)_Right + 16L))[0];
+            int num2 = ((int*)((long)_Right + 12L))[0];
+            int num3 = (num - num2) >> 3;
+            if (num3 == 0)
+            {
+                gqz(b);
+            }
+            else
+            {
+                int num4 = ((int*)((long)b + 12L))[0];
+                int num5 = (((int*)((long)b + 16L))[0] - num4) >> 3;
+                uint num6 = (uint)num3;
+                // The source fits in the current size, so it is copied over in place and last is
+                // pulled back to first + count * 8.
+                if (num6 <= (uint)num5)
+                {
+                    grd((double*)num2, (double*)num, (double*)num4);
+                    ((int*)((long)b + 16L))[0] = ((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3) * 8 + ((int*)((long)b + 12L))[0];
+                }
+                else
+                {
+                    int num7 = 0;
+                    if (num4 != 0)
+                    {
+                        num7 = (((int*)((long)b + 20L))[0] - num4) >> 3;
+                    }
+
+                    // The source fits in capacity but not in size. The num5 existing slots are
+                    // overwritten, then the rest is appended after the old last. For example, with
+                    // size 2, capacity 4 and a source of 3, two doubles are copied over, one is
+                    // appended, and last ends at first + 24.
+                    if (num6 <= (uint)num7)
+                    {
+                        int num8 = ((int*)((long)_Right + 12L))[0];
+                        double* ptr = (double*)(num5 * 8 + num8);
+                        grd((double*)num8, ptr, (double*)num4);
+                        ((int*)((long)b + 16L))[0] = (int)gre(b, ptr, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 16L))[0]);
+                    }
+                    else
+                    {
+                        // The capacity is too small: the old buffer is freed before gqb allocates
+                        // num9 slots, then the whole source is copied in.
+                        if (num4 != 0)
+                        {
+                            delete((void*)num4);
+                        }
+
+                        uint num9 = (uint)((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3);
+                        if (gqb(b, num9))
+                        {
+                            ((int*)((long)b + 16L))[0] = (int)gre(b, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 12L))[0]);
+                        }
+                    }
+                }
+            }
+        }
+
+        return b;
+    }
+
+    /// <summary>
+    /// Constructs in place with gpx. If that throws, the finally block frees _Ptr so the memory is
+    /// not leaked; a null _Ptr skips construction.
+    /// </summary>
+    internal unsafe static void gqx(std.ix* b, std.ir* _Ptr, std.ir* _Val)
+    {
+        std.ir* ptr = _Ptr;
+        bool done = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                gpx(_Ptr, _Val);
+            }
+
+            done = true;
+        }
+        finally
+        {
+            if (!done)
+            {
+                delete((void*)ptr, (void*)_Ptr);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Fills _Count doubles with *_Val and returns _Ptr + _Count * 8. A count of 0 writes nothing
+    /// and returns _Ptr.
+    /// </summary>
+    internal unsafe static double* gra(std.ir* b, double* _Ptr, uint _Count, double* _Val)
+    {
+        double* ptr = default(double*);
+        uint num = _Count;
+        ptr = _Ptr;
+        if (0u < _Count)
+        {
+            do
+            {
+                *ptr = *_Val;
+                num -= 1u;
+                ptr = (double*)((long)ptr + 8);
+            }
+            while (num > 0u);
+        }
+
+        double* result = (double*)((int)(_Count * 8u) + (long)_Ptr);
+        return result;
+    }
+
+    internal unsafe static double* grd(double* _First, double* _Last, double* _Dest)
+    {
+        double* result = default(double*);
+        int num = (int)(((long)_Last - (long)_First) >> 3);
+        int num2 = num * 8;
+        result = (double*)(num2 + (long)_Dest);
+        if (num > 0)
+        {
+            // memmove_s keeps overlapping source and destination correct. An empty range copies
+            // nothing and returns _Dest.
+            memmove_s((void*)_Dest, (uint)num2, (void*)_First, (uint)num2);
+        }
+
+        return result;
+    }
+
+    internal unsafe static double* gre(std.ir* b, double* _First, double* _Last, double* _Ptr)
+    {
+        double* result = default(double*);
+        uint num = (uint)(int)(((long)_Last - (long)_First) >> 3);
+        int num2 = (int)num * 8;
+        result = (double*)(num2 + (long)_Ptr);
+        if (num > 0u)
+        {
+            memmove_s((void*)_Ptr, (uint)num2, (void*)_First, (uint)num2);
+        }
+
+        return result;
+    }
+
+    internal unsafe static int grk(CComboBox* b, int nSelect)
+    {
+        // 334 is CB_SETCURSEL, and the combo's window handle sits at +32. An nSelect of -1 clears
+        // the selection.
+        return SendMessageA(((int*)((long)b + 32L))[0], 334u, (uint)nSelect, 0);
+    }
+
+    internal unsafe static CRuntimeClass* grl()
+    {
+        return maw();
+    }
+
+    internal unsafe static void grq(CDistanceDropPlanDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1375, (CWnd*)((long)(IntPtr)b + 1344L));
+        DDX_Control(pDX, 1376, (CWnd*)((long)b + 116L));
+        DDX_Control(pDX, 1190, (CWnd*)((long)(IntPtr)b + 200L));
+        DDX_Text(pDX, 1190, (ATL.bh*)((long)(IntPtr)b + 284L));
+        DDX_Control(pDX, 1194, (CWnd*)((long)(IntPtr)b + 288L));
+        DDX_Text(pDX, 1194, (ATL.bh*)((long)(IntPtr)b + 372L));
+        DDX_Control(pDX, 1187, (CWnd*)((long)(IntPtr)b + 376L));
+        DDX_Text(pDX, 1187, (ATL.bh*)((long)(IntPtr)b + 460L));
+        DDX_Control(pDX, 1193, (CWnd*)((long)(IntPtr)b + 464L));
+        DDX_Control(pDX, 1196, (CWnd*)((long)(IntPtr)b + 552L));
+        DDX_Control(pDX, 1197, (CWnd*)((long)(IntPtr)b + 640L));
+        var nIDC = 1197;
+        // DDX_Radio is given the first button of the group. The int at 724 holds the zero-based
+        // choice, or -1 when no button is chosen.
+        DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)b + 724L));
+        DDX_Control(pDX, 1199, (CWnd*)((long)(IntPtr)b + 728L));
+        DDX_Text(pDX, 1199, (ATL.bh*)((long)(IntPtr)b + 812L));
+        DDX_Control(pDX, 1200, (CWnd*)((long)(IntPtr)b + 816L));
+        DDX_Text(pDX, 1200, (ATL.bh*)((long)(IntPtr)b + 900L));
+        DDX_Control(pDX, 1201, (CWnd*)((long)(IntPtr)b + 904L));
+        DDX_Text(pDX, 1201, (ATL.bh*)((long)(IntPtr)b + 988L));
+        DDX_Control(pDX, 1202, (CWnd*)((long)(IntPtr)b + 992L));
+        DDX_Text(pDX, 1202, (ATL.bh*)((long)(IntPtr)b + 1076L));
+        DDX_Control(pDX, 1170, (CWnd*)((long)(IntPtr)b + 1080L));
+        DDX_Check(pDX, 1170, (int*)((long)(IntPtr)b + 1164L));
+        DDX_Control(pDX, 1373, (CWnd*)((long)(IntPtr)b + 1168L));
+        nIDC = 1373;
+        DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)b + 1252L));
+        DDX_Control(pDX, 1378, (CWnd*)((long)(IntPtr)b + 1256L));
+    }
+
+    internal unsafe static AFX_MSGMAP* grr(CDistanceDropPlanDlg* b)
+    {
+        return grs();
+    }
+
+    /// <summary>
+    /// Returns 1 when the radio group at 1252 is on its first button; grv checks for the second.
+    /// </summary>
+    internal unsafe static int gru(CDistanceDropPlanDlg* b)
+    {
+        int result = 0;
+        if (((int*)((long)b + 1252L))[0] == 0)
+        {
+            result = 1;
+        }
+
+        return result;
+    }
+
+    internal unsafe static int grv(CDistanceDropPlanDlg* b)
+    {
+        int result = 0;
+        if (((int*)((long)b + 1252L))[0] == 1)
+        {
+            result = 1;
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// Reads the radio index at 724, where -1 means no button is chosen. Returns 1 for index 0; any
+    /// other index is overwritten with 1 and 0 is returned, so the call changes state.
+    /// </summary>
+    internal unsafe static int grw(CDistanceDropPlanDlg* b)
+    {
+        int result = 0;
+        int num = ((int*)((long)b + 724L))[0];
+        if (num != -1)
+        {
+            if (num == 0)
+            {
+                result = 1;
+            }
+            else
+            {
+                ((int*)((long)b + 724L))[0] = 1;
+            }
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// Mirror of grw: returns 1 for index 1, and any other index except -1 is set to 0.
+    /// </summary>
+    internal unsafe static int grx(CDistanceDropPlanDlg* b)
+    {
+        int result = 0;
+        int num = ((int*)((long)b + 724L))[0];
+        if (num != -1)
+        {
+            if (num == 1)
+            {
+                result = 1;
+            }
+            else
+            {
+                ((int*)((long)b + 724L))[0] = 0;
+            }
+        }
+
+        return result;
+    }
+
+    internal unsafe static void grz(CDistanceDropPlanDlg* b)
+    {
+        var flag = true;
+        // The file is rewritten through a temp file, which is then copied over the original.
+        if (System.IO.File.Exists(new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L)))) == flag)
+        {
+            string text = System.IO.Path.GetTempFileName();
+            System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
+            System.IO.StreamReader streamReader = new System.IO.StreamReader(new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))));
+            int num2 = 0;
+            if (!streamReader.EndOfStream)
+            {
+                do
+                {
+                    string text2 = streamReader.ReadLine();
+                    int num3 = num2;
+                    // Only the next expected index is removed. After a line containing
+                    // "Resolution0" is dropped, the search moves on to "Resolution1", and so on;
+                    // lines out of that order are kept. A key like "Resolution10" also contains
+                    // "Resolution1".
+                    if (!text2.Contains("Resolution" + num3.ToString()))
+                    {
+                        streamWriter.WriteLine(text2);
+                    }
+                    else
+                    {
+                        num2 = num2 + 1;
+                    }
+                }
+                while (!streamReader.EndOfStream);
+            }
+
+            // Both streams are closed before File.Copy, because the reader still holds the
+            // original file open.
+            streamReader.Close();
+            if (streamReader != null)
+            {
+                ((IDisposable)streamReader).Dispose();
+            }
+
+            streamWriter.Close();
+            if (streamWriter != null)
+            {
+                ((IDisposable)streamWriter).Dispose();
+            }
+
+            // An empty original produces an empty temp file, which still replaces it.
+            System.IO.File.Copy(text, new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))), overwrite: true);
+            if (System.IO.File.Exists(text) == flag)
+            {
+                System.IO.File.Delete(text);
+            }
+        }
+    }
+
+    internal unsafe static void gsq(CDistanceDropPlanDlg* b)
+    {
+        mar((CWnd*)(IntPtr)b, 1);
+        // 327 is CB_GETCURSEL, so the reset below runs only when the first entry of the control at
+        // 552 is selected. Writing -1 clears the radio choice, so grw and grx both return 0
+        // afterwards.
+        if (SendMessageA(((int*)((long)b + 584L))[0], 327u, 0u, 0) == 0)
+        {
+            ((int*)((long)b + 724L))[0] = -1;
+            maq((CWnd*)((long)(IntPtr)b + 728L), 0);
+            maq((CWnd*)((long)b + 816L), 0);
+            maq((CWnd*)((long)b + 904L), 0);
+            maq((CWnd*)((long)b + 992L), 0);
+            maq((CWnd*)((long)b + 1080L), 0);
+        }
+
+        mar((CWnd*)(IntPtr)b, 0);
+    }
+
+    internal unsafe static void gsr(CDistanceDropPlanDlg* b)
+    {
+        mar((CWnd*)(IntPtr)b, 1);
+        // The check box value at 1164 decides the argument passed to maq for the four text fields:
+        // 0 when it is unchecked, 1 when it is checked.
+        if (((int*)((long)b + 1164L))[0] == 0)
+        {
+            maq((CWnd*)((long)(IntPtr)b + 728L), 0);
+            maq((CWnd*)((long)b + 816L), 0);
+            maq((CWnd*)((long)b + 904L), 0);
+            maq((CWnd*)((long)b + 992L), 0);
+        }
+        else
+        {
+            maq((CWnd*)((long)(IntPtr)b + 728L), 1);
+            maq((CWnd*)((long)b + 816L), 1);
+            maq((CWnd*)((long)b + 904L), 1);
+            maq((CWnd*)((long)b + 992L), 1);
+        }
+    }
+
+    internal unsafe static void gta(CDistanceDropPlanDlg* b)
+    {
+        // 326 is CB_GETCOUNT and 324 is CB_DELETESTRING. Items are deleted from the last index
+        // down, so each deletion leaves the lower indexes unchanged. An empty list or CB_ERR gives
+        // a negative start and the loop does not run.
+        int num = SendMessageA(((int*)((long)b + 1288L))[0], 326u, 0u, 0) - 1;
+        if (num >= 0)
+        {
+            do
+            {
+                SendMessageA(((int*)((long)b + 1288L))[0], 324u, (uint)num, 0);
+                num = num - 1;
+            }
+            while (num >= 0);
+        }
+    }
+
+    internal unsafe static void gth(CDistanceDropPlanDlg* b)
+    {
+        // Stores the CB_GETCURSEL result for control 1378 at 1340; the value is -1 when nothing is
+        // selected.
+        var hwnd = ((int*)((long)b + 1288L))[0];
+        ((int*)((long)b + 1340L))[0] = SendMessageA(hwnd, 327u, 0u, 0);
+    }
+
+    internal unsafe static CRuntimeClass* gtr()
+    {
+        return maw();
+    }
+
+    internal unsafe static void gtw(CDistanceDropPlanLatitudeDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1066, (CWnd*)((long)(IntPtr)b + 116L));
+        CDistanceDropPlanLatitudeDlg* ptr = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 200L);
+        DDX_Text(pDX, 1066, (ATL.bh*)(IntPtr)ptr);
+        // Each DDV_MaxChars must follow the DDX_Text for the same field. Degrees take at most 2
+        // characters and minutes at most 5.
+        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr, 2);
+        DDX_Control(pDX, 1067, (CWnd*)((long)(IntPtr)b + 204L));
+        CDistanceDropPlanLatitudeDlg* ptr2 = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 288L);
+        DDX_Text(pDX, 1067, (ATL.bh*)(IntPtr)ptr2);
+        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr2, 5);
+        DDX_Control(pDX, 1068, (CWnd*)((long)(IntPtr)b + 292L));
+        DDX_Text(pDX, 1068, (ATL.bh*)((long)(IntPtr)b + 376L));
+        DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)b + 380L));
+        DDX_Text(pDX, 1377, (ATL.bh*)((long)(IntPtr)b + 464L));
+    }
+
+    internal unsafe static AFX_MSGMAP* gtx(CDistanceDropPlanLatitudeDlg* b)
+    {
+        return gty();
+    }
+
+    internal unsafe static void gua(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatDD)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 200L), sLatDD);
+    }
+
+    internal unsafe static void guc(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatMMMM)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 288L), sLatMMMM);
+    }
+
+    internal unsafe static void gue(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatDir)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 376L), sLatDir);
+    }
+
+    internal unsafe static void gug(CDistanceDropPlanLatitudeDlg* b, ATL.bh* DistanceBetweenDrops)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
+    }
+
+    internal unsafe static void guh(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sOperation)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
+    }
+
+    internal unsafe static void guj(CDistanceDropPlanLatitudeDlg* b)
+    {
+        mar((CWnd*)(IntPtr)b, 1);
+        // Unlike gvh, this does not test the distance field at 464. mci is reached when lzu is
+        // false for degrees, minutes and direction.
+        if (!lzu((ATL.bm*)((long)(IntPtr)b + 200L)) && !lzu((ATL.bm*)((long)(IntPtr)b + 288L)) && !lzu((ATL.bm*)((long)(IntPtr)b + 376L)))
+        {
+            mci((CDialog*)(IntPtr)b);
+        }
+    }
+
+    internal unsafe static void gun(CDistanceDropPlanLatitudeDlg* b)
+    {
+        mbq((CWnd*)((long)(IntPtr)b + 380L));
+    }
+
+    internal unsafe static void guo(CDistanceDropPlanLatitudeDlg* b)
+    {
+        mbq((CWnd*)((long)(IntPtr)b + 380L));
+    }
+
+    internal unsafe static CRuntimeClass* gup()
+    {
+        return maw();
+    }
+
+    internal unsafe static void guu(CDistanceDropPlanLongitudeDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1069, (CWnd*)((long)(IntPtr)b + 116L));
+        CDistanceDropPlanLongitudeDlg* ptr = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 200L);
+        DDX_Text(pDX, 1069, (ATL.bh*)(IntPtr)ptr);
+        // Longitude degrees take up to 3 characters, one more than latitude.
+        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr, 3);
+        DDX_Control(pDX, 1070, (CWnd*)((long)(IntPtr)b + 204L));
+        CDistanceDropPlanLongitudeDlg* ptr2 = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 288L);
+        DDX_Text(pDX, 1070, (ATL.bh*)(IntPtr)ptr2);
+        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr2, 5);
+        DDX_Control(pDX, 1071, (CWnd*)((long)(IntPtr)b + 292L));
+        DDX_Text(pDX, 1071, (ATL.bh*)((long)(IntPtr)b + 376L));
+        DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)b + 380L));
+        DDX_Text(pDX, 1377, (ATL.bh*)((long)(IntPtr)b + 464L));
+    }
+
+    internal unsafe static AFX_MSGMAP* guv(CDistanceDropPlanLongitudeDlg* b)
+    {
+        return guw();
+    }
+
+    internal unsafe static void guy(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonDDD)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 200L), sLonDDD);
+    }
+
+    internal unsafe static void gva(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonMMMM)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 288L), sLonMMMM);
+    }
+
+    internal unsafe static void gvc(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonDir)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 376L), sLonDir);
+    }
+
+    internal unsafe static void gve(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sDistanceBetweenDrops)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
+    }
+
+    internal unsafe static void gvf(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sOperation)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
+    }
+
+    /// <summary>
+    /// Returns 1 only when lzu is false for all four fields: degrees, minutes, direction and
+    /// distance.
+    /// </summary>
+    internal unsafe static int gvh(CDistanceDropPlanLongitudeDlg* b)
+    {
+        int result = 1;
+        if (lzu((ATL.bm*)((long)(IntPtr)b + 200L)) || lzu((ATL.bm*)((long)(IntPtr)b + 288L)) || lzu((ATL.bm*)((long)(IntPtr)b + 376L)) || lzu((ATL.bm*)((long)(IntPtr)b + 464L)))
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal unsafe static void gvi(CDistanceDropPlanLongitudeDlg* b)
+    {
+        mar((CWnd*)(IntPtr)b, 1);
+        if (gvh(b) == 1)
+        {
+            mci((CDialog*)(IntPtr)b);
+        }
+    }
+
+    internal unsafe static void gvm(CDistanceDropPlanLongitudeDlg* b)
+    {
+        mbq((CWnd*)((long)(IntPtr)b + 380L));
+    }
+
+    internal unsafe static void gvn(CDistanceDropPlanLongitudeDlg* b)
+    {
+        mbq((CWnd*)((long)(IntPtr)b + 380L));
+    }
+
+    internal unsafe static void gvt(CDistancePlanListCtrl* b, int* bLongitudeCrossingType)
+    {
+        *(int*)((long)(IntPtr)b + 84L) = *bLongitudeCrossingType;
+    }
+
+    internal unsafe static AFX_MSGMAP* gvu(CDistancePlanListCtrl* b)
+    {
+        return gvv();
+    }
+
+    internal unsafe static CDropPlan.EDropPlanType gwj(CDropPlan* b)
+    {
+        return (CDropPlan.EDropPlanType)((int*)((long)(IntPtr)b + 20L))[0];
+    }
+
+    internal unsafe static void gwk(CDropPlan* b, CDropPlan.EDropPlanType* eDropPlanType)
+    {
+        ((int*)((long)(IntPtr)b + 20L))[0] = *(int*)eDropPlanType;
+    }
+
+    internal unsafe static int gwn(CDropPlan* b)
+    {
+        return ((int*)((long)(IntPtr)b + 40L))[0];
+    }
+
+    internal unsafe static void gwo(CDropPlan* b, int* bEngaged)
+    {
+        ((int*)((long)(IntPtr)b + 40L))[0] = *bEngaged;
+    }
+
+    /// <summary>
+    /// Adds one to the counter at +36; nothing in this class resets it.
+    /// </summary>
+    internal unsafe static void gwp(CDropPlan* b)
+    {
+        ((int*)((long)(IntPtr)b + 36L))[0] = ((int*)((long)(IntPtr)b + 36L))[0] + 1;
+    }
+
+    internal unsafe static int gwq(CDropPlan* b)
+    {
+        return ((int*)((long)(IntPtr)b + 12L))[0];
+    }
+
+    internal unsafe static void gwr(CDropPlan* b, int* iRetry)
+    {
+        ((int*)((long)(IntPtr)b + 12L))[0] = *iRetry;
+    }
+
+    internal unsafe static int gws(CDropPlan* b)
+    {
+        return ((int*)((long)(IntPtr)b + 16L))[0];
+    }
+
+    internal unsafe static void gwt(CDropPlan* b, int* iRedrop)
+    {
+        ((int*)((long)(IntPtr)b + 16L))[0] = *iRedrop;
+    }
+
+    internal unsafe static int gwu(CDropPlan* b)
+    {
+        return ((int*)((long)(IntPtr)b + 44L))[0];
+    }
+
+    internal unsafe static void gwv(CDropPlan* b, int* bStopped)
+    {
+        ((int*)((long)(IntPtr)b + 44L))[0] = *bStopped;
+    }
+
+    internal unsafe static CRuntimeClass* gwy()
+    {
+        return maw();
+    }
+
+    internal unsafe static void gxd(CDropPlanErrorsDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)b + 124L));
+    }
+
+    internal unsafe static AFX_MSGMAP* gxe(CDropPlanErrorsDlg* b)
+    {
+        return gxf();
+    }
+
+    internal unsafe static void gxk(t_SioError* b)
+    {
+        lzw((ATL.bh*)((long)(IntPtr)b + 4L));
+    }
+
+    internal unsafe static void gxn(CDropPlanErrorsDlg* b, uint nIDEvent)
+    {
+        // Only timer 1154 triggers gxj, while mat runs for every timer id.
+        if (nIDEvent == 1154)
+        {
+            gxj(b);
+        }
+
+        mat((CWnd*)(IntPtr)b);
+    }
+
+    internal unsafe static CRuntimeClass* gyh()
+    {
+        return maw();
+    }
+
+    internal unsafe static void gym(CDropPlanStatusDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1283, (CWnd*)((long)(IntPtr)b + 128L));
+        DDX_Control(pDX, 1284, (CWnd*)((long)(IntPtr)b + 608L));
+        DDX_Control(pDX, 1327, (CWnd*)((long)(IntPtr)b + 1308L));
+        DDX_Text(pDX, 1327, (ATL.bh*)((long)(IntPtr)b + 1392L));
+        DDX_Control(pDX, 1328, (CWnd*)((long)(IntPtr)b + 1396L));
+        DDX_Text(pDX, 1328, (ATL.bh*)((long)(IntPtr)b + 1480L));
+        DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)b + 1484L));
+        DDX_Text(pDX, 1329, (ATL.bh*)((long)(IntPtr)b + 1568L));
+        DDX_Control(pDX, 1330, (CWnd*)((long)(IntPtr)b + 1572L));
+        DDX_Text(pDX, 1330, (ATL.bh*)((long)(IntPtr)b + 1656L));
+        DDX_Control(pDX, 1331, (CWnd*)((long)(IntPtr)b + 1660L));
+        DDX_Text(pDX, 1331, (ATL.bh*)((long)(IntPtr)b + 1744L));
+        DDX_Control(pDX, 1332, (CWnd*)((long)(IntPtr)b + 1748L));
+        DDX_Text(pDX, 1332, (ATL.bh*)((long)(IntPtr)b + 1832L));
+        DDX_Control(pDX, 1333, (CWnd*)((long)(IntPtr)b + 1836L));
+        DDX_Text(pDX, 1333, (ATL.bh*)((long)(IntPtr)b + 1920L));
+        DDX_Control(pDX, 1334, (CWnd*)((long)(IntPtr)b + 1924L));
+        DDX_Text(pDX, 1334, (ATL.bh*)((long)(IntPtr)b + 2008L));
+        DDX_Control(pDX, 1335, (CWnd*)((long)(IntPtr)b + 2012L));
+        DDX_Text(pDX, 1335, (ATL.bh*)((long)(IntPtr)b + 2096L));
+    }
+
+    internal unsafe static AFX_MSGMAP* gyn(CDropPlanStatusDlg* b)
+    {
+        return gyo();
+    }
+
+    internal unsafe static CRuntimeClass* hav()
+    {
+        return maw();
+    }
+
+    internal unsafe static void hba(CGraphSetupDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1079, (CWnd*)((long)(IntPtr)b + 116L));
+        DDX_Text(pDX, 1079, (ATL.bh*)((long)(IntPtr)b + 200L));
+        DDX_Control(pDX, 1012, (CWnd*)((long)(IntPtr)b + 204L));
+        DDX_Text(pDX, 1012, (float*)((long)(IntPtr)b + 288L));
+        DDX_Control(pDX, 1014, (CWnd*)((long)(IntPtr)b + 292L));
+        DDX_Text(pDX, 1014, (float*)((long)(IntPtr)b + 376L));
+        DDX_Control(pDX, 1015, (CWnd*)((long)(IntPtr)b + 380L));
+        DDX_Text(pDX, 1015, (float*)((long)(IntPtr)b + 464L));
+        DDX_Control(pDX, 1017, (CWnd*)((long)(IntPtr)b + 468L));
+        DDX_Text(pDX, 1017, (float*)((long)(IntPtr)b + 552L));
+    }
+
+    internal unsafe static float hbd(CGraphSetupDlg* b)
+    {
+        return ((float*)((long)(IntPtr)b + 288L))[0];
+    }
+
+    internal unsafe static float hbe(CGraphSetupDlg* b)
+    {
+        return ((float*)((long)(IntPtr)b + 376L))[0];
+    }
+
+    internal unsafe static float hbf(CGraphSetupDlg* b)
+    {
+        return ((float*)((long)(IntPtr)b + 464L))[0];
+    }
+
+    internal unsafe static float hbg(CGraphSetupDlg* b)
+    {
+        return ((float*)((long)(IntPtr)b + 552L))[0];
+    }
+
+    internal unsafe static int hbh(CGraphSetupDlg* b)
+    {
+        // atoi gives 0 for text that does not start with a number.
+        return atoi(lzr((ATL.bm*)((long)(IntPtr)b + 200L)));
+    }
+
+    internal unsafe static void hbq(CIpInfo* b, ATL.bh* sMacAddress)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 12L), sMacAddress);
+    }
+
+    internal unsafe static void hbs(CIpInfo* b, ATL.bh* sIpAddress)
+    {
+        lzx((ATL.bh*)((long)(IntPtr)b + 16L), sIpAddress);
+    }
+
+    /// <summary>
+    /// Finds the center by truncating integer division; rect 0,0,5,3 gives 2,1.
+    /// </summary>
+    internal unsafe static CPoint* hbt(CRect* b, CPoint* c)
+    {
+        ((int*)(IntPtr)c)[0] = (((int*)((long)(IntPtr)b + 8L))[0] + ((int*)(IntPtr)b)[0]) / 2;
+        ((int*)((long)(IntPtr)c + 4L))[0] = (((int*)((long)(IntPtr)b + 12L))[0] + ((int*)((long)(IntPtr)b + 4L))[0]) / 2;
+        return c;
+    }
+
+    internal unsafe static tagRECT* hbu(CRect* b)
+    {
+        return (tagRECT*)(IntPtr)b;
+    }
+
+    internal unsafe static void hbv(CRect* b, int x, int y)
+    {
+        OffsetRect((tagRECT*)(IntPtr)b, x, y);
+    }
+
+    /// <summary>
+    /// Grows the rect outward by each margin. Here b is the bottom margin and c is the rect.
+    /// </summary>
+    internal unsafe static void hbw(CRect* c, int l, int t, int r, int b)
+    {
+        ((int*)(IntPtr)c)[0] = ((int*)(IntPtr)c)[0] - l;
+        ((int*)((long)(IntPtr)c + 4L))[0] = ((int*)((long)(IntPtr)c + 4L))[0] - t;
+        ((int*)((long)(IntPtr)c + 8L))[0] = ((int*)((long)(IntPtr)c + 8L))[0] + r;
+        ((int*)((long)(IntPtr)c + 12L))[0] = ((int*)((long)(IntPtr)c + 12L))[0] + b;
+    }
+
+    /// <summary>
+    /// Shrinks the rect inward by each margin, the reverse of hbw.
+    /// </summary>
+    internal unsafe static void hbx(CRect* c, int l, int t, int r, int b)
+    {
+        ((int*)(IntPtr)c)[0] = ((int*)(IntPtr)c)[0] + l;
+        ((int*)((long)(IntPtr)c + 4L))[0] = ((int*)((long)(IntPtr)c + 4L))[0] + t;
+        ((int*)((long)(IntPtr)c + 8L))[0] = ((int*)((long)(IntPtr)c + 8L))[0] - r;
+        ((int*)((long)(IntPtr)c + 12L))[0] = ((int*)((long)(IntPtr)c + 12L))[0] - b;
+    }
+
+    internal unsafe static int hcf(CDC* b, int nIndex)
+    {
+        return GetDeviceCaps(((int*)((long)(IntPtr)b + 8L))[0], nIndex);
+    }
+
+    internal unsafe static int hcg(CDC* b, int x, int y)
+    {
+        return PtVisible(((int*)((long)(IntPtr)b + 4L))[0], x, y);
+    }
+
+    internal unsafe static int hch(CDC* b, tagRECT* lpRect)
+    {
+        return RectVisible(((int*)((long)(IntPtr)b + 4L))[0], lpRect);
+    }
+
+    internal unsafe static int hci(CDC* b, tagRECT* lpRect, uint nEdge, uint nFlags)
+    {
+        return DrawEdge(((int*)((long)(IntPtr)b + 4L))[0], lpRect, nEdge, nFlags);
+    }
+
+    internal unsafe static int hcj(CDC* b, tagPOINT* lpPoints, int nCount)
+    {
+        return Polygon(((int*)((long)(IntPtr)b + 4L))[0], lpPoints, nCount);
+    }
+
+    internal unsafe static int hck(CDC* b, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    {
+        int hdc;
+        // A null source DC passes 0 as the hdc, which suits raster operations that use no source.
+        if (pSrcDC == null)
+        {
+            hdc = 0;
+        }
+        else
+        {
+            hdc = ((int*)((long)(IntPtr)pSrcDC + 4L))[0];
+        }
+
+        return BitBlt(((int*)((long)(IntPtr)b + 4L))[0], x, y, nWidth, nHeight, hdc, xSrc, ySrc, dwRop);
+    }
+
+    internal unsafe static int hcl(CDC* b, int x, int y, sbyte* lpszString, int nCount)
+    {
+        return TextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, lpszString, nCount);
+    }
+
+    internal unsafe static int hcm(CDC* b, int x, int y, uint nOptions, tagRECT* lpRect, sbyte* lpszString, uint nCount, int* lpDxWidths)
+    {
+        return ExtTextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
+    }
+
+    internal unsafe static CSize* hcn(CDC* b, CSize* c, int x, int y, sbyte* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
+    {
+        // TabbedTextOut packs the extent into one value: the low 16 bits are the width and the
+        // high 16 bits the height, each sign-extended through short. For example, 0x00140050 gives
+        // 80 by 20.
+        uint num = (uint)TabbedTextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
+        ((int*)(IntPtr)c)[0] = (short)num;
+        ((int*)((long)(IntPtr)c + 4L))[0] = (short)(num >> 16);
+        return c;
+    }
+
+    internal unsafe static int hco(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
+    {
+        return DrawTextA(((int*)((long)(IntPtr)b + 4L))[0], lpszString, nCount, lpRect, nFormat);
+    }
+
+    internal unsafe static int hcp(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
+    {
+        return DrawTextExA(((int*)((long)(IntPtr)b + 4L))[0], lpszString, nCount, lpRect, nFormat, lpDTParams);
+    }
+
+    internal unsafe static int hcs(CDC* b, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
+    {
+        return Escape(((int*)((long)(IntPtr)b + 4L))[0], nEscape, nCount, lpszInData, lpOutData);
+    }
+
+    internal unsafe static int hct(CWnd* b, uint message, uint wParam, int lParam)
+    {
+        return PostMessageA(((int*)((long)(IntPtr)b + 32L))[0], message, wParam, lParam);
+    }
+
+    /// <summary>
+    /// Converts left, top, right, bottom into x, y, width, height; 10,20,110,70 becomes
+    /// 10,20,100,50.
+    /// </summary>
+    internal unsafe static void hcu(CWnd* b, tagRECT* lpRect, int bRepaint)
+    {
+        int top = ((int*)((long)(IntPtr)lpRect + 4L))[0];
+        int left = ((int*)(IntPtr)lpRect)[0];
+        hcu(b, left, top, ((int*)((long)(IntPtr)lpRect + 8L))[0] - left, ((int*)((long)(IntPtr)lpRect + 12L))[0] - top, bRepaint);
+    }
+
+    internal static int abs(int _X)
+    {
+        return Math.Abs(_X);
+    }
+
+    internal unsafe static int hda(CLinePlot* b)
+    {
+        // The vector at 1208 holds 84-byte elements, so the count is the byte span divided by 84.
+        return (((int*)((long)(IntPtr)b + 1208L + 16L))[0] - ((int*)((long)(IntPtr)b + 1208L + 12L))[0]) / 84;
+    }
+
+    internal unsafe static AFX_MSGMAP* hdk(CLinePlot* b)
+    {
+        return hdl();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool hdp(CLinePlot* b)
+    {
+        // Any nonzero byte at 1232 counts as night mode.
+        return ((byte*)((long)(IntPtr)b + 1232L))[0] != 0;
+    }
+
+    internal unsafe static void hdq(CLinePlot* b, [MarshalAs(UnmanagedType.U1)] bool bNightMode)
+    {
+        ((bool*)((long)(IntPtr)b + 1232L))[0] = bNightMode;
+    }
+
+    /// <summary>
+    /// Always reports 1 and leaves pDC untouched.
+    /// </summary>
+    internal unsafe static int hds(CLinePlot* b, CDC* pDC)
+    {
+        return 1;
+    }
+}

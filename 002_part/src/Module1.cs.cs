@@ -1,0 +1,840 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using ATL;
+using std;
+
+internal partial class Module1
+{
+    internal static unsafe void jgc(CXbtDataRecorderView* b)
+    {
+        lzs((bm*)((byte*)b + 508));
+        lzs((bm*)((byte*)b + 596));
+        lzs((bm*)((byte*)b + 684));
+        lzs((bm*)((byte*)b + 772));
+        lzs((bm*)((byte*)b + 860));
+        lzs((bm*)((byte*)b + 948));
+        lzs((bm*)((byte*)b + 1036));
+        lzs((bm*)((byte*)b + 1212));
+        lzs((bm*)((byte*)b + 1124));
+        lzs((bm*)((byte*)b + 1300));
+        lzs((bm*)((byte*)b + 1388));
+        lzs((bm*)((byte*)b + 1480));
+        *(int*)((byte*)b + 288) = -1;
+        mar((CWnd*)b, 0);
+    }
+    internal static unsafe void jhm(CXbtDataRecorderView* b)
+    {
+        int* state = (int*)((byte*)b + 292);
+        *state = 1;
+        her(*(int*)((byte*)b + 256), state);
+        jhl(b);
+    }
+    internal static unsafe void jho(CXbtDataRecorderView* b)
+    {
+        int* state = (int*)((byte*)b + 292);
+        *state = 0;
+        her(*(int*)((byte*)b + 256), state);
+        jhl(b);
+    }
+    internal static unsafe void jiu(CXbtDataRecorderView* b, int* bDoRedrop)
+    {
+        *(int*)((byte*)b + 400) = *bDoRedrop;
+    }
+    internal static unsafe void jja(CXbtDataRecorderView* b)
+    {
+        mar((CWnd*)b, 1);
+    }
+    internal static unsafe void jjb(CXbtDataRecorderView* b)
+    {
+        mar((CWnd*)b, 1);
+    }
+    internal static unsafe void jjh(CXbtDataRecorderView* b)
+    {
+        jec(b);
+    }
+    internal static unsafe void jjw(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 196) = 0;
+    }
+    internal static unsafe void jjx(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 200) = 0;
+    }
+    internal static unsafe void jjy(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 212) = 0;
+    }
+    internal static unsafe void jjz(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 192) = 0;
+    }
+    internal static unsafe void jka(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 204) = 0;
+    }
+    internal static unsafe void jkb(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 208) = 0;
+    }
+    internal static unsafe void jkc(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 188) = 0;
+    }
+    internal static unsafe void jkd(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 184) = 0;
+    }
+    internal static unsafe void jke(CXbtDataRecorderView* b)
+    {
+        *(int*)((byte*)b + 180) = 0;
+    }
+    internal static unsafe void jki(CXbtDataRecorderView* b)
+    {
+        iul(*(int*)((byte*)b + 84));
+    }
+    internal static unsafe int jmj(CXbtDataRecorderView* b)
+    {
+        return *(int*)((byte*)b + 416);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool fyu(bh* str1, sbyte* psz2)
+    {
+        int result;
+        if (mbm(str1, psz2) == 0)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return (byte)result != 0;
+    }
+    internal static unsafe void jmw(co* b)
+    {
+        CProfile* element;
+        int num = *(int*)((byte*)b + 16);
+        if ((byte)((num - *(int*)((byte*)b + 12)) / 12 == 0 ? 1 : 0) == 0)
+        {
+            CProfile* ptr = (CProfile*)num;
+            element = (CProfile*)(num - 12);
+            if (element != ptr)
+            {
+                do
+                {
+                    iby(element);
+                    element = (CProfile*)((byte*)element + 12);
+                }
+                while (element != ptr);
+            }
+            *(int*)((byte*)b + 16) = *(int*)((byte*)b + 16) - 12;
+        }
+    }
+    internal static unsafe kc* jnb(jy* b, kc* c)
+    {
+        t_FLOATPOINT* ptr = (t_FLOATPOINT*)(*(int*)((byte*)b + 16));
+        *(int*)c = 0;
+        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool jni(kd* b, kd* _Right)
+    {
+        uint num = (uint)(*(int*)b);
+        int isSet;
+        if (num == 0u)
+        {
+            isSet = 0;
+        }
+        else
+        {
+            isSet = 1;
+        }
+        if ((byte)isSet == 0 || (byte)((num == (uint)(*(int*)_Right)) ? 1 : 0) == 0)
+        {
+            _invalid_parameter_noinfo();
+        }
+        return (byte)((byte)((*(int*)((byte*)b + 4) == *(int*)((byte*)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+    internal static unsafe void jnj(of* b)
+    {
+        delete(*(int*)b);
+    }
+    internal static unsafe void jnk(oh* b)
+    {
+        delete(*(int*)b);
+    }
+    internal static unsafe void jnl(oj* b)
+    {
+        delete(*(int*)b);
+    }
+    internal static unsafe void jnm(ol* b)
+    {
+        delete(*(int*)b);
+    }
+    internal static unsafe void jnn(oo* b)
+    {
+        delete(*(int*)b);
+    }
+    internal static unsafe me* jno(mf* b, me* c)
+    {
+        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 12));
+        *(int*)c = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe me* jnp(mf* b, me* c)
+    {
+        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 16));
+        *(int*)c = 0;
+        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe ny* jnq(ob* b, ny* c)
+    {
+        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 12));
+        *(int*)c = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe ny* jnr(ob* b, ny* c)
+    {
+        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 16));
+        *(int*)c = 0;
+        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe uint jns(ob* b)
+    {
+        return (uint)((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) >> 2);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool jnt(ob* b, uint _Capacity)
+    {
+        *(int*)((byte*)b + 12) = 0;
+        *(int*)((byte*)b + 16) = 0;
+        *(int*)((byte*)b + 20) = 0;
+        if (_Capacity == 0u)
+        {
+            return false;
+        }
+        if (1073741823u < _Capacity)
+        {
+            jom();
+        }
+        FM94Elem** ptr = joo((oe*)((byte*)b + 8), _Capacity);
+        *(int*)((byte*)b + 12) = (int)ptr;
+        *(int*)((byte*)b + 16) = (int)ptr;
+        *(int*)((byte*)b + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
+        return true;
+    }
+    internal static unsafe void jnu(ob* b)
+    {
+        uint num = (uint)(*(int*)((byte*)b + 12));
+        if (num != 0u)
+        {
+            delete(num);
+        }
+        *(int*)((byte*)b + 12) = 0;
+        *(int*)((byte*)b + 16) = 0;
+        *(int*)((byte*)b + 20) = 0;
+    }
+    internal static unsafe nz* jnv(oc* b, nz* c)
+    {
+        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 12));
+        *(int*)c = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe nz* jnw(oc* b, nz* c)
+    {
+        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 16));
+        *(int*)c = 0;
+        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe uint jnx(oc* b)
+    {
+        return (uint)(((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) / 248));
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool jny(oc* b, uint _Capacity)
+    {
+        *(int*)((byte*)b + 12) = 0;
+        *(int*)((byte*)b + 16) = 0;
+        *(int*)((byte*)b + 20) = 0;
+        if (_Capacity == 0u)
+        {
+            return false;
+        }
+        if (17318416u < _Capacity)
+        {
+            joq();
+        }
+        FXY22042S* ptr = jos((og*)((byte*)b + 8), _Capacity);
+        *(int*)((byte*)b + 12) = (int)ptr;
+        *(int*)((byte*)b + 16) = (int)ptr;
+        *(int*)((byte*)b + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
+        return true;
+    }
+    internal static unsafe void jnz(oc* b)
+    {
+        uint num = (uint)(*(int*)((byte*)b + 12));
+        if (num != 0u)
+        {
+            FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 16));
+            FXY22042S* first = (FXY22042S*)num;
+            FXY22042S* ptr2 = first;
+            if (first != ptr)
+            {
+                do
+                {
+                    kgf((FM94Elem*)ptr2);
+                    ptr2 = (FXY22042S*)((byte*)ptr2 + 248);
+                }
+                while (ptr2 != ptr);
+            }
+            delete(*(int*)((byte*)b + 12));
+        }
+        *(int*)((byte*)b + 12) = 0;
+        *(int*)((byte*)b + 16) = 0;
+        *(int*)((byte*)b + 20) = 0;
+    }
+    internal static unsafe oa* joa(od* b, oa* c)
+    {
+        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 12));
+        *(int*)c = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe oa* job(od* b, oa* c)
+    {
+        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 16));
+        *(int*)c = 0;
+        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool joc(od* b, uint _Capacity)
+    {
+        *(int*)((byte*)b + 12) = 0;
+        *(int*)((byte*)b + 16) = 0;
+        *(int*)((byte*)b + 20) = 0;
+        if (_Capacity == 0u)
+        {
+            return false;
+        }
+        if (536870911u < _Capacity)
+        {
+            jot();
+        }
+        DepTemp* ptr = jov((oi*)((byte*)b + 8), _Capacity);
+        *(int*)((byte*)b + 12) = (int)ptr;
+        *(int*)((byte*)b + 16) = (int)ptr;
+        *(int*)((byte*)b + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
+        return true;
+    }
+    internal static unsafe void jod(od* b)
+    {
+        uint num = (uint)(*(int*)((byte*)b + 12));
+        if (num != 0u)
+        {
+            delete(num);
+        }
+        *(int*)((byte*)b + 12) = 0;
+        *(int*)((byte*)b + 16) = 0;
+        *(int*)((byte*)b + 20) = 0;
+    }
+    internal static unsafe mx* joe(nb* b, mx* c)
+    {
+        float* ptr = (float*)(*(int*)((byte*)b + 12));
+        *(int*)c = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe mx* jof(nb* b, mx* c)
+    {
+        float* ptr = (float*)(*(int*)((byte*)b + 16));
+        *(int*)c = 0;
+        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)c = *(int*)b;
+        *(int*)((byte*)c + 4) = (int)ptr;
+        return c;
+    }
+    internal static unsafe void jon(oe* b, FM94Elem** _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void jop(oc* b, FXY22042S* _First, FXY22042S* _Last)
+    {
+        FXY22042S* ptr = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                kgf((FM94Elem*)ptr);
+                ptr = (FXY22042S*)((byte*)ptr + 248);
+            }
+            while (ptr != _Last);
+        }
+    }
+    internal static unsafe void jor(og* b, FXY22042S* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void jou(oi* b, DepTemp* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void joz(ok* b, t_FLOATPOINT* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void jpd(om* b, t_PROFILEPOINT* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void jpf(jy* b, kd _Where, kc _First, kc _Last)
+    {
+        forward_iterator_tag tag = default(forward_iterator_tag);
+        jpr(b, _Where, _First, _Last, tag);
+    }
+    internal static unsafe CProfile* jpm(CProfile* _First, CProfile* _Last, CProfile* _Dest)
+    {
+        CProfile* ptr = (CProfile*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 12 * 12);
+        CProfile* ptr2 = _Last;
+        if (_First != _Last)
+        {
+            long offset = (byte*)_Dest - (byte*)_Last;
+            do
+            {
+                ptr2 = (CProfile*)((byte*)ptr2 - 12);
+                icd((CProfile*)((byte*)ptr2 + offset), ptr2);
+            }
+            while (ptr2 != _First);
+        }
+        return ptr;
+    }
+    internal static unsafe void jpv(nk* b, CProfile* _Ptr, CProfile* _Val)
+    {
+        CProfile* ptr;
+        void* memory = _Ptr;
+        ptr = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                constructed = true;
+                return;
+            }
+            ibw(_Ptr, _Val);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(ptr, memory);
+            }
+        }
+    }
+    internal static unsafe void jqi(CXbtDrop* b)
+    {
+        lzs((bm*)((byte*)b + 12));
+        *(int*)((byte*)b + 16) = 0;
+        lzs((bm*)((byte*)b + 20));
+        *(int*)((byte*)b + 24) = 0;
+        *(int*)((byte*)b + 28) = 0;
+        *(int*)((byte*)b + 32) = 0;
+        lzs((bm*)((byte*)b + 36));
+        lzs((bm*)((byte*)b + 40));
+        lzs((bm*)((byte*)b + 44));
+        lzs((bm*)((byte*)b + 48));
+        lzs((bm*)((byte*)b + 52));
+        lzs((bm*)((byte*)b + 56));
+        *(float*)((byte*)b + 60) = 0f;
+        lzs((bm*)((byte*)b + 64));
+        *(int*)((byte*)b + 68) = 0;
+        *(float*)((byte*)b + 72) = 0f;
+        *(int*)((byte*)b + 76) = 0;
+    }
+    internal static unsafe int jqj(CXbtDrop* b)
+    {
+        return *(int*)((byte*)b + 24);
+    }
+    internal static unsafe void jqk(CXbtDrop* b, int* iLaunchNo)
+    {
+        *(int*)((byte*)b + 24) = *iLaunchNo;
+    }
+    internal static unsafe int jql(CXbtDrop* b)
+    {
+        return *(int*)((byte*)b + 32);
+    }
+    internal static unsafe void jqm(CXbtDrop* b, int* iTubeNo)
+    {
+        *(int*)((byte*)b + 32) = *iTubeNo;
+    }
+    internal static unsafe void jqo(CXbtDrop* b, bh* sDate)
+    {
+        lzx((bh*)((byte*)b + 36), sDate);
+    }
+    internal static unsafe void jqq(CXbtDrop* b, bh* sTime)
+    {
+        lzx((bh*)((byte*)b + 40), sTime);
+    }
+    internal static unsafe void jqs(CXbtDrop* b, bh* sLatitude)
+    {
+        lzx((bh*)((byte*)b + 44), sLatitude);
+    }
+    internal static unsafe void jqu(CXbtDrop* b, bh* sLongitude)
+    {
+        lzx((bh*)((byte*)b + 48), sLongitude);
+    }
+    internal static unsafe void jqw(CXbtDrop* b, bh* sEdited)
+    {
+        lzx((bh*)((byte*)b + 52), sEdited);
+    }
+    internal static unsafe float jqx(CXbtDrop* b)
+    {
+        return *(float*)((byte*)b + 60);
+    }
+    internal static unsafe void jqy(CXbtDrop* b, float* f700m)
+    {
+        *(float*)((byte*)b + 60) = *f700m;
+    }
+    internal static unsafe void jra(CXbtDrop* b, bh* sCheckProf)
+    {
+        lzx((bh*)((byte*)b + 64), sCheckProf);
+    }
+    internal static unsafe int jrb(CXbtDrop* b)
+    {
+        return *(int*)((byte*)b + 68);
+    }
+    internal static unsafe void jrc(CXbtDrop* b, int* iNavNo)
+    {
+        *(int*)((byte*)b + 68) = *iNavNo;
+    }
+    internal static unsafe float jrd(CXbtDrop* b)
+    {
+        return *(float*)((byte*)b + 72);
+    }
+    internal static unsafe void jre(CXbtDrop* b, float* fSST)
+    {
+        *(float*)((byte*)b + 72) = *fSST;
+    }
+    internal static unsafe int jrf(CXbtDrop* b)
+    {
+        return *(int*)((byte*)b + 76);
+    }
+    internal static unsafe void jrg(CXbtDrop* b, int* bTransmitted)
+    {
+        *(int*)((byte*)b + 76) = *bTransmitted;
+    }
+    internal static unsafe double jrh(double* dInputResistance)
+    {
+        double num = *dInputResistance;
+        if (num < 3200.0)
+        {
+            num = 3200.0;
+        }
+        else if (num > 18600.0)
+        {
+            num = 18600.0;
+        }
+        double num2 = Math.Log(num);
+        return 1.0 / (num2 * 4.5791293E-07 * num2 + (num2 * 0.00023322529 + 0.001290123) + num2 * 7.1625593E-08 * num2 * num2) - 273.15;
+    }
+    internal static unsafe int jrp(CXbtLauncherTube* b)
+    {
+        return *(int*)((byte*)b + 12);
+    }
+    internal static unsafe void jrq(CXbtLauncherTube* b, int* iAutoLauncherNo)
+    {
+        *(int*)((byte*)b + 12) = *iAutoLauncherNo;
+    }
+    internal static unsafe int jrr(CXbtLauncherTube* b)
+    {
+        return *(int*)((byte*)b + 16);
+    }
+    internal static unsafe void jrs(CXbtLauncherTube* b, int* iPinNumber)
+    {
+        *(int*)((byte*)b + 16) = *iPinNumber;
+    }
+    internal static unsafe void jru(CXbtLauncherTube* b, bh* sProbeSerialNumber)
+    {
+        lzx((bh*)((byte*)b + 24), sProbeSerialNumber);
+    }
+    internal static unsafe void jrw(CXbtLauncherTube* b, bh* sProbeManufactureDate)
+    {
+        lzx((bh*)((byte*)b + 28), sProbeManufactureDate);
+    }
+    internal static unsafe int jrx(CXbtLauncherTube* b)
+    {
+        return *(int*)((byte*)b + 20);
+    }
+    internal static unsafe void jry(CXbtLauncherTube* b, int* iProbeType)
+    {
+        *(int*)((byte*)b + 20) = *iProbeType;
+    }
+    internal static unsafe float jrz(CXbtLauncherTube* b)
+    {
+        return *(float*)((byte*)b + 32);
+    }
+    internal static unsafe void jsa(CXbtLauncherTube* b, float* fResistance)
+    {
+        *(float*)((byte*)b + 32) = *fResistance;
+    }
+    internal static unsafe float jsb(CXbtLauncherTube* b)
+    {
+        return *(float*)((byte*)b + 36);
+    }
+    internal static unsafe void jsc(CXbtLauncherTube* b, float* fMaxDepth)
+    {
+        *(float*)((byte*)b + 36) = *fMaxDepth;
+    }
+    internal static unsafe CXbtLauncherTube.EXbtTubeState jsd(CXbtLauncherTube* b)
+    {
+        return (CXbtLauncherTube.EXbtTubeState)(*(int*)((byte*)b + 40));
+    }
+    internal static unsafe void jse(CXbtLauncherTube* b, CXbtLauncherTube.EXbtTubeState* eXbtTubeState)
+    {
+        *(int*)((byte*)b + 40) = *(int*)eXbtTubeState;
+    }
+    internal static unsafe CRuntimeClass* jsf()
+    {
+        return maw();
+    }
+    internal static unsafe void jsk(CXbtMetaDataDlg* b, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1232, (CWnd*)((byte*)b + 212));
+        DDX_DateTimeCtrl(pDX, 1232, (CTime*)((byte*)b + 308));
+        DDX_Control(pDX, 1025, (CWnd*)((byte*)b + 316));
+        DDX_DateTimeCtrl(pDX, 1025, (CTime*)((byte*)b + 412));
+        DDX_Control(pDX, 1066, (CWnd*)((byte*)b + 420));
+        bh* ptr;
+        ptr = (bh*)((byte*)b + 504);
+        DDX_Text(pDX, 1066, ptr);
+        DDV_MaxChars(pDX, ptr, 2);
+        DDX_Control(pDX, 1067, (CWnd*)((byte*)b + 508));
+        ptr = (bh*)((byte*)b + 592);
+        DDX_Text(pDX, 1067, ptr);
+        DDV_MaxChars(pDX, ptr, 5);
+        DDX_Control(pDX, 1068, (CWnd*)((byte*)b + 596));
+        DDX_Text(pDX, 1068, (bh*)((byte*)b + 680));
+        DDX_Control(pDX, 1069, (CWnd*)((byte*)b + 684));
+        ptr = (bh*)((byte*)b + 768);
+        DDX_Text(pDX, 1069, ptr);
+        DDV_MaxChars(pDX, ptr, 3);
+        DDX_Control(pDX, 1070, (CWnd*)((byte*)b + 772));
+        ptr = (bh*)((byte*)b + 856);
+        DDX_Text(pDX, 1070, ptr);
+        DDV_MaxChars(pDX, ptr, 5);
+        DDX_Control(pDX, 1071, (CWnd*)((byte*)b + 860));
+        DDX_Text(pDX, 1071, (bh*)((byte*)b + 944));
+        DDX_Control(pDX, 1073, (CWnd*)((byte*)b + 948));
+        ptr = (bh*)((byte*)b + 1032);
+        DDX_Text(pDX, 1073, ptr);
+        DDV_MaxChars(pDX, ptr, 7);
+        DDX_Control(pDX, 1074, (CWnd*)((byte*)b + 1036));
+        DDX_DateTimeCtrl(pDX, 1074, (CTime*)((byte*)b + 1132));
+        DDX_Control(pDX, 1063, (CWnd*)((byte*)b + 124));
+        DDX_Check(pDX, 1063, (int*)((byte*)b + 208));
+        DDX_Control(pDX, 1080, (CWnd*)((byte*)b + 1140));
+        DDX_Text(pDX, 1080, (bh*)((byte*)b + 1224));
+        DDX_Control(pDX, 1081, (CWnd*)((byte*)b + 1228));
+        DDX_Text(pDX, 1081, (bh*)((byte*)b + 1312));
+        DDX_Control(pDX, 1083, (CWnd*)((byte*)b + 1316));
+        DDX_Text(pDX, 1083, (bh*)((byte*)b + 1400));
+        DDX_Control(pDX, 1086, (CWnd*)((byte*)b + 1404));
+        DDX_Text(pDX, 1086, (bh*)((byte*)b + 1488));
+        DDX_Control(pDX, 1089, (CWnd*)((byte*)b + 1492));
+        DDX_Text(pDX, 1089, (bh*)((byte*)b + 1576));
+        DDX_Control(pDX, 1091, (CWnd*)((byte*)b + 1580));
+        DDX_Text(pDX, 1091, (bh*)((byte*)b + 1664));
+        DDX_Control(pDX, 1093, (CWnd*)((byte*)b + 1668));
+        DDX_Text(pDX, 1093, (bh*)((byte*)b + 1752));
+        DDX_Control(pDX, 1094, (CWnd*)((byte*)b + 1756));
+        DDX_Text(pDX, 1094, (bh*)((byte*)b + 1840));
+        DDX_Control(pDX, 1072, (CWnd*)((byte*)b + 1844));
+        DDX_Control(pDX, 1204, (CWnd*)((byte*)b + 1932));
+        DDX_Text(pDX, 1204, (bh*)((byte*)b + 2016));
+    }
+    internal static unsafe AFX_MSGMAP* jsl(CXbtMetaDataDlg* b)
+    {
+        return jsm();
+    }
+    internal static unsafe void jsn(CXbtMetaDataDlg* b, int* bEditingExistingProfile)
+    {
+        *(int*)((byte*)b + 120) = *bEditingExistingProfile;
+    }
+    internal static unsafe void jso(CXbtMetaDataDlg* b, int* bManualEntry)
+    {
+        *(int*)((byte*)b + 208) = *bManualEntry;
+    }
+    internal static unsafe void jsu(CXbtMetaDataDlg* b, bh* sLatDD)
+    {
+        lzx((bh*)((byte*)b + 504), sLatDD);
+    }
+    internal static unsafe void jsw(CXbtMetaDataDlg* b, bh* sLatMMMM)
+    {
+        lzx((bh*)((byte*)b + 592), sLatMMMM);
+    }
+    internal static unsafe void jsy(CXbtMetaDataDlg* b, bh* sLatDir)
+    {
+        lzx((bh*)((byte*)b + 680), sLatDir);
+    }
+    internal static unsafe void jta(CXbtMetaDataDlg* b, bh* sLonDDD)
+    {
+        lzx((bh*)((byte*)b + 768), sLonDDD);
+    }
+    internal static unsafe void jtc(CXbtMetaDataDlg* b, bh* sLonMMMM)
+    {
+        lzx((bh*)((byte*)b + 856), sLonMMMM);
+    }
+    internal static unsafe void jte(CXbtMetaDataDlg* b, bh* sLonDir)
+    {
+        lzx((bh*)((byte*)b + 944), sLonDir);
+    }
+    internal static unsafe void jtg(CXbtMetaDataDlg* b, bh* sShipSpeed)
+    {
+        lzx((bh*)((byte*)b + 1400), sShipSpeed);
+    }
+    internal static unsafe void jti(CXbtMetaDataDlg* b, bh* sShipDirection)
+    {
+        lzx((bh*)((byte*)b + 1488), sShipDirection);
+    }
+    internal static unsafe void jtk(CXbtMetaDataDlg* b, bh* sProbeSerialNumber)
+    {
+        lzx((bh*)((byte*)b + 1032), sProbeSerialNumber);
+    }
+    internal static unsafe void jto(CXbtMetaDataDlg* b, bh* sTotalWaterDepth)
+    {
+        lzx((bh*)((byte*)b + 1224), sTotalWaterDepth);
+    }
+    internal static unsafe void jtw(CXbtMetaDataDlg* b, bh* sCurrentSpeed)
+    {
+        lzx((bh*)((byte*)b + 1752), sCurrentSpeed);
+    }
+    internal static unsafe void jty(CXbtMetaDataDlg* b, bh* sCurrentDirection)
+    {
+        lzx((bh*)((byte*)b + 1840), sCurrentDirection);
+    }
+    internal static unsafe void jtz(CXbtMetaDataDlg* b, bh* sFileName)
+    {
+        lzx((bh*)((byte*)b + 1928), sFileName);
+    }
+    internal static unsafe void jub(CXbtMetaDataDlg* b, bh* sLaunchHeight)
+    {
+        lzx((bh*)((byte*)b + 2016), sLaunchHeight);
+    }
+    internal static unsafe int juk(CXbtMetaDataDlg* b)
+    {
+        int result = 1;
+        if (jui(b) == 0 || juj(b) == 0 || jvm(b) == 0 || lzu((bm*)((byte*)b + 504)) || lzu((bm*)((byte*)b + 592)) || lzu((bm*)((byte*)b + 680)) || lzu((bm*)((byte*)b + 768)) || lzu((bm*)((byte*)b + 856)) || lzu((bm*)((byte*)b + 944)))
+        {
+            result = 0;
+        }
+        return result;
+    }
+    internal static unsafe void jvg(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    {
+        mar((CWnd*)b, 1);
+        mbv((CDateTimeCtrl*)mbp((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
+        *pResult = 0;
+    }
+    internal static unsafe void jvh(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    {
+        mar((CWnd*)b, 1);
+        mbv((CDateTimeCtrl*)mbp((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
+        *pResult = 0;
+    }
+    internal static unsafe void jvl(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    {
+        mar((CWnd*)b, 1);
+        mbv((CDateTimeCtrl*)mbp((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
+        *pResult = 0;
+    }
+    internal static unsafe HINSTANCE__* AfxGetInstanceHandle()
+    {
+        return (HINSTANCE__*)(*(int*)((byte*)AfxGetModuleState() + 8));
+    }
+    internal static unsafe void jvn(CWnd* b, int bAccept)
+    {
+        DragAcceptFiles(*(int*)((byte*)b + 32), bAccept);
+    }
+    internal static unsafe CXbtAdminDataProvider* jvy(CXbtDataRecorderApp* b)
+    {
+        return (CXbtAdminDataProvider*)(*(int*)((byte*)b + 256));
+    }
+    internal static unsafe CXbtDatabaseDataProvider* jvz(CXbtDataRecorderApp* b)
+    {
+        return (CXbtDatabaseDataProvider*)(*(int*)((byte*)b + 252));
+    }
+    internal static unsafe CBathymetryProvider* jwa(CXbtDataRecorderApp* b)
+    {
+        return (CBathymetryProvider*)(*(int*)((byte*)b + 260));
+    }
+    internal static unsafe CCruiseReportProvider* jwb(CXbtDataRecorderApp* b)
+    {
+        return (CCruiseReportProvider*)(*(int*)((byte*)b + 264));
+    }
+    internal static unsafe CClimatologyProvider* jwc(CXbtDataRecorderApp* b)
+    {
+        return (CClimatologyProvider*)(*(int*)((byte*)b + 268));
+    }
+}

@@ -11,25 +11,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cef(CReceiverDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cbz(e);
     }
 
     internal static unsafe void ceg(CReceiverDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cbz(e);
     }
 
     internal static unsafe void ceh(CReceiverDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cbz(e);
     }
 
     internal static unsafe void cei(CReceiverDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cbz(e);
     }
 
@@ -151,12 +151,12 @@ internal partial class Module1
 
     internal static unsafe void cfz(CSendToSocketThread* e)
     {
-        dsn((ax*)((nint)e + 8));
+        CString_Destruct((bh*)((nint)e + 8));
     }
 
-    internal static unsafe void cga(CSendToSocketThread* e, ax* sStreamData)
+    internal static unsafe void cga(CSendToSocketThread* e, bh* sStreamData)
     {
-        dso((ax*)((nint)e + 8), sStreamData);
+        CString_Assign((bh*)((nint)e + 8), sStreamData);
     }
 
     internal static unsafe void cgb(CSendToSocketThread* e, bb* pvSocket)
@@ -176,7 +176,7 @@ internal partial class Module1
             for (;;)
             {
                 var lpArg2 = (void*)((nint)lpArg + 8);
-                var flag2 = !dtl((bc*)lpArg2);
+                var flag2 = !CString_IsEmpty((bm*)lpArg2);
                 if (flag2)
                 {
                     cgf((CSendToSocketThread*)lpArg);
@@ -205,7 +205,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass *cgj()
     {
-        return dty();
+        return CDialog_GetThisClass();
     }
 
     /// <summary>
@@ -215,25 +215,25 @@ internal partial class Module1
     internal static unsafe void cgo(CTransmitterDlg* e, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1048, (CWnd*)((nint)e + 624));
-        DDX_Text(pDX, 1048, (ax*)((nint)e + 708));
+        DDX_Text(pDX, 1048, (bh*)((nint)e + 708));
         DDX_Control(pDX, 1040, (CWnd*)((nint)e + 712));
         DDX_Text(pDX, 1040, (int*)((nint)e + 796));
         DDX_Control(pDX, 1055, (CWnd*)((nint)e + 1064));
-        DDX_Text(pDX, 1055, (ax*)((nint)e + 1148));
+        DDX_Text(pDX, 1055, (bh*)((nint)e + 1148));
         DDX_Control(pDX, 1050, (CWnd*)((nint)e + 1152));
-        DDX_Text(pDX, 1050, (ax*)((nint)e + 1236));
+        DDX_Text(pDX, 1050, (bh*)((nint)e + 1236));
         DDX_Control(pDX, 1051, (CWnd*)((nint)e + 1240));
-        DDX_Text(pDX, 1051, (ax*)((nint)e + 1324));
+        DDX_Text(pDX, 1051, (bh*)((nint)e + 1324));
         DDX_Control(pDX, 1052, (CWnd*)((nint)e + 1328));
-        DDX_Text(pDX, 1052, (ax*)((nint)e + 1412));
+        DDX_Text(pDX, 1052, (bh*)((nint)e + 1412));
         DDX_Control(pDX, 1054, (CWnd*)((nint)e + 1416));
-        DDX_Text(pDX, 1054, (ax*)((nint)e + 1500));
+        DDX_Text(pDX, 1054, (bh*)((nint)e + 1500));
         DDX_Control(pDX, 1049, (CWnd*)((nint)e + 1504));
-        DDX_Text(pDX, 1049, (ax*)((nint)e + 1588));
+        DDX_Text(pDX, 1049, (bh*)((nint)e + 1588));
         DDX_Check(pDX, 1053, (int*)((nint)e + 1592));
         DDX_Check(pDX, 1057, (int*)((nint)e + 1596));
         DDX_Control(pDX, 1060, (CWnd*)((nint)e + 1600));
-        DDX_Text(pDX, 1060, (ax*)((nint)e + 1684));
+        DDX_Text(pDX, 1060, (bh*)((nint)e + 1684));
         DDX_Control(pDX, 1058, (CWnd*)((nint)e + 1688));
         DDX_Control(pDX, 1059, (CWnd*)((nint)e + 1804));
         DDX_Check(pDX, 1061, (int*)((nint)e + 800));
@@ -247,7 +247,7 @@ internal partial class Module1
         DDX_Control(pDX, 1063, (CWnd*)((nint)e + 540));
         DDX_Check(pDX, 1062, (int*)((nint)e + 116));
         DDX_Control(pDX, 1070, (CWnd*)((nint)e + 804));
-        DDX_Text(pDX, 1070, (ax*)((nint)e + 888));
+        DDX_Text(pDX, 1070, (bh*)((nint)e + 888));
         DDX_Control(pDX, 1071, (CWnd*)((nint)e + 892));
         DDX_Text(pDX, 1071, (int*)((nint)e + 976));
     }
@@ -267,12 +267,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cgw(CTransmitterDlg* e, int* bEnable)
     {
-        duf((CWnd*)((nint)e + 540), *(int*)bEnable);
-        duf((CWnd*)((nint)e + 456), *(int*)bEnable);
-        duf((CWnd*)((nint)e + 372), *(int*)bEnable);
-        duf((CWnd*)((nint)e + 288), *(int*)bEnable);
-        duf((CWnd*)((nint)e + 204), *(int*)bEnable);
-        duf((CWnd*)((nint)e + 120), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)e + 540), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)e + 456), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)e + 372), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)e + 288), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)e + 204), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)e + 120), *(int*)bEnable);
     }
 
     /// <summary>
@@ -281,53 +281,53 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void chl(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         var num = *(int*)((nint)e + 1592);
-        duf((CWnd*)((nint)e + 980), (num == 0) ? 1 : 0);
-        duf((CWnd*)((nint)e + 1152), (num == 0) ? 1 : 0);
-        duf((CWnd*)((nint)e + 1240), (num == 0) ? 1 : 0);
-        duf((CWnd*)((nint)e + 1328), (num == 0) ? 1 : 0);
-        duf((CWnd*)((nint)e + 1416), (num == 0) ? 1 : 0);
-        duf((CWnd*)((nint)e + 1504), (num == 0) ? 1 : 0);
-        duf((CWnd*)((nint)e + 1600), (num == 0) ? 1 : 0);
-        duf(duy((CWnd*)e, 1057), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 980), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 1152), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 1240), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 1328), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 1416), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 1504), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)e + 1600), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow(AfxGetWndData((CWnd*)e, 1057), (num == 0) ? 1 : 0);
         chg(e);
         chh(e);
     }
 
     internal static unsafe void chm(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cgu(e);
     }
 
     internal static unsafe void chn(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cgu(e);
     }
 
     internal static unsafe void cho(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cgu(e);
     }
 
     internal static unsafe void chp(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cgu(e);
     }
 
     internal static unsafe void chq(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cgu(e);
     }
 
     internal static unsafe void chr(CTransmitterDlg* e)
     {
-        dug((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         cgu(e);
     }
 
@@ -337,14 +337,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void chz(CTransmitterDlg* e)
     {
-        dso((ax*)((nint)e + 888), cxy());
-        dug((CWnd*)e, 0);
+        CString_Assign((bh*)((nint)e + 888), cxy());
+        CWnd_UpdateData((CWnd*)e, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cib(ax* str1, sbyte* psz2)
+    internal static unsafe bool cib(bh* str1, sbyte* psz2)
     {
-        return dtp(str1, psz2) != 0;
+        return mbm(str1, psz2) != 0;
     }
 
     internal static unsafe CWnd* cic(CWnd* e, int nID, int bOnlyPerm)
@@ -420,9 +420,9 @@ internal partial class Module1
         return vsprintf_s((sbyte *)_Dest, 256U, _Format, _Args);
     }
 
-    internal static unsafe void cje(CSeasTransceiverInterfaceApp* e, ax* sFtpTransmissionQueue)
+    internal static unsafe void cje(CSeasTransceiverInterfaceApp* e, bh* sFtpTransmissionQueue)
     {
-        dso((ax*)((nint)e + 236), sFtpTransmissionQueue);
+        CString_Assign((bh*)((nint)e + 236), sFtpTransmissionQueue);
     }
 
     internal static unsafe int cjg(CSeasTransceiverInterfaceApp* e)
@@ -668,9 +668,9 @@ internal partial class Module1
         return (CSerialMFC*)(*(int*)((nint)e + 8220));
     }
 
-    internal static unsafe void clv(CSeasTransceiverInterfaceDoc* e, ax* sRemoteComputerRawData)
+    internal static unsafe void clv(CSeasTransceiverInterfaceDoc* e, bh* sRemoteComputerRawData)
     {
-        dso((ax*)((nint)e + 10672), sRemoteComputerRawData);
+        CString_Assign((bh*)((nint)e + 10672), sRemoteComputerRawData);
     }
 
     internal static unsafe int clw(CSeasTransceiverInterfaceDoc* e)
@@ -736,14 +736,14 @@ internal partial class Module1
         dwc((CDocument*)e);
     }
 
-    internal static unsafe void cof(CSeasTransceiverInterfaceDoc* e, ax* sIpAddress)
+    internal static unsafe void cof(CSeasTransceiverInterfaceDoc* e, bh* sIpAddress)
     {
-        dso((ax*)((nint)e + 10648), sIpAddress);
+        CString_Assign((bh*)((nint)e + 10648), sIpAddress);
     }
 
-    internal static unsafe void cog(CSeasTransceiverInterfaceDoc* e, ax* sPortNumber)
+    internal static unsafe void cog(CSeasTransceiverInterfaceDoc* e, bh* sPortNumber)
     {
-        dso((ax*)((nint)e + 10652), sPortNumber);
+        CString_Assign((bh*)((nint)e + 10652), sPortNumber);
     }
 
     internal static unsafe void coo(CSeasTransceiverInterfaceDoc* e)

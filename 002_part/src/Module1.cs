@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 /// byte offsets. Pointers are held as 32-bit ints, so every offset here must match the object
 /// layout exactly.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
     /// <summary>
     /// Copies 24-byte elements forward from [_First, _Last) to _Dest with gqw and returns the end
@@ -53,7 +53,7 @@ internal class Module1
             {
                 // Steps back before copying because _Last points one past the final element.
                 b = (std.ir*)((long)b - 24);
-                grf((std.ir*)((long)c + (long)b), b);
+                gqw((std.ir*)((long)c + (long)b), b);
             }
             while ((long)b != (long)_First);
         }
@@ -71,12 +71,12 @@ internal class Module1
         if (nIndex >= ((int*)((long)b + 8L))[0])
             gqq(b, nIndex + 1, -1);
         // Elements are 16 bytes: four string fields at +0, +4, +8 and +12, assigned one by one
-        // through lzx.
+        // through CString_Assign.
         CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)b + 4L))[0]);
-        lzx((ATL.bh*)ptr, (ATL.bh*)newElement);
-        lzx((ATL.bh*)((long)ptr + 4), (ATL.bh*)((long)newElement + 4));
-        lzx((ATL.bh*)((long)ptr + 8), (ATL.bh*)((long)newElement + 8));
-        lzx((ATL.bh*)((long)ptr + 12), (ATL.bh*)((long)newElement + 12));
+        CString_Assign((ATL.bh*)ptr, (ATL.bh*)newElement);
+        CString_Assign((ATL.bh*)((long)ptr + 4), (ATL.bh*)((long)newElement + 4));
+        CString_Assign((ATL.bh*)((long)ptr + 8), (ATL.bh*)((long)newElement + 8));
+        CString_Assign((ATL.bh*)((long)ptr + 12), (ATL.bh*)((long)newElement + 12));
     }
 
     internal unsafe static void gqs(CArchive* ar, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* pElements, int nCount)
@@ -86,7 +86,7 @@ internal class Module1
             AfxThrowInvalidArgException();
 
         // Bit 0 of the archive mode word at +24 picks the direction. When it is clear, the
-        // elements go out through mdu; when it is set, they are read in through mdt.
+        // elements go out through CArchive_Write; when it is set, they are read in through CArchive_Read.
         if ((int)(((int*)((long)ar + 24L))[0] & 1) == 0)
         {
             uint num = (uint)nCount;
@@ -109,7 +109,7 @@ internal class Module1
                     // 32-bit value: 134217727 * 16 = 2147483632, just under 2^31. Larger counts
                     // take several passes.
                     uint num3 = num2 * 16u;
-                    mdu(ar, (void*)ptr, num3);
+                    CArchive_Write(ar, (void*)ptr, num3);
                     num -= num2;
                     ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num3 + (long)ptr);
                 }
@@ -136,7 +136,7 @@ internal class Module1
 
                     uint num6 = num5 * 16u;
                     uint num7 = num6;
-                    uint num8 = mdt(ar, (void*)ptr2, num7);
+                    uint num8 = CArchive_Read(ar, (void*)ptr2, num7);
                     // A read that returns fewer bytes than asked raises archive exception 3, and
                     // the remaining elements are not filled.
                     if (num8 != num7)
@@ -310,7 +310,7 @@ internal class Module1
 
     internal unsafe static CRuntimeClass* grl()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
 
     internal unsafe static void grq(CDistanceDropPlanDlg* b, CDataExchange* pDX)
@@ -478,41 +478,41 @@ internal class Module1
 
     internal unsafe static void gsq(CDistanceDropPlanDlg* b)
     {
-        mar((CWnd*)(IntPtr)b, 1);
+        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
         // 327 is CB_GETCURSEL, so the reset below runs only when the first entry of the control at
         // 552 is selected. Writing -1 clears the radio choice, so grw and grx both return 0
         // afterwards.
         if (SendMessageA(((int*)((long)b + 584L))[0], 327u, 0u, 0) == 0)
         {
             ((int*)((long)b + 724L))[0] = -1;
-            maq((CWnd*)((long)(IntPtr)b + 728L), 0);
-            maq((CWnd*)((long)b + 816L), 0);
-            maq((CWnd*)((long)b + 904L), 0);
-            maq((CWnd*)((long)b + 992L), 0);
-            maq((CWnd*)((long)b + 1080L), 0);
+            CWnd_EnableWindow((CWnd*)((long)(IntPtr)b + 728L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 816L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 904L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 992L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 1080L), 0);
         }
 
-        mar((CWnd*)(IntPtr)b, 0);
+        CWnd_UpdateData((CWnd*)(IntPtr)b, 0);
     }
 
     internal unsafe static void gsr(CDistanceDropPlanDlg* b)
     {
-        mar((CWnd*)(IntPtr)b, 1);
-        // The check box value at 1164 decides the argument passed to maq for the four text fields:
+        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
+        // The check box value at 1164 decides the argument passed to CWnd_EnableWindow for the four text fields:
         // 0 when it is unchecked, 1 when it is checked.
         if (((int*)((long)b + 1164L))[0] == 0)
         {
-            maq((CWnd*)((long)(IntPtr)b + 728L), 0);
-            maq((CWnd*)((long)b + 816L), 0);
-            maq((CWnd*)((long)b + 904L), 0);
-            maq((CWnd*)((long)b + 992L), 0);
+            CWnd_EnableWindow((CWnd*)((long)(IntPtr)b + 728L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 816L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 904L), 0);
+            CWnd_EnableWindow((CWnd*)((long)b + 992L), 0);
         }
         else
         {
-            maq((CWnd*)((long)(IntPtr)b + 728L), 1);
-            maq((CWnd*)((long)b + 816L), 1);
-            maq((CWnd*)((long)b + 904L), 1);
-            maq((CWnd*)((long)b + 992L), 1);
+            CWnd_EnableWindow((CWnd*)((long)(IntPtr)b + 728L), 1);
+            CWnd_EnableWindow((CWnd*)((long)b + 816L), 1);
+            CWnd_EnableWindow((CWnd*)((long)b + 904L), 1);
+            CWnd_EnableWindow((CWnd*)((long)b + 992L), 1);
         }
     }
 
@@ -543,7 +543,7 @@ internal class Module1
 
     internal unsafe static CRuntimeClass* gtr()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
 
     internal unsafe static void gtw(CDistanceDropPlanLatitudeDlg* b, CDataExchange* pDX)
@@ -571,53 +571,53 @@ internal class Module1
 
     internal unsafe static void gua(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatDD)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 200L), sLatDD);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 200L), sLatDD);
     }
 
     internal unsafe static void guc(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatMMMM)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 288L), sLatMMMM);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 288L), sLatMMMM);
     }
 
     internal unsafe static void gue(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatDir)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 376L), sLatDir);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 376L), sLatDir);
     }
 
     internal unsafe static void gug(CDistanceDropPlanLatitudeDlg* b, ATL.bh* DistanceBetweenDrops)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
     }
 
     internal unsafe static void guh(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sOperation)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
     }
 
     internal unsafe static void guj(CDistanceDropPlanLatitudeDlg* b)
     {
-        mar((CWnd*)(IntPtr)b, 1);
-        // Unlike gvh, this does not test the distance field at 464. mci is reached when lzu is
+        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
+        // Unlike gvh, this does not test the distance field at 464. CDialog_OnOK is reached when CString_IsEmpty is
         // false for degrees, minutes and direction.
-        if (!lzu((ATL.bm*)((long)(IntPtr)b + 200L)) && !lzu((ATL.bm*)((long)(IntPtr)b + 288L)) && !lzu((ATL.bm*)((long)(IntPtr)b + 376L)))
+        if (!CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 200L)) && !CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 288L)) && !CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 376L)))
         {
-            mci((CDialog*)(IntPtr)b);
+            CDialog_OnOK((CDialog*)(IntPtr)b);
         }
     }
 
     internal unsafe static void gun(CDistanceDropPlanLatitudeDlg* b)
     {
-        mbq((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
     internal unsafe static void guo(CDistanceDropPlanLatitudeDlg* b)
     {
-        mbq((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
     internal unsafe static CRuntimeClass* gup()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
 
     internal unsafe static void guu(CDistanceDropPlanLongitudeDlg* b, CDataExchange* pDX)
@@ -644,37 +644,37 @@ internal class Module1
 
     internal unsafe static void guy(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonDDD)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 200L), sLonDDD);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 200L), sLonDDD);
     }
 
     internal unsafe static void gva(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonMMMM)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 288L), sLonMMMM);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 288L), sLonMMMM);
     }
 
     internal unsafe static void gvc(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonDir)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 376L), sLonDir);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 376L), sLonDir);
     }
 
     internal unsafe static void gve(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sDistanceBetweenDrops)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
     }
 
     internal unsafe static void gvf(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sOperation)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
     }
 
     /// <summary>
-    /// Returns 1 only when lzu is false for all four fields: degrees, minutes, direction and
+    /// Returns 1 only when CString_IsEmpty is false for all four fields: degrees, minutes, direction and
     /// distance.
     /// </summary>
     internal unsafe static int gvh(CDistanceDropPlanLongitudeDlg* b)
     {
         int result = 1;
-        if (lzu((ATL.bm*)((long)(IntPtr)b + 200L)) || lzu((ATL.bm*)((long)(IntPtr)b + 288L)) || lzu((ATL.bm*)((long)(IntPtr)b + 376L)) || lzu((ATL.bm*)((long)(IntPtr)b + 464L)))
+        if (CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 200L)) || CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 288L)) || CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 376L)) || CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 464L)))
         {
             result = 0;
         }
@@ -684,21 +684,21 @@ internal class Module1
 
     internal unsafe static void gvi(CDistanceDropPlanLongitudeDlg* b)
     {
-        mar((CWnd*)(IntPtr)b, 1);
+        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
         if (gvh(b) == 1)
         {
-            mci((CDialog*)(IntPtr)b);
+            CDialog_OnOK((CDialog*)(IntPtr)b);
         }
     }
 
     internal unsafe static void gvm(CDistanceDropPlanLongitudeDlg* b)
     {
-        mbq((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
     internal unsafe static void gvn(CDistanceDropPlanLongitudeDlg* b)
     {
-        mbq((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
     internal unsafe static void gvt(CDistancePlanListCtrl* b, int* bLongitudeCrossingType)
@@ -771,7 +771,7 @@ internal class Module1
 
     internal unsafe static CRuntimeClass* gwy()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
 
     internal unsafe static void gxd(CDropPlanErrorsDlg* b, CDataExchange* pDX)
@@ -786,7 +786,7 @@ internal class Module1
 
     internal unsafe static void gxk(t_SioError* b)
     {
-        lzw((ATL.bh*)((long)(IntPtr)b + 4L));
+        CString_Destruct((ATL.bh*)((long)(IntPtr)b + 4L));
     }
 
     internal unsafe static void gxn(CDropPlanErrorsDlg* b, uint nIDEvent)
@@ -802,7 +802,7 @@ internal class Module1
 
     internal unsafe static CRuntimeClass* gyh()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
 
     internal unsafe static void gym(CDropPlanStatusDlg* b, CDataExchange* pDX)
@@ -836,7 +836,7 @@ internal class Module1
 
     internal unsafe static CRuntimeClass* hav()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
 
     internal unsafe static void hba(CGraphSetupDlg* b, CDataExchange* pDX)
@@ -881,12 +881,12 @@ internal class Module1
 
     internal unsafe static void hbq(CIpInfo* b, ATL.bh* sMacAddress)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 12L), sMacAddress);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 12L), sMacAddress);
     }
 
     internal unsafe static void hbs(CIpInfo* b, ATL.bh* sIpAddress)
     {
-        lzx((ATL.bh*)((long)(IntPtr)b + 16L), sIpAddress);
+        CString_Assign((ATL.bh*)((long)(IntPtr)b + 16L), sIpAddress);
     }
 
     /// <summary>

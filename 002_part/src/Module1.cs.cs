@@ -8,20 +8,20 @@ internal partial class Module1
 {
     internal static unsafe void jgc(CXbtDataRecorderView* b)
     {
-        lzs((bm*)((byte*)b + 508));
-        lzs((bm*)((byte*)b + 596));
-        lzs((bm*)((byte*)b + 684));
-        lzs((bm*)((byte*)b + 772));
-        lzs((bm*)((byte*)b + 860));
-        lzs((bm*)((byte*)b + 948));
-        lzs((bm*)((byte*)b + 1036));
-        lzs((bm*)((byte*)b + 1212));
-        lzs((bm*)((byte*)b + 1124));
-        lzs((bm*)((byte*)b + 1300));
-        lzs((bm*)((byte*)b + 1388));
-        lzs((bm*)((byte*)b + 1480));
+        CString_Empty((bm*)((byte*)b + 508));
+        CString_Empty((bm*)((byte*)b + 596));
+        CString_Empty((bm*)((byte*)b + 684));
+        CString_Empty((bm*)((byte*)b + 772));
+        CString_Empty((bm*)((byte*)b + 860));
+        CString_Empty((bm*)((byte*)b + 948));
+        CString_Empty((bm*)((byte*)b + 1036));
+        CString_Empty((bm*)((byte*)b + 1212));
+        CString_Empty((bm*)((byte*)b + 1124));
+        CString_Empty((bm*)((byte*)b + 1300));
+        CString_Empty((bm*)((byte*)b + 1388));
+        CString_Empty((bm*)((byte*)b + 1480));
         *(int*)((byte*)b + 288) = -1;
-        mar((CWnd*)b, 0);
+        CWnd_UpdateData((CWnd*)b, 0);
     }
     internal static unsafe void jhm(CXbtDataRecorderView* b)
     {
@@ -43,11 +43,11 @@ internal partial class Module1
     }
     internal static unsafe void jja(CXbtDataRecorderView* b)
     {
-        mar((CWnd*)b, 1);
+        CWnd_UpdateData((CWnd*)b, 1);
     }
     internal static unsafe void jjb(CXbtDataRecorderView* b)
     {
-        mar((CWnd*)b, 1);
+        CWnd_UpdateData((CWnd*)b, 1);
     }
     internal static unsafe void jjh(CXbtDataRecorderView* b)
     {
@@ -495,20 +495,20 @@ internal partial class Module1
     }
     internal static unsafe void jqi(CXbtDrop* b)
     {
-        lzs((bm*)((byte*)b + 12));
+        CString_Empty((bm*)((byte*)b + 12));
         *(int*)((byte*)b + 16) = 0;
-        lzs((bm*)((byte*)b + 20));
+        CString_Empty((bm*)((byte*)b + 20));
         *(int*)((byte*)b + 24) = 0;
         *(int*)((byte*)b + 28) = 0;
         *(int*)((byte*)b + 32) = 0;
-        lzs((bm*)((byte*)b + 36));
-        lzs((bm*)((byte*)b + 40));
-        lzs((bm*)((byte*)b + 44));
-        lzs((bm*)((byte*)b + 48));
-        lzs((bm*)((byte*)b + 52));
-        lzs((bm*)((byte*)b + 56));
+        CString_Empty((bm*)((byte*)b + 36));
+        CString_Empty((bm*)((byte*)b + 40));
+        CString_Empty((bm*)((byte*)b + 44));
+        CString_Empty((bm*)((byte*)b + 48));
+        CString_Empty((bm*)((byte*)b + 52));
+        CString_Empty((bm*)((byte*)b + 56));
         *(float*)((byte*)b + 60) = 0f;
-        lzs((bm*)((byte*)b + 64));
+        CString_Empty((bm*)((byte*)b + 64));
         *(int*)((byte*)b + 68) = 0;
         *(float*)((byte*)b + 72) = 0f;
         *(int*)((byte*)b + 76) = 0;
@@ -531,23 +531,23 @@ internal partial class Module1
     }
     internal static unsafe void jqo(CXbtDrop* b, bh* sDate)
     {
-        lzx((bh*)((byte*)b + 36), sDate);
+        CString_Assign((bh*)((byte*)b + 36), sDate);
     }
     internal static unsafe void jqq(CXbtDrop* b, bh* sTime)
     {
-        lzx((bh*)((byte*)b + 40), sTime);
+        CString_Assign((bh*)((byte*)b + 40), sTime);
     }
     internal static unsafe void jqs(CXbtDrop* b, bh* sLatitude)
     {
-        lzx((bh*)((byte*)b + 44), sLatitude);
+        CString_Assign((bh*)((byte*)b + 44), sLatitude);
     }
     internal static unsafe void jqu(CXbtDrop* b, bh* sLongitude)
     {
-        lzx((bh*)((byte*)b + 48), sLongitude);
+        CString_Assign((bh*)((byte*)b + 48), sLongitude);
     }
     internal static unsafe void jqw(CXbtDrop* b, bh* sEdited)
     {
-        lzx((bh*)((byte*)b + 52), sEdited);
+        CString_Assign((bh*)((byte*)b + 52), sEdited);
     }
     internal static unsafe float jqx(CXbtDrop* b)
     {
@@ -559,7 +559,7 @@ internal partial class Module1
     }
     internal static unsafe void jra(CXbtDrop* b, bh* sCheckProf)
     {
-        lzx((bh*)((byte*)b + 64), sCheckProf);
+        CString_Assign((bh*)((byte*)b + 64), sCheckProf);
     }
     internal static unsafe int jrb(CXbtDrop* b)
     {
@@ -617,11 +617,11 @@ internal partial class Module1
     }
     internal static unsafe void jru(CXbtLauncherTube* b, bh* sProbeSerialNumber)
     {
-        lzx((bh*)((byte*)b + 24), sProbeSerialNumber);
+        CString_Assign((bh*)((byte*)b + 24), sProbeSerialNumber);
     }
     internal static unsafe void jrw(CXbtLauncherTube* b, bh* sProbeManufactureDate)
     {
-        lzx((bh*)((byte*)b + 28), sProbeManufactureDate);
+        CString_Assign((bh*)((byte*)b + 28), sProbeManufactureDate);
     }
     internal static unsafe int jrx(CXbtLauncherTube* b)
     {
@@ -657,7 +657,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* jsf()
     {
-        return maw();
+        return CDialog_GetThisClass();
     }
     internal static unsafe void jsk(CXbtMetaDataDlg* b, CDataExchange* pDX)
     {
@@ -728,64 +728,64 @@ internal partial class Module1
     }
     internal static unsafe void jsu(CXbtMetaDataDlg* b, bh* sLatDD)
     {
-        lzx((bh*)((byte*)b + 504), sLatDD);
+        CString_Assign((bh*)((byte*)b + 504), sLatDD);
     }
     internal static unsafe void jsw(CXbtMetaDataDlg* b, bh* sLatMMMM)
     {
-        lzx((bh*)((byte*)b + 592), sLatMMMM);
+        CString_Assign((bh*)((byte*)b + 592), sLatMMMM);
     }
     internal static unsafe void jsy(CXbtMetaDataDlg* b, bh* sLatDir)
     {
-        lzx((bh*)((byte*)b + 680), sLatDir);
+        CString_Assign((bh*)((byte*)b + 680), sLatDir);
     }
     internal static unsafe void jta(CXbtMetaDataDlg* b, bh* sLonDDD)
     {
-        lzx((bh*)((byte*)b + 768), sLonDDD);
+        CString_Assign((bh*)((byte*)b + 768), sLonDDD);
     }
     internal static unsafe void jtc(CXbtMetaDataDlg* b, bh* sLonMMMM)
     {
-        lzx((bh*)((byte*)b + 856), sLonMMMM);
+        CString_Assign((bh*)((byte*)b + 856), sLonMMMM);
     }
     internal static unsafe void jte(CXbtMetaDataDlg* b, bh* sLonDir)
     {
-        lzx((bh*)((byte*)b + 944), sLonDir);
+        CString_Assign((bh*)((byte*)b + 944), sLonDir);
     }
     internal static unsafe void jtg(CXbtMetaDataDlg* b, bh* sShipSpeed)
     {
-        lzx((bh*)((byte*)b + 1400), sShipSpeed);
+        CString_Assign((bh*)((byte*)b + 1400), sShipSpeed);
     }
     internal static unsafe void jti(CXbtMetaDataDlg* b, bh* sShipDirection)
     {
-        lzx((bh*)((byte*)b + 1488), sShipDirection);
+        CString_Assign((bh*)((byte*)b + 1488), sShipDirection);
     }
     internal static unsafe void jtk(CXbtMetaDataDlg* b, bh* sProbeSerialNumber)
     {
-        lzx((bh*)((byte*)b + 1032), sProbeSerialNumber);
+        CString_Assign((bh*)((byte*)b + 1032), sProbeSerialNumber);
     }
     internal static unsafe void jto(CXbtMetaDataDlg* b, bh* sTotalWaterDepth)
     {
-        lzx((bh*)((byte*)b + 1224), sTotalWaterDepth);
+        CString_Assign((bh*)((byte*)b + 1224), sTotalWaterDepth);
     }
     internal static unsafe void jtw(CXbtMetaDataDlg* b, bh* sCurrentSpeed)
     {
-        lzx((bh*)((byte*)b + 1752), sCurrentSpeed);
+        CString_Assign((bh*)((byte*)b + 1752), sCurrentSpeed);
     }
     internal static unsafe void jty(CXbtMetaDataDlg* b, bh* sCurrentDirection)
     {
-        lzx((bh*)((byte*)b + 1840), sCurrentDirection);
+        CString_Assign((bh*)((byte*)b + 1840), sCurrentDirection);
     }
     internal static unsafe void jtz(CXbtMetaDataDlg* b, bh* sFileName)
     {
-        lzx((bh*)((byte*)b + 1928), sFileName);
+        CString_Assign((bh*)((byte*)b + 1928), sFileName);
     }
     internal static unsafe void jub(CXbtMetaDataDlg* b, bh* sLaunchHeight)
     {
-        lzx((bh*)((byte*)b + 2016), sLaunchHeight);
+        CString_Assign((bh*)((byte*)b + 2016), sLaunchHeight);
     }
     internal static unsafe int juk(CXbtMetaDataDlg* b)
     {
         int result = 1;
-        if (jui(b) == 0 || juj(b) == 0 || jvm(b) == 0 || lzu((bm*)((byte*)b + 504)) || lzu((bm*)((byte*)b + 592)) || lzu((bm*)((byte*)b + 680)) || lzu((bm*)((byte*)b + 768)) || lzu((bm*)((byte*)b + 856)) || lzu((bm*)((byte*)b + 944)))
+        if (jui(b) == 0 || juj(b) == 0 || jvm(b) == 0 || CString_IsEmpty((bm*)((byte*)b + 504)) || CString_IsEmpty((bm*)((byte*)b + 592)) || CString_IsEmpty((bm*)((byte*)b + 680)) || CString_IsEmpty((bm*)((byte*)b + 768)) || CString_IsEmpty((bm*)((byte*)b + 856)) || CString_IsEmpty((bm*)((byte*)b + 944)))
         {
             result = 0;
         }
@@ -793,20 +793,20 @@ internal partial class Module1
     }
     internal static unsafe void jvg(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
-        mar((CWnd*)b, 1);
-        mbv((CDateTimeCtrl*)mbp((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
+        CWnd_UpdateData((CWnd*)b, 1);
+        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
         *pResult = 0;
     }
     internal static unsafe void jvh(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
-        mar((CWnd*)b, 1);
-        mbv((CDateTimeCtrl*)mbp((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
+        CWnd_UpdateData((CWnd*)b, 1);
+        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
         *pResult = 0;
     }
     internal static unsafe void jvl(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
-        mar((CWnd*)b, 1);
-        mbv((CDateTimeCtrl*)mbp((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
+        CWnd_UpdateData((CWnd*)b, 1);
+        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
         *pResult = 0;
     }
     internal static unsafe HINSTANCE__* AfxGetInstanceHandle()

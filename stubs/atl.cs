@@ -1,0 +1,132 @@
+// Stand-in for ATL: CString (a 4-byte field holding a heap address of NUL-terminated ANSI text), AtlThrow, CAtlArray helpers, CHandle.
+using System;
+using System.Text;
+using ATL;
+
+internal partial class Module1
+{
+    // Reads a CString field; 0 is the empty string, so "" comes back for it, never null.
+    internal static unsafe sbyte* lzr(bm* str)
+    {
+        sbyte* p = (sbyte*)*(int*)str;
+        return p != null ? p : (sbyte*)CString_EmptyText();
+    }
+
+    private static int emptyText;
+
+    private static unsafe int CString_EmptyText()
+    {
+        if (emptyText == 0)
+            emptyText = (int)(nint)@new(1);
+        return emptyText;
+    }
+
+    // Stores a copy of the text (null or "" leaves the field 0) and frees the buffer it held.
+    internal static unsafe void CString_SetText(bh* str, sbyte* text)
+    {
+        int len = text == null ? 0 : new ReadOnlySpan<byte>((byte*)text, int.MaxValue).IndexOf((byte)0);
+        sbyte* copy = null;
+        if (len > 0)
+        {
+            copy = (sbyte*)@new((uint)len + 1);
+            Buffer.MemoryCopy(text, copy, len, len);
+        }
+        int old = *(int*)str;
+        *(int*)str = (int)(nint)copy;
+        if (old != 0)
+            free(old);
+    }
+
+    internal static unsafe void CString_SetText(bh* str, string text)
+    {
+        byte[] bytes = Encoding.Latin1.GetBytes((text ?? "") + "\0");
+        fixed (byte* p = bytes)
+            CString_SetText(str, (sbyte*)p);
+    }
+
+    internal static unsafe string CString_GetText(bm* str) => new string(lzr(str));
+
+    internal static unsafe bh* CString_Assign(bh* str, bh* source)
+    {
+        if (str != source)
+            CString_SetText(str, (sbyte*)*(int*)source);
+        return str;
+    }
+
+    internal static unsafe void CString_Construct(bh* str, bh* source)
+    {
+        *(int*)str = 0;
+        CString_SetText(str, (sbyte*)*(int*)source);
+    }
+
+    internal static unsafe void CString_Destruct(bh* str)
+    {
+        int old = *(int*)str;
+        *(int*)str = 0;
+        if (old != 0)
+            free(old);
+    }
+
+    internal static unsafe void CString_Empty(bm* str) => CString_Destruct((bh*)str);
+
+    internal static unsafe bool CString_IsEmpty(bm* str) => *lzr(str) == 0;
+
+    // CString::Compare: ordinal, <0, 0 or >0.
+    internal static unsafe int mbm(bh* str, sbyte* text)
+    {
+        byte* a = (byte*)lzr((bm*)str), b = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
+        while (*a != 0 && *a == *b) { a++; b++; }
+        return *a - *b;
+    }
+}
+
+// ATL helpers: AtlThrow, CAtlArray element construction, growth and copy, CHandle close.
+internal partial class Module1
+{
+    // AtlThrow: a managed exception carrying the HRESULT.
+    internal static void brh(int hr) => throw new System.Runtime.InteropServices.COMException("AtlThrow", hr);
+
+    internal static unsafe void ctj(int address, uint n) => new Span<byte>((void*)address, (int)(n * 4)).Clear();
+
+    internal static unsafe void ctl(int address, uint n) => new Span<byte>((void*)address, (int)(n * 8)).Clear();
+
+    internal static unsafe void ctm(void** dst, int src, uint count) => Buffer.MemoryCopy((void*)src, dst, count * 4L, count * 4L);
+
+    // GrowBuffer for 8-byte elements: same rules as cti (grow-by 0 = count/8 within 4..1024; never shrinks;
+    // on allocation failure the buffer, count and capacity stay as they were and false comes back).
+    internal static unsafe bool ctk(ic* e, uint nNewSize)
+    {
+        uint capacity = (uint)*(int*)((byte*)e + 8);
+        if (nNewSize <= capacity)
+            return true;
+        uint growBy = (uint)*(int*)((byte*)e + 12), newCapacity;
+        bool fresh = *(int*)e == 0;
+        if (fresh)
+            newCapacity = growBy > nNewSize ? growBy : nNewSize;
+        else
+        {
+            if (growBy == 0)
+                growBy = Math.Clamp((uint)*(int*)((byte*)e + 4) >> 3, 4u, 1024u);
+            newCapacity = Math.Max(nNewSize, capacity + growBy);
+        }
+        void* data = calloc(newCapacity, 8U);
+        if (data == null)
+            return false;
+        if (!fresh)
+        {
+            long bytes = (uint)*(int*)((byte*)e + 4) * 8L;
+            Buffer.MemoryCopy((void*)*(int*)e, data, bytes, bytes);
+            free(*(int*)e);
+        }
+        *(int*)e = (int)(nint)data;
+        *(int*)((byte*)e + 8) = (int)newCapacity;
+        return true;
+    }
+
+    // CHandle: closes the held handle (0 holds none).
+    internal static void dtd(int handle)
+    {
+        if (handle != 0)
+            CloseHandle(handle);
+    }
+}

@@ -1,0 +1,293 @@
+// Stand-in for the C runtime: the low heap (one region below 2 GiB), string and memory helpers, errno codes.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    [DllImport("libc", SetLastError = true)]
+    private static extern nint mmap(nint addr, nuint length, int prot, int flags, int fd, nint offset);
+
+    private const uint HeapSize = 256u << 20;
+    private static readonly object heapLock = new object();
+    private static nint heapBase, heapTop;
+    private static readonly Dictionary<uint, Stack<nint>> freeBlocks = new Dictionary<uint, Stack<nint>>();
+
+    // Reserves the region once; every program object comes from it, so each address fits in an int.
+    private static void HeapReserve()
+    {
+        for (nint hint = 0x10000000; heapBase == 0 && hint < 0x60000000; hint += 0x10000000)
+        {
+            nint p = mmap(hint, HeapSize, 3, 0x02 | 0x20 | 0x100000, -1, 0);
+            if (p != -1 && p != 0 && (long)p + HeapSize < 0x7FFFFFFF)
+                heapBase = heapTop = p;
+        }
+        if (heapBase == 0)
+            throw new OutOfMemoryException("no low address region for the heap");
+    }
+
+    // Blocks carry their rounded size in the 8 bytes before the address handed out.
+    internal static unsafe void* @new(uint size)
+    {
+        uint rounded = (size + 15u) & ~15u;
+        nint p;
+        lock (heapLock)
+        {
+            if (heapBase == 0)
+                HeapReserve();
+            if (freeBlocks.TryGetValue(rounded, out var stack) && stack.Count > 0)
+                p = stack.Pop();
+            else
+            {
+                if ((long)heapTop + rounded + 16 > (long)heapBase + HeapSize)
+                    return null;
+                p = heapTop + 16;
+                heapTop += (nint)(rounded + 16);
+                *(uint*)(p - 8) = rounded;
+            }
+        }
+        new Span<byte>((void*)p, (int)rounded).Clear();
+        return (void*)p;
+    }
+
+    internal static unsafe void* calloc(uint count, uint size)
+    {
+        ulong total = (ulong)count * size;
+        return total > HeapSize ? null : @new((uint)total);
+    }
+
+    internal static unsafe void free(void* block)
+    {
+        if (block == null)
+            return;
+        uint rounded = *(uint*)((byte*)block - 8);
+        lock (heapLock)
+        {
+            if (!freeBlocks.TryGetValue(rounded, out var stack))
+                freeBlocks[rounded] = stack = new Stack<nint>();
+            stack.Push((nint)block);
+        }
+    }
+
+    internal static unsafe void free(int block) => free((void*)block);
+
+    internal static unsafe void free(uint block) => free((void*)block);
+
+    internal static unsafe void delete(void* block) => free(block);
+
+    internal static unsafe void delete(int block) => free((void*)block);
+
+    internal static unsafe void delete(uint block) => free((void*)block);
+
+    // Placement delete: the memory belongs to the caller, so nothing is freed.
+    internal static unsafe void delete(void* block, void* place) { }
+}
+
+// C runtime string, memory, conversion and exit helpers (errno values: 22 EINVAL, 34 ERANGE).
+internal partial class Module1
+{
+    internal static unsafe int strcpy_s(sbyte* dst, uint size, sbyte* src)
+    {
+        if (dst == null || size == 0)
+            return 22;
+        if (src == null)
+        {
+            *dst = 0;
+            return 22;
+        }
+        for (uint i = 0; i < size; i++)
+            if ((dst[i] = src[i]) == 0)
+                return 0;
+        *dst = 0;
+        return 34;
+    }
+
+    // The va_list is a pointer to consecutive 4-byte argument slots; a double takes two.
+    internal static unsafe int vsprintf_s(sbyte* dst, uint size, sbyte* fmt, sbyte* args)
+    {
+        if (dst == null || size == 0 || fmt == null)
+            return -1;
+        var sb = new System.Text.StringBuilder();
+        int* slot = (int*)args;
+        for (byte* f = (byte*)fmt; *f != 0; f++)
+        {
+            if (*f != '%') { sb.Append((char)*f); continue; }
+            bool left = false, zero = false, plus = false;
+            for (f++; *f == '-' || *f == '0' || *f == '+' || *f == ' ' || *f == '#'; f++)
+            {
+                left |= *f == '-'; zero |= *f == '0'; plus |= *f == '+';
+            }
+            int width = 0, prec = -1;
+            if (*f == '*') { width = *slot++; f++; if (width < 0) { left = true; width = -width; } }
+            for (; *f >= '0' && *f <= '9'; f++) width = width * 10 + *f - '0';
+            if (*f == '.')
+            {
+                prec = 0;
+                if (*++f == '*') { prec = *slot++; f++; }
+                for (; *f >= '0' && *f <= '9'; f++) prec = prec * 10 + *f - '0';
+            }
+            while (*f == 'l' || *f == 'h') f++;
+            string body, sign = "";
+            bool numeric = true;
+            switch ((char)*f)
+            {
+                case 'd': case 'i':
+                    long v = *slot++;
+                    if (v < 0) { sign = "-"; v = -v; } else if (plus) sign = "+";
+                    body = v.ToString(); break;
+                case 'u': body = ((uint)*slot++).ToString(); break;
+                case 'x': body = ((uint)*slot++).ToString("x"); break;
+                case 'X': body = ((uint)*slot++).ToString("X"); break;
+                case 'p': body = ((uint)*slot++).ToString("X8"); break;
+                case 'c': body = ((char)(byte)*slot++).ToString(); numeric = false; break;
+                case 's':
+                    sbyte* s = (sbyte*)*slot++;
+                    body = s == null ? "(null)" : new string(s);
+                    if (prec >= 0 && prec < body.Length) body = body.Substring(0, prec);
+                    numeric = false; break;
+                case 'f': case 'F': case 'e': case 'E': case 'g': case 'G':
+                    double d = *(double*)slot; slot += 2;
+                    if (d < 0 || (d == 0 && double.IsNegative(d))) { sign = "-"; d = -d; } else if (plus) sign = "+";
+                    body = FormatDouble(d, (char)*f, prec < 0 ? 6 : prec);
+                    prec = -1; break;
+                case '%': sb.Append('%'); continue;
+                default:
+                    if (*f == 0) f--;
+                    continue;
+            }
+            if (numeric && prec >= 0) { body = body.PadLeft(prec, '0'); zero = false; }
+            int pad = width - sign.Length - body.Length;
+            if (pad <= 0) sb.Append(sign).Append(body);
+            else if (left) sb.Append(sign).Append(body).Append(' ', pad);
+            else if (zero && numeric) sb.Append(sign).Append('0', pad).Append(body);
+            else sb.Append(' ', pad).Append(sign).Append(body);
+        }
+        if (sb.Length + 1 > size)
+        {
+            *dst = 0;
+            return -1;
+        }
+        for (int i = 0; i < sb.Length; i++)
+            dst[i] = (sbyte)sb[i];
+        dst[sb.Length] = 0;
+        return sb.Length;
+    }
+
+    // %f, %e and %g of a non-negative value, as C prints them.
+    private static string FormatDouble(double d, char conv, int prec)
+    {
+        var inv = System.Globalization.CultureInfo.InvariantCulture;
+        if (double.IsNaN(d) || double.IsInfinity(d))
+            return double.IsNaN(d) ? "nan" : "inf";
+        char lower = char.ToLowerInvariant(conv);
+        if (lower == 'f')
+            return d.ToString("F" + prec, inv);
+        if (lower == 'g')
+        {
+            if (prec == 0) prec = 1;
+            string e = d.ToString("E" + (prec - 1), inv);
+            int exp = int.Parse(e.Substring(e.IndexOf('E') + 1), inv);
+            string r = exp < -4 || exp >= prec ? Scientific(d, prec - 1) : d.ToString("F" + (prec - 1 - exp), inv);
+            int ePos = r.IndexOf('e');
+            string mant = ePos < 0 ? r : r.Substring(0, ePos);
+            if (mant.Contains('.')) mant = mant.TrimEnd('0').TrimEnd('.');
+            r = mant + (ePos < 0 ? "" : r.Substring(ePos));
+            return conv == 'G' ? r.ToUpperInvariant() : r;
+        }
+        string s = Scientific(d, prec);
+        return conv == 'E' ? s.ToUpperInvariant() : s;
+    }
+
+    private static string Scientific(double d, int prec)
+    {
+        string e = d.ToString("E" + prec, System.Globalization.CultureInfo.InvariantCulture);
+        int at = e.IndexOf('E');
+        int exp = int.Parse(e.Substring(at + 1), System.Globalization.CultureInfo.InvariantCulture);
+        return e.Substring(0, at) + (exp < 0 ? "e-" : "e+") + Math.Abs(exp).ToString("00");
+    }
+
+    internal static unsafe int memcpy_s(void* dst, uint dstSize, void* src, uint count)
+    {
+        if (count == 0)
+            return 0;
+        if (dst == null)
+            return 22;
+        if (src == null || dstSize < count)
+        {
+            new Span<byte>(dst, (int)dstSize).Clear();
+            return src == null ? 22 : 34;
+        }
+        Buffer.MemoryCopy(src, dst, dstSize, count);
+        return 0;
+    }
+
+    internal static unsafe int memmove_s(void* dst, uint dstSize, void* src, uint count)
+    {
+        if (count == 0)
+            return 0;
+        if (dst == null || src == null)
+            return 22;
+        if (dstSize < count)
+            return 34;
+        Buffer.MemoryCopy(src, dst, dstSize, count);
+        return 0;
+    }
+
+    internal static unsafe int _strlwr_s(sbyte* s, uint size)
+    {
+        if (s == null)
+            return 22;
+        for (uint i = 0; i < size; i++)
+        {
+            if (s[i] == 0)
+                return 0;
+            if (s[i] >= 'A' && s[i] <= 'Z')
+                s[i] += 32;
+        }
+        if (size != 0)
+            *s = 0;
+        return 22;
+    }
+
+    internal static unsafe int atoi(sbyte* s)
+    {
+        if (s == null)
+            return 0;
+        while (*s == ' ' || (*s >= 9 && *s <= 13)) s++;
+        bool neg = *s == '-';
+        if (*s == '-' || *s == '+') s++;
+        long v = 0;
+        for (; *s >= '0' && *s <= '9' && v <= int.MaxValue + 1L; s++)
+            v = v * 10 + *s - '0';
+        v = neg ? -v : v;
+        return v > int.MaxValue ? int.MaxValue : v < int.MinValue ? int.MinValue : (int)v;
+    }
+
+    private static readonly List<nint> atExit = new List<nint>();
+    private static bool atExitHooked;
+
+    // Runs the registered functions in reverse order when the process exits.
+    internal static unsafe int _atexit_m(delegate*<void> fn)
+    {
+        lock (atExit)
+        {
+            if (!atExitHooked)
+            {
+                atExitHooked = true;
+                AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+                {
+                    nint[] fns;
+                    lock (atExit) { fns = atExit.ToArray(); atExit.Clear(); }
+                    for (int i = fns.Length - 1; i >= 0; i--)
+                        ((delegate*<void>)fns[i])();
+                };
+            }
+            atExit.Add((nint)fn);
+        }
+        return 0;
+    }
+
+    internal static void _invalid_parameter_noinfo() => throw new InvalidOperationException("invalid parameter passed to a C runtime function");
+
+    internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> dtor, void* obj) => dtor(obj);
+}

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 2048)] internal struct CTransmitterDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 160)] internal struct CReceiverDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 11888)] internal struct CSeasTransceiverInterfaceDoc { }
-[StructLayout(LayoutKind.Sequential, Size = 248)] internal struct CSeasTransceiverInterfaceApp { }
+[StructLayout(LayoutKind.Sequential, Size = 260)] internal struct CSeasTransceiverInterfaceApp { }
 [StructLayout(LayoutKind.Sequential, Size = 240)] internal struct CAmverSeasApp { }
 [StructLayout(LayoutKind.Sequential, Size = 100)] internal struct CSeasTransceiverInterfaceView { }
 [StructLayout(LayoutKind.Sequential, Size = 316)] internal struct CMainFrame { }

@@ -8,12 +8,12 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 1788)] internal struct CPositionDropPlanIncrementsDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 476)] internal struct CPositionDropPlanLatitudeDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CDistanceDropPlan { internal struct DISTANCE_DROP_PLAN_ELEMENT { } }
-[StructLayout(LayoutKind.Sequential, Size = 1352)] internal struct CDistanceDropPlanDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 1428)] internal struct CDistanceDropPlanDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 476)] internal struct CDistanceDropPlanLatitudeDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 476)] internal struct CDistanceDropPlanLongitudeDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 92)] internal struct CDistancePlanListCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 52)] internal struct CDropPlan { internal enum EDropPlanType { } }
-[StructLayout(LayoutKind.Sequential, Size = 132)] internal struct CDropPlanErrorsDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 208)] internal struct CDropPlanErrorsDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 2104)] internal struct CDropPlanStatusDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 560)] internal struct CGraphSetupDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CIpInfo { }

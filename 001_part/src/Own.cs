@@ -1,0 +1,871 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Text;
+using ATL;
+using std;
+
+// Part 001's own logic that the first commit calls but does not contain.
+//
+// Layouts chosen here (the first commit reaches only the offsets it names):
+// - app: +236 FTP transmission queue (first commit), +240 document, +244 main frame, +248 view,
+//   +252 Transmitter dialog, +256 Receiver dialog.
+// - view (CView): +84 document (m_pDocument), +92 Transmitter dialog, +96 Receiver dialog.
+// - Receiver dialog: +116..+128 the four reading-enabled checks, +132..+140 primary/secondary/tertiary
+//   source, +144 server port, +148 view.
+// - document: +8220 NMEA in port, +8224 out port, +10712 server port, +10820..+10832 the port names
+//   (NMEA in, Iridium, Thrane & Thrane, out).
+// - every thread object: +0 stop flag, +4 thread handle. Port openers: +8 port, +12 port name (a
+//   document CString), +16 last open result. Iridium / Thrane & Thrane readers: +8 own port, +12 port
+//   name, +16 status record. NMEA reader: +8 document, +12 its CSendToSocketThread (20 bytes).
+//   Command threads: +8 link (eg) {+0 reader of the same modem, +4 document}.
+// - status record (16 bytes): +0 last reply line, +4 replies read, +8 time of the last reply, +12
+//   status (1 once a status reply arrived).
+// - socket server: +0 stop flag, +4 accept thread, +8 listening SOCKET, +12 document. A client is a
+//   4-byte block holding its SOCKET; the list at document +10708 holds client addresses.
+internal partial class Module1
+{
+    // The running application (theApp), set by InitInstance.
+    private static int seasTransceiverApp;
+
+    // Guards the client list and the send-to-socket queue, shared by the accept, reader and sender threads.
+    private static readonly object seasSocketLock = new object();
+
+    private static int receiverVtbl, transmitterVtbl, mainFrameVtbl, receiverMap, transmitterMap, mainFrameMap;
+
+    private static int localAddressText;
+
+    /// <summary>
+    /// Hands the Receiver fields to the document's receiving setters; the document is reached
+    /// through the view the dialog belongs to.
+    /// </summary>
+    internal static unsafe void cbz(CReceiverDlg* e)
+    {
+        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 148) + 84));
+        cko(doc, (int*)((nint)e + 116));
+        ckp(doc, (int*)((nint)e + 120));
+        ckq(doc, (int*)((nint)e + 124));
+        ckr(doc, (int*)((nint)e + 128));
+        cks(doc, (int*)((nint)e + 132));
+        ckt(doc, (int*)((nint)e + 136));
+        cku(doc, (int*)((nint)e + 140));
+        ckv(doc, (int*)((nint)e + 144));
+    }
+
+    /// <summary>
+    /// The first commit has no Receiver template: checks 1072..1075 are the reading-enabled flags,
+    /// 1076..1078 the three sources and 1079 the server port (free ids, chosen here).
+    /// </summary>
+    internal static unsafe void CReceiverDlg_DoDataExchange(CReceiverDlg* e, CDataExchange* pDX)
+    {
+        for (var i = 0; i < 4; i++)
+        {
+            DDX_Check(pDX, 1072 + i, (int*)((nint)e + 116 + 4 * i));
+            DDX_Text(pDX, 1076 + i, (int*)((nint)e + 132 + 4 * i));
+        }
+    }
+
+    internal static unsafe void CReceiverDlg_ctor(CReceiverDlg* e)
+    {
+        if (receiverVtbl == 0)
+        {
+            receiverVtbl = AfxMakeVtbl((delegate*<CWnd*, CDataExchange*, void>)(delegate*<CReceiverDlg*, CDataExchange*, void>)&CReceiverDlg_DoDataExchange,
+                (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CReceiverDlg*, AFX_MSGMAP*>)&CReceiverDlg_GetMessageMap);
+        }
+
+        *(int*)e = receiverVtbl;
+    }
+
+    internal static unsafe AFX_MSGMAP* CReceiverDlg_GetMessageMap(CReceiverDlg* e)
+    {
+        return CReceiverDlg_GetThisMessageMap();
+    }
+
+    /// <summary>
+    /// The first commit shows no ids for the four checks: 1072..1075 (BN_CLICKED) are chosen here.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* CReceiverDlg_GetThisMessageMap()
+    {
+        if (receiverMap == 0)
+        {
+            var map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 4);
+            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1072, 1072, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&cef);
+            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 1073, 1073, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&ceg);
+            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 1074, 1074, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&ceh);
+            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 1075, 1075, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&cei);
+            receiverMap = (int)(nint)map;
+        }
+
+        return (AFX_MSGMAP*)receiverMap;
+    }
+
+    internal static unsafe void CTransmitterDlg_ctor(CTransmitterDlg* e)
+    {
+        if (transmitterVtbl == 0)
+        {
+            transmitterVtbl = AfxMakeVtbl((delegate*<CWnd*, CDataExchange*, void>)(delegate*<CTransmitterDlg*, CDataExchange*, void>)&cgo,
+                (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CTransmitterDlg*, AFX_MSGMAP*>)&cgp);
+        }
+
+        *(int*)e = transmitterVtbl;
+    }
+
+    /// <summary>
+    /// Check 1053 and the six channel controls 1068..1063 (+120..+540, as cgo attaches them). The
+    /// address button is control 1041 (+1924): a 116-byte button object nothing else uses.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* cgq()
+    {
+        if (transmitterMap == 0)
+        {
+            var map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 8);
+            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1053, 1053, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chl);
+            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 1068, 1068, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chm);
+            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 1067, 1067, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chn);
+            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 1066, 1066, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&cho);
+            AfxMsgMap_Set(map, 4, WM_COMMAND, 0, 1065, 1065, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chp);
+            AfxMsgMap_Set(map, 5, WM_COMMAND, 0, 1064, 1064, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chq);
+            AfxMsgMap_Set(map, 6, WM_COMMAND, 0, 1063, 1063, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chr);
+            AfxMsgMap_Set(map, 7, WM_COMMAND, 0, 1041, 1041, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chz);
+            transmitterMap = (int)(nint)map;
+        }
+
+        return (AFX_MSGMAP*)transmitterMap;
+    }
+
+    /// <summary>
+    /// Hands the Transmitter fields to the document and the application: the IP field (1070) and
+    /// its port (1071, as text), the sending check (1061), the remote computer (1048) and the FTP
+    /// transmission queue (1055).
+    /// </summary>
+    internal static unsafe void cgu(CTransmitterDlg* e)
+    {
+        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 2040) + 84));
+        cof(doc, (bh*)((nint)e + 888));
+        var port = 0;
+        CString_SetText((bh*)&port, (*(int*)((nint)e + 976)).ToString(CultureInfo.InvariantCulture));
+        cog(doc, (bh*)&port);
+        CString_Destruct((bh*)&port);
+        ckn(doc, (int*)((nint)e + 800));
+        clv(doc, (bh*)((nint)e + 708));
+        cje((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (bh*)((nint)e + 1148));
+    }
+
+    /// <summary>
+    /// The channel controls follow check 1053 like the fields chl switches: enabled only while it
+    /// is unchecked.
+    /// </summary>
+    internal static unsafe void chg(CTransmitterDlg* e)
+    {
+        var enable = *(int*)((nint)e + 1592) == 0 ? 1 : 0;
+        cgw(e, &enable);
+    }
+
+    /// <summary>
+    /// The new state reaches the document.
+    /// </summary>
+    internal static unsafe void chh(CTransmitterDlg* e)
+    {
+        cgu(e);
+    }
+
+    /// <summary>
+    /// This computer's IPv4 address (the first one of an interface that is up and not loopback;
+    /// 127.0.0.1 when there is none). The text lives in one CString reused by every call.
+    /// </summary>
+    internal static unsafe bh* cxy()
+    {
+        var text = IPAddress.Loopback.ToString();
+        foreach (var nic in NetworkInterface.GetAllNetworkInterfaces())
+        {
+            if (nic.OperationalStatus != OperationalStatus.Up)
+            {
+                continue;
+            }
+
+            foreach (var address in nic.GetIPProperties().UnicastAddresses)
+            {
+                if (address.Address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address.Address))
+                {
+                    text = address.Address.ToString();
+                    goto found;
+                }
+            }
+        }
+
+    found:
+        if (localAddressText == 0)
+        {
+            localAddressText = (int)(nint)@new(4);
+        }
+
+        CString_SetText((bh*)localAddressText, text);
+        return (bh*)localAddressText;
+    }
+
+    /// <summary>
+    /// The four empty handlers show no ids in the first commit, and their names do not tell what
+    /// they answer: they take the free command ids 32771..32774 (the first the resource editor hands out).
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* cii()
+    {
+        if (mainFrameMap == 0)
+        {
+            var map = AfxMsgMap_New(&CFrameWnd_GetThisMessageMap, 4);
+            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 32771, 32771, AfxSig_vv, (delegate*<CMainFrame*, void>)&ciq);
+            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 32772, 32772, AfxSig_vv, (delegate*<CMainFrame*, void>)&cis);
+            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 32773, 32773, AfxSig_vv, (delegate*<CMainFrame*, void>)&ciu);
+            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 32774, 32774, AfxSig_vv, (delegate*<CMainFrame*, void>)&civ);
+            mainFrameMap = (int)(nint)map;
+        }
+
+        return (AFX_MSGMAP*)mainFrameMap;
+    }
+
+    /// <summary>
+    /// The status bar shows the time (UTC) as its window text.
+    /// </summary>
+    internal static unsafe void dlj(CSeasStatusBar* e, CTime* tTime)
+    {
+        var wnd = Wnd_Get(*(int*)((nint)e + 32));
+        if (wnd != null)
+        {
+            wnd.Text = DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC";
+        }
+    }
+
+    /// <summary>
+    /// CWinApp::ExitInstance returns the wParam of the WM_QUIT that ended the message loop, which
+    /// the loop keeps in m_msgCur (+64).
+    /// </summary>
+    internal static unsafe int cvt(CAmverSeasApp* e)
+    {
+        return *(int*)((nint)e + 64);
+    }
+
+    /// <summary>
+    /// cjm registers this for theApp, the running application: its destructor releases the FTP
+    /// transmission queue it holds.
+    /// </summary>
+    internal static unsafe void cjn()
+    {
+        if (seasTransceiverApp != 0)
+        {
+            CString_Destruct((bh*)(seasTransceiverApp + 236));
+        }
+    }
+
+    // Thread objects: Start clears the stop flag and keeps the handle at +4; a running thread is
+    // not started twice. Stop is cfm's sequence.
+    internal static unsafe void ThreadObject_Start(void* e, delegate*<void*, uint> proc)
+    {
+        if (*(int*)((nint)e + 4) == 0)
+        {
+            *(int*)e = 0;
+            *(int*)((nint)e + 4) = CreateThread(proc, e);
+        }
+    }
+
+    internal static unsafe void ThreadObject_Stop(void* e, uint dwTimeout)
+    {
+        var num = (uint)(*(int*)((nint)e + 4));
+        if (num != 0)
+        {
+            *(int*)e = 1;
+            WaitForSingleObject(num, dwTimeout);
+            CloseHandle(*(int*)((nint)e + 4));
+            *(int*)((nint)e + 4) = 0;
+        }
+    }
+
+    // A thread whose per-pass work is not in the first commit only waits for its stop flag.
+    internal static unsafe uint ThreadObject_WaitForStop(void* lpArg)
+    {
+        while (*(int*)lpArg == 0)
+        {
+            Sleep(100U);
+        }
+
+        return 0U;
+    }
+
+    internal static unsafe void cfl(CSendCommandIridiumThread* e)
+    {
+        ThreadObject_Start(e, &cfn);
+    }
+
+    internal static unsafe void cft(CSendCommandThraneAndThraneThread* e)
+    {
+        ThreadObject_Start(e, &cfv);
+    }
+
+    /// <summary>
+    /// One status poll: asks the Iridium modem for its SBD status on the port its reader watches.
+    /// While the flag at +16 is latched (a status reply came), nothing more is asked.
+    /// </summary>
+    internal static unsafe void cfo(CSendCommandIridiumThread* e)
+    {
+        if (*(int*)((nint)e + 16) == 0)
+        {
+            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)bxr((eg*)((nint)e + 8)) + 8)), "AT+SBDSX\r");
+        }
+    }
+
+    /// <summary>
+    /// One command pass: while the document has sending enabled and no stop is latched at +16, asks
+    /// the transceiver for attention; its answer (the reader's status) latches the stop, as cfn does
+    /// for Iridium. The transceiver's other commands are not in the first commit.
+    /// </summary>
+    internal static unsafe void cfw(CSendCommandThraneAndThraneThread* e)
+    {
+        var link = (eg*)((nint)e + 8);
+        if (*(int*)((nint)e + 16) != 0 || *(int*)(*(int*)((nint)link + 4) + 10816) == 0)
+        {
+            return;
+        }
+
+        SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)bxr(link) + 8)), "AT\r");
+        if (*(int*)((nint)dms(bxr(link)) + 12) != 0)
+        {
+            *(int*)((nint)e + 16) = 1;
+        }
+    }
+
+    // The command thread's link to the reader of its modem starts empty (the document sets it).
+    internal static unsafe void bxq(eg* e)
+    {
+        *(int*)e = 0;
+        *(int*)((nint)e + 4) = 0;
+    }
+
+    internal static unsafe void* bxr(eg* e)
+    {
+        return (void*)(*(int*)e);
+    }
+
+    // A reader thread's status record.
+    internal static unsafe void* dms(void* reader)
+    {
+        return (void*)(*(int*)((nint)reader + 16));
+    }
+
+    /// <summary>
+    /// Sends the queued stream data to every client, then empties the queue. A client that has gone
+    /// stays in the list (send fails) until cki closes them all.
+    /// </summary>
+    internal static unsafe void cgf(CSendToSocketThread* e)
+    {
+        lock (seasSocketLock)
+        {
+            var data = lzr((bm*)((nint)e + 8));
+            var length = new ReadOnlySpan<byte>(data, int.MaxValue).IndexOf((byte)0);
+            var clients = (bb*)(*(int*)((nint)e + 12));
+            for (var index = 0U; index < (uint)((*(int*)((nint)clients + 16) - *(int*)((nint)clients + 12)) >> 2); index++)
+            {
+                send(dgo(*cgg(clients, index)), data, length, 0);
+            }
+
+            CString_Empty((bm*)((nint)e + 8));
+        }
+    }
+
+    // std::vector::operator[] with the checked-iterator test.
+    internal static unsafe int* cgg(bb* e, uint index)
+    {
+        var first = *(int*)((nint)e + 12);
+        if (index >= (uint)((*(int*)((nint)e + 16) - first) >> 2))
+        {
+            _invalid_parameter_noinfo();
+        }
+
+        return (int*)(first + (int)index * 4);
+    }
+
+    internal static unsafe int dgo(int client)
+    {
+        return *(int*)client;
+    }
+
+    // push_back onto the client list; doubles the room when full.
+    internal static unsafe void ClientList_Add(bb* e, int client)
+    {
+        var first = *(int*)((nint)e + 12);
+        var last = *(int*)((nint)e + 16);
+        if (last == *(int*)((nint)e + 20))
+        {
+            var bytes = last - first;
+            var data = (int)(nint)@new((uint)Math.Max(16, bytes * 2));
+            if (first != 0)
+            {
+                Buffer.MemoryCopy((void*)first, (void*)data, bytes, bytes);
+                free(first);
+            }
+
+            *(int*)((nint)e + 12) = data;
+            *(int*)((nint)e + 20) = data + Math.Max(16, bytes * 2);
+            last = data + bytes;
+        }
+
+        *(int*)last = client;
+        *(int*)((nint)e + 16) = last + 4;
+    }
+
+    /// <summary>
+    /// The document's members: its two serial ports, the socket server and client list, the
+    /// readers' own ports and status records, and the links between the threads.
+    /// </summary>
+    internal static unsafe CSeasTransceiverInterfaceDoc* cke(CSeasTransceiverInterfaceDoc* e)
+    {
+        var d = (nint)e;
+        *(int*)(d + 8220) = (int)(nint)@new(64);
+        *(int*)(d + 8224) = (int)(nint)@new(64);
+        var server = (nint)@new(16);
+        *(int*)(server + 12) = (int)d;
+        *(int*)(d + 10704) = (int)server;
+        *(int*)(d + 10708) = (int)(nint)@new(24);
+        // Port openers: NMEA in and out.
+        *(int*)(d + 10464 + 8) = *(int*)(d + 8220);
+        *(int*)(d + 10464 + 12) = (int)(d + 10820);
+        *(int*)(d + 10616 + 8) = *(int*)(d + 8224);
+        *(int*)(d + 10616 + 12) = (int)(d + 10832);
+        // Iridium and Thrane & Thrane readers: own port, its name, status record.
+        *(int*)(d + 10536 + 8) = (int)(nint)@new(64);
+        *(int*)(d + 10536 + 12) = (int)(d + 10824);
+        *(int*)(d + 10536 + 16) = (int)(nint)@new(16);
+        *(int*)(d + 10592 + 8) = (int)(nint)@new(64);
+        *(int*)(d + 10592 + 12) = (int)(d + 10828);
+        *(int*)(d + 10592 + 16) = (int)(nint)@new(16);
+        *(int*)(d + 10484 + 8) = (int)d;
+        cfj((CSendCommandIridiumThread*)(d + 10444));
+        *(int*)(d + 10444 + 8) = (int)(d + 10536);
+        *(int*)(d + 10444 + 12) = (int)d;
+        cfr((CSendCommandThraneAndThraneThread*)(d + 10424));
+        *(int*)(d + 10424 + 8) = (int)(d + 10592);
+        *(int*)(d + 10424 + 12) = (int)d;
+        return e;
+    }
+
+    /// <summary>
+    /// Deleting destructor: stops what still runs, closes and frees the ports, records, clients and
+    /// server, releases the strings and frees the document.
+    /// </summary>
+    internal static unsafe void bzn(void* p)
+    {
+        var d = (nint)p;
+        CSeasTransceiverInterfaceDoc_StopThreads((CSeasTransceiverInterfaceDoc*)p);
+        foreach (var off in new[] { 8220, 8224, 10536 + 8, 10592 + 8 })
+        {
+            if (*(int*)(d + off) != 0)
+            {
+                ckh((CSerialMFC*)(*(int*)(d + off)));
+                free(*(int*)(d + off));
+            }
+        }
+
+        foreach (var off in new[] { 10536 + 16, 10592 + 16 })
+        {
+            if (*(int*)(d + off) != 0)
+            {
+                CString_Destruct((bh*)(*(int*)(d + off)));
+                free(*(int*)(d + off));
+            }
+        }
+
+        var clients = *(int*)(d + 10708);
+        if (clients != 0)
+        {
+            for (var at = *(int*)(clients + 12); at < *(int*)(clients + 16); at += 4)
+            {
+                free(*(int*)at);
+            }
+
+            free(*(int*)(clients + 12));
+            free(clients);
+        }
+
+        free(*(int*)(d + 10704));
+        cfz((CSendToSocketThread*)(d + 10484 + 12));
+        foreach (var off in new[] { 10648, 10652, 10672, 10820, 10824, 10828, 10832 })
+        {
+            CString_Destruct((bh*)(d + off));
+        }
+
+        free(p);
+    }
+
+    // Every thread of the document and its server, stopped (ExitInstance and the destructor).
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StopThreads(CSeasTransceiverInterfaceDoc* e)
+    {
+        var d = (nint)e;
+        if (ckm(e) != null)
+        {
+            CWSocketServer_Stop(ckm(e), 5000U);
+        }
+
+        cmg(e);
+        cfm((CSendCommandIridiumThread*)(d + 10444), 5000U);
+        cfu((CSendCommandThraneAndThraneThread*)(d + 10424), 5000U);
+        foreach (var off in new[] { 10464, 10484, 10484 + 12, 10536, 10592, 10616, 10748 })
+        {
+            ThreadObject_Stop((void*)(d + off), 5000U);
+        }
+    }
+
+    // Archiving: what is archived and where is not in the first commit, so the thread only waits.
+    internal static unsafe void btn(CArchiveGpsDataThread* e)
+    {
+        ThreadObject_Start(e, &ThreadObject_WaitForStop);
+    }
+
+    internal static unsafe void bto(CArchiveGpsDataThread* e, uint dwTimeout)
+    {
+        ThreadObject_Stop(e, dwTimeout);
+    }
+
+    internal static unsafe void byd(COpenNmeaSerialPortThread* e)
+    {
+        ThreadObject_Start(e, &PortOpener_Run);
+    }
+
+    internal static unsafe void bym(COpenOutSerialPortThread* e)
+    {
+        ThreadObject_Start(e, &PortOpener_Run);
+    }
+
+    /// <summary>
+    /// Opens the port under its name (+12) through cjr, trying again each second until it opens or
+    /// the thread is stopped; the last result stays at +16.
+    /// </summary>
+    internal static unsafe uint PortOpener_Run(void* lpArg)
+    {
+        while (*(int*)lpArg == 0)
+        {
+            var result = cjr((CSerialMFC*)(*(int*)((nint)lpArg + 8)), lzr((bm*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+            *(int*)((nint)lpArg + 16) = result;
+            if (result == 0)
+            {
+                break;
+            }
+
+            Sleep(1000U);
+        }
+
+        return 0U;
+    }
+
+    /// <summary>
+    /// Starts the NMEA reader and the send-to-socket thread it owns (+12), which serves the
+    /// document's clients.
+    /// </summary>
+    internal static unsafe void cac(CReadNmeaSerialPortThread* e)
+    {
+        var sender = (CSendToSocketThread*)((nint)e + 12);
+        cgb(sender, (bb*)(*(int*)(*(int*)((nint)e + 8) + 10708)));
+        ThreadObject_Start(sender, &cge);
+        ThreadObject_Start(e, &CReadNmeaSerialPortThread_Run);
+    }
+
+    /// <summary>
+    /// Once the NMEA port is open, adds every complete line read from it to the sender's queue.
+    /// </summary>
+    internal static unsafe uint CReadNmeaSerialPortThread_Run(void* lpArg)
+    {
+        var pending = "";
+        var sender = (CSendToSocketThread*)((nint)lpArg + 12);
+        while (*(int*)lpArg == 0)
+        {
+            var port = (CSerialWnd*)clh((CSeasTransceiverInterfaceDoc*)(*(int*)((nint)lpArg + 8)));
+            if (CSerial_IsOpen(port) != 0)
+            {
+                var lines = SerialPort_ReadLines(port, ref pending);
+                if (lines.Length != 0)
+                {
+                    lock (seasSocketLock)
+                    {
+                        var queued = 0;
+                        CString_SetText((bh*)&queued, CString_GetText((bm*)((nint)sender + 8)) + string.Join("\r\n", lines) + "\r\n");
+                        cga(sender, (bh*)&queued);
+                        CString_Destruct((bh*)&queued);
+                    }
+                }
+            }
+
+            Sleep(200U);
+        }
+
+        return 0U;
+    }
+
+    internal static unsafe void bzs(CReadIridiumSerialPortThread* e)
+    {
+        ThreadObject_Start(e, &CReadIridiumSerialPortThread_Run);
+    }
+
+    internal static unsafe uint CReadIridiumSerialPortThread_Run(void* lpArg)
+    {
+        return StatusReader_Run(lpArg, "+SBDSX:");
+    }
+
+    internal static unsafe void caj(CReadThraneAndThraneSerialPortThread* e)
+    {
+        ThreadObject_Start(e, &CReadThraneAndThraneSerialPortThread_Run);
+    }
+
+    internal static unsafe uint CReadThraneAndThraneSerialPortThread_Run(void* lpArg)
+    {
+        return StatusReader_Run(lpArg, "OK");
+    }
+
+    /// <summary>
+    /// Opens the reader's port (+8, named at +12) and records each reply line in the status record
+    /// (+16); a line starting with the status reply sets the status. Command echoes ("AT...") are
+    /// not replies.
+    /// </summary>
+    internal static unsafe uint StatusReader_Run(void* lpArg, string statusReply)
+    {
+        var pending = "";
+        var record = *(int*)((nint)lpArg + 16);
+        while (*(int*)lpArg == 0)
+        {
+            var port = (CSerialWnd*)(*(int*)((nint)lpArg + 8));
+            if (CSerial_IsOpen(port) == 0)
+            {
+                cjr((CSerialMFC*)port, lzr((bm*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+            }
+            else
+            {
+                foreach (var line in SerialPort_ReadLines(port, ref pending))
+                {
+                    if (line.StartsWith("AT", StringComparison.Ordinal))
+                    {
+                        continue;
+                    }
+
+                    CString_SetText((bh*)record, line);
+                    *(int*)(record + 4) += 1;
+                    *(int*)(record + 8) = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    if (line.StartsWith(statusReply, StringComparison.Ordinal))
+                    {
+                        *(int*)(record + 12) = 1;
+                    }
+                }
+            }
+
+            Sleep(200U);
+        }
+
+        return 0U;
+    }
+
+    // Reads what is new on the port; returns the complete, non-empty lines and keeps a partial one.
+    internal static unsafe string[] SerialPort_ReadLines(CSerialWnd* port, ref string pending)
+    {
+        var buffer = stackalloc byte[512];
+        var read = 0U;
+        while (CSerial_Read(port, buffer, 512U, &read) == 0 && read != 0)
+        {
+            pending += Encoding.Latin1.GetString(buffer, (int)read);
+        }
+
+        var end = pending.LastIndexOfAny(new[] { '\r', '\n' });
+        if (end < 0)
+        {
+            return Array.Empty<string>();
+        }
+
+        var lines = pending.Substring(0, end).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        pending = pending.Substring(end + 1);
+        return lines;
+    }
+
+    internal static unsafe void SerialPort_WriteText(CSerialWnd* port, string text)
+    {
+        var written = 0U;
+        fixed (byte* data = Encoding.Latin1.GetBytes(text))
+        {
+            CSerial_Write(port, data, (uint)text.Length, &written);
+        }
+    }
+
+    // The FTP exchange over Iridium is not in the first commit: the handler only waits for its stop flag.
+    internal static unsafe void buy(CIridiumFtpSocketHandlerThread* e)
+    {
+        ThreadObject_Start(e, &ThreadObject_WaitForStop);
+    }
+
+    // The handler's 16-byte member at +8.
+    internal static unsafe du* bvf(CIridiumFtpSocketHandlerThread* e)
+    {
+        return (du*)((nint)e + 8);
+    }
+
+    /// <summary>
+    /// Listens on 127.0.0.1 at the document's server port (+10712) and accepts clients on a thread.
+    /// Returns 0 when the port cannot be had.
+    /// </summary>
+    internal static unsafe int CWSocketServer_Start(CWSocketServer* e)
+    {
+        var s = socket(2, 1, 6);
+        var address = stackalloc byte[16];
+        *(short*)address = 2;
+        *(ushort*)(address + 2) = htons((ushort)(*(int*)(*(int*)((nint)e + 12) + 10712)));
+        address[4] = 127;
+        address[7] = 1;
+        if (s == -1 || bind(s, address, 16) != 0 || listen(s, 5) != 0)
+        {
+            closesocket(s);
+            return 0;
+        }
+
+        *(int*)((nint)e + 8) = s;
+        ThreadObject_Start(e, &CWSocketServer_Run);
+        return 1;
+    }
+
+    internal static unsafe uint CWSocketServer_Run(void* lpArg)
+    {
+        var clients = (bb*)(*(int*)(*(int*)((nint)lpArg + 12) + 10708));
+        int s;
+        while (*(int*)lpArg == 0 && (s = accept(*(int*)((nint)lpArg + 8), null, null)) != -1)
+        {
+            var client = (int*)@new(4);
+            *client = s;
+            lock (seasSocketLock)
+            {
+                ClientList_Add(clients, (int)(nint)client);
+            }
+        }
+
+        return 0U;
+    }
+
+    // Closing the listening socket ends the pending accept.
+    internal static unsafe void CWSocketServer_Stop(CWSocketServer* e, uint dwTimeout)
+    {
+        if (*(int*)((nint)e + 8) != 0)
+        {
+            *(int*)e = 1;
+            closesocket(*(int*)((nint)e + 8));
+            *(int*)((nint)e + 8) = 0;
+        }
+
+        ThreadObject_Stop(e, dwTimeout);
+    }
+
+    /// <summary>
+    /// The start: the document (ports from the settings, devices folders made), the main frame with
+    /// its status bar, the view holding the Transmitter and Receiver dialogs, then the document's
+    /// threads and socket server. All of them are kept in the app (+240..+256).
+    /// </summary>
+    internal static unsafe int CSeasTransceiverInterfaceApp_InitInstance(CSeasTransceiverInterfaceApp* app)
+    {
+        if (seasTransceiverApp == 0)
+        {
+            cjm();
+        }
+
+        seasTransceiverApp = (int)(nint)app;
+        var doc = (CSeasTransceiverInterfaceDoc*)cjv();
+        if (doc == null || ckk(doc) == 0)
+        {
+            return 0;
+        }
+
+        var d = (nint)doc;
+        var keys = new[] { "NmeaIn", "Iridium", "ThraneAndThrane", "Out" };
+        for (var i = 0; i < 4; i++)
+        {
+            var name = AfxGetProfileString("Ports", keys[i], "");
+            CString_SetText((bh*)(d + 10820 + 4 * i), name);
+            var device = AfxGetProfileString("Devices", name, "");
+            if (device.Length != 0)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(AppContext.BaseDirectory, device)));
+            }
+        }
+
+        *(int*)(d + 10712) = AfxGetProfileInt("Server", "Port", 0);
+
+        // The main frame (no DoDataExchange of its own), placed as cio says, with its status bar.
+        var frame = (CMainFrame*)@new(316);
+        if (mainFrameVtbl == 0)
+        {
+            mainFrameVtbl = AfxMakeVtbl(&CWnd_DoDataExchange, (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CMainFrame*, AFX_MSGMAP*>)&cih);
+        }
+
+        *(int*)frame = mainFrameVtbl;
+        var frameHwnd = Wnd_Attach((CWnd*)frame, 0, 0);
+        var cs = (tagCREATESTRUCTA*)@new(48);
+        if (cio(frame, cs) != 0)
+        {
+            hcu((CWnd*)frame, *(int*)((nint)cs + 28), *(int*)((nint)cs + 24), *(int*)((nint)cs + 20), *(int*)((nint)cs + 16), 1);
+        }
+
+        free(cs);
+        Wnd_Attach((CWnd*)((nint)frame + 232), frameHwnd, 0xE801);
+
+        // The view (pane of the frame) and its two dialogs.
+        var view = (CSeasTransceiverInterfaceView*)@new(100);
+        var viewHwnd = Wnd_Attach((CWnd*)view, frameHwnd, 0xE900);
+        *(int*)((nint)view + 84) = (int)d;
+        var transmitter = (CTransmitterDlg*)@new(2048);
+        CTransmitterDlg_ctor(transmitter);
+        cgr(transmitter, view);
+        *(int*)((nint)view + 92) = (int)(nint)transmitter;
+        CDialog_Create((CDialog*)transmitter, viewHwnd);
+        var receiver = (CReceiverDlg*)@new(160);
+        CReceiverDlg_ctor(receiver);
+        *(int*)((nint)receiver + 148) = (int)(nint)view;
+        *(int*)((nint)view + 96) = (int)(nint)receiver;
+        // The Receiver shows what the document holds: reading flags, sources, server port.
+        for (var i = 0; i < 4; i++)
+        {
+            *(int*)((nint)receiver + 116 + 4 * i) = *(int*)(d + 84 + 4 * i);
+        }
+
+        *(int*)((nint)receiver + 132) = *(int*)(d + 10636);
+        *(int*)((nint)receiver + 136) = *(int*)(d + 10640);
+        *(int*)((nint)receiver + 140) = *(int*)(d + 10644);
+        *(int*)((nint)receiver + 144) = *(int*)(d + 10712);
+        CDialog_Create((CDialog*)receiver, viewHwnd);
+
+        var a = (nint)app;
+        *(int*)(a + 240) = (int)d;
+        *(int*)(a + 244) = (int)(nint)frame;
+        *(int*)(a + 248) = (int)(nint)view;
+        *(int*)(a + 252) = (int)(nint)transmitter;
+        *(int*)(a + 256) = (int)(nint)receiver;
+
+        cmk(doc);
+        cmq(doc);
+        cmm(doc);
+        cmn(doc);
+        cmo(doc);
+        cmi(doc);
+        cmj(doc);
+        cmf(doc);
+        coo(doc);
+        CWSocketServer_Start(ckm(doc));
+        return 1;
+    }
+
+    /// <summary>
+    /// Stops the document's threads and server, closes its clients and the document, then the
+    /// shared base's ExitInstance gives the exit code.
+    /// </summary>
+    internal static unsafe int CSeasTransceiverInterfaceApp_ExitInstance(CSeasTransceiverInterfaceApp* app)
+    {
+        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)((nint)app + 240));
+        if (doc != null)
+        {
+            CSeasTransceiverInterfaceDoc_StopThreads(doc);
+            cki(doc);
+            cmw(doc);
+        }
+
+        return cjg(app);
+    }
+}

@@ -1,0 +1,520 @@
+using System;
+using ATL;
+
+/// <summary>
+/// Part 002's own pieces that the first commit calls but does not hold: message maps, constructors,
+/// input checks, plan-array sizing, CProfile copies, the errors refresh, the view's commands and the start.
+/// Fields are reached by offset like the first commit.
+/// </summary>
+internal partial class Module1
+{
+    // Notification codes of the entries below: CBN_SELCHANGE, CBN_DROPDOWN, EN_KILLFOCUS, NM_KILLFOCUS (BN_CLICKED is 0).
+    private const uint XbtSelChange = 1, XbtDropDown = 7, XbtKillFocus = 0x200, XbtNmKillFocus = unchecked((uint)-8);
+
+    // One WM_COMMAND entry with a void(T*) handler; its first and last id are the same.
+    private static unsafe void XbtCommand(AFX_MSGMAP* map, int index, uint code, uint id, void* pfn) =>
+        AfxMsgMap_Set(map, index, WM_COMMAND, code, id, id, AfxSig_vv, pfn);
+
+    // One WM_NOTIFY entry with a void(T*, NMHDR*, LRESULT*) handler.
+    private static unsafe void XbtNotify(AFX_MSGMAP* map, int index, uint code, uint id, void* pfn) =>
+        AfxMsgMap_Set(map, index, WM_NOTIFY, code, id, id, AfxSig_vNMHDRpl, pfn);
+
+    private static int grsMap, gtyMap, guwMap, gvvMap, gxfMap, gyoMap, hdlMap, jsmMap, periodicMap, positionMap, incrementsMap, latitudeMap, viewMap002;
+
+    // Free ids for buttons whose handlers name no control: 1400 and 1401 are used by no dialog here.
+    private const uint XbtValidate = 1400, XbtValidate2 = 1401;
+
+    /// <summary>
+    /// CDistanceDropPlanDlg: the combo 1196 picks the plan kind (gsq), the check 1170 enables the four
+    /// text fields (gsr), and the combo 1378 is emptied as it drops down (gta; the refill is not in the
+    /// first commit) and keeps its selection (gth). grz rewrites a file and is no control's handler.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* grs()
+    {
+        if (grsMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 4);
+            XbtCommand(map, 0, XbtSelChange, 1196, (delegate*<CDistanceDropPlanDlg*, void>)&gsq);
+            XbtCommand(map, 1, 0, 1170, (delegate*<CDistanceDropPlanDlg*, void>)&gsr);
+            XbtCommand(map, 2, XbtDropDown, 1378, (delegate*<CDistanceDropPlanDlg*, void>)&gta);
+            XbtCommand(map, 3, XbtSelChange, 1378, (delegate*<CDistanceDropPlanDlg*, void>)&gth);
+            grsMap = (int)map;
+        }
+        return (AFX_MSGMAP*)grsMap;
+    }
+
+    /// <summary>
+    /// CDistanceDropPlanLatitudeDlg, laid out like CPositionDropPlanLatitudeDlg: leaving the direction
+    /// 1068 (gun, "OnKillfocusDir") or the distance 1377 (guo, "OnKillfocusEditOk") focuses 1377; guj is
+    /// the validate button, which no code names (free id 1400).
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* gty()
+    {
+        if (gtyMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
+            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&guj);
+            XbtCommand(map, 1, XbtKillFocus, 1068, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&gun);
+            XbtCommand(map, 2, XbtKillFocus, 1377, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&guo);
+            gtyMap = (int)map;
+        }
+        return (AFX_MSGMAP*)gtyMap;
+    }
+
+    /// <summary>
+    /// CDistanceDropPlanLongitudeDlg: the same for longitude, direction 1071 (gvm) and distance 1377 (gvn);
+    /// gvi validates (free id 1400).
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* guw()
+    {
+        if (guwMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
+            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&gvi);
+            XbtCommand(map, 1, XbtKillFocus, 1071, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&gvm);
+            XbtCommand(map, 2, XbtKillFocus, 1377, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&gvn);
+            guwMap = (int)map;
+        }
+        return (AFX_MSGMAP*)guwMap;
+    }
+
+    /// <summary>
+    /// CDistancePlanListCtrl has no handler in the first commit: its map only leads to CWnd's.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* gvv()
+    {
+        if (gvvMap == 0)
+            gvvMap = (int)AfxMsgMap_New(&CWnd_GetThisMessageMap, 0);
+        return (AFX_MSGMAP*)gvvMap;
+    }
+
+    /// <summary>
+    /// CDropPlanErrorsDlg: every timer reaches gxn, which refreshes the list on timer 1154.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* gxf()
+    {
+        if (gxfMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 1);
+            AfxMsgMap_Set(map, 0, WM_TIMER, 0, 0, 0, AfxSig_vw, (delegate*<CDropPlanErrorsDlg*, uint, void>)&gxn);
+            gxfMap = (int)map;
+        }
+        return (AFX_MSGMAP*)gxfMap;
+    }
+
+    /// <summary>
+    /// CDropPlanStatusDlg has no handler in the first commit.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* gyo()
+    {
+        if (gyoMap == 0)
+            gyoMap = (int)AfxMsgMap_New(&CDialog_GetThisMessageMap, 0);
+        return (AFX_MSGMAP*)gyoMap;
+    }
+
+    /// <summary>
+    /// CLinePlot: hds is its WM_ERASEBKGND (0x14) handler, BOOL(CLinePlot*, CDC*), MFC's AfxSig_bD, given
+    /// here as signature 3. The stand-in routes no WM_ERASEBKGND, so the entry only records the handler.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* hdl()
+    {
+        if (hdlMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CWnd_GetThisMessageMap, 1);
+            AfxMsgMap_Set(map, 0, 0x14, 0, 0, 0, 3, (delegate*<CLinePlot*, CDC*, int>)&hds);
+            hdlMap = (int)map;
+        }
+        return (AFX_MSGMAP*)hdlMap;
+    }
+
+    /// <summary>
+    /// CXbtMetaDataDlg: leaving each date-time control (1232, 1025, 1074) reads its time.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* jsm()
+    {
+        if (jsmMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
+            XbtNotify(map, 0, XbtNmKillFocus, 1232, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&jvg);
+            XbtNotify(map, 1, XbtNmKillFocus, 1025, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&jvh);
+            XbtNotify(map, 2, XbtNmKillFocus, 1074, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&jvl);
+            jsmMap = (int)map;
+        }
+        return (AFX_MSGMAP*)jsmMap;
+    }
+
+    /// <summary>
+    /// The kill-focus handlers sit on the field they focus (1069, 1083); the two validate handlers name
+    /// no button, so they take the free ids 1400 and 1401. The date-time controls 1314 and 1315 are read
+    /// as they lose the focus.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* CPeriodicPositionTimeInputDlg_GetThisMessageMap()
+    {
+        if (periodicMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 6);
+            XbtCommand(map, 0, XbtKillFocus, 1069, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusEditEndfreqsec);
+            XbtCommand(map, 1, XbtKillFocus, 1083, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusEditStartfreqsec);
+            XbtNotify(map, 2, XbtNmKillFocus, 1314, (delegate*<CPeriodicPositionTimeInputDlg*, tagNMHDR*, int*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusStarttime);
+            XbtNotify(map, 3, XbtNmKillFocus, 1315, (delegate*<CPeriodicPositionTimeInputDlg*, tagNMHDR*, int*, void>)&CPeriodicPositionTimeInputDlg_OnKillFocussStoptime);
+            XbtCommand(map, 4, 0, XbtValidate, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnValidateStarttimeFreqSec);
+            XbtCommand(map, 5, 0, XbtValidate2, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnValidateStarttimeTimeMinutes);
+            periodicMap = (int)map;
+        }
+        return (AFX_MSGMAP*)periodicMap;
+    }
+
+    /// <summary>
+    /// CPositionDropPlanDlg has no handler in the first commit; OnInitDialog is a virtual, not a map entry.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* CPositionDropPlanDlg_GetThisMessageMap()
+    {
+        if (positionMap == 0)
+            positionMap = (int)AfxMsgMap_New(&CDialog_GetThisMessageMap, 0);
+        return (AFX_MSGMAP*)positionMap;
+    }
+
+    /// <summary>
+    /// Group 1 is cleared by its button 1313 and group 3 by 1314 (the buttons that OnSetWritePermission
+    /// and OnSetWritePermission2 enable with each group), and by the radio buttons 1197 and 1198 of the
+    /// group at 1197. The four kill-focus handlers only show the field they move to (1304, 1310): they are
+    /// put on the two 5-character minute fields exchanged before it in the same group (1297, 1300; 1302, 1308).
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* CPositionDropPlanIncrementsDlg_GetThisMessageMap()
+    {
+        if (incrementsMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 8);
+            XbtCommand(map, 0, 0, 1313, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnValidateGroup1);
+            XbtCommand(map, 1, 0, 1314, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnValidateGroup3);
+            XbtCommand(map, 2, 0, 1197, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnValidateGroupumFileIncTime);
+            XbtCommand(map, 3, 0, 1198, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnValidateGroupumWrfIncTime);
+            XbtCommand(map, 4, XbtKillFocus, 1297, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnKillfocusEdit1Sec1);
+            XbtCommand(map, 5, XbtKillFocus, 1300, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnKillfocusEdit1Sec2);
+            XbtCommand(map, 6, XbtKillFocus, 1302, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnKillfocusEdit4Sec1);
+            XbtCommand(map, 7, XbtKillFocus, 1308, (delegate*<CPositionDropPlanIncrementsDlg*, void>)&CPositionDropPlanIncrementsDlg_OnKillfocusEdit4Sec2);
+            incrementsMap = (int)map;
+        }
+        return (AFX_MSGMAP*)incrementsMap;
+    }
+
+    /// <summary>
+    /// Leaving the direction 1068 or the note 1204 focuses the note; the validate button is named by no
+    /// code (free id 1400).
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* CPositionDropPlanLatitudeDlg_GetThisMessageMap()
+    {
+        if (latitudeMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
+            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CPositionDropPlanLatitudeDlg*, void>)&CPositionDropPlanLatitudeDlg_OnValidateCoordinates);
+            XbtCommand(map, 1, XbtKillFocus, 1068, (delegate*<CPositionDropPlanLatitudeDlg*, void>)&CPositionDropPlanLatitudeDlg_OnKillfocusDir);
+            XbtCommand(map, 2, XbtKillFocus, 1204, (delegate*<CPositionDropPlanLatitudeDlg*, void>)&CPositionDropPlanLatitudeDlg_OnKillfocusEditOk);
+            latitudeMap = (int)map;
+        }
+        return (AFX_MSGMAP*)latitudeMap;
+    }
+
+    /// <summary>
+    /// The view's DoDataExchange is not in the first commit, so no handler names its control: each takes
+    /// a free id, 1500 + its place in this list (jgc 1500, jhm 1501, ... jki 1515), clicked as a button.
+    /// jiu and jmj are a setter and a getter, not handlers.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* CXbtDataRecorderView_GetThisMessageMap()
+    {
+        if (viewMap002 == 0)
+        {
+            delegate*<CXbtDataRecorderView*, void>[] handlers = { &jgc, &jhm, &jho, &jja, &jjb, &jjh, &jjw, &jjx, &jjy, &jjz, &jka, &jkb, &jkc, &jkd, &jke, &jki };
+            AFX_MSGMAP* map = AfxMsgMap_New(&CFormView_GetThisMessageMap, handlers.Length);
+            for (int i = 0; i < handlers.Length; i++)
+                XbtCommand(map, i, 0, 1500 + (uint)i, handlers[i]);
+            viewMap002 = (int)map;
+        }
+        return (AFX_MSGMAP*)viewMap002;
+    }
+
+    internal static unsafe AFX_MSGMAP* CXbtDataRecorderView_GetMessageMap(CXbtDataRecorderView* view) => CXbtDataRecorderView_GetThisMessageMap();
+
+    // The two dialogs without a map of their own use CDialog's.
+    internal static unsafe AFX_MSGMAP* CNotificationsSetupDlg_GetMessageMap(CNotificationsSetupDlg* dialog) => CDialog_GetThisMessageMap();
+
+    internal static unsafe AFX_MSGMAP* CGraphSetupDlg_GetMessageMap(CGraphSetupDlg* dialog) => CDialog_GetThisMessageMap();
+
+    // A class's table of virtual functions, built once: slot 0 its DoDataExchange, slot 1 its GetMessageMap.
+    private static unsafe int XbtVtbl(ref int cache, void* doDataExchange, void* getMessageMap)
+    {
+        if (cache == 0)
+            cache = AfxMakeVtbl((delegate*<CWnd*, CDataExchange*, void>)doDataExchange, (delegate*<CWnd*, AFX_MSGMAP*>)getMessageMap);
+        return cache;
+    }
+
+    private static int vtNotifications, vtPeriodic, vtPosition, vtIncrements, vtLatitude, vtDistance, vtDistanceLat, vtDistanceLon, vtErrors, vtStatus, vtGraph, vtMetaData, vtView002;
+
+    internal static unsafe void CNotificationsSetupDlg_Construct(CNotificationsSetupDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtNotifications, (delegate*<CNotificationsSetupDlg*, CDataExchange*, void>)&CNotificationsSetupDlg_DoDataExchange, (delegate*<CNotificationsSetupDlg*, AFX_MSGMAP*>)&CNotificationsSetupDlg_GetMessageMap);
+
+    internal static unsafe void CPeriodicPositionTimeInputDlg_Construct(CPeriodicPositionTimeInputDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtPeriodic, (delegate*<CPeriodicPositionTimeInputDlg*, CDataExchange*, void>)&CPeriodicPositionTimeInputDlg_DoDataExchange, (delegate*<CPeriodicPositionTimeInputDlg*, AFX_MSGMAP*>)&CPeriodicPositionTimeInputDlg_GetMessageMap);
+
+    internal static unsafe void CPositionDropPlanDlg_Construct(CPositionDropPlanDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtPosition, (delegate*<CPositionDropPlanDlg*, CDataExchange*, void>)&CPositionDropPlanDlg_DoDataExchange, (delegate*<CPositionDropPlanDlg*, AFX_MSGMAP*>)&CPositionDropPlanDlg_GetMessageMap);
+
+    /// <summary>
+    /// The radio group 1197 (+1608) starts with no button chosen.
+    /// </summary>
+    internal static unsafe void CPositionDropPlanIncrementsDlg_Construct(CPositionDropPlanIncrementsDlg* dlg)
+    {
+        *(int*)dlg = XbtVtbl(ref vtIncrements, (delegate*<CPositionDropPlanIncrementsDlg*, CDataExchange*, void>)&CPositionDropPlanIncrementsDlg_DoDataExchange, (delegate*<CPositionDropPlanIncrementsDlg*, AFX_MSGMAP*>)&CPositionDropPlanIncrementsDlg_GetMessageMap);
+        *(int*)((byte*)dlg + 1608) = -1;
+    }
+
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Construct(CPositionDropPlanLatitudeDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtLatitude, (delegate*<CPositionDropPlanLatitudeDlg*, CDataExchange*, void>)&CPositionDropPlanLatitudeDlg_DoDataExchange, (delegate*<CPositionDropPlanLatitudeDlg*, AFX_MSGMAP*>)&CPositionDropPlanLatitudeDlg_GetMessageMap);
+
+    /// <summary>
+    /// The radio groups 1197 (+724) and 1373 (+1252) start with no button chosen.
+    /// </summary>
+    internal static unsafe void CDistanceDropPlanDlg_Construct(CDistanceDropPlanDlg* dlg)
+    {
+        *(int*)dlg = XbtVtbl(ref vtDistance, (delegate*<CDistanceDropPlanDlg*, CDataExchange*, void>)&grq, (delegate*<CDistanceDropPlanDlg*, AFX_MSGMAP*>)&grr);
+        *(int*)((byte*)dlg + 724) = -1;
+        *(int*)((byte*)dlg + 1252) = -1;
+    }
+
+    internal static unsafe void CDistanceDropPlanLatitudeDlg_Construct(CDistanceDropPlanLatitudeDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtDistanceLat, (delegate*<CDistanceDropPlanLatitudeDlg*, CDataExchange*, void>)&gtw, (delegate*<CDistanceDropPlanLatitudeDlg*, AFX_MSGMAP*>)&gtx);
+
+    internal static unsafe void CDistanceDropPlanLongitudeDlg_Construct(CDistanceDropPlanLongitudeDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtDistanceLon, (delegate*<CDistanceDropPlanLongitudeDlg*, CDataExchange*, void>)&guu, (delegate*<CDistanceDropPlanLongitudeDlg*, AFX_MSGMAP*>)&guv);
+
+    internal static unsafe void CDropPlanErrorsDlg_Construct(CDropPlanErrorsDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtErrors, (delegate*<CDropPlanErrorsDlg*, CDataExchange*, void>)&gxd, (delegate*<CDropPlanErrorsDlg*, AFX_MSGMAP*>)&gxe);
+
+    internal static unsafe void CDropPlanStatusDlg_Construct(CDropPlanStatusDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtStatus, (delegate*<CDropPlanStatusDlg*, CDataExchange*, void>)&gym, (delegate*<CDropPlanStatusDlg*, AFX_MSGMAP*>)&gyn);
+
+    internal static unsafe void CGraphSetupDlg_Construct(CGraphSetupDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtGraph, (delegate*<CGraphSetupDlg*, CDataExchange*, void>)&hba, (delegate*<CGraphSetupDlg*, AFX_MSGMAP*>)&CGraphSetupDlg_GetMessageMap);
+
+    internal static unsafe void CXbtMetaDataDlg_Construct(CXbtMetaDataDlg* dlg) =>
+        *(int*)dlg = XbtVtbl(ref vtMetaData, (delegate*<CXbtMetaDataDlg*, CDataExchange*, void>)&jsk, (delegate*<CXbtMetaDataDlg*, AFX_MSGMAP*>)&jsl);
+
+    /// <summary>
+    /// OnInitDialog: shows the file name (+368), the text of 1324 (+548) and the check 1170 (+460) in
+    /// their controls. The first commit shows nothing else to set up. Returns 1: Windows places the focus.
+    /// </summary>
+    internal static unsafe int CPositionDropPlanDlg_Init(CPositionDropPlanDlg* dialog)
+    {
+        CWnd_UpdateData((CWnd*)dialog, 0);
+        return 1;
+    }
+
+    // CDateTimeCtrl::GetTime of the dialog's control into the CTime member; 1 when it gives GDT_VALID (0).
+    private static unsafe int XbtTimeValid(void* dialog, int nID, int offset) =>
+        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)dialog, nID), (CTime*)((byte*)dialog + offset)) == 0 ? 1 : 0;
+
+    /// <summary>
+    /// The start time complies when its control 1314 holds a valid time, which is read into +212 as the
+    /// kill-focus handler does.
+    /// </summary>
+    internal static unsafe int CPeriodicPositionTimeInputDlg_StartTime_ExitOnNonCompliantInput(CPeriodicPositionTimeInputDlg* dialog) =>
+        XbtTimeValid(dialog, 1314, 212);
+
+    /// <summary>
+    /// The end time complies when its control 1315 holds a valid time (read into +316) that is later than
+    /// the start time at +212: a period must not end before it starts.
+    /// </summary>
+    internal static unsafe int CPeriodicPositionTimeInputDlg_EndTime_ExitOnNonCompliantInput(CPeriodicPositionTimeInputDlg* dialog) =>
+        XbtTimeValid(dialog, 1315, 316) != 0 && *(long*)((byte*)dialog + 316) > *(long*)((byte*)dialog + 212) ? 1 : 0;
+
+    // juk's three checks: the date-time controls of CXbtMetaDataDlg hold valid times (read as jvg, jvh, jvl do).
+    internal static unsafe int jui(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1232, 308);
+
+    internal static unsafe int juj(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1025, 412);
+
+    internal static unsafe int jvm(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1074, 1132);
+
+    /// <summary>
+    /// Destroys the four CStrings of a 16-byte plan element, last member first.
+    /// </summary>
+    internal static unsafe void POSITION_DROP_PLAN_ELEMENT_dtor(int address)
+    {
+        for (int offset = 12; offset >= 0; offset -= 4)
+            CString_Destruct((bh*)(address + offset));
+    }
+
+    /// <summary>
+    /// CArray::SetSize for 16-byte elements of four CStrings (data +4, size +8, max +12, grow-by +16), as
+    /// MFC does it: new elements are zero (empty strings), dropped ones are destroyed, size 0 frees the
+    /// buffer, and a full buffer grows by grow-by (0: size / 8 within 4..1024).
+    /// </summary>
+    private static unsafe void XbtPlanSetSize(byte* a, int nNewSize, int nGrowBy)
+    {
+        int* data = (int*)(a + 4), size = (int*)(a + 8), max = (int*)(a + 12);
+        if (nNewSize < 0)
+            AfxThrowInvalidArgException();
+        if (nGrowBy >= 0)
+            *(int*)(a + 16) = nGrowBy;
+        for (int i = nNewSize; i < *size; i++)
+            POSITION_DROP_PLAN_ELEMENT_dtor(*data + i * 16);
+        if (nNewSize == 0)
+        {
+            free(*data);
+            *data = *size = *max = 0;
+            return;
+        }
+        if (*data == 0 || nNewSize > *max)
+        {
+            int growBy = *(int*)(a + 16);
+            if (*data != 0 && growBy == 0)
+                growBy = Math.Clamp(*size / 8, 4, 1024);
+            int newMax = *data == 0 ? Math.Max(nNewSize, growBy) : Math.Max(nNewSize, *max + growBy);
+            int block = (int)calloc((uint)newMax, 16);
+            if (block == 0)
+                AfxThrowMemoryException();
+            if (*data != 0)
+            {
+                Buffer.MemoryCopy((void*)*data, (void*)block, *size * 16L, *size * 16L);
+                free(*data);
+            }
+            *data = block;
+            *max = newMax;
+        }
+        else if (nNewSize > *size)
+            new Span<byte>((void*)(*data + *size * 16), (nNewSize - *size) * 16).Clear();
+        *size = nNewSize;
+    }
+
+    internal static unsafe void dy_SetSize(dy* array, int nNewSize, int nGrowBy) => XbtPlanSetSize((byte*)array, nNewSize, nGrowBy);
+
+    // The distance plan's elements are four CStrings too (gqr assigns them one by one).
+    internal static unsafe void gqq(dz* array, int nNewSize, int nGrowBy) => XbtPlanSetSize((byte*)array, nNewSize, nGrowBy);
+
+    /// <summary>
+    /// Refreshes the errors list 1329 (+124). The dialog is given at +116 the address of the
+    /// std::vector of t_SioError it shows (first +12, last +16; nothing in the first commit sets it, so
+    /// 0 shows none); each 12-byte error is listed by its message, the CString at +4 that gxk destroys.
+    /// </summary>
+    internal static unsafe void gxj(CDropPlanErrorsDlg* b)
+    {
+        Wnd list = Wnd_Get(*(int*)((byte*)b + 124 + 32));
+        if (list == null)
+            return;
+        lock (list)
+        {
+            list.Items.Clear();
+            int errors = *(int*)((byte*)b + 116);
+            if (errors != 0)
+                for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
+                    list.Items.Add(CString_GetText((bm*)(e + 4)));
+        }
+    }
+
+    /// <summary>
+    /// The view's drop plan (+256) takes the on/off state as its engaged flag, through CDropPlan's setter.
+    /// </summary>
+    internal static unsafe void her(int plan, int* state) => gwo((CDropPlan*)plan, state);
+
+    /// <summary>
+    /// Shows the view's members in its controls again after the plan was switched on or off.
+    /// </summary>
+    internal static unsafe void jhl(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
+
+    /// <summary>
+    /// The view's helper behind jjh. The first commit shows only the call; jec refreshes the view's controls
+    /// from its members, the view's one display step that the first commit shows (jgc, jhl).
+    /// </summary>
+    internal static unsafe void jec(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
+
+    /// <summary>
+    /// The command jki forwards to the view's document (+84, CView::m_pDocument). The first commit holds
+    /// neither the document class nor this body; iul starts the document afresh the way MFC's New does
+    /// (CDocument::OnNewDocument), as part 001's document does in ckk.
+    /// </summary>
+    internal static unsafe int iul(int document) => dwd((CDocument*)document) != 0 ? 1 : 0;
+
+    /// <summary>
+    /// CProfile's copy constructor. ibw, iby and icd exist, so its three 4-byte members are not plain
+    /// data; the only such 4-byte members are CStrings: three CStrings at +0, +4 and +8.
+    /// </summary>
+    internal static unsafe void ibw(CProfile* b, CProfile* other)
+    {
+        for (int offset = 0; offset < 12; offset += 4)
+            CString_Construct((bh*)((byte*)b + offset), (bh*)((byte*)other + offset));
+    }
+
+    internal static unsafe void iby(CProfile* b)
+    {
+        for (int offset = 8; offset >= 0; offset -= 4)
+            CString_Destruct((bh*)((byte*)b + offset));
+    }
+
+    internal static unsafe CProfile* icd(CProfile* b, CProfile* other)
+    {
+        for (int offset = 0; offset < 12; offset += 4)
+            CString_Assign((bh*)((byte*)b + offset), (bh*)((byte*)other + offset));
+        return b;
+    }
+
+    /// <summary>
+    /// FM94Elem's destructor, run on each FXY22042S: the callers reach it through the base, so the
+    /// derived part has nothing to destroy, and nothing shows the base owning memory (+0 its table of
+    /// virtual functions, +4 plain data). The element stops being an object: its table is cleared.
+    /// </summary>
+    internal static unsafe void kgf(FM94Elem* b) => *(int*)b = 0;
+
+    /// <summary>
+    /// The start: the five data providers (+252..+268, as jvz, jvy, jwa, jwb and jwc read them) and the
+    /// main window (CWinThread::m_pMainWnd, +32), the recorder view. The view holds its document at +84
+    /// (CView::m_pDocument, which jki reaches) and its drop plan at +256 (which jhm and jho switch); its
+    /// radio choice +288 starts at none, as jgc leaves it.
+    /// </summary>
+    internal static unsafe int CXbtDataRecorderApp_InitInstance(CXbtDataRecorderApp* app)
+    {
+        byte* a = (byte*)app;
+        *(int*)(a + 252) = (int)@new((uint)sizeof(CXbtDatabaseDataProvider));
+        *(int*)(a + 256) = (int)@new((uint)sizeof(CXbtAdminDataProvider));
+        *(int*)(a + 260) = (int)@new((uint)sizeof(CBathymetryProvider));
+        *(int*)(a + 264) = (int)@new((uint)sizeof(CCruiseReportProvider));
+        *(int*)(a + 268) = (int)@new((uint)sizeof(CClimatologyProvider));
+        byte* view = (byte*)@new((uint)sizeof(CXbtDataRecorderView));
+        // Slot 0: the view's own DoDataExchange is not in the first commit, so CWnd's exchanges nothing.
+        *(int*)view = XbtVtbl(ref vtView002, (delegate*<CWnd*, CDataExchange*, void>)&CWnd_DoDataExchange, (delegate*<CXbtDataRecorderView*, AFX_MSGMAP*>)&CXbtDataRecorderView_GetMessageMap);
+        *(int*)(view + 84) = (int)@new((uint)sizeof(CDocument));
+        *(int*)(view + 256) = (int)@new((uint)sizeof(CPositionDropPlan));
+        *(int*)(view + 288) = -1;
+        Wnd_Attach((CWnd*)view, 0, 0);
+        *(int*)(a + 32) = (int)view;
+        return 1;
+    }
+
+    /// <summary>
+    /// Undoes InitInstance: the view's window no longer reaches it, its strings, document, drop plan and
+    /// the view itself are freed, then the five providers. Returns the exit code 0.
+    /// </summary>
+    internal static unsafe int CXbtDataRecorderApp_ExitInstance(CXbtDataRecorderApp* app)
+    {
+        byte* a = (byte*)app;
+        byte* view = (byte*)*(int*)(a + 32);
+        if (view != null)
+        {
+            Wnd window = Wnd_Get(*(int*)(view + 32));
+            if (window != null)
+                window.Owner = 0;
+            // The twelve strings jgc empties: every 88 bytes from +508 to +1388, and +1480.
+            for (int offset = 508; offset <= 1388; offset += 88)
+                CString_Destruct((bh*)(view + offset));
+            CString_Destruct((bh*)(view + 1480));
+            free(*(int*)(view + 84));
+            free(*(int*)(view + 256));
+            free(view);
+            *(int*)(a + 32) = 0;
+        }
+        for (int offset = 252; offset <= 268; offset += 4)
+        {
+            free(*(int*)(a + offset));
+            *(int*)(a + offset) = 0;
+        }
+        return 0;
+    }
+}

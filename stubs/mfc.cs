@@ -228,10 +228,13 @@ internal partial class Module1
             throw new DdxFailure(); // "Enter no more than nChars characters."
     }
 
-    // CDateTimeCtrl::GetTime; 0 = GDT_VALID.
+    // CDateTimeCtrl::GetTime: 0 (GDT_VALID) with the time, or 1 (GDT_NONE) when the control holds none.
     internal static unsafe int CDateTimeCtrl_UpdateData(CDateTimeCtrl* control, CTime* time)
     {
-        *(long*)time = Wnd_Get(*(int*)((byte*)control + 32)).Time;
+        long value = Wnd_Get(*(int*)((byte*)control + 32)).Time;
+        if (value == 0)
+            return 1;
+        *(long*)time = value;
         return 0;
     }
 

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using ATL;
+using Xunit;
+using static Module1;
+using static Running;
+
+public unsafe class FrameAppDocumentTests
+{
+    static sbyte* Text(string s) => lzr((bm*)NewStr(s));
+
+    static void Set(void* o, int offset, int v) => *(int*)((byte*)o + offset) = v;
+
+    [Fact]
+    public void FrameTakesItsStyleAndShowsTheTimeInItsStatusBar()
+    {
+        var cs = (int*)New<tagCREATESTRUCTA>();
+        cs[8] = 0xCF0000;
+        cio(Frame, (tagCREATESTRUCTA*)cs);
+        Assert.Equal(0x80000, cs[8]); // WS_SYSMENU, WS_THICKFRAME cleared
+        var t = New<CTime>();
+        *(long*)t = 1700000000;
+        cin(Frame, t);
+        Assert.Equal("2023-11-14 22:13:20 UTC", Wnd_Get(Hwnd((byte*)Frame + 232)).Text);
+    }
+
+    [Fact]
+    public void AppKeepsTheQueueIdlesAsTheBaseExitsWithTheQuitCodeAndIsDestroyedAtExit()
+    {
+        var app = Transceiver;
+        var (queue, code, dtor) = (Str(app, 236), At(app, 64), (nint)(delegate*<void>)&cjn);
+        var s = NewStr("q1");
+        cje(app, s);
+        SetStr(s, 0, "q2");
+        Set(app, 64, 3);
+        Assert.Equal(("q1", 1, 0, 3), (Str(app, 236), cjh(app, 0), cjh(app, 1), cjg(app)));
+        Assert.Contains(dtor, (List<nint>)typeof(Module1).GetField("atExit", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+        ((delegate*<void>)dtor)(); // as the exit hook runs it
+        Assert.Equal(0, At(app, 236));
+        Set(app, 64, code);
+        SetStr(app, 236, queue);
+    }
+
+    [Fact]
+    public void DocumentIsBuiltStartsUnmodifiedKeepsWhatItIsGivenAndCloses()
+    {
+        var d = (CSeasTransceiverInterfaceDoc*)cjv();
+        Set(d, 72, 1);
+        Assert.Equal((1, 0, (int)d), (ckk(d), cjj((CDocument*)d), At(ckm(d), 12))); // built: its server serves it
+        var set = new delegate*<CSeasTransceiverInterfaceDoc*, int*, void>[] { &ckn, &cko, &ckp, &ckq, &ckr, &cks, &ckt, &cku, &ckv };
+        for (var i = 0; i < 9; i++)
+            set[i](d, &i);
+        Assert.Equal(Enumerable.Range(0, 9), new[] { 10816, 84, 88, 92, 96, 10636, 10640, 10644, 10712 }.Select(o => At(d, o)));
+        cof(d, NewStr("ip"));
+        cog(d, NewStr("port"));
+        clv(d, NewStr("raw"));
+        Set(d, 10664, 5);
+        Set(d, 10660, 6);
+        Assert.Equal(("ip", "port", "raw", 5, 6), (Str(d, 10648), Str(d, 10652), Str(d, 10672), clw(d), cma(d)));
+        Assert.True(clg(d) == (void*)At(d, 8224) && clh(d) == (void*)At(d, 8220) && cop(d) == (byte*)d + 10756 && coq(d) == (byte*)d + 10748);
+        cjk((CDocument*)d, 1);
+        cmw(d);
+        Assert.Equal(0, cjj((CDocument*)d));
+        bzn(d);
+    }
+
+    [Fact]
+    public void SerialPortOpensTheDeviceNamedInTheSettingsAndCloses()
+    {
+        var p = New<CSerialMFC>();
+        Assert.Equal(0, cjr(p, Text("COM4"), null, 0, 0, 0, 0));
+        Assert.Equal(1, CSerial_IsOpen((CSerialWnd*)p));
+        ckh(p);
+        Assert.Equal(0, CSerial_IsOpen((CSerialWnd*)p));
+    }
+
+    [Fact]
+    public void CopyAndFormatStayInsideTheirBuffers()
+    {
+        var b = (sbyte*)@new(1040);
+        var args = (int*)@new(8);
+        b[1024] = 42;
+        Assert.Equal((0, 1023), (cgi((a.fl*)b, Text(new string('x', 1023))), new string(b).Length));
+        Assert.Equal((34, 0, 42), (cgi((a.fl*)b, Text(new string('y', 1024))), (int)b[0], (int)b[1024]));
+        b[256] = 42;
+        args[0] = 255;
+        Assert.Equal((255, "0".PadLeft(255)), (cix((a.gm*)b, Text("%*d"), (sbyte*)args), new string(b)));
+        args[0] = 256;
+        Assert.Equal((-1, 0, 42), (cix((a.gm*)b, Text("%*d"), (sbyte*)args), (int)b[0], (int)b[256]));
+    }
+
+    [Fact]
+    public void LowerCaseCopyCompareAndLookupHelpers()
+    {
+        var d = (sbyte*)@new(8);
+        var s = Text("ABCDEFGHIJ");
+        cji(d, 8, s, 4);
+        Assert.Equal("ABCD", new string(d));
+        foreach (var f in new Action[] { () => cji(d, 8, s, 10), () => cji(d, 8, null, 4), () => cjo(s, 4) })
+            Assert.Equal("invalidarg", Assert.Throws<CException>(f).Kind);
+        Assert.True(cjo(s = Text("ABC"), 4) == s);
+        Assert.Equal("abc", new string(s));
+        var c = NewStr("COM1");
+        Assert.Equal((false, true, true), (cib(c, Text("COM1")), cib(c, Text("COM")), cib(NewStr(""), Text("x"))));
+        Assert.True(cic((CWnd*)Frame, 1048, 0) == (byte*)Transmitter + 624 && cic((CWnd*)Frame, 999, 0) == null);
+    }
+
+    // CAtlArray {data, count, max, grow-by} of size-byte slots; Slots gives each slot's last byte ('0' for 0).
+    static void SetCountRules(Func<nint, uint, int, bool> setCount, int size)
+    {
+        var a = (int*)@new(16);
+        var p = (nint)a;
+        string Slots(int n) => string.Concat(Enumerable.Range(1, n).Select(i => (char)Math.Max(48, (int)((byte*)a[0])[i * size - 1])));
+        Assert.True(setCount(p, 3, 16));
+        var data = a[0];
+        new Span<byte>((void*)data, 16 * size).Fill((byte)'F');
+        setCount(p, 1, -1);
+        setCount(p, 2, -1);
+        Assert.Equal((data, 2, 16, 16, "F0F"), (a[0], a[1], a[2], a[3], Slots(3)));
+        var caps = new List<int>();
+        foreach (var (n, step) in new (uint, int)[] { (17, -1), (33, 0), (100, -1), (101, -1), (9001, -1), (9002, -1) })
+        {
+            Assert.True(setCount(p, n, step));
+            caps.Add(a[2]);
+        }
+
+        Assert.Equal(new[] { 32, 36, 100, 112, 9001, 10025 }, caps);
+        data = a[0];
+        Assert.Equal(("F0", 0, false), (Slots(2), a[3], setCount(p, 0x10000000, -1)));
+        Assert.Equal((data, 9002, 10025), (a[0], a[1], a[2]));
+        Assert.True(setCount(p, 0, -1));
+        Assert.Equal((0, 0, 0), (a[0], a[1], a[2]));
+    }
+
+    [Fact]
+    public void SetCountFollowsTheAtlRules()
+    {
+        SetCountRules((e, n, g) => ctd((ib*)e, n, g), 4);
+        SetCountRules((e, n, g) => ctf((ic*)e, n, g), 8);
+    }
+
+    [Fact]
+    public void AccessAtOrPastTheCountThrowsAndResetStartsOver()
+    {
+        var arr = (int*)@new(16);
+        var re = (int*)@new(32);
+        ctf((ic*)arr, 2, 4);
+        new Span<int>(re, 8).Fill(9);
+        re[1] = (int)@new(16);
+        re[2] = 2;
+        Assert.True(ctg((ic*)arr, 1) == (byte*)arr[0] + 8 && cqx((he*)re, 1) == (byte*)re[1] + 8);
+        foreach (var f in new Action[] { () => ctg((ic*)arr, 2), () => ctg((ic*)arr, 3), () => cqx((he*)re, 2) })
+            Assert.Equal(unchecked((int)0x80070057), Assert.Throws<COMException>(f).HResult);
+        cqv((he*)re);
+        Assert.Equal(new[] { 0, 0, 0, 0, 9, 0, 0, 1 }, new Span<int>(re, 8).ToArray()); // +16 grow-by kept
+    }
+
+    [Fact]
+    public void DestructorsFreeAndHandleHoldersReleaseAndZero()
+    {
+        // A freed block is the next one of its size the heap hands out.
+        foreach (var (free, at) in new (Action<nint>, int)[] { (h => cte((ib*)h), 0), (h => cth((ic*)h), 0), (h => cjp((he*)h), 1), (h => cqk((hq*)h), 0) })
+        {
+            var holder = (int*)@new(8);
+            var block = @new(3000);
+            holder[at] = (int)block;
+            free((nint)holder);
+            Assert.True(@new(3000) == block);
+        }
+
+        var stop = (int*)@new(4);
+        *stop = 1;
+        foreach (var release in new Action<nint>[] { h => cor((hh*)h), h => cou((hi*)h) })
+        {
+            var holder = (int*)@new(4);
+            var handle = *holder = CreateThread(&ThreadObject_WaitForStop, stop);
+            release((nint)holder);
+            Assert.Equal((0, 0xFFFFFFFF), (*holder, WaitForSingleObject((uint)handle, 0)));
+        }
+    }
+
+    [Fact]
+    public void ClassesGiveTheirRuntimeClassAndMessageMap()
+    {
+        Assert.Equal(("CDialog", "CFrameWnd", "CDocument"), (Str(cgj(), 0), Str(cie(), 0), Str(cjw(), 0)));
+        var map = (long*)cgp(Transmitter);
+        var frame = (long*)cih(Frame);
+        Assert.True(*map == (long)(delegate*<AFX_MSGMAP*>)&CDialog_GetThisMessageMap && *frame == (long)(delegate*<AFX_MSGMAP*>)&CFrameWnd_GetThisMessageMap);
+        Assert.Equal((32771, 32774), (At((void*)At(frame, 8), 8), At((void*)(At(frame, 8) + 96), 8)));
+    }
+}

@@ -442,8 +442,9 @@ internal partial class Module1
             CArchive_Write(ar, &count, 4);
     }
 
-    // CStringArray::SetSize: elements are 4-byte CStrings (data +4, size +8, max +12, grow-by +16).
-    internal static unsafe void CStringArray_SetSize(lv* array, int nNewSize, int nGrowBy)
+    // CArray::SetSize (data +4, size +8, max +12, grow-by +16): new elements are zero, dropped ones are
+    // destroyed, size 0 frees the buffer, and a full buffer grows by grow-by (0: size / 8 within 4..1024).
+    internal static unsafe void AfxArraySetSize(void* array, int nNewSize, int nGrowBy, int elementSize, delegate*<int, void> destroy)
     {
         byte* a = (byte*)array;
         int* data = (int*)(a + 4), size = (int*)(a + 8), max = (int*)(a + 12);
@@ -452,7 +453,7 @@ internal partial class Module1
         if (nGrowBy >= 0)
             *(int*)(a + 16) = nGrowBy;
         for (int i = nNewSize; i < *size; i++)
-            CString_Destruct((bh*)(*data + i * 4));
+            destroy(*data + i * elementSize);
         if (nNewSize == 0)
         {
             free(*data);
@@ -462,24 +463,30 @@ internal partial class Module1
         if (nNewSize > *max)
         {
             int growBy = *(int*)(a + 16);
-            if (growBy == 0)
+            if (*data != 0 && growBy == 0)
                 growBy = Math.Clamp(*size / 8, 4, 1024);
             int newMax = *data == 0 ? Math.Max(nNewSize, growBy) : Math.Max(nNewSize, *max + growBy);
-            int block = (int)(nint)calloc((uint)newMax, 4);
+            int block = (int)(nint)calloc((uint)newMax, (uint)elementSize);
             if (block == 0)
                 AfxThrowMemoryException();
             if (*data != 0)
             {
-                Buffer.MemoryCopy((void*)*data, (void*)block, *size * 4L, *size * 4L);
+                Buffer.MemoryCopy((void*)*data, (void*)block, (long)*size * elementSize, (long)*size * elementSize);
                 free(*data);
             }
             *data = block;
             *max = newMax;
         }
         else if (nNewSize > *size)
-            new Span<byte>((void*)(*data + *size * 4), (nNewSize - *size) * 4).Clear();
+            new Span<byte>((void*)(*data + *size * elementSize), (nNewSize - *size) * elementSize).Clear();
         *size = nNewSize;
     }
+
+    private static unsafe void CString_DestructAt(int address) => CString_Destruct((bh*)address);
+
+    // CStringArray::SetSize: elements are 4-byte CStrings.
+    internal static unsafe void CStringArray_SetSize(lv* array, int nNewSize, int nGrowBy) =>
+        AfxArraySetSize(array, nNewSize, nGrowBy, 4, &CString_DestructAt);
 
     // Each CString as MFC stores ANSI text: length as a byte (< 0xFF), or 0xFF + WORD (< 0xFFFE), or
     // 0xFF 0xFFFF + DWORD, then the bytes. Loading also accepts the 0xFF 0xFFFE marker of UTF-16 text.

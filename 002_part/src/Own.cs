@@ -343,52 +343,13 @@ internal partial class Module1
             CString_Destruct((bh*)(address + offset));
     }
 
-    /// <summary>
-    /// CArray::SetSize for 16-byte elements of four CStrings (data +4, size +8, max +12, grow-by +16), as
-    /// MFC does it: new elements are zero (empty strings), dropped ones are destroyed, size 0 frees the
-    /// buffer, and a full buffer grows by grow-by (0: size / 8 within 4..1024).
-    /// </summary>
-    private static unsafe void XbtPlanSetSize(byte* a, int nNewSize, int nGrowBy)
-    {
-        int* data = (int*)(a + 4), size = (int*)(a + 8), max = (int*)(a + 12);
-        if (nNewSize < 0)
-            AfxThrowInvalidArgException();
-        if (nGrowBy >= 0)
-            *(int*)(a + 16) = nGrowBy;
-        for (int i = nNewSize; i < *size; i++)
-            POSITION_DROP_PLAN_ELEMENT_dtor(*data + i * 16);
-        if (nNewSize == 0)
-        {
-            free(*data);
-            *data = *size = *max = 0;
-            return;
-        }
-        if (*data == 0 || nNewSize > *max)
-        {
-            int growBy = *(int*)(a + 16);
-            if (*data != 0 && growBy == 0)
-                growBy = Math.Clamp(*size / 8, 4, 1024);
-            int newMax = *data == 0 ? Math.Max(nNewSize, growBy) : Math.Max(nNewSize, *max + growBy);
-            int block = (int)calloc((uint)newMax, 16);
-            if (block == 0)
-                AfxThrowMemoryException();
-            if (*data != 0)
-            {
-                Buffer.MemoryCopy((void*)*data, (void*)block, *size * 16L, *size * 16L);
-                free(*data);
-            }
-            *data = block;
-            *max = newMax;
-        }
-        else if (nNewSize > *size)
-            new Span<byte>((void*)(*data + *size * 16), (nNewSize - *size) * 16).Clear();
-        *size = nNewSize;
-    }
-
-    internal static unsafe void dy_SetSize(dy* array, int nNewSize, int nGrowBy) => XbtPlanSetSize((byte*)array, nNewSize, nGrowBy);
+    // CArray::SetSize for the 16-byte plan elements of four CStrings.
+    internal static unsafe void dy_SetSize(dy* array, int nNewSize, int nGrowBy) =>
+        AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
 
     // The distance plan's elements are four CStrings too (gqr assigns them one by one).
-    internal static unsafe void gqq(dz* array, int nNewSize, int nGrowBy) => XbtPlanSetSize((byte*)array, nNewSize, nGrowBy);
+    internal static unsafe void gqq(dz* array, int nNewSize, int nGrowBy) =>
+        AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
 
     /// <summary>
     /// Refreshes the errors list 1329 (+124). The dialog is given at +116 the address of the

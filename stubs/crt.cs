@@ -138,17 +138,16 @@ internal partial class Module1
                 case 'u': body = ((uint)*slot++).ToString(); break;
                 case 'x': body = ((uint)*slot++).ToString("x"); break;
                 case 'X': body = ((uint)*slot++).ToString("X"); break;
-                case 'p': body = ((uint)*slot++).ToString("X8"); break;
                 case 'c': body = ((char)(byte)*slot++).ToString(); numeric = false; break;
                 case 's':
                     sbyte* s = (sbyte*)*slot++;
                     body = s == null ? "(null)" : new string(s);
                     if (prec >= 0 && prec < body.Length) body = body.Substring(0, prec);
                     numeric = false; break;
-                case 'f': case 'F': case 'e': case 'E': case 'g': case 'G':
+                case 'f':
                     double d = *(double*)slot; slot += 2;
-                    if (d < 0 || (d == 0 && double.IsNegative(d))) { sign = "-"; d = -d; } else if (plus) sign = "+";
-                    body = FormatDouble(d, (char)*f, prec < 0 ? 6 : prec);
+                    if (d < 0) { sign = "-"; d = -d; } else if (plus) sign = "+";
+                    body = d.ToString("F" + (prec < 0 ? 6 : prec), System.Globalization.CultureInfo.InvariantCulture);
                     prec = -1; break;
                 case '%': sb.Append('%'); continue;
                 default:
@@ -171,39 +170,6 @@ internal partial class Module1
             dst[i] = (sbyte)sb[i];
         dst[sb.Length] = 0;
         return sb.Length;
-    }
-
-    // %f, %e and %g of a non-negative value, as C prints them.
-    private static string FormatDouble(double d, char conv, int prec)
-    {
-        var inv = System.Globalization.CultureInfo.InvariantCulture;
-        if (double.IsNaN(d) || double.IsInfinity(d))
-            return double.IsNaN(d) ? "nan" : "inf";
-        char lower = char.ToLowerInvariant(conv);
-        if (lower == 'f')
-            return d.ToString("F" + prec, inv);
-        if (lower == 'g')
-        {
-            if (prec == 0) prec = 1;
-            string e = d.ToString("E" + (prec - 1), inv);
-            int exp = int.Parse(e.Substring(e.IndexOf('E') + 1), inv);
-            string r = exp < -4 || exp >= prec ? Scientific(d, prec - 1) : d.ToString("F" + (prec - 1 - exp), inv);
-            int ePos = r.IndexOf('e');
-            string mant = ePos < 0 ? r : r.Substring(0, ePos);
-            if (mant.Contains('.')) mant = mant.TrimEnd('0').TrimEnd('.');
-            r = mant + (ePos < 0 ? "" : r.Substring(ePos));
-            return conv == 'G' ? r.ToUpperInvariant() : r;
-        }
-        string s = Scientific(d, prec);
-        return conv == 'E' ? s.ToUpperInvariant() : s;
-    }
-
-    private static string Scientific(double d, int prec)
-    {
-        string e = d.ToString("E" + prec, System.Globalization.CultureInfo.InvariantCulture);
-        int at = e.IndexOf('E');
-        int exp = int.Parse(e.Substring(at + 1), System.Globalization.CultureInfo.InvariantCulture);
-        return e.Substring(0, at) + (exp < 0 ? "e-" : "e+") + Math.Abs(exp).ToString("00");
     }
 
     internal static unsafe int memcpy_s(void* dst, uint dstSize, void* src, uint count)

@@ -489,7 +489,7 @@ internal partial class Module1
         AfxArraySetSize(array, nNewSize, nGrowBy, 4, &CString_DestructAt);
 
     // Each CString as MFC stores ANSI text: length as a byte (< 0xFF), or 0xFF + WORD (< 0xFFFE), or
-    // 0xFF 0xFFFF + DWORD, then the bytes. Loading also accepts the 0xFF 0xFFFE marker of UTF-16 text.
+    // 0xFF 0xFFFF + DWORD, then the bytes.
     internal static unsafe void CStringArray_SerializeElements(CArchive* ar, int pElements, int nCount)
     {
         if (nCount != 0 && pElements == 0)
@@ -514,21 +514,14 @@ internal partial class Module1
                 CArchive_Write(ar, text, len);
                 continue;
             }
-            bool wide = false;
-            uint n = ArchiveReadLength(ar);
-            if (n == 0xFFFFFFFE)
-            {
-                wide = true;
-                n = ArchiveReadLength(ar);
-            }
-            byte[] bytes = new byte[wide ? n * 2 : n];
+            byte[] bytes = new byte[ArchiveReadLength(ar)];
             fixed (byte* p = bytes)
                 ArchiveReadExact(ar, p, (uint)bytes.Length);
-            CString_SetText(str, wide ? System.Text.Encoding.Unicode.GetString(bytes) : System.Text.Encoding.Latin1.GetString(bytes));
+            CString_SetText(str, System.Text.Encoding.Latin1.GetString(bytes));
         }
     }
 
-    // A string length prefix; 0xFFFFFFFE stands for the UTF-16 marker.
+    // A string length prefix.
     private static unsafe uint ArchiveReadLength(CArchive* ar)
     {
         byte b;
@@ -537,8 +530,6 @@ internal partial class Module1
             return b;
         ushort w;
         ArchiveReadExact(ar, &w, 2);
-        if (w == 0xFFFE)
-            return 0xFFFFFFFE;
         if (w < 0xFFFF)
             return w;
         uint d;

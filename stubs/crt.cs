@@ -229,7 +229,7 @@ internal partial class Module1
         return v > int.MaxValue ? int.MaxValue : v < int.MinValue ? int.MinValue : (int)v;
     }
 
-    private static readonly List<nint> atExit = new List<nint>();
+    internal static readonly List<nint> atExit = new List<nint>();
     private static bool atExitHooked;
 
     // Runs the registered functions in reverse order when the process exits.

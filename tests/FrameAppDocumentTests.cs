@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using ATL;
 using Xunit;
@@ -37,7 +36,7 @@ public unsafe class FrameAppDocumentTests
         SetStr(s, 0, "q2");
         Set(app, 64, 3);
         Assert.Equal(("q1", 1, 0, 3), (Str(app, 236), cjh(app, 0), cjh(app, 1), cjg(app)));
-        Assert.Contains(dtor, (List<nint>)typeof(Module1).GetField("atExit", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+        Assert.Contains(dtor, atExit);
         ((delegate*<void>)dtor)(); // as the exit hook runs it
         Assert.Equal(0, At(app, 236));
         Set(app, 64, code);

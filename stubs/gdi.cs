@@ -1,7 +1,7 @@
 // Stand-in for the Win32 GDI: a renderer on a fixed 1280 x 1024 surface that draws nothing and answers from its arguments.
 internal partial class Module1
 {
-    private const int SurfaceWidth = 1280, SurfaceHeight = 1024, CharWidth = 8, CharHeight = 16;
+    private const int SurfaceWidth = 1280, SurfaceHeight = 1024, CharWidth = 8, CharHeight = 20;
 
     internal static int GetDeviceCaps(int hdc, int index) => index switch
     {

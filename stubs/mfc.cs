@@ -383,17 +383,6 @@ internal partial class Module1
         return ar;
     }
 
-    // Flushes a storing archive and frees the archive; the stream stays open for its owner.
-    internal static unsafe void CArchive_Close(CArchive* ar)
-    {
-        Stream s;
-        lock (archiveStreams)
-            archiveStreams.Remove(*(int*)((byte*)ar + 28), out s);
-        if (s != null && (*(int*)((byte*)ar + 24) & 1) == 0)
-            s.Flush();
-        free(ar);
-    }
-
     private static unsafe Stream ArchiveStream(CArchive* ar, bool loading)
     {
         if ((*(int*)((byte*)ar + 24) & 1) != (loading ? 1 : 0))

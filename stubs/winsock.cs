@@ -84,26 +84,12 @@ internal partial class Module1
         return SocketAdd(client);
     }
 
-    internal static unsafe int connect(int s, void* addr, int len)
-    {
-        IPEndPoint ep = EndPointOf(addr, len);
-        return ep == null ? -1 : SocketCall(s, sock => { sock.Connect(ep); return 0; });
-    }
-
     internal static unsafe int send(int s, sbyte* buf, int len, int flags)
     {
         if (buf == null || len < 0)
             return -1;
         nint p = (nint)buf;
         return SocketCall(s, sock => sock.Send(new ReadOnlySpan<byte>((void*)p, len), (SocketFlags)flags));
-    }
-
-    internal static unsafe int recv(int s, sbyte* buf, int len, int flags)
-    {
-        if (buf == null || len < 0)
-            return -1;
-        nint p = (nint)buf;
-        return SocketCall(s, sock => sock.Receive(new Span<byte>((void*)p, len), (SocketFlags)flags));
     }
 
     // how: 0 receive, 1 send, 2 both, as SocketShutdown numbers them.
@@ -123,22 +109,4 @@ internal partial class Module1
     }
 
     internal static ushort htons(ushort v) => (ushort)(v << 8 | v >> 8);
-
-    // "a.b.c.d" to the address in network order (a in the lowest byte); 0xFFFFFFFF (INADDR_NONE) when malformed.
-    internal static unsafe uint inet_addr(sbyte* text)
-    {
-        if (text == null)
-            return uint.MaxValue;
-        string[] parts = new string(text).Trim().Split('.');
-        if (parts.Length != 4)
-            return uint.MaxValue;
-        uint v = 0;
-        for (int i = 0; i < 4; i++)
-        {
-            if (!byte.TryParse(parts[i], System.Globalization.NumberStyles.None, null, out byte b))
-                return uint.MaxValue;
-            v |= (uint)b << (8 * i);
-        }
-        return v;
-    }
 }

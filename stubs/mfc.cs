@@ -291,10 +291,12 @@ internal partial class Module1
         return 1;
     }
 
-    // CDocument::OnCloseDocument: closes the document's windows and leaves it unmodified.
+    // CDocument::OnCloseDocument: leaves the document unmodified, then deletes it through its deleting
+    // destructor, slot 0 of its table of virtual functions.
     internal static unsafe void dwc(CDocument* doc)
     {
         *(int*)((byte*)doc + 72) = 0;
+        ((delegate*<void*, void>)*(long*)*(int*)doc)(doc);
     }
 
     private static Dictionary<string, Dictionary<string, string>> profile;

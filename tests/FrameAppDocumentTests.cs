@@ -14,12 +14,12 @@ public unsafe class FrameAppDocumentTests
     static void Set(void* o, int offset, int v) => *(int*)((byte*)o + offset) = v;
 
     [Fact]
-    public void FrameTakesItsStyleAndShowsTheTimeInItsStatusBar()
+    public void FrameIsCentredTakesItsStyleAndShowsTheTimeInItsStatusBar()
     {
         var cs = (int*)New<tagCREATESTRUCTA>();
         cs[8] = 0xCF0000;
-        cio(Frame, (tagCREATESTRUCTA*)cs);
-        Assert.Equal(0x80000, cs[8]); // WS_SYSMENU, WS_THICKFRAME cleared
+        Assert.Equal((1, 0), (cio(Frame, (tagCREATESTRUCTA*)cs), cio(Frame, null)));
+        Assert.Equal((215, 154, 850, 715, 0x80000), (cs[7], cs[6], cs[5], cs[4], cs[8])); // on the 1280 x 1024 screen; WS_SYSMENU, WS_THICKFRAME cleared
         var t = New<CTime>();
         *(long*)t = 1700000000;
         cin(Frame, t);
@@ -44,7 +44,7 @@ public unsafe class FrameAppDocumentTests
     }
 
     [Fact]
-    public void DocumentIsBuiltStartsUnmodifiedKeepsWhatItIsGivenAndCloses()
+    public void DocumentIsBuiltStartsUnmodifiedKeepsWhatItIsGivenAndClosingDeletesIt()
     {
         var d = (CSeasTransceiverInterfaceDoc*)cjv();
         Set(d, 72, 1);
@@ -60,20 +60,12 @@ public unsafe class FrameAppDocumentTests
         Set(d, 10660, 6);
         Assert.Equal(("ip", "port", "raw", 5, 6), (Str(d, 10648), Str(d, 10652), Str(d, 10672), clw(d), cma(d)));
         Assert.True(clg(d) == (void*)At(d, 8224) && clh(d) == (void*)At(d, 8220) && cop(d) == (byte*)d + 10756 && coq(d) == (byte*)d + 10748);
-        cjk((CDocument*)d, 1);
+        var ports = new[] { At(d, 8220), At(d, 8224), At(d, 10544), At(d, 10600) };
+        foreach (var port in ports)
+            Assert.Equal(0, cjr((CSerialMFC*)port, Text("COM1"), null, 0, 0, 0, 0));
         cmw(d);
-        Assert.Equal(0, cjj((CDocument*)d));
-        bzn(d);
-    }
-
-    [Fact]
-    public void SerialPortOpensTheDeviceNamedInTheSettingsAndCloses()
-    {
-        var p = New<CSerialMFC>();
-        Assert.Equal(0, cjr(p, Text("COM4"), null, 0, 0, 0, 0));
-        Assert.Equal(1, CSerial_IsOpen((CSerialWnd*)p));
-        ckh(p);
-        Assert.Equal(0, CSerial_IsOpen((CSerialWnd*)p));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, ports.Select(port => At((void*)port, 4))); // closed (a freed block keeps its bytes)
+        Assert.True(@new(11888) == d); // freed
     }
 
     [Fact]

@@ -1,15 +1,24 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using Xunit;
 
 public unsafe class StartTests
 {
     [Fact]
-    public void MainFrameIsCentredOnTheStandInScreen()
+    public void ASecondStartCannotListenOnTheTakenPortYetStartsAndStops()
     {
-        var cs = Running.New<tagCREATESTRUCTA>();
-        Assert.Equal(1, Module1.cio(Running.Frame, cs));
-        int* c = (int*)cs;
-        Assert.Equal((215, 154, 850, 715), (c[7], c[6], c[5], c[4]));
-        Assert.Equal(0, Module1.cio(Running.Frame, null));
+        var port = Running.At(Running.Doc, 10712); // the first start listens on it
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "SeasXbt.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };
+        using var second = Process.Start(start);
+        second.StandardInput.Close();
+        var output = second.StandardOutput.ReadToEnd();
+        Assert.True(second.WaitForExit(30000));
+        Assert.Equal(0, second.ExitCode);
+        Assert.Contains($"could not listen on 127.0.0.1:{port}", output);
+        Assert.DoesNotContain("started socket server", output);
+        Assert.Contains("stopped thread CReadNmeaSerialPortThread", output);
+        Assert.EndsWith("stopped CXbtDataRecorderApp: recorder view and its five data providers" + Environment.NewLine, output);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 // The start: what the MFC framework does for the program's two applications.
@@ -10,14 +11,6 @@ internal partial class Module1
         (10464, "COpenNmeaSerialPortThread"), (10484, "CReadNmeaSerialPortThread"), (10536, "CReadIridiumSerialPortThread"),
         (10592, "CReadThraneAndThraneSerialPortThread"), (10616, "COpenOutSerialPortThread"), (10748, "CIridiumFtpSocketHandlerThread"),
     };
-
-    private static unsafe void ReportThreads(CSeasTransceiverInterfaceApp* app, string verb)
-    {
-        var doc = *(int*)((nint)app + 240);
-        foreach (var (offset, name) in seasThreads)
-            if ((*(int*)(doc + offset + 4) != 0) == (verb == "started"))
-                Console.WriteLine($"{verb} thread {name}");
-    }
 
     internal static unsafe int Main()
     {
@@ -31,8 +24,15 @@ internal partial class Module1
 
         var doc = *(int*)((nint)transceiver + 240);
         Console.WriteLine("started CSeasTransceiverInterfaceApp: document, main frame, view with the Transmitter and Receiver dialogs");
-        ReportThreads(transceiver, "started");
-        Console.WriteLine($"started socket server on 127.0.0.1:{*(int*)(doc + 10712)}");
+        var threads = new List<string>();
+        foreach (var (offset, name) in seasThreads)
+            if (*(int*)(doc + offset + 4) != 0)
+                threads.Add(name);
+        foreach (var name in threads)
+            Console.WriteLine($"started thread {name}");
+        var listening = *(int*)((nint)ckm((CSeasTransceiverInterfaceDoc*)doc) + 8) != 0;
+        Console.WriteLine(listening ? $"started socket server on 127.0.0.1:{*(int*)(doc + 10712)}"
+            : $"could not listen on 127.0.0.1:{*(int*)(doc + 10712)}: no socket server");
         Console.WriteLine("started CXbtDataRecorderApp: recorder view and its five data providers");
 
         // The message loop: deliver posted messages, give idle time while OnIdle asks for it, until input ends.
@@ -49,8 +49,9 @@ internal partial class Module1
 
         *(int*)((nint)transceiver + 64) = 0; // the loop ended without a WM_QUIT of another code
         var exitCode = CSeasTransceiverInterfaceApp_ExitInstance(transceiver);
-        ReportThreads(transceiver, "stopped");
-        Console.WriteLine("stopped socket server and its clients; closed the document");
+        foreach (var name in threads)
+            Console.WriteLine($"stopped thread {name}");
+        Console.WriteLine(listening ? "stopped socket server and its clients; closed the document" : "closed the document");
         Console.WriteLine("stopped CSeasTransceiverInterfaceApp");
         CXbtDataRecorderApp_ExitInstance(recorder);
         Console.WriteLine("stopped CXbtDataRecorderApp: recorder view and its five data providers");

@@ -16,8 +16,8 @@ using std;
 // - view (CView): +84 document (m_pDocument), +92 Transmitter dialog, +96 Receiver dialog.
 // - Receiver dialog: +116..+128 the four reading-enabled checks, +132..+140 primary/secondary/tertiary
 //   source, +144 server port, +148 view.
-// - document: +8220 NMEA in port, +8224 out port, +10712 server port, +10820..+10832 the port names
-//   (NMEA in, Iridium, Thrane & Thrane, out).
+// - document: +0 table of virtual functions (slot 0 bzn), +8220 NMEA in port, +8224 out port,
+//   +10712 server port, +10820..+10832 the port names (NMEA in, Iridium, Thrane & Thrane, out).
 // - every thread object: +0 stop flag, +4 thread handle. Port openers: +8 port, +12 port name (a
 //   document CString), +16 last open result. Iridium / Thrane & Thrane readers: +8 own port, +12 port
 //   name, +16 status record. NMEA reader: +8 document, +12 its CSendToSocketThread (20 bytes).
@@ -34,7 +34,7 @@ internal partial class Module1
     // Guards the client list and the send-to-socket queue, shared by the accept, reader and sender threads.
     private static readonly object seasSocketLock = new object();
 
-    private static int receiverVtbl, transmitterVtbl, mainFrameVtbl, receiverMap, transmitterMap, mainFrameMap;
+    private static int documentVtbl, receiverVtbl, transmitterVtbl, mainFrameVtbl, receiverMap, transmitterMap, mainFrameMap;
 
     private static int localAddressText;
 
@@ -420,6 +420,14 @@ internal partial class Module1
     internal static unsafe CSeasTransceiverInterfaceDoc* cke(CSeasTransceiverInterfaceDoc* e)
     {
         var d = (nint)e;
+        // Its table of virtual functions: slot 0 the deleting destructor, which OnCloseDocument calls.
+        if (documentVtbl == 0)
+        {
+            documentVtbl = (int)(nint)@new(8);
+            *(long*)documentVtbl = (long)(delegate*<void*, void>)&bzn;
+        }
+
+        *(int*)d = documentVtbl;
         *(int*)(d + 8220) = (int)(nint)@new(64);
         *(int*)(d + 8224) = (int)(nint)@new(64);
         var server = (nint)@new(16);
@@ -853,8 +861,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Stops the document's threads and server, closes its clients and the document, then the
-    /// shared base's ExitInstance gives the exit code.
+    /// Stops the document's threads and server, closes its clients and the document (which deletes
+    /// it), then the shared base's ExitInstance gives the exit code.
     /// </summary>
     internal static unsafe int CSeasTransceiverInterfaceApp_ExitInstance(CSeasTransceiverInterfaceApp* app)
     {
@@ -864,6 +872,7 @@ internal partial class Module1
             CSeasTransceiverInterfaceDoc_StopThreads(doc);
             cki(doc);
             cmw(doc);
+            *(int*)((nint)app + 240) = 0;
         }
 
         return cjg(app);

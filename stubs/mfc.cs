@@ -48,7 +48,19 @@ internal partial class Module1
     }
 
     internal static unsafe AFX_MSGMAP* CWnd_GetThisMessageMap() => AfxEmptyMap(ref cwndMap, null);
-    internal static unsafe AFX_MSGMAP* CDialog_GetThisMessageMap() => AfxEmptyMap(ref dialogMap, &CWnd_GetThisMessageMap);
+    // CDialog routes IDOK (1) to OnOK and IDCANCEL (2) to OnCancel.
+    internal static unsafe AFX_MSGMAP* CDialog_GetThisMessageMap()
+    {
+        if (dialogMap == 0)
+        {
+            AFX_MSGMAP* map = AfxMsgMap_New(&CWnd_GetThisMessageMap, 2);
+            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1, 1, AfxSig_vv, (delegate*<CDialog*, void>)&CDialog_OnOK);
+            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 2, 2, AfxSig_vv, (delegate*<CDialog*, void>)&CDialog_OnCancel);
+            dialogMap = (int)(nint)map;
+        }
+        return (AFX_MSGMAP*)dialogMap;
+    }
+
     internal static unsafe AFX_MSGMAP* CFrameWnd_GetThisMessageMap() => AfxEmptyMap(ref frameMap, &CWnd_GetThisMessageMap);
     internal static unsafe AFX_MSGMAP* CView_GetThisMessageMap() => AfxEmptyMap(ref viewMap, &CWnd_GetThisMessageMap);
     internal static unsafe AFX_MSGMAP* CFormView_GetThisMessageMap() => AfxEmptyMap(ref formViewMap, &CView_GetThisMessageMap);
@@ -251,6 +263,8 @@ internal partial class Module1
         if (CWnd_UpdateData((CWnd*)dialog, 1) != 0)
             Wnd_Get(*(int*)((byte*)dialog + 32)).Result = 1; // EndDialog(IDOK)
     }
+
+    internal static unsafe void CDialog_OnCancel(CDialog* dialog) => Wnd_Get(*(int*)((byte*)dialog + 32)).Result = 2; // EndDialog(IDCANCEL)
 
     // Runtime classes: {+0 class name, +4 object size, +8 schema 0xFFFF, +12 create function}.
     private static readonly Dictionary<string, int> runtimeClasses = new Dictionary<string, int>();

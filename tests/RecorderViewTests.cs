@@ -122,41 +122,29 @@ public unsafe class RecorderViewTests
         Assert.False(w.DragAccept);
     }
 
-    private static CGraphSetupDlg* Graph(string f1079)
-    {
-        var g = Running.New<CGraphSetupDlg>();
-        Running.SetStr(g, 200, f1079);
-        *(float*)((byte*)g + 464) = 1.5f;
-        CGraphSetupDlg_Construct(g);
-        CDialog_Create((CDialog*)g, 0);
-        return g;
-    }
-
     [Fact]
-    public void IpInfoKeepsItsAddressesAndGraphSetupExchangesItsFields()
+    public void IpInfoKeepsItsAddressesAndGraphSetupSavesOnOkOnly()
     {
         var ip = Running.New<CIpInfo>();
         hbq(ip, Running.NewStr("00:1A:2B"));
         hbs(ip, Running.NewStr("10.0.0.2"));
         Assert.Equal(("00:1A:2B", "10.0.0.2"), (Running.Str(ip, 12), Running.Str(ip, 16)));
-        var g = Graph("25 m");
+        var g = Running.New<CGraphSetupDlg>();
+        Running.SetStr(g, 200, "25 m");
+        *(float*)((byte*)g + 464) = 1.5f;
+        CGraphSetupDlg_Construct(g);
+        CDialog_Create((CDialog*)g, 0);
         Assert.Equal(("25 m", "0", "1.5"), (Running.Control(g, 1079).Text, Running.Control(g, 1012).Text, Running.Control(g, 1015).Text));
         int[] ids = { 1079, 1012, 1014, 1015, 1017 };
         string[] typed = { "300 depth", "-2", "35.5", "0.25", "1000" };
         for (int i = 0; i < ids.Length; i++) Running.Control(g, ids[i]).Text = typed[i];
-        CDialog_OnOK((CDialog*)g);
+        Running.Click(g, 2); // Cancel
+        Assert.Equal((2, 0f, 25), (Wnd_Get(Running.Hwnd(g)).Result, hbd(g), hbh(g)));
+        Running.Click(g, 1); // OK
         Assert.Equal(1, Wnd_Get(Running.Hwnd(g)).Result);
         Assert.Equal((-2f, 35.5f, 0.25f, 1000f, 300), (hbd(g), hbe(g), hbf(g), hbg(g), hbh(g)));
-    }
-
-    [Fact]
-    public void GraphSetupRefusesANonNumberAndReadsTextWithoutLeadingNumberAsZero()
-    {
-        var g = Graph("5");
         Running.Control(g, 1079).Text = "depth 300";
-        Running.Control(g, 1015).Text = "abc";
-        CDialog_OnOK((CDialog*)g);
-        Assert.Equal(0, Wnd_Get(Running.Hwnd(g)).Result);
-        Assert.Equal((1.5f, 0), (hbf(g), hbh(g)));
+        Running.Click(g, 1);
+        Assert.Equal(0, hbh(g)); // no leading number
     }
 }

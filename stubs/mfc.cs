@@ -7,8 +7,8 @@ using ATL;
 
 internal partial class Module1
 {
-    internal const uint WM_NOTIFY = 0x4E, WM_COMMAND = 0x111, WM_TIMER = 0x113;
-    internal const uint AfxSig_vv = 0, AfxSig_vNMHDRpl = 1, AfxSig_vw = 2;
+    internal const uint WM_ERASEBKGND = 0x14, WM_NOTIFY = 0x4E, WM_COMMAND = 0x111, WM_TIMER = 0x113;
+    internal const uint AfxSig_vv = 0, AfxSig_vNMHDRpl = 1, AfxSig_vw = 2, AfxSig_bD = 3;
 
     private sealed class DdxFailure : Exception { }
 
@@ -69,7 +69,7 @@ internal partial class Module1
     private static unsafe int AfxRouteMessage(Wnd w, uint msg, uint wParam, int lParam)
     {
         int obj = w.Owner;
-        if (obj == 0 || *(int*)obj == 0 || (msg != WM_COMMAND && msg != WM_NOTIFY && msg != WM_TIMER))
+        if (obj == 0 || *(int*)obj == 0 || (msg != WM_COMMAND && msg != WM_NOTIFY && msg != WM_TIMER && msg != WM_ERASEBKGND))
             return 0;
         uint code = 0, id = 0;
         if (msg == WM_COMMAND) { id = wParam & 0xFFFF; code = wParam >> 16; }
@@ -87,6 +87,14 @@ internal partial class Module1
                     ((delegate*<void*, tagNMHDR*, int*, void>)pfn)((void*)obj, (tagNMHDR*)lParam, &result);
                 else if (e[4] == AfxSig_vw)
                     ((delegate*<void*, uint, void>)pfn)((void*)obj, wParam);
+                else if (e[4] == AfxSig_bD)
+                {
+                    // The handler gets a temporary CDC for the HDC in wParam (m_hDC +4, m_hAttribDC +8).
+                    int* dc = (int*)@new(16);
+                    dc[1] = dc[2] = (int)wParam;
+                    result = ((delegate*<void*, CDC*, int>)pfn)((void*)obj, (CDC*)dc);
+                    free(dc);
+                }
                 else
                     ((delegate*<void*, void>)pfn)((void*)obj);
                 return result;

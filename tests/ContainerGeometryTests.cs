@@ -163,6 +163,8 @@ public unsafe class ContainerGeometryTests
         False(M.hdp(l));
         M.hdq(l, true);
         var s = S("abc");
-        Equal((true, 1, false, true), (M.hdp(l), M.hds(l, null), M.fyu(s, (sbyte*)I(S("abc"))), M.fyu(s, (sbyte*)I(S("abd")))));
+        Equal((true, false, true), (M.hdp(l), M.fyu(s, (sbyte*)I(S("abc"))), M.fyu(s, (sbyte*)I(S("abd")))));
+        *(int*)l = M.AfxMakeVtbl(&M.CWnd_DoDataExchange, (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CLinePlot*, AFX_MSGMAP*>)&M.hdk);
+        Equal(1, M.SendMessageA(M.Wnd_Attach((CWnd*)l, 0, 0), M.WM_ERASEBKGND, 77, 0)); // routed to hds
     }
 }

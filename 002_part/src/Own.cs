@@ -113,15 +113,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CLinePlot: hds is its WM_ERASEBKGND (0x14) handler, BOOL(CLinePlot*, CDC*), MFC's AfxSig_bD, given
-    /// here as signature 3. The stand-in routes no WM_ERASEBKGND, so the entry only records the handler.
+    /// CLinePlot: hds is its WM_ERASEBKGND handler, BOOL(CLinePlot*, CDC*), MFC's AfxSig_bD.
     /// </summary>
     internal static unsafe AFX_MSGMAP* hdl()
     {
         if (hdlMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CWnd_GetThisMessageMap, 1);
-            AfxMsgMap_Set(map, 0, 0x14, 0, 0, 0, 3, (delegate*<CLinePlot*, CDC*, int>)&hds);
+            AfxMsgMap_Set(map, 0, WM_ERASEBKGND, 0, 0, 0, AfxSig_bD, (delegate*<CLinePlot*, CDC*, int>)&hds);
             hdlMap = (int)map;
         }
         return (AFX_MSGMAP*)hdlMap;

@@ -374,9 +374,6 @@ internal partial class Module1
     internal static unsafe void AfxThrowArchiveException(int cause, sbyte* fileName) =>
         throw new CException("archive", cause, "archive error " + cause + (fileName != null ? " in " + new string(fileName) : ""));
 
-    // The form whose callers pass the file name as a plain 0.
-    internal static unsafe void AfxThrowArchiveException(int cause, int fileName) => AfxThrowArchiveException(cause, (sbyte*)fileName);
-
     private static int moduleState;
 
     // AFX_MODULE_STATE: +8 is the instance handle (the block's own address).

@@ -51,7 +51,7 @@ public unsafe class ContainerGeometryTests
         M.gqs(M.CArchive_New(ms, 0), (DE*)data, 3);
         ms.Position = 0; var ar = M.CArchive_New(ms, 1);
         M.gqs(ar, (DE*)back, 3);
-        Equal(J<int>(data, 12), J<int>(back, 12));
+        Equal((T(data, 12), false), (T(back, 12), I(back, 32) == I(data, 8)));
         ms.Position = 0;
         Equal(3, Throws<CException>(() => M.gqs(ar, (DE*)back, 4)).Cause);
     }
@@ -60,12 +60,13 @@ public unsafe class ContainerGeometryTests
     public void PositionPlanStringArraysAndStringRanges()
     {
         dy* plan = (dy*)N(20), back = (dy*)N(20); var path = Path.GetTempFileName();
-        M.dy_SetAt(plan, 1, (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)S("1", "2", "3", "4"));
+        M.dy_SetAt(plan, 1, (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)S("20 15.0 N", "150 30.0 W", "XBT-1", "T-5"));
         Throws<CException>(() => M.dy_SetAt(plan, -1, null));
         using (var fs = File.Create(path)) M.dy_Serialize(plan, M.CArchive_New(fs, 0));
-        Equal("34 2", $"{new FileInfo(path).Length} {File.ReadAllBytes(path)[0]}");
+        M.dy_RemoveAll(plan);
+        S("other 1", "other 2", "other 3", "other 4"); // made in the freed strings' place
         using (var fs = File.OpenRead(path)) M.dy_Serialize(back, M.CArchive_New(fs, 1));
-        Equal((2, "1|2|3|4|"), (I(back, 8), T((bh*)I(back, 4) + 4, 4)));
+        Equal((2, "||||20 15.0 N|150 30.0 W|XBT-1|T-5|"), (I(back, 8), T((bh*)I(back, 4), 8)));
         M.dy_RemoveAll(back);
         lv* sa = (lv*)N(20), copy = (lv*)N(20); var ms = new MemoryStream();
         Equal(("0,0,0", 0, 1), (J<int>((byte*)back + 4, 3), M.CStringArray_Add(sa, S("x")), M.CStringArray_Add(sa, S("yz"))));

@@ -360,7 +360,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Reads or writes plan elements as raw 16-byte blocks. Bit 0 of the archive mode set means
+    /// Reads or writes plan elements, each as its four CStrings. Bit 0 of the archive mode set means
     /// loading. A non-zero count with a null buffer throws before any I/O. A count of zero does
     /// nothing.
     /// </summary>
@@ -391,13 +391,9 @@ internal partial class Module1
                         num2 = 134217727U;
                     }
                     uint num3 = num2 * 16U;
-                    uint num4 = num3;
-                    // A short read stops the loop and throws an archive exception. Elements
-                    // already copied stay in the buffer.
-                    if (CArchive_Read(ar, ptr, num4) != num4)
-                    {
-                        break;
-                    }
+                    // A short archive throws archive exception 3. Elements already read stay in
+                    // the buffer.
+                    CStringArray_SerializeElements(ar, (int)ptr, (int)num2 * 4);
                     num -= num2;
                     ptr = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)ptr + (num3 & 2147483647U));
                     if (num <= 0U)
@@ -405,8 +401,6 @@ internal partial class Module1
                         return;
                     }
                 }
-                AfxThrowArchiveException(3, null);
-                return;
             }
         }
         else
@@ -429,7 +423,7 @@ internal partial class Module1
                         num6 = num5;
                     }
                     uint num7 = num6 * 16U;
-                    CArchive_Write(ar, ptr2, num7);
+                    CStringArray_SerializeElements(ar, (int)ptr2, (int)num6 * 4);
                     num5 -= num6;
                     ptr2 = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)ptr2 + (num7 & 2147483647U));
                 } while (num5 > 0U);

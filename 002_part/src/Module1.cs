@@ -85,8 +85,8 @@ internal partial class Module1
         if (nCount != 0 && pElements == null)
             AfxThrowInvalidArgException();
 
-        // Bit 0 of the archive mode word at +24 picks the direction. When it is clear, the
-        // elements go out through CArchive_Write; when it is set, they are read in through CArchive_Read.
+        // Bit 0 of the archive mode word at +24 picks the direction. When it is clear, each
+        // element's four CStrings are written as strings; when it is set, they are read back.
         if ((int)(((int*)((long)ar + 24L))[0] & 1) == 0)
         {
             uint num = (uint)nCount;
@@ -109,7 +109,7 @@ internal partial class Module1
                     // 32-bit value: 134217727 * 16 = 2147483632, just under 2^31. Larger counts
                     // take several passes.
                     uint num3 = num2 * 16u;
-                    CArchive_Write(ar, (void*)ptr, num3);
+                    CStringArray_SerializeElements(ar, (int)ptr, (int)num2 * 4);
                     num -= num2;
                     ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num3 + (long)ptr);
                 }
@@ -135,14 +135,9 @@ internal partial class Module1
                     }
 
                     uint num6 = num5 * 16u;
-                    uint num7 = num6;
-                    uint num8 = CArchive_Read(ar, (void*)ptr2, num7);
-                    // A read that returns fewer bytes than asked raises archive exception 3, and
-                    // the remaining elements are not filled.
-                    if (num8 != num7)
-                    {
-                        AfxThrowArchiveException(3, 0);
-                    }
+                    // A short archive raises archive exception 3, and the remaining elements are
+                    // not filled.
+                    CStringArray_SerializeElements(ar, (int)ptr2, (int)num5 * 4);
 
                     num4 -= num5;
                     ptr2 = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num6 + (long)ptr2);

@@ -63,6 +63,25 @@ internal partial class Module1
         }
     }
 
+    internal static unsafe int SetWindowTextA(int hwnd, sbyte* text)
+    {
+        Wnd w = Wnd_Get(hwnd);
+        if (w == null)
+            return 0;
+        w.Text = new string(text);
+        return 1;
+    }
+
+    // The window no longer reaches the object that owned it.
+    internal static int DestroyWindow(int hwnd)
+    {
+        Wnd w = Wnd_Get(hwnd);
+        if (w == null)
+            return 0;
+        w.Owner = 0;
+        return 1;
+    }
+
     internal static int GetSystemMetrics(int nIndex) => nIndex switch { 0 or 16 => 1280, 1 or 17 => 1024, _ => 0 };
 
     internal static int DragAcceptFiles(int hwnd, int bAccept)
@@ -121,6 +140,12 @@ internal partial class Module1
         {
             switch (msg)
             {
+                case 384: // LB_ADDSTRING
+                    w.Items.Add(new string((sbyte*)lParam));
+                    return w.Items.Count - 1;
+                case 388: // LB_RESETCONTENT
+                    w.Items.Clear();
+                    return 0;
                 case 207: // EM_SETREADONLY
                     w.ReadOnly = wParam != 0;
                     return 1;

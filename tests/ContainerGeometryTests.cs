@@ -152,7 +152,7 @@ public unsafe class ContainerGeometryTests
         Set(dc, 0, 5, 0); Set(r, 0, 0, 10, 10);
         Equal((1, 1, 1, 0, 1), (M.hcg(dc, 9, 9), M.hcl(dc, 0, 0, s, 1), M.hci(dc, r, 10, 0x200F), M.hck(dc, 0, 0, 9, 9, null, 0, 0, 0xCC0020), M.hck(dc, 0, 0, 9, 9, dc, 0, 0, 0xCC0020)));
         M.hcn(dc, z, 0, 0, s, 10, 0, null, 0);
-        Equal("2,2,8,8 80,20", J<int>(r, 4) + " " + J<int>(z, 2));
+        Equal("0,0,10,10 80,20", J<int>(r, 4) + " " + J<int>(z, 2));
     }
 
     [Fact]

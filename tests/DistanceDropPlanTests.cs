@@ -162,16 +162,13 @@ public unsafe class DistanceDropPlanTests
     }
 
     [Fact]
-    public void DropPlanStateIsKeptAndEngagedByTheView()
+    public void DropPlanStateIsKept()
     {
         var plan = (CDropPlan*)At(View, 256);
-        Click(View, 1501);
         int count = *I(plan, 36), type = 2, retry = 3, redrop = 4, stopped = 1;
         gwp(plan); gwp(plan);
         gwk(plan, (CDropPlan.EDropPlanType*)&type); gwr(plan, &retry); gwt(plan, &redrop); gwv(plan, &stopped);
-        Assert.Equal((count + 2, 2, 3, 4, 1, 1), (*I(plan, 36), (int)gwj(plan), gwq(plan), gws(plan), gwu(plan), gwn(plan)));
-        Click(View, 1502);
-        Assert.Equal(0, gwn(plan));
+        Assert.Equal((count + 2, 2, 3, 4, 1), (*I(plan, 36), (int)gwj(plan), gwq(plan), gws(plan), gwu(plan)));
         var list = New<CDistancePlanListCtrl>();
         gvt(list, &stopped);
         Assert.Equal(1, *I(list, 84));

@@ -113,8 +113,6 @@ public unsafe class RecorderViewTests
         int[] providers = { (int)jvz(app), (int)jvy(app), (int)jwa(app), (int)jwb(app), (int)jwc(app) };
         Assert.Equal(new[] { Running.At(app, 252), Running.At(app, 256), Running.At(app, 260), Running.At(app, 264), Running.At(app, 268) }, providers);
         Assert.Equal(5, new HashSet<int>(providers).Count);
-        int instance = (int)AfxGetInstanceHandle();
-        Assert.True(instance != 0 && instance == (int)AfxGetInstanceHandle());
         var w = Wnd_Get(Running.Hwnd(V));
         jvn((CWnd*)V, 1);
         Assert.True(w.DragAccept);

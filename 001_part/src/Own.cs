@@ -178,25 +178,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bh* cxy()
     {
-        var text = IPAddress.Loopback.ToString();
+        string text = null;
         foreach (var nic in NetworkInterface.GetAllNetworkInterfaces())
         {
-            if (nic.OperationalStatus != OperationalStatus.Up)
+            if (text != null || nic.OperationalStatus != OperationalStatus.Up)
             {
                 continue;
             }
 
             foreach (var address in nic.GetIPProperties().UnicastAddresses)
             {
-                if (address.Address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address.Address))
+                if (text == null && address.Address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address.Address))
                 {
                     text = address.Address.ToString();
-                    goto found;
                 }
             }
         }
 
-    found:
+        text ??= IPAddress.Loopback.ToString();
         if (localAddressText == 0)
         {
             localAddressText = (int)(nint)@new(4);
@@ -230,11 +229,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void dlj(CSeasStatusBar* e, CTime* tTime)
     {
-        var wnd = Wnd_Get(*(int*)((nint)e + 32));
-        if (wnd != null)
-        {
-            wnd.Text = DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC";
-        }
+        var text = 0;
+        CString_SetText((bh*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
+        SetWindowTextA(*(int*)((nint)e + 32), lzr((bm*)&text));
+        CString_Destruct((bh*)&text);
     }
 
     /// <summary>

@@ -357,17 +357,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void gxj(CDropPlanErrorsDlg* b)
     {
-        Wnd list = Wnd_Get(*(int*)((byte*)b + 124 + 32));
-        if (list == null)
-            return;
-        lock (list)
-        {
-            list.Items.Clear();
-            int errors = *(int*)((byte*)b + 116);
-            if (errors != 0)
-                for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
-                    list.Items.Add(CString_GetText((bm*)(e + 4)));
-        }
+        int list = *(int*)((byte*)b + 124 + 32);
+        SendMessageA(list, 388U, 0, 0); // LB_RESETCONTENT
+        int errors = *(int*)((byte*)b + 116);
+        if (errors != 0)
+            for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
+                SendMessageA(list, 384U, 0, (int)lzr((bm*)(e + 4))); // LB_ADDSTRING
     }
 
     /// <summary>
@@ -449,8 +444,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Undoes InitInstance: the view's window no longer reaches it, its strings, document, drop plan and
-    /// the view itself are freed, then the five providers. Returns the exit code 0.
+    /// Undoes InitInstance: the view's window is destroyed, its strings, document, drop plan and the view
+    /// itself are freed, then the five providers. Returns the exit code 0.
     /// </summary>
     internal static unsafe int CXbtDataRecorderApp_ExitInstance(CXbtDataRecorderApp* app)
     {
@@ -458,9 +453,7 @@ internal partial class Module1
         byte* view = (byte*)*(int*)(a + 32);
         if (view != null)
         {
-            Wnd window = Wnd_Get(*(int*)(view + 32));
-            if (window != null)
-                window.Owner = 0;
+            DestroyWindow(*(int*)(view + 32));
             // The twelve strings jgc empties: every 88 bytes from +508 to +1388, and +1480.
             for (int offset = 508; offset <= 1388; offset += 88)
                 CString_Destruct((bh*)(view + offset));

@@ -412,23 +412,13 @@ internal partial class Module1
             return archiveStreams[*(int*)((byte*)ar + 28)];
     }
 
-    // Returns the bytes read, fewer than asked at the end of the stream.
-    internal static unsafe uint CArchive_Read(CArchive* ar, void* buffer, uint count)
-    {
-        Stream s = ArchiveStream(ar, true);
-        uint done = 0;
-        for (int n; done < count; done += (uint)n)
-            if ((n = s.Read(new Span<byte>((byte*)buffer + done, (int)Math.Min(count - done, int.MaxValue)))) == 0)
-                break;
-        return done;
-    }
-
     internal static unsafe void CArchive_Write(CArchive* ar, void* buffer, uint count) =>
         ArchiveStream(ar, false).Write(new ReadOnlySpan<byte>(buffer, (int)count));
 
+    // A short archive throws archive exception 3 (end of file).
     private static unsafe void ArchiveReadExact(CArchive* ar, void* buffer, uint count)
     {
-        if (CArchive_Read(ar, buffer, count) != count)
+        if (ArchiveStream(ar, true).ReadAtLeast(new Span<byte>(buffer, (int)count), (int)count, false) != count)
             AfxThrowArchiveException(3, null);
     }
 

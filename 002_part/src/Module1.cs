@@ -424,46 +424,59 @@ internal partial class Module1
         {
             string text = System.IO.Path.GetTempFileName();
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
-            System.IO.StreamReader streamReader = new System.IO.StreamReader(new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))));
-            int num2 = 0;
-            if (!streamReader.EndOfStream)
+            System.IO.StreamReader streamReader = null;
+            try
             {
-                do
+                streamReader = new System.IO.StreamReader(new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))));
+                int num2 = 0;
+                if (!streamReader.EndOfStream)
                 {
-                    string text2 = streamReader.ReadLine();
-                    int num3 = num2;
-                    // Only the next expected index is removed. After a line containing
-                    // "Resolution0" is dropped, the search moves on to "Resolution1", and so on;
-                    // lines out of that order are kept. A key like "Resolution10" also contains
-                    // "Resolution1".
-                    if (!text2.Contains("Resolution" + num3.ToString()))
+                    do
                     {
-                        streamWriter.WriteLine(text2);
+                        string text2 = streamReader.ReadLine();
+                        int num3 = num2;
+                        // Only the next expected index is removed. After a line containing
+                        // "Resolution0" is dropped, the search moves on to "Resolution1", and so on;
+                        // lines out of that order are kept. A key like "Resolution10" also contains
+                        // "Resolution1".
+                        if (!text2.Contains("Resolution" + num3.ToString()))
+                        {
+                            streamWriter.WriteLine(text2);
+                        }
+                        else
+                        {
+                            num2 = num2 + 1;
+                        }
                     }
-                    else
-                    {
-                        num2 = num2 + 1;
-                    }
+                    while (!streamReader.EndOfStream);
                 }
-                while (!streamReader.EndOfStream);
-            }
 
-            // Both streams are closed before File.Copy, because the reader still holds the
-            // original file open.
-            streamReader.Close();
-            if (streamReader != null)
+                // Both streams are closed before File.Copy, because the reader still holds the
+                // original file open.
+                streamReader.Close();
+                if (streamReader != null)
+                {
+                    ((IDisposable)streamReader).Dispose();
+                }
+
+                streamWriter.Close();
+                if (streamWriter != null)
+                {
+                    ((IDisposable)streamWriter).Dispose();
+                }
+
+                // An empty original produces an empty temp file, which still replaces it.
+                System.IO.File.Copy(text, new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))), overwrite: true);
+            }
+            catch
             {
-                ((IDisposable)streamReader).Dispose();
+                // A failed open, read or copy releases both files and the temp file before it goes on.
+                streamReader?.Dispose();
+                streamWriter.Dispose();
+                System.IO.File.Delete(text);
+                throw;
             }
 
-            streamWriter.Close();
-            if (streamWriter != null)
-            {
-                ((IDisposable)streamWriter).Dispose();
-            }
-
-            // An empty original produces an empty temp file, which still replaces it.
-            System.IO.File.Copy(text, new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))), overwrite: true);
             if (System.IO.File.Exists(text) == flag)
             {
                 System.IO.File.Delete(text);

@@ -6,7 +6,7 @@ using ATL;
 internal partial class Module1
 {
     // Reads a CString field; 0 is the empty string, so "" comes back for it, never null.
-    internal static unsafe sbyte* lzr(bm* str)
+    internal static unsafe sbyte* lzr(CSimpleStringT* str)
     {
         sbyte* p = (sbyte*)*(int*)str;
         return p != null ? p : (sbyte*)CString_EmptyText();
@@ -22,7 +22,7 @@ internal partial class Module1
     }
 
     // Stores a copy of the text (null or "" leaves the field 0) and frees the buffer it held.
-    internal static unsafe void CString_SetText(bh* str, sbyte* text)
+    internal static unsafe void CString_SetText(CStringT* str, sbyte* text)
     {
         int len = text == null ? 0 : new ReadOnlySpan<byte>((byte*)text, int.MaxValue).IndexOf((byte)0);
         sbyte* copy = null;
@@ -37,29 +37,29 @@ internal partial class Module1
             free(old);
     }
 
-    internal static unsafe void CString_SetText(bh* str, string text)
+    internal static unsafe void CString_SetText(CStringT* str, string text)
     {
         byte[] bytes = Encoding.Latin1.GetBytes((text ?? "") + "\0");
         fixed (byte* p = bytes)
             CString_SetText(str, (sbyte*)p);
     }
 
-    internal static unsafe string CString_GetText(bm* str) => new string(lzr(str));
+    internal static unsafe string CString_GetText(CSimpleStringT* str) => new string(lzr(str));
 
-    internal static unsafe bh* CString_Assign(bh* str, bh* source)
+    internal static unsafe CStringT* CString_Assign(CStringT* str, CStringT* source)
     {
         if (str != source)
             CString_SetText(str, (sbyte*)*(int*)source);
         return str;
     }
 
-    internal static unsafe void CString_Construct(bh* str, bh* source)
+    internal static unsafe void CString_Construct(CStringT* str, CStringT* source)
     {
         *(int*)str = 0;
         CString_SetText(str, (sbyte*)*(int*)source);
     }
 
-    internal static unsafe void CString_Destruct(bh* str)
+    internal static unsafe void CString_Destruct(CStringT* str)
     {
         int old = *(int*)str;
         *(int*)str = 0;
@@ -67,14 +67,14 @@ internal partial class Module1
             free(old);
     }
 
-    internal static unsafe void CString_Empty(bm* str) => CString_Destruct((bh*)str);
+    internal static unsafe void CString_Empty(CSimpleStringT* str) => CString_Destruct((CStringT*)str);
 
-    internal static unsafe bool CString_IsEmpty(bm* str) => *lzr(str) == 0;
+    internal static unsafe bool CString_IsEmpty(CSimpleStringT* str) => *lzr(str) == 0;
 
     // CString::Compare: ordinal, <0, 0 or >0.
-    internal static unsafe int mbm(bh* str, sbyte* text)
+    internal static unsafe int mbm(CStringT* str, sbyte* text)
     {
-        byte* a = (byte*)lzr((bm*)str), b = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
+        byte* a = (byte*)lzr((CSimpleStringT*)str), b = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
         while (*a != 0 && *a == *b) { a++; b++; }
         return *a - *b;
     }
@@ -94,7 +94,7 @@ internal partial class Module1
 
     // GrowBuffer for 8-byte elements: same rules as cti (grow-by 0 = count/8 within 4..1024; never shrinks;
     // on allocation failure the buffer, count and capacity stay as they were and false comes back).
-    internal static unsafe bool ctk(ic* e, uint nNewSize)
+    internal static unsafe bool ctk(CAtlArray_INSTRUCTION* e, uint nNewSize)
     {
         uint capacity = (uint)*(int*)((byte*)e + 8);
         if (nNewSize <= capacity)

@@ -183,13 +183,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, bh* value)
+    internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, CStringT* value)
     {
         Wnd w = AfxDdxControl(pDX, nIDC);
         if (AfxSaving(pDX))
             CString_SetText(value, w.Text);
         else
-            w.Text = CString_GetText((bm*)value);
+            w.Text = CString_GetText((CSimpleStringT*)value);
     }
 
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, int* value)
@@ -242,9 +242,9 @@ internal partial class Module1
             w.Time = *(long*)value;
     }
 
-    internal static unsafe void DDV_MaxChars(CDataExchange* pDX, bh* value, int nChars)
+    internal static unsafe void DDV_MaxChars(CDataExchange* pDX, CStringT* value, int nChars)
     {
-        if (AfxSaving(pDX) && CString_GetText((bm*)value).Length > nChars)
+        if (AfxSaving(pDX) && CString_GetText((CSimpleStringT*)value).Length > nChars)
             throw new DdxFailure(); // "Enter no more than nChars characters."
     }
 
@@ -284,7 +284,7 @@ internal partial class Module1
             if (!runtimeClasses.TryGetValue(name, out int rc))
             {
                 int* p = (int*)@new(24);
-                CString_SetText((bh*)p, name);
+                CString_SetText((CStringT*)p, name);
                 p[1] = size;
                 p[2] = 0xFFFF;
                 *(long*)(p + 4) = (long)create;
@@ -482,10 +482,10 @@ internal partial class Module1
         *size = nNewSize;
     }
 
-    private static unsafe void CString_DestructAt(int address) => CString_Destruct((bh*)address);
+    private static unsafe void CString_DestructAt(int address) => CString_Destruct((CStringT*)address);
 
     // CStringArray::SetSize: elements are 4-byte CStrings.
-    internal static unsafe void CStringArray_SetSize(lv* array, int nNewSize, int nGrowBy) =>
+    internal static unsafe void CStringArray_SetSize(CStringArray* array, int nNewSize, int nGrowBy) =>
         AfxArraySetSize(array, nNewSize, nGrowBy, 4, &CString_DestructAt);
 
     // Each CString as MFC stores ANSI text: length as a byte (< 0xFF), or 0xFF + WORD (< 0xFFFE), or
@@ -497,10 +497,10 @@ internal partial class Module1
         bool loading = (*(int*)((byte*)ar + 24) & 1) != 0;
         for (int i = 0; i < nCount; i++)
         {
-            var str = (bh*)(pElements + i * 4);
+            var str = (CStringT*)(pElements + i * 4);
             if (!loading)
             {
-                sbyte* text = lzr((bm*)str);
+                sbyte* text = lzr((CSimpleStringT*)str);
                 uint len = (uint)new ReadOnlySpan<byte>(text, int.MaxValue).IndexOf((byte)0);
                 byte b = (byte)Math.Min(len, 0xFF);
                 CArchive_Write(ar, &b, 1);

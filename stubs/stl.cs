@@ -28,11 +28,11 @@ internal partial class Module1
 
     private static unsafe void ThrowLengthError() => throw new ArgumentOutOfRangeException(null, "vector<T> too long");
 
-    internal static unsafe FM94Elem** joo(oe* allocator, uint n) => (FM94Elem**)StdAllocate(n, 4);
+    internal static unsafe FM94Elem** joo(allocator_FM94Elem_ptr* allocator, uint n) => (FM94Elem**)StdAllocate(n, 4);
 
-    internal static unsafe FXY22042S* jos(og* allocator, uint n) => (FXY22042S*)StdAllocate(n, 248);
+    internal static unsafe FXY22042S* jos(allocator_FXY22042S* allocator, uint n) => (FXY22042S*)StdAllocate(n, 248);
 
-    internal static unsafe DepTemp* jov(oi* allocator, uint n) => (DepTemp*)StdAllocate(n, 8);
+    internal static unsafe DepTemp* jov(allocator_DepTemp* allocator, uint n) => (DepTemp*)StdAllocate(n, 8);
 
     internal static unsafe void jom() => ThrowLengthError();
 
@@ -41,7 +41,7 @@ internal partial class Module1
     internal static unsafe void jot() => ThrowLengthError();
 
     // vector<double>::_Buy: room for n doubles, empty; false (and an empty vector) for n == 0.
-    internal static unsafe bool gqb(ir* v, uint n)
+    internal static unsafe bool gqb(vector_double* v, uint n)
     {
         VecSet(v, 0, 0, 0);
         if (n == 0)
@@ -54,10 +54,10 @@ internal partial class Module1
     }
 
     // vector<double>::clear: doubles need no destruction, so last comes back to first.
-    internal static unsafe void gqz(ir* v) => *(int*)((byte*)v + 16) = VecFirst(v);
+    internal static unsafe void gqz(vector_double* v) => *(int*)((byte*)v + 16) = VecFirst(v);
 
     // vector<double> copy constructor into raw memory.
-    internal static unsafe void gpx(ir* v, ir* source)
+    internal static unsafe void gpx(vector_double* v, vector_double* source)
     {
         new Span<byte>(v, 12).Clear();
         int bytes = VecLast(source) - VecFirst(source);
@@ -69,7 +69,7 @@ internal partial class Module1
     }
 
     // vector<t_FLOATPOINT>::insert(where, first, last): iterators are {container, pointer}; elements are 8 bytes.
-    internal static unsafe void jpr(jy* v, kd where, kc first, kc last, forward_iterator_tag tag)
+    internal static unsafe void jpr(vector_t_FLOATPOINT* v, vector_t_FLOATPOINT_const_iterator where, vector_t_FLOATPOINT_iterator first, vector_t_FLOATPOINT_iterator last, forward_iterator_tag tag)
     {
         int at = *(int*)((byte*)&where + 4), src = *(int*)((byte*)&first + 4), srcEnd = *(int*)((byte*)&last + 4);
         int oldFirst = VecFirst(v), oldLast = VecLast(v);

@@ -18,9 +18,9 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CSize { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dy { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dz { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct lv { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CPositionDropPlanElementArray { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CDistanceDropPlanElementArray { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CStringArray { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct CSerialWnd { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct CSerialMFC { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HWND__ { }
@@ -31,54 +31,54 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct tagCREATESTRUCTA { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct tagDRAWTEXTPARAMS { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bs { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct a { internal struct fl { } internal struct gm { } }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct FixedArray { internal struct Char1024 { } internal struct Char256 { } }
 
 namespace ATL
 {
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bh { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bm { }
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct he { internal struct INSTRUCTION { } }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ib { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ic { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringT { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleStringT { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CAtlRegExp { internal struct INSTRUCTION { } }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CAtlArray_voidptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CAtlArray_INSTRUCTION { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hh { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hi { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CAutoPtr { }
 }
 
 namespace std
 {
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ir { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ix { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct lh { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_double { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_vector_double { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_CString { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct lm { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ln { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct lo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_CString { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct lp { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct bb { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct co { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct jy { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kd { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct mf { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct me { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct nb { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct mx { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct nk { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ny { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct nz { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct oa { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ob { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct oc { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct od { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oe { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_CProfile { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_t_FLOATPOINT { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_t_FLOATPOINT_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_t_FLOATPOINT_const_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_CodeTable { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_CodeTable_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_float { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_float_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_CProfile { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_FM94Elem_ptr_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_FXY22042S_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_DepTemp_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_FM94Elem_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_FXY22042S { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_DepTemp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_FM94Elem_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct of { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct og { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_FXY22042S { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oh { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oi { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_DepTemp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oj { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ok { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_t_FLOATPOINT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ol { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct om { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_t_PROFILEPOINT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oo { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct forward_iterator_tag { }
 }

@@ -15,17 +15,17 @@ public unsafe class ContainerGeometryTests
     static int I(void* p, int o = 0) => *(int*)((byte*)p + o);
     static void Set(void* p, params int[] v) => v.CopyTo(new Span<int>(p, v.Length));
     static byte* V(int f, int l, int e = 0) { var v = N(24); Set(v + 12, f, l, e); return v; }
-    static ir* D(int n, params double[] d) { var p = (double*)N(n * 8); d.CopyTo(new Span<double>(p, d.Length)); return (ir*)V((int)p, (int)(p + d.Length), (int)(p + n)); }
+    static vector_double* D(int n, params double[] d) { var p = (double*)N(n * 8); d.CopyTo(new Span<double>(p, d.Length)); return (vector_double*)V((int)p, (int)(p + d.Length), (int)(p + n)); }
     static string J<T>(void* p, int n) where T : unmanaged => string.Join(",", new Span<T>(p, n).ToArray());
-    static string Ds(ir* v) => J<double>((void*)I(v, 12), (I(v, 16) - I(v, 12)) / 8);
-    static bh* S(params string[] s) { var p = (bh*)N(4 * s.Length); for (int i = 0; i < s.Length; i++) M.CString_SetText(p + i, s[i]); return p; }
-    static string T(void* p, int n) { var s = ""; for (int i = 0; i < n; i++) s += M.CString_GetText((bm*)p + i) + "|"; return s; }
+    static string Ds(vector_double* v) => J<double>((void*)I(v, 12), (I(v, 16) - I(v, 12)) / 8);
+    static CStringT* S(params string[] s) { var p = (CStringT*)N(4 * s.Length); for (int i = 0; i < s.Length; i++) M.CString_SetText(p + i, s[i]); return p; }
+    static string T(void* p, int n) { var s = ""; for (int i = 0; i < n; i++) s += M.CString_GetText((CSimpleStringT*)p + i) + "|"; return s; }
     static string Z(void* v) => J<int>((byte*)v + 12, 3);
 
     [Fact]
     public void DoubleVectorsAssignCopyFillAndMove()
     {
-        ir* src = D(3, 1, 2, 3), a = D(4, 9, 9, 9, 9), b = D(4, 9), c = D(1, 9), v = (ir*)N(96), d = (ir*)N(72), p = (ir*)N(24);
+        vector_double* src = D(3, 1, 2, 3), a = D(4, 9, 9, 9, 9), b = D(4, 9), c = D(1, 9), v = (vector_double*)N(96), d = (vector_double*)N(72), p = (vector_double*)N(24);
         int fa = I(a, 12), fb = I(b, 12);
         M.gqw(a, src); M.gqw(b, src); M.gqw(c, src); M.gqw(src, src);
         Equal((fa, fb, fb + 32, 24), (I(a, 12), I(b, 12), I(b, 20), I(c, 20) - I(c, 12)));
@@ -43,9 +43,9 @@ public unsafe class ContainerGeometryTests
     [Fact]
     public void DistancePlanGrowsOnSetAndRoundTrips()
     {
-        var plan = (dz*)N(20); var e = (DE*)S("a", "b", "c", "d"); var back = N(64); var ms = new MemoryStream();
+        var plan = (CDistanceDropPlanElementArray*)N(20); var e = (DE*)S("a", "b", "c", "d"); var back = N(64); var ms = new MemoryStream();
         M.gqr(plan, 2, e);
-        var data = (bh*)I(plan, 4);
+        var data = (CStringT*)I(plan, 4);
         Equal((3, "||||a|b|c|d|"), (I(plan, 8), T(data, 4) + T(data + 8, 4)));
         Throws<CException>(() => M.gqr(plan, -1, e));
         M.gqs(M.CArchive_New(ms, 0), (DE*)data, 3);
@@ -59,23 +59,23 @@ public unsafe class ContainerGeometryTests
     [Fact]
     public void PositionPlanStringArraysAndStringRanges()
     {
-        dy* plan = (dy*)N(20), back = (dy*)N(20); var path = Path.GetTempFileName();
+        CPositionDropPlanElementArray* plan = (CPositionDropPlanElementArray*)N(20), back = (CPositionDropPlanElementArray*)N(20); var path = Path.GetTempFileName();
         M.dy_SetAt(plan, 1, (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)S("20 15.0 N", "150 30.0 W", "XBT-1", "T-5"));
         Throws<CException>(() => M.dy_SetAt(plan, -1, null));
         using (var fs = File.Create(path)) M.dy_Serialize(plan, M.CArchive_New(fs, 0));
         M.dy_RemoveAll(plan);
         S("other 1", "other 2", "other 3", "other 4"); // made in the freed strings' place
         using (var fs = File.OpenRead(path)) M.dy_Serialize(back, M.CArchive_New(fs, 1));
-        Equal((2, "||||20 15.0 N|150 30.0 W|XBT-1|T-5|"), (I(back, 8), T((bh*)I(back, 4), 8)));
+        Equal((2, "||||20 15.0 N|150 30.0 W|XBT-1|T-5|"), (I(back, 8), T((CStringT*)I(back, 4), 8)));
         M.dy_RemoveAll(back);
-        lv* sa = (lv*)N(20), copy = (lv*)N(20); var ms = new MemoryStream();
+        CStringArray* sa = (CStringArray*)N(20), copy = (CStringArray*)N(20); var ms = new MemoryStream();
         Equal(("0,0,0", 0, 1), (J<int>((byte*)back + 4, 3), M.CStringArray_Add(sa, S("x")), M.CStringArray_Add(sa, S("yz"))));
         M.CStringArray_Serialize(sa, M.CArchive_New(ms, 0));
         ms.Position = 0;
         M.CStringArray_Serialize(copy, M.CArchive_New(ms, 1));
         M.CStringArray_RemoveAll(sa);
         Equal((2, "x|yz|", "0,0,0"), (I(copy, 8), T((void*)I(copy, 4), 2), J<int>((byte*)sa + 4, 3)));
-        bh* s = S("a", "b", "c", "d"), t = S("a", "b", "c", "d");
+        CStringT* s = S("a", "b", "c", "d"), t = S("a", "b", "c", "d");
         True(M.std_Copy(s + 1, s + 4, s) == s + 3 && M.std_CopyBackward(t, t + 3, t + 4) == t + 1);
         Equal("b|c|d|d|a|a|b|c|", T(s, 4) + T(t, 4));
         M.std_DestroyRange(null, t, t + 2);
@@ -83,7 +83,7 @@ public unsafe class ContainerGeometryTests
         M.std_Construct(null, t, s);
         Equal("b||b|", T(t, 3));
         var v = V((int)t, (int)(t + 4));
-        M.std_Tidy((lh*)v); M.std_Tidy((lh*)v);
+        M.std_Tidy((vector_CString*)v); M.std_Tidy((vector_CString*)v);
         Equal("0,0,0", Z(v));
     }
 
@@ -91,37 +91,37 @@ public unsafe class ContainerGeometryTests
     public void OtherVectorsIterateCountReserveReleaseAndCopy()
     {
         byte* v = V(100, 140), c = N(8); Set(v, 77);
-        Action[] b = { () => M.jno((mf*)v, (me*)c), () => M.jnq((ob*)v, (ny*)c), () => M.jnv((oc*)v, (nz*)c), () => M.joa((od*)v, (oa*)c), () => M.joe((nb*)v, (mx*)c) },
-            e = { () => M.jnb((jy*)v, (kc*)c), () => M.jnp((mf*)v, (me*)c), () => M.jnr((ob*)v, (ny*)c), () => M.jnw((oc*)v, (nz*)c), () => M.job((od*)v, (oa*)c), () => M.jof((nb*)v, (mx*)c) };
+        Action[] b = { () => M.jno((vector_CodeTable*)v, (vector_CodeTable_iterator*)c), () => M.jnq((vector_FM94Elem_ptr*)v, (vector_FM94Elem_ptr_iterator*)c), () => M.jnv((vector_FXY22042S*)v, (vector_FXY22042S_iterator*)c), () => M.joa((vector_DepTemp*)v, (vector_DepTemp_iterator*)c), () => M.joe((vector_float*)v, (vector_float_iterator*)c) },
+            e = { () => M.jnb((vector_t_FLOATPOINT*)v, (vector_t_FLOATPOINT_iterator*)c), () => M.jnp((vector_CodeTable*)v, (vector_CodeTable_iterator*)c), () => M.jnr((vector_FM94Elem_ptr*)v, (vector_FM94Elem_ptr_iterator*)c), () => M.jnw((vector_FXY22042S*)v, (vector_FXY22042S_iterator*)c), () => M.job((vector_DepTemp*)v, (vector_DepTemp_iterator*)c), () => M.jof((vector_float*)v, (vector_float_iterator*)c) };
         foreach (var f in b) { f(); Equal("77,100", J<int>(c, 2)); }
         foreach (var f in e) { f(); Equal("77,140", J<int>(c, 2)); }
-        Equal(10u, M.jns((ob*)v));
+        Equal(10u, M.jns((vector_FM94Elem_ptr*)v));
         Set(v + 12, 140, 100);
         foreach (var f in b) Throws<IOE>(f);
         foreach (var f in e) Throws<IOE>(f);
-        var i = (kd*)N(24); Set(i, 77, 100, 77, 104, 78, 100);
+        var i = (vector_t_FLOATPOINT_const_iterator*)N(24); Set(i, 77, 100, 77, 104, 78, 100);
         True(M.jni(i, i + 1) && !M.jni(i, i));
         Throws<IOE>(() => M.jni(i, i + 2));
         Set(v + 12, 0, 496);
-        Equal(2u, M.jnx((oc*)v));
-        var log = $"{M.jnt((ob*)v, 3)}{I(v, 20) - I(v, 16)}"; M.jnu((ob*)v);
-        log += $"{Z(v)}{M.jny((oc*)v, 2)}{I(v, 20) - I(v, 16)}"; M.jnz((oc*)v);
-        log += $"{Z(v)}{M.joc((od*)v, 0)}{M.joc((od*)v, 5)}{I(v, 20) - I(v, 16)}"; M.jod((od*)v);
+        Equal(2u, M.jnx((vector_FXY22042S*)v));
+        var log = $"{M.jnt((vector_FM94Elem_ptr*)v, 3)}{I(v, 20) - I(v, 16)}"; M.jnu((vector_FM94Elem_ptr*)v);
+        log += $"{Z(v)}{M.jny((vector_FXY22042S*)v, 2)}{I(v, 20) - I(v, 16)}"; M.jnz((vector_FXY22042S*)v);
+        log += $"{Z(v)}{M.joc((vector_DepTemp*)v, 0)}{M.joc((vector_DepTemp*)v, 5)}{I(v, 20) - I(v, 16)}"; M.jod((vector_DepTemp*)v);
         Equal("True120,0,0True4960,0,0FalseTrue400,0,0", log + Z(v));
         var o = typeof(ArgumentOutOfRangeException);
-        Throws(o, () => M.jnt((ob*)v, 1u << 30)); Throws(o, () => M.jny((oc*)v, 17318417)); Throws(o, () => M.joc((od*)v, 1u << 29));
+        Throws(o, () => M.jnt((vector_FM94Elem_ptr*)v, 1u << 30)); Throws(o, () => M.jny((vector_FXY22042S*)v, 17318417)); Throws(o, () => M.joc((vector_DepTemp*)v, 1u << 29));
         CProfile* p = (CProfile*)S("a", "b", "c", "d", "e", "f", "g", "h", "i"), r = (CProfile*)N(12);
         v = V((int)p, (int)(p + 2));
-        M.jmw((co*)v);
+        M.jmw((vector_CProfile*)v);
         Equal(((int)(p + 1), 0), (I(v, 16), I(p + 1)));
         Set(v + 16, (int)p);
-        M.jmw((co*)v);
+        M.jmw((vector_CProfile*)v);
         True(I(v, 16) == (int)p && M.jpm(p, p + 2, p + 3) == p + 1);
         M.jpv(null, r, p + 1);
         Equal("a|b|c|a|b|c||||a|b|c|", T(p, 9) + T(r, 3));
         var x = (long*)N(40); x[0] = 1; x[1] = 2; x[3] = 7; x[4] = 8;
-        kd w = default; kc f0 = default, f1 = default; ((int*)&w)[1] = (int)(x + 1); ((int*)&f0)[1] = (int)(x + 3); ((int*)&f1)[1] = (int)(x + 5);
-        M.jpf((jy*)(v = V((int)x, (int)(x + 2), (int)(x + 3))), w, f0, f1);
+        vector_t_FLOATPOINT_const_iterator w = default; vector_t_FLOATPOINT_iterator f0 = default, f1 = default; ((int*)&w)[1] = (int)(x + 1); ((int*)&f0)[1] = (int)(x + 3); ((int*)&f1)[1] = (int)(x + 5);
+        M.jpf((vector_t_FLOATPOINT*)(v = V((int)x, (int)(x + 2), (int)(x + 3))), w, f0, f1);
         Equal("1,7,8,2", J<long>((void*)I(v, 12), 4));
     }
 

@@ -9,7 +9,7 @@ using static Running;
 
 public unsafe class FrameAppDocumentTests
 {
-    static sbyte* Text(string s) => lzr((bm*)NewStr(s));
+    static sbyte* Text(string s) => lzr((CSimpleStringT*)NewStr(s));
 
     static void Set(void* o, int offset, int v) => *(int*)((byte*)o + offset) = v;
 
@@ -74,13 +74,13 @@ public unsafe class FrameAppDocumentTests
         var b = (sbyte*)@new(1040);
         var args = (int*)@new(8);
         b[1024] = 42;
-        Assert.Equal((0, 1023), (cgi((a.fl*)b, Text(new string('x', 1023))), new string(b).Length));
-        Assert.Equal((34, 0, 42), (cgi((a.fl*)b, Text(new string('y', 1024))), (int)b[0], (int)b[1024]));
+        Assert.Equal((0, 1023), (cgi((FixedArray.Char1024*)b, Text(new string('x', 1023))), new string(b).Length));
+        Assert.Equal((34, 0, 42), (cgi((FixedArray.Char1024*)b, Text(new string('y', 1024))), (int)b[0], (int)b[1024]));
         b[256] = 42;
         args[0] = 255;
-        Assert.Equal((255, "0".PadLeft(255)), (cix((a.gm*)b, Text("%*d"), (sbyte*)args), new string(b)));
+        Assert.Equal((255, "0".PadLeft(255)), (cix((FixedArray.Char256*)b, Text("%*d"), (sbyte*)args), new string(b)));
         args[0] = 256;
-        Assert.Equal((-1, 0, 42), (cix((a.gm*)b, Text("%*d"), (sbyte*)args), (int)b[0], (int)b[256]));
+        Assert.Equal((-1, 0, 42), (cix((FixedArray.Char256*)b, Text("%*d"), (sbyte*)args), (int)b[0], (int)b[256]));
     }
 
     [Fact]
@@ -129,8 +129,8 @@ public unsafe class FrameAppDocumentTests
     [Fact]
     public void SetCountFollowsTheAtlRules()
     {
-        SetCountRules((e, n, g) => ctd((ib*)e, n, g), 4);
-        SetCountRules((e, n, g) => ctf((ic*)e, n, g), 8);
+        SetCountRules((e, n, g) => ctd((CAtlArray_voidptr*)e, n, g), 4);
+        SetCountRules((e, n, g) => ctf((CAtlArray_INSTRUCTION*)e, n, g), 8);
     }
 
     [Fact]
@@ -138,14 +138,14 @@ public unsafe class FrameAppDocumentTests
     {
         var arr = (int*)@new(16);
         var re = (int*)@new(32);
-        ctf((ic*)arr, 2, 4);
+        ctf((CAtlArray_INSTRUCTION*)arr, 2, 4);
         new Span<int>(re, 8).Fill(9);
         re[1] = (int)@new(16);
         re[2] = 2;
-        Assert.True(ctg((ic*)arr, 1) == (byte*)arr[0] + 8 && cqx((he*)re, 1) == (byte*)re[1] + 8);
-        foreach (var f in new Action[] { () => ctg((ic*)arr, 2), () => ctg((ic*)arr, 3), () => cqx((he*)re, 2) })
+        Assert.True(ctg((CAtlArray_INSTRUCTION*)arr, 1) == (byte*)arr[0] + 8 && cqx((CAtlRegExp*)re, 1) == (byte*)re[1] + 8);
+        foreach (var f in new Action[] { () => ctg((CAtlArray_INSTRUCTION*)arr, 2), () => ctg((CAtlArray_INSTRUCTION*)arr, 3), () => cqx((CAtlRegExp*)re, 2) })
             Assert.Equal(unchecked((int)0x80070057), Assert.Throws<COMException>(f).HResult);
-        cqv((he*)re);
+        cqv((CAtlRegExp*)re);
         Assert.Equal(new[] { 0, 0, 0, 0, 9, 0, 0, 1 }, new Span<int>(re, 8).ToArray()); // +16 grow-by kept
     }
 
@@ -153,7 +153,7 @@ public unsafe class FrameAppDocumentTests
     public void DestructorsFreeAndHandleHoldersReleaseAndZero()
     {
         // A freed block is the next one of its size the heap hands out.
-        foreach (var (free, at) in new (Action<nint>, int)[] { (h => cte((ib*)h), 0), (h => cth((ic*)h), 0), (h => cjp((he*)h), 1), (h => cqk((hq*)h), 0) })
+        foreach (var (free, at) in new (Action<nint>, int)[] { (h => cte((CAtlArray_voidptr*)h), 0), (h => cth((CAtlArray_INSTRUCTION*)h), 0), (h => cjp((CAtlRegExp*)h), 1), (h => cqk((CAutoPtr*)h), 0) })
         {
             var holder = (int*)@new(8);
             var block = @new(3000);

@@ -181,7 +181,7 @@ public unsafe class PositionDropPlanTests
     {
         var d = Make<CXbtMetaDataDlg>(&CXbtMetaDataDlg_Construct);
         Values(d, true, 1232, 308, 1025, 412, 1074, 1132);
-        delegate*<CXbtMetaDataDlg*, bh*, void>[] position = { &jsu, &jsw, &jsy, &jta, &jtc, &jte };
+        delegate*<CXbtMetaDataDlg*, CStringT*, void>[] position = { &jsu, &jsw, &jsy, &jta, &jtc, &jte };
         foreach (var set in position)
             set(d, NewStr("1"));
         Assert.Equal(1, juk(d));

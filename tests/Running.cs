@@ -50,13 +50,13 @@ internal static unsafe class Running
         return result;
     }
 
-    internal static string Str(void* obj, int offset) => Module1.CString_GetText((bm*)((byte*)obj + offset));
+    internal static string Str(void* obj, int offset) => Module1.CString_GetText((CSimpleStringT*)((byte*)obj + offset));
 
-    internal static void SetStr(void* obj, int offset, string text) => Module1.CString_SetText((bh*)((byte*)obj + offset), text);
+    internal static void SetStr(void* obj, int offset, string text) => Module1.CString_SetText((CStringT*)((byte*)obj + offset), text);
 
-    internal static bh* NewStr(string text)
+    internal static CStringT* NewStr(string text)
     {
-        var s = (bh*)Module1.@new(4);
+        var s = (CStringT*)Module1.@new(4);
         Module1.CString_SetText(s, text);
         return s;
     }

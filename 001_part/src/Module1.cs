@@ -151,12 +151,12 @@ internal partial class Module1
 
     internal static unsafe void cfz(CSendToSocketThread* e)
     {
-        CString_Destruct((bh*)((nint)e + 8));
+        CString_Destruct((CStringT*)((nint)e + 8));
     }
 
-    internal static unsafe void cga(CSendToSocketThread* e, bh* sStreamData)
+    internal static unsafe void cga(CSendToSocketThread* e, CStringT* sStreamData)
     {
-        CString_Assign((bh*)((nint)e + 8), sStreamData);
+        CString_Assign((CStringT*)((nint)e + 8), sStreamData);
     }
 
     internal static unsafe void cgb(CSendToSocketThread* e, bb* pvSocket)
@@ -176,7 +176,7 @@ internal partial class Module1
             for (;;)
             {
                 var lpArg2 = (void*)((nint)lpArg + 8);
-                var flag2 = !CString_IsEmpty((bm*)lpArg2);
+                var flag2 = !CString_IsEmpty((CSimpleStringT*)lpArg2);
                 if (flag2)
                 {
                     cgf((CSendToSocketThread*)lpArg);
@@ -198,7 +198,7 @@ internal partial class Module1
     /// The destination is treated as a 1024-byte buffer. strcpy_s fails instead of overflowing for
     /// longer sources.
     /// </summary>
-    internal static unsafe int cgi(a.fl *_Dest, sbyte *_Source)
+    internal static unsafe int cgi(FixedArray.Char1024 *_Dest, sbyte *_Source)
     {
         return strcpy_s((sbyte *)_Dest, 1024U, _Source);
     }
@@ -215,25 +215,25 @@ internal partial class Module1
     internal static unsafe void cgo(CTransmitterDlg* e, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1048, (CWnd*)((nint)e + 624));
-        DDX_Text(pDX, 1048, (bh*)((nint)e + 708));
+        DDX_Text(pDX, 1048, (CStringT*)((nint)e + 708));
         DDX_Control(pDX, 1040, (CWnd*)((nint)e + 712));
         DDX_Text(pDX, 1040, (int*)((nint)e + 796));
         DDX_Control(pDX, 1055, (CWnd*)((nint)e + 1064));
-        DDX_Text(pDX, 1055, (bh*)((nint)e + 1148));
+        DDX_Text(pDX, 1055, (CStringT*)((nint)e + 1148));
         DDX_Control(pDX, 1050, (CWnd*)((nint)e + 1152));
-        DDX_Text(pDX, 1050, (bh*)((nint)e + 1236));
+        DDX_Text(pDX, 1050, (CStringT*)((nint)e + 1236));
         DDX_Control(pDX, 1051, (CWnd*)((nint)e + 1240));
-        DDX_Text(pDX, 1051, (bh*)((nint)e + 1324));
+        DDX_Text(pDX, 1051, (CStringT*)((nint)e + 1324));
         DDX_Control(pDX, 1052, (CWnd*)((nint)e + 1328));
-        DDX_Text(pDX, 1052, (bh*)((nint)e + 1412));
+        DDX_Text(pDX, 1052, (CStringT*)((nint)e + 1412));
         DDX_Control(pDX, 1054, (CWnd*)((nint)e + 1416));
-        DDX_Text(pDX, 1054, (bh*)((nint)e + 1500));
+        DDX_Text(pDX, 1054, (CStringT*)((nint)e + 1500));
         DDX_Control(pDX, 1049, (CWnd*)((nint)e + 1504));
-        DDX_Text(pDX, 1049, (bh*)((nint)e + 1588));
+        DDX_Text(pDX, 1049, (CStringT*)((nint)e + 1588));
         DDX_Check(pDX, 1053, (int*)((nint)e + 1592));
         DDX_Check(pDX, 1057, (int*)((nint)e + 1596));
         DDX_Control(pDX, 1060, (CWnd*)((nint)e + 1600));
-        DDX_Text(pDX, 1060, (bh*)((nint)e + 1684));
+        DDX_Text(pDX, 1060, (CStringT*)((nint)e + 1684));
         DDX_Control(pDX, 1058, (CWnd*)((nint)e + 1688));
         DDX_Control(pDX, 1059, (CWnd*)((nint)e + 1804));
         DDX_Check(pDX, 1061, (int*)((nint)e + 800));
@@ -247,7 +247,7 @@ internal partial class Module1
         DDX_Control(pDX, 1063, (CWnd*)((nint)e + 540));
         DDX_Check(pDX, 1062, (int*)((nint)e + 116));
         DDX_Control(pDX, 1070, (CWnd*)((nint)e + 804));
-        DDX_Text(pDX, 1070, (bh*)((nint)e + 888));
+        DDX_Text(pDX, 1070, (CStringT*)((nint)e + 888));
         DDX_Control(pDX, 1071, (CWnd*)((nint)e + 892));
         DDX_Text(pDX, 1071, (int*)((nint)e + 976));
     }
@@ -337,12 +337,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void chz(CTransmitterDlg* e)
     {
-        CString_Assign((bh*)((nint)e + 888), cxy());
+        CString_Assign((CStringT*)((nint)e + 888), cxy());
         CWnd_UpdateData((CWnd*)e, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cib(bh* str1, sbyte* psz2)
+    internal static unsafe bool cib(CStringT* str1, sbyte* psz2)
     {
         return mbm(str1, psz2) != 0;
     }
@@ -415,14 +415,14 @@ internal partial class Module1
     /// <summary>
     /// Formats into a 256-byte buffer. The output must fit within that size.
     /// </summary>
-    internal static unsafe int cix(a.gm *_Dest, sbyte *_Format, sbyte *_Args)
+    internal static unsafe int cix(FixedArray.Char256 *_Dest, sbyte *_Format, sbyte *_Args)
     {
         return vsprintf_s((sbyte *)_Dest, 256U, _Format, _Args);
     }
 
-    internal static unsafe void cje(CSeasTransceiverInterfaceApp* e, bh* sFtpTransmissionQueue)
+    internal static unsafe void cje(CSeasTransceiverInterfaceApp* e, CStringT* sFtpTransmissionQueue)
     {
-        CString_Assign((bh*)((nint)e + 236), sFtpTransmissionQueue);
+        CString_Assign((CStringT*)((nint)e + 236), sFtpTransmissionQueue);
     }
 
     internal static unsafe int cjg(CSeasTransceiverInterfaceApp* e)
@@ -508,7 +508,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the instruction buffer only if one was allocated. The pointer is not cleared here.
     /// </summary>
-    internal static unsafe void cjp(he* e)
+    internal static unsafe void cjp(CAtlRegExp* e)
     {
         var num = (uint)(*(int*)((nint)e + 4));
         var flag = num != 0;
@@ -668,9 +668,9 @@ internal partial class Module1
         return (CSerialMFC*)(*(int*)((nint)e + 8220));
     }
 
-    internal static unsafe void clv(CSeasTransceiverInterfaceDoc* e, bh* sRemoteComputerRawData)
+    internal static unsafe void clv(CSeasTransceiverInterfaceDoc* e, CStringT* sRemoteComputerRawData)
     {
-        CString_Assign((bh*)((nint)e + 10672), sRemoteComputerRawData);
+        CString_Assign((CStringT*)((nint)e + 10672), sRemoteComputerRawData);
     }
 
     internal static unsafe int clw(CSeasTransceiverInterfaceDoc* e)
@@ -736,14 +736,14 @@ internal partial class Module1
         dwc((CDocument*)e);
     }
 
-    internal static unsafe void cof(CSeasTransceiverInterfaceDoc* e, bh* sIpAddress)
+    internal static unsafe void cof(CSeasTransceiverInterfaceDoc* e, CStringT* sIpAddress)
     {
-        CString_Assign((bh*)((nint)e + 10648), sIpAddress);
+        CString_Assign((CStringT*)((nint)e + 10648), sIpAddress);
     }
 
-    internal static unsafe void cog(CSeasTransceiverInterfaceDoc* e, bh* sPortNumber)
+    internal static unsafe void cog(CSeasTransceiverInterfaceDoc* e, CStringT* sPortNumber)
     {
-        CString_Assign((bh*)((nint)e + 10652), sPortNumber);
+        CString_Assign((CStringT*)((nint)e + 10652), sPortNumber);
     }
 
     internal static unsafe void coo(CSeasTransceiverInterfaceDoc* e)
@@ -776,7 +776,7 @@ internal partial class Module1
         *(int*)e = 0;
     }
 
-    internal static unsafe void cqk(hq* e)
+    internal static unsafe void cqk(CAutoPtr* e)
     {
         delete(*(int*)e);
     }
@@ -785,7 +785,7 @@ internal partial class Module1
     /// Frees the instruction buffer and puts every counter and field back to its initial state.
     /// Offset 28 is reset to 1, not 0, so the structure is reusable after this call.
     /// </summary>
-    internal static unsafe void cqv(he* e)
+    internal static unsafe void cqv(CAtlRegExp* e)
     {
         var num = (uint)(*(int*)((nint)e + 4));
         var flag = num != 0;
@@ -807,7 +807,7 @@ internal partial class Module1
     /// Checks the index against the count stored at offset 8 of this structure, not against its
     /// capacity.
     /// </summary>
-    internal static unsafe he.INSTRUCTION* cqx(he* e, uint nIndex)
+    internal static unsafe CAtlRegExp.INSTRUCTION* cqx(CAtlRegExp* e, uint nIndex)
     {
         var flag = nIndex >= (uint)(*(int*)((nint)e + 8));
         if (flag)
@@ -815,7 +815,7 @@ internal partial class Module1
             brh(-2147024809);
         }
 
-        return (he.INSTRUCTION*)((int)(nIndex * 8U) + *(int*)((nint)e + 4));
+        return (CAtlRegExp.INSTRUCTION*)((int)(nIndex * 8U) + *(int*)((nint)e + 4));
     }
 
     /// <summary>
@@ -824,7 +824,7 @@ internal partial class Module1
     /// false if allocation fails. A grow-by of -1 keeps the current step.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ctd(ib* e, uint nNewSize, int nGrowBy)
+    internal static unsafe bool ctd(CAtlArray_voidptr* e, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -871,7 +871,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void cte(ib* e)
+    internal static unsafe void cte(CAtlArray_voidptr* e)
     {
         var num = (uint)(*(int*)e);
         var flag = num != 0;
@@ -886,7 +886,7 @@ internal partial class Module1
     /// 8.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ctf(ic* e, uint nNewSize, int nGrowBy)
+    internal static unsafe bool ctf(CAtlArray_INSTRUCTION* e, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -934,7 +934,7 @@ internal partial class Module1
     /// Bounds-checked element access. An index at or past the count raises the invalid-argument
     /// HRESULT rather than returning a pointer into spare capacity.
     /// </summary>
-    internal static unsafe he.INSTRUCTION* ctg(ic* e, uint iElement)
+    internal static unsafe CAtlRegExp.INSTRUCTION* ctg(CAtlArray_INSTRUCTION* e, uint iElement)
     {
         var flag = iElement >= (uint)(*(int*)((nint)e + 4));
         if (flag)
@@ -942,10 +942,10 @@ internal partial class Module1
             brh(-2147024809);
         }
 
-        return (he.INSTRUCTION*)((int)(iElement * 8U) + *(int*)e);
+        return (CAtlRegExp.INSTRUCTION*)((int)(iElement * 8U) + *(int*)e);
     }
 
-    internal static unsafe void cth(ic* e)
+    internal static unsafe void cth(CAtlArray_INSTRUCTION* e)
     {
         var num = (uint)(*(int*)e);
         var flag = num != 0;
@@ -960,7 +960,7 @@ internal partial class Module1
     /// leaves the count unchanged.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cti(ib* e, uint nNewSize)
+    internal static unsafe bool cti(CAtlArray_voidptr* e, uint nNewSize)
     {
         var capacity = (uint)(*(int*)((nint)e + 8));
         if (nNewSize > capacity)

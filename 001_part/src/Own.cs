@@ -144,14 +144,14 @@ internal partial class Module1
     internal static unsafe void cgu(CTransmitterDlg* e)
     {
         var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 2040) + 84));
-        cof(doc, (bh*)((nint)e + 888));
+        cof(doc, (CStringT*)((nint)e + 888));
         var port = 0;
-        CString_SetText((bh*)&port, (*(int*)((nint)e + 976)).ToString(CultureInfo.InvariantCulture));
-        cog(doc, (bh*)&port);
-        CString_Destruct((bh*)&port);
+        CString_SetText((CStringT*)&port, (*(int*)((nint)e + 976)).ToString(CultureInfo.InvariantCulture));
+        cog(doc, (CStringT*)&port);
+        CString_Destruct((CStringT*)&port);
         ckn(doc, (int*)((nint)e + 800));
-        clv(doc, (bh*)((nint)e + 708));
-        cje((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (bh*)((nint)e + 1148));
+        clv(doc, (CStringT*)((nint)e + 708));
+        cje((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (CStringT*)((nint)e + 1148));
     }
 
     /// <summary>
@@ -176,7 +176,7 @@ internal partial class Module1
     /// This computer's IPv4 address (the first one of an interface that is up and not loopback;
     /// 127.0.0.1 when there is none). The text lives in one CString reused by every call.
     /// </summary>
-    internal static unsafe bh* cxy()
+    internal static unsafe CStringT* cxy()
     {
         string text = null;
         foreach (var nic in NetworkInterface.GetAllNetworkInterfaces())
@@ -201,8 +201,8 @@ internal partial class Module1
             localAddressText = (int)(nint)@new(4);
         }
 
-        CString_SetText((bh*)localAddressText, text);
-        return (bh*)localAddressText;
+        CString_SetText((CStringT*)localAddressText, text);
+        return (CStringT*)localAddressText;
     }
 
     /// <summary>
@@ -230,9 +230,9 @@ internal partial class Module1
     internal static unsafe void dlj(CSeasStatusBar* e, CTime* tTime)
     {
         var text = 0;
-        CString_SetText((bh*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
-        SetWindowTextA(*(int*)((nint)e + 32), lzr((bm*)&text));
-        CString_Destruct((bh*)&text);
+        CString_SetText((CStringT*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
+        SetWindowTextA(*(int*)((nint)e + 32), lzr((CSimpleStringT*)&text));
+        CString_Destruct((CStringT*)&text);
     }
 
     /// <summary>
@@ -252,7 +252,7 @@ internal partial class Module1
     {
         if (seasTransceiverApp != 0)
         {
-            CString_Destruct((bh*)(seasTransceiverApp + 236));
+            CString_Destruct((CStringT*)(seasTransceiverApp + 236));
         }
     }
 
@@ -358,7 +358,7 @@ internal partial class Module1
     {
         lock (seasSocketLock)
         {
-            var data = lzr((bm*)((nint)e + 8));
+            var data = lzr((CSimpleStringT*)((nint)e + 8));
             var length = new ReadOnlySpan<byte>(data, int.MaxValue).IndexOf((byte)0);
             var clients = (bb*)(*(int*)((nint)e + 12));
             for (var index = 0U; index < (uint)((*(int*)((nint)clients + 16) - *(int*)((nint)clients + 12)) >> 2); index++)
@@ -366,7 +366,7 @@ internal partial class Module1
                 send(dgo(*cgg(clients, index)), data, length, 0);
             }
 
-            CString_Empty((bm*)((nint)e + 8));
+            CString_Empty((CSimpleStringT*)((nint)e + 8));
         }
     }
 
@@ -475,7 +475,7 @@ internal partial class Module1
         {
             if (*(int*)(d + off) != 0)
             {
-                CString_Destruct((bh*)(*(int*)(d + off)));
+                CString_Destruct((CStringT*)(*(int*)(d + off)));
                 free(*(int*)(d + off));
             }
         }
@@ -496,7 +496,7 @@ internal partial class Module1
         cfz((CSendToSocketThread*)(d + 10484 + 12));
         foreach (var off in new[] { 10648, 10652, 10672, 10820, 10824, 10828, 10832 })
         {
-            CString_Destruct((bh*)(d + off));
+            CString_Destruct((CStringT*)(d + off));
         }
 
         free(p);
@@ -549,7 +549,7 @@ internal partial class Module1
     {
         while (*(int*)lpArg == 0)
         {
-            var result = cjr((CSerialMFC*)(*(int*)((nint)lpArg + 8)), lzr((bm*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+            var result = cjr((CSerialMFC*)(*(int*)((nint)lpArg + 8)), lzr((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
             *(int*)((nint)lpArg + 16) = result;
             if (result == 0)
             {
@@ -592,9 +592,9 @@ internal partial class Module1
                     lock (seasSocketLock)
                     {
                         var queued = 0;
-                        CString_SetText((bh*)&queued, CString_GetText((bm*)((nint)sender + 8)) + string.Join("\r\n", lines) + "\r\n");
-                        cga(sender, (bh*)&queued);
-                        CString_Destruct((bh*)&queued);
+                        CString_SetText((CStringT*)&queued, CString_GetText((CSimpleStringT*)((nint)sender + 8)) + string.Join("\r\n", lines) + "\r\n");
+                        cga(sender, (CStringT*)&queued);
+                        CString_Destruct((CStringT*)&queued);
                     }
                 }
             }
@@ -639,7 +639,7 @@ internal partial class Module1
             var port = (CSerialWnd*)(*(int*)((nint)lpArg + 8));
             if (CSerial_IsOpen(port) == 0)
             {
-                cjr((CSerialMFC*)port, lzr((bm*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+                cjr((CSerialMFC*)port, lzr((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
             }
             else
             {
@@ -650,7 +650,7 @@ internal partial class Module1
                         continue;
                     }
 
-                    CString_SetText((bh*)record, line);
+                    CString_SetText((CStringT*)record, line);
                     *(int*)(record + 4) += 1;
                     *(int*)(record + 8) = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                     if (line.StartsWith(statusReply, StringComparison.Ordinal))
@@ -785,7 +785,7 @@ internal partial class Module1
         for (var i = 0; i < 4; i++)
         {
             var name = AfxGetProfileString("Ports", keys[i], "");
-            CString_SetText((bh*)(d + 10820 + 4 * i), name);
+            CString_SetText((CStringT*)(d + 10820 + 4 * i), name);
             var device = AfxGetProfileString("Devices", name, "");
             if (device.Length != 0)
             {

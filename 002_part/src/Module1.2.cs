@@ -13,12 +13,12 @@ internal partial class Module1
         DDX_Control(pDX, 1200, (CWnd*)((byte*)dialog + 120));
         DDX_Check(pDX, 1200, (int*)((byte*)dialog + 204));
         DDX_Control(pDX, 1077, (CWnd*)((byte*)dialog + 208));
-        bh* text1 = (bh*)((byte*)dialog + 292);
+        CStringT* text1 = (CStringT*)((byte*)dialog + 292);
         DDX_Text(pDX, 1077, text1);
         // Limits control 1077 to 2 characters.
         DDV_MaxChars(pDX, text1, 2);
         DDX_Control(pDX, 1182, (CWnd*)((byte*)dialog + 296));
-        bh* text2 = (bh*)((byte*)dialog + 380);
+        CStringT* text2 = (CStringT*)((byte*)dialog + 380);
         DDX_Text(pDX, 1182, text2);
         DDV_MaxChars(pDX, text2, 2);
         DDX_Control(pDX, 1201, (CWnd*)((byte*)dialog + 384));
@@ -46,19 +46,19 @@ internal partial class Module1
         DDX_Control(pDX, 1214, (CWnd*)((byte*)dialog + 1440));
         DDX_Check(pDX, 1214, (int*)((byte*)dialog + 1524));
         DDX_Control(pDX, 1323, (CWnd*)((byte*)dialog + 1528));
-        DDX_Text(pDX, 1323, (bh*)((byte*)dialog + 1612));
+        DDX_Text(pDX, 1323, (CStringT*)((byte*)dialog + 1612));
         DDX_Control(pDX, 1202, (CWnd*)((byte*)dialog + 1616));
         DDX_Check(pDX, 1202, (int*)((byte*)dialog + 1700));
         DDX_Control(pDX, 1322, (CWnd*)((byte*)dialog + 1704));
-        DDX_Text(pDX, 1322, (bh*)((byte*)dialog + 1788));
+        DDX_Text(pDX, 1322, (CStringT*)((byte*)dialog + 1788));
         DDX_Control(pDX, 1327, (CWnd*)((byte*)dialog + 824));
-        bh* text3 = (bh*)((byte*)dialog + 908);
+        CStringT* text3 = (CStringT*)((byte*)dialog + 908);
         DDX_Text(pDX, 1327, text3);
         DDV_MaxChars(pDX, text3, 2);
         DDX_Control(pDX, 1369, (CWnd*)((byte*)dialog + 1792));
         DDX_Check(pDX, 1369, (int*)((byte*)dialog + 1876));
         DDX_Control(pDX, 1183, (CWnd*)((byte*)dialog + 1880));
-        bh* text4 = (bh*)((byte*)dialog + 1964);
+        CStringT* text4 = (CStringT*)((byte*)dialog + 1964);
         DDX_Text(pDX, 1183, text4);
         // Control 1183 accepts 1 character.
         DDV_MaxChars(pDX, text4, 1);
@@ -77,29 +77,29 @@ internal partial class Module1
         DDX_Control(pDX, 1315, (CWnd*)((byte*)dialog + 220));
         DDX_DateTimeCtrl(pDX, 1315, (CTime*)((byte*)dialog + 316));
         DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 324));
-        bh* text1 = (bh*)((byte*)dialog + 408);
+        CStringT* text1 = (CStringT*)((byte*)dialog + 408);
         DDX_Text(pDX, 1066, text1);
         DDV_MaxChars(pDX, text1, 2);
         DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 412));
-        bh* text2 = (bh*)((byte*)dialog + 496);
+        CStringT* text2 = (CStringT*)((byte*)dialog + 496);
         DDX_Text(pDX, 1067, text2);
         DDV_MaxChars(pDX, text2, 5);
         DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 500));
-        DDX_Text(pDX, 1068, (bh*)((byte*)dialog + 584));
+        DDX_Text(pDX, 1068, (CStringT*)((byte*)dialog + 584));
         DDX_Control(pDX, 1069, (CWnd*)((byte*)dialog + 588));
-        bh* text3 = (bh*)((byte*)dialog + 672);
+        CStringT* text3 = (CStringT*)((byte*)dialog + 672);
         DDX_Text(pDX, 1069, text3);
         DDV_MaxChars(pDX, text3, 3);
         DDX_Control(pDX, 1070, (CWnd*)((byte*)dialog + 676));
-        bh* text4 = (bh*)((byte*)dialog + 760);
+        CStringT* text4 = (CStringT*)((byte*)dialog + 760);
         DDX_Text(pDX, 1070, text4);
         DDV_MaxChars(pDX, text4, 5);
         DDX_Control(pDX, 1071, (CWnd*)((byte*)dialog + 764));
-        DDX_Text(pDX, 1071, (bh*)((byte*)dialog + 848));
+        DDX_Text(pDX, 1071, (CStringT*)((byte*)dialog + 848));
         DDX_Control(pDX, 1083, (CWnd*)((byte*)dialog + 852));
-        DDX_Text(pDX, 1083, (bh*)((byte*)dialog + 936));
+        DDX_Text(pDX, 1083, (CStringT*)((byte*)dialog + 936));
         DDX_Control(pDX, 1086, (CWnd*)((byte*)dialog + 940));
-        DDX_Text(pDX, 1086, (bh*)((byte*)dialog + 1024));
+        DDX_Text(pDX, 1086, (CStringT*)((byte*)dialog + 1024));
     }
 
     internal static unsafe AFX_MSGMAP* CPeriodicPositionTimeInputDlg_GetMessageMap(CPeriodicPositionTimeInputDlg* dialog) => CPeriodicPositionTimeInputDlg_GetThisMessageMap();
@@ -114,14 +114,14 @@ internal partial class Module1
         int num = 1;
         if (CPeriodicPositionTimeInputDlg_StartTime_ExitOnNonCompliantInput(dialog) == 0 ||
             CPeriodicPositionTimeInputDlg_EndTime_ExitOnNonCompliantInput(dialog) == 0 ||
-            CString_IsEmpty((bm*)((byte*)dialog + 408)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 496)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 584)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 672)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 760)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 848)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 936)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1024)))
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 408)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 496)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 584)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 672)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 760)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 848)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 936)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1024)))
         {
             num = 0;
         }
@@ -213,9 +213,9 @@ internal partial class Module1
     /// Destroys each CString in [_First, _Last) at a 4-byte stride. The memory itself is not freed
     /// here.
     /// </summary>
-    internal static unsafe void std_DestroyRange(std.lh* vector, bh* _First, bh* _Last)
+    internal static unsafe void std_DestroyRange(std.vector_CString* vector, CStringT* _First, CStringT* _Last)
     {
-        for (bh* ptr = _First; ptr != _Last; ptr = (bh*)((byte*)ptr + 4))
+        for (CStringT* ptr = _First; ptr != _Last; ptr = (CStringT*)((byte*)ptr + 4))
         {
             CString_Destruct(ptr);
         }
@@ -226,13 +226,13 @@ internal partial class Module1
     /// destroyed before the buffer is freed. All three pointers are zeroed, so a second call does
     /// nothing.
     /// </summary>
-    internal static unsafe void std_Tidy(std.lh* vector)
+    internal static unsafe void std_Tidy(std.vector_CString* vector)
     {
-        bh* first = (bh*)(*(int*)((byte*)vector + 12));
+        CStringT* first = (CStringT*)(*(int*)((byte*)vector + 12));
         if (first != null)
         {
-            bh* last = (bh*)(*(int*)((byte*)vector + 16));
-            for (bh* ptr = first; ptr != last; ptr = (bh*)((byte*)ptr + 4))
+            CStringT* last = (CStringT*)(*(int*)((byte*)vector + 16));
+            for (CStringT* ptr = first; ptr != last; ptr = (CStringT*)((byte*)ptr + 4))
             {
                 CString_Destruct(ptr);
             }
@@ -248,13 +248,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void std_lm_Deallocate(std.lm* allocator, bs* _Ptr, uint count) => delete((void*)_Ptr);
 
-    internal static unsafe void std_lo_Deallocate(std.lo* allocator, bh* _Ptr, uint count) => delete((void*)_Ptr);
+    internal static unsafe void std_lo_Deallocate(std.allocator_CString* allocator, CStringT* _Ptr, uint count) => delete((void*)_Ptr);
 
     /// <summary>
     /// Each 16-byte plan element is destroyed before the buffer is freed. Size (+8) and capacity
     /// (+12) are zeroed even when no buffer was allocated.
     /// </summary>
-    internal static unsafe void dy_RemoveAll(dy* array)
+    internal static unsafe void dy_RemoveAll(CPositionDropPlanElementArray* array)
     {
         if (*(int*)((byte*)array + 4) != 0)
         {
@@ -280,7 +280,7 @@ internal partial class Module1
     /// The element count precedes the elements in the stream. When loading, the array is resized to
     /// that count before the elements are read into it, so the buffer is always large enough.
     /// </summary>
-    internal static unsafe void dy_Serialize(dy* array, CArchive* ar)
+    internal static unsafe void dy_Serialize(CPositionDropPlanElementArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -299,17 +299,17 @@ internal partial class Module1
     /// end of the destination. Three elements span 12 bytes, so the result is _Dest + 12. Overlap
     /// works only when the destination starts before the source.
     /// </summary>
-    internal static unsafe bh* std_Copy(bh* _First, bh* _Last, bh* _Dest)
+    internal static unsafe CStringT* std_Copy(CStringT* _First, CStringT* _Last, CStringT* _Dest)
     {
-        bh* result = (bh*)((byte*)_Dest + (((byte*)_Last - (byte*)_First) >> 2) * 4);
+        CStringT* result = (CStringT*)((byte*)_Dest + (((byte*)_Last - (byte*)_First) >> 2) * 4);
         if (_First != _Last)
         {
             long offset = (byte*)_Dest - (byte*)_First;
-            bh* source = _First;
+            CStringT* source = _First;
             do
             {
-                CString_Assign((bh*)((byte*)source + offset), source);
-                source = (bh*)((byte*)source + 4);
+                CString_Assign((CStringT*)((byte*)source + offset), source);
+                source = (CStringT*)((byte*)source + 4);
             } while (source != _Last);
         }
         return result;
@@ -320,17 +320,17 @@ internal partial class Module1
     /// so a destination overlapping to the right of the source is not overwritten before it is
     /// read. With three elements the result is _Dest - 12.
     /// </summary>
-    internal static unsafe bh* std_CopyBackward(bh* _First, bh* _Last, bh* _Dest)
+    internal static unsafe CStringT* std_CopyBackward(CStringT* _First, CStringT* _Last, CStringT* _Dest)
     {
-        bh* result = (bh*)((byte*)_Dest - ((((byte*)_Last - (byte*)_First) >> 2) << 2));
+        CStringT* result = (CStringT*)((byte*)_Dest - ((((byte*)_Last - (byte*)_First) >> 2) << 2));
         if (_First != _Last)
         {
             long offset = (byte*)_Dest - (byte*)_Last;
-            bh* source = _Last;
+            CStringT* source = _Last;
             do
             {
-                source = (bh*)((byte*)source - 4);
-                CString_Assign((bh*)((byte*)source + offset), source);
+                source = (CStringT*)((byte*)source - 4);
+                CString_Assign((CStringT*)((byte*)source + offset), source);
             } while (source != _First);
         }
         return result;
@@ -340,7 +340,7 @@ internal partial class Module1
     /// A negative index throws. An index at or past the size grows the array to nIndex + 1, so
     /// setting index 4 on an empty array gives 5 elements.
     /// </summary>
-    internal static unsafe void dy_SetAt(dy* array, int nIndex, CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* newElement)
+    internal static unsafe void dy_SetAt(CPositionDropPlanElementArray* array, int nIndex, CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* newElement)
     {
         if (nIndex < 0)
         {
@@ -353,10 +353,10 @@ internal partial class Module1
         // Elements are 16 bytes, made of four CStrings at +0, +4, +8 and +12, copied member by
         // member.
         CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* element = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)(nIndex * 16 + *(int*)((byte*)array + 4));
-        CString_Assign((bh*)element, (bh*)newElement);
-        CString_Assign((bh*)((byte*)element + 4), (bh*)((byte*)newElement + 4));
-        CString_Assign((bh*)((byte*)element + 8), (bh*)((byte*)newElement + 8));
-        CString_Assign((bh*)((byte*)element + 12), (bh*)((byte*)newElement + 12));
+        CString_Assign((CStringT*)element, (CStringT*)newElement);
+        CString_Assign((CStringT*)((byte*)element + 4), (CStringT*)((byte*)newElement + 4));
+        CString_Assign((CStringT*)((byte*)element + 8), (CStringT*)((byte*)newElement + 8));
+        CString_Assign((CStringT*)((byte*)element + 12), (CStringT*)((byte*)newElement + 12));
     }
 
     /// <summary>
@@ -435,7 +435,7 @@ internal partial class Module1
     /// A null _Ptr constructs nothing. If the CString construction throws, the finally block runs
     /// the placement delete for the same memory.
     /// </summary>
-    internal static unsafe void std_Construct(std.lo* allocator, bh* _Ptr, bh* _Val)
+    internal static unsafe void std_Construct(std.allocator_CString* allocator, CStringT* _Ptr, CStringT* _Val)
     {
         void* memory = _Ptr;
         bool constructed = false;
@@ -466,10 +466,10 @@ internal partial class Module1
     internal static unsafe void CPositionDropPlanDlg_DoDataExchange(CPositionDropPlanDlg* dialog, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1190, (CWnd*)((byte*)dialog + 284));
-        DDX_Text(pDX, 1190, (bh*)((byte*)dialog + 368));
+        DDX_Text(pDX, 1190, (CStringT*)((byte*)dialog + 368));
         DDX_Control(pDX, 1193, (CWnd*)((byte*)dialog + 372));
         DDX_Control(pDX, 1324, (CWnd*)((byte*)dialog + 464));
-        DDX_Text(pDX, 1324, (bh*)((byte*)dialog + 548));
+        DDX_Text(pDX, 1324, (CStringT*)((byte*)dialog + 548));
         DDX_Control(pDX, 1286, (CWnd*)((byte*)dialog + 552));
         DDX_Control(pDX, 1294, (CWnd*)((byte*)dialog + 116));
         DDX_Control(pDX, 1296, (CWnd*)((byte*)dialog + 200));
@@ -490,61 +490,61 @@ internal partial class Module1
     {
         DDX_Radio(pDX, 1197, (int*)((byte*)dialog + 1608));
         DDX_Control(pDX, 1296, (CWnd*)((byte*)dialog + 116));
-        bh* text1 = (bh*)((byte*)dialog + 200);
+        CStringT* text1 = (CStringT*)((byte*)dialog + 200);
         DDX_Text(pDX, 1296, text1);
         DDV_MaxChars(pDX, text1, 2);
         DDX_Control(pDX, 1297, (CWnd*)((byte*)dialog + 204));
-        bh* text2 = (bh*)((byte*)dialog + 288);
+        CStringT* text2 = (CStringT*)((byte*)dialog + 288);
         DDX_Text(pDX, 1297, text2);
         DDV_MaxChars(pDX, text2, 5);
         DDX_Control(pDX, 1299, (CWnd*)((byte*)dialog + 292));
-        bh* text3 = (bh*)((byte*)dialog + 376);
+        CStringT* text3 = (CStringT*)((byte*)dialog + 376);
         DDX_Text(pDX, 1299, text3);
         DDV_MaxChars(pDX, text3, 2);
         DDX_Control(pDX, 1300, (CWnd*)((byte*)dialog + 380));
-        bh* text4 = (bh*)((byte*)dialog + 464);
+        CStringT* text4 = (CStringT*)((byte*)dialog + 464);
         DDX_Text(pDX, 1300, text4);
         DDV_MaxChars(pDX, text4, 5);
         DDX_Control(pDX, 1298, (CWnd*)((byte*)dialog + 468));
-        DDX_Text(pDX, 1298, (bh*)((byte*)dialog + 552));
+        DDX_Text(pDX, 1298, (CStringT*)((byte*)dialog + 552));
         DDX_Control(pDX, 1304, (CWnd*)((byte*)dialog + 556));
-        bh* text5 = (bh*)((byte*)dialog + 640);
+        CStringT* text5 = (CStringT*)((byte*)dialog + 640);
         DDX_Text(pDX, 1304, text5);
         DDV_MaxChars(pDX, text5, 2);
         DDX_Control(pDX, 1305, (CWnd*)((byte*)dialog + 644));
-        bh* text6 = (bh*)((byte*)dialog + 728);
+        CStringT* text6 = (CStringT*)((byte*)dialog + 728);
         DDX_Text(pDX, 1305, text6);
         DDV_MaxChars(pDX, text6, 5);
         DDX_Control(pDX, 1303, (CWnd*)((byte*)dialog + 732));
-        DDX_Text(pDX, 1303, (bh*)((byte*)dialog + 816));
+        DDX_Text(pDX, 1303, (CStringT*)((byte*)dialog + 816));
         DDX_Control(pDX, 1301, (CWnd*)((byte*)dialog + 820));
-        bh* text7 = (bh*)((byte*)dialog + 904);
+        CStringT* text7 = (CStringT*)((byte*)dialog + 904);
         DDX_Text(pDX, 1301, text7);
         DDV_MaxChars(pDX, text7, 3);
         DDX_Control(pDX, 1302, (CWnd*)((byte*)dialog + 908));
-        bh* text8 = (bh*)((byte*)dialog + 992);
+        CStringT* text8 = (CStringT*)((byte*)dialog + 992);
         DDX_Text(pDX, 1302, text8);
         DDV_MaxChars(pDX, text8, 5);
         DDX_Control(pDX, 1307, (CWnd*)((byte*)dialog + 996));
-        bh* text9 = (bh*)((byte*)dialog + 1080);
+        CStringT* text9 = (CStringT*)((byte*)dialog + 1080);
         DDX_Text(pDX, 1307, text9);
         DDV_MaxChars(pDX, text9, 3);
         DDX_Control(pDX, 1308, (CWnd*)((byte*)dialog + 1084));
-        bh* text10 = (bh*)((byte*)dialog + 1168);
+        CStringT* text10 = (CStringT*)((byte*)dialog + 1168);
         DDX_Text(pDX, 1308, text10);
         DDV_MaxChars(pDX, text10, 5);
         DDX_Control(pDX, 1306, (CWnd*)((byte*)dialog + 1172));
-        DDX_Text(pDX, 1306, (bh*)((byte*)dialog + 1256));
+        DDX_Text(pDX, 1306, (CStringT*)((byte*)dialog + 1256));
         DDX_Control(pDX, 1310, (CWnd*)((byte*)dialog + 1260));
-        bh* text11 = (bh*)((byte*)dialog + 1344);
+        CStringT* text11 = (CStringT*)((byte*)dialog + 1344);
         DDX_Text(pDX, 1310, text11);
         DDV_MaxChars(pDX, text11, 3);
         DDX_Control(pDX, 1311, (CWnd*)((byte*)dialog + 1348));
-        bh* text12 = (bh*)((byte*)dialog + 1432);
+        CStringT* text12 = (CStringT*)((byte*)dialog + 1432);
         DDX_Text(pDX, 1311, text12);
         DDV_MaxChars(pDX, text12, 5);
         DDX_Control(pDX, 1309, (CWnd*)((byte*)dialog + 1436));
-        DDX_Text(pDX, 1309, (bh*)((byte*)dialog + 1520));
+        DDX_Text(pDX, 1309, (CStringT*)((byte*)dialog + 1520));
         DDX_Control(pDX, 1313, (CWnd*)((byte*)dialog + 1612));
         DDX_Control(pDX, 1314, (CWnd*)((byte*)dialog + 1696));
         DDX_Control(pDX, 1312, (CWnd*)((byte*)dialog + 1524));
@@ -609,14 +609,14 @@ internal partial class Module1
     internal static unsafe void CPositionDropPlanIncrementsDlg_OnValidateGroup1(CPositionDropPlanIncrementsDlg* dialog)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
-        CString_Empty((bm*)((byte*)dialog + 200));
-        CString_Empty((bm*)((byte*)dialog + 288));
-        CString_Empty((bm*)((byte*)dialog + 376));
-        CString_Empty((bm*)((byte*)dialog + 464));
-        CString_Empty((bm*)((byte*)dialog + 552));
-        CString_Empty((bm*)((byte*)dialog + 640));
-        CString_Empty((bm*)((byte*)dialog + 728));
-        CString_Empty((bm*)((byte*)dialog + 816));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 200));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 288));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 376));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 464));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 552));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 640));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 728));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 816));
         CWnd_UpdateData((CWnd*)dialog, 0);
     }
 
@@ -626,14 +626,14 @@ internal partial class Module1
     internal static unsafe void CPositionDropPlanIncrementsDlg_OnValidateGroup3(CPositionDropPlanIncrementsDlg* dialog)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
-        CString_Empty((bm*)((byte*)dialog + 904));
-        CString_Empty((bm*)((byte*)dialog + 992));
-        CString_Empty((bm*)((byte*)dialog + 1080));
-        CString_Empty((bm*)((byte*)dialog + 1168));
-        CString_Empty((bm*)((byte*)dialog + 1256));
-        CString_Empty((bm*)((byte*)dialog + 1344));
-        CString_Empty((bm*)((byte*)dialog + 1432));
-        CString_Empty((bm*)((byte*)dialog + 1520));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 904));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 992));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 1080));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 1168));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 1256));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 1344));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 1432));
+        CString_Empty((CSimpleStringT*)((byte*)dialog + 1520));
         CWnd_UpdateData((CWnd*)dialog, 0);
     }
 
@@ -653,14 +653,14 @@ internal partial class Module1
     internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup1EmptyString(CPositionDropPlanIncrementsDlg* dialog)
     {
         int num = 1;
-        if (CString_IsEmpty((bm*)((byte*)dialog + 200)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 288)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 376)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 464)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 552)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 640)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 728)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 816)))
+        if (CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 200)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 288)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 376)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 464)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 552)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 640)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 728)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 816)))
         {
             num = 0;
         }
@@ -673,14 +673,14 @@ internal partial class Module1
     internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup3EmptyString(CPositionDropPlanIncrementsDlg* dialog)
     {
         int num = 1;
-        if (CString_IsEmpty((bm*)((byte*)dialog + 904)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 992)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1080)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1168)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1256)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1344)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1432)) ||
-            CString_IsEmpty((bm*)((byte*)dialog + 1520)))
+        if (CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 904)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 992)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1080)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1168)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1256)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1344)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1432)) ||
+            CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1520)))
         {
             num = 0;
         }
@@ -710,13 +710,13 @@ internal partial class Module1
     /// <summary>
     /// Returns the array pointer stored at +1780 as it stands.
     /// </summary>
-    internal static unsafe lv* CPositionDropPlanIncrementsDlg_GetRentNames(CPositionDropPlanIncrementsDlg* dialog) => (lv*)(*(int*)((byte*)dialog + 1780));
+    internal static unsafe CStringArray* CPositionDropPlanIncrementsDlg_GetRentNames(CPositionDropPlanIncrementsDlg* dialog) => (CStringArray*)(*(int*)((byte*)dialog + 1780));
 
     /// <summary>
     /// Each CString is destroyed before the buffer is freed. Size and capacity are reset even when
     /// the array was already empty.
     /// </summary>
-    internal static unsafe void CStringArray_RemoveAll(lv* array)
+    internal static unsafe void CStringArray_RemoveAll(CStringArray* array)
     {
         if (*(int*)((byte*)array + 4) != 0)
         {
@@ -725,7 +725,7 @@ internal partial class Module1
             {
                 do
                 {
-                    CString_Destruct((bh*)(num * 4 + *(int*)((byte*)array + 4)));
+                    CString_Destruct((CStringT*)(num * 4 + *(int*)((byte*)array + 4)));
                     num++;
                 } while (num < *(int*)((byte*)array + 8));
             }
@@ -740,7 +740,7 @@ internal partial class Module1
     /// Returns the index of the new element, which is the size before the call. An empty array
     /// returns 0. The array is grown before the assignment, so the target slot exists.
     /// </summary>
-    internal static unsafe int CStringArray_Add(lv* array, bh* newElement)
+    internal static unsafe int CStringArray_Add(CStringArray* array, CStringT* newElement)
     {
         int num = *(int*)((byte*)array + 8);
         if (num < 0)
@@ -748,7 +748,7 @@ internal partial class Module1
             AfxThrowInvalidArgException();
         }
         CStringArray_SetSize(array, num + 1, -1);
-        CString_Assign((bh*)(num * 4 + *(int*)((byte*)array + 4)), newElement);
+        CString_Assign((CStringT*)(num * 4 + *(int*)((byte*)array + 4)), newElement);
         return num;
     }
 
@@ -756,7 +756,7 @@ internal partial class Module1
     /// Like the plan array, the count is written or read first and the array is resized before its
     /// elements are serialized.
     /// </summary>
-    internal static unsafe void CStringArray_Serialize(lv* array, CArchive* ar)
+    internal static unsafe void CStringArray_Serialize(CStringArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -778,17 +778,17 @@ internal partial class Module1
     internal static unsafe void CPositionDropPlanLatitudeDlg_DoDataExchange(CPositionDropPlanLatitudeDlg* dialog, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 116));
-        bh* text1 = (bh*)((byte*)dialog + 200);
+        CStringT* text1 = (CStringT*)((byte*)dialog + 200);
         DDX_Text(pDX, 1066, text1);
         DDV_MaxChars(pDX, text1, 2);
         DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 204));
-        bh* text2 = (bh*)((byte*)dialog + 288);
+        CStringT* text2 = (CStringT*)((byte*)dialog + 288);
         DDX_Text(pDX, 1067, text2);
         DDV_MaxChars(pDX, text2, 5);
         DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 292));
-        DDX_Text(pDX, 1068, (bh*)((byte*)dialog + 376));
+        DDX_Text(pDX, 1068, (CStringT*)((byte*)dialog + 376));
         DDX_Control(pDX, 1204, (CWnd*)((byte*)dialog + 380));
-        DDX_Text(pDX, 1204, (bh*)((byte*)dialog + 464));
+        DDX_Text(pDX, 1204, (CStringT*)((byte*)dialog + 464));
     }
 
     internal static unsafe AFX_MSGMAP* CPositionDropPlanLatitudeDlg_GetMessageMap(CPositionDropPlanLatitudeDlg* dialog) => CPositionDropPlanLatitudeDlg_GetThisMessageMap();
@@ -797,15 +797,15 @@ internal partial class Module1
     /// The setters write the member strings only. The controls change on the next
     /// UpdateData(FALSE).
     /// </summary>
-    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_DD(CPositionDropPlanLatitudeDlg* dialog, bh* sLatDD) => CString_Assign((bh*)((byte*)dialog + 200), sLatDD);
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_DD(CPositionDropPlanLatitudeDlg* dialog, CStringT* sLatDD) => CString_Assign((CStringT*)((byte*)dialog + 200), sLatDD);
 
-    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_MMMM(CPositionDropPlanLatitudeDlg* dialog, bh* sLatMMMM) => CString_Assign((bh*)((byte*)dialog + 288), sLatMMMM);
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_MMMM(CPositionDropPlanLatitudeDlg* dialog, CStringT* sLatMMMM) => CString_Assign((CStringT*)((byte*)dialog + 288), sLatMMMM);
 
-    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Dir(CPositionDropPlanLatitudeDlg* dialog, bh* sLatDir) => CString_Assign((bh*)((byte*)dialog + 376), sLatDir);
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Dir(CPositionDropPlanLatitudeDlg* dialog, CStringT* sLatDir) => CString_Assign((CStringT*)((byte*)dialog + 376), sLatDir);
 
-    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Note(CPositionDropPlanLatitudeDlg* dialog, bh* sNote) => CString_Assign((bh*)((byte*)dialog + 464), sNote);
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Note(CPositionDropPlanLatitudeDlg* dialog, CStringT* sNote) => CString_Assign((CStringT*)((byte*)dialog + 464), sNote);
 
-    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Operation(CPositionDropPlanLatitudeDlg* dialog, bh* sOperation) => CString_Assign((bh*)((byte*)dialog + 468), sOperation);
+    internal static unsafe void CPositionDropPlanLatitudeDlg_Set_Operation(CPositionDropPlanLatitudeDlg* dialog, CStringT* sOperation) => CString_Assign((CStringT*)((byte*)dialog + 468), sOperation);
 
     /// <summary>
     /// Closes the dialog through OnOK only when degrees, minutes and direction are all filled.
@@ -814,9 +814,9 @@ internal partial class Module1
     internal static unsafe void CPositionDropPlanLatitudeDlg_OnValidateCoordinates(CPositionDropPlanLatitudeDlg* dialog)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
-        if (!CString_IsEmpty((bm*)((byte*)dialog + 200)) &&
-            !CString_IsEmpty((bm*)((byte*)dialog + 288)) &&
-            !CString_IsEmpty((bm*)((byte*)dialog + 376)))
+        if (!CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 200)) &&
+            !CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 288)) &&
+            !CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 376)))
         {
             CDialog_OnOK((CDialog*)dialog);
         }

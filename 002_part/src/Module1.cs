@@ -12,22 +12,22 @@ internal partial class Module1
     /// Copies 24-byte elements forward from [_First, _Last) to _Dest with gqw and returns the end
     /// of the written range. For example, 3 elements give _Dest + 72.
     /// </summary>
-    internal unsafe static std.ir* gql(std.ir* _First, std.ir* _Last, std.ir* _Dest)
+    internal unsafe static std.vector_double* gql(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
-        std.ir* b = default(std.ir*);
-        std.ir* result = default(std.ir*);
-        std.ir* c = default(std.ir*);
-        result = (std.ir*)(((long)_Last - (long)_First) / 24 * 24 + (long)_Dest);
+        std.vector_double* b = default(std.vector_double*);
+        std.vector_double* result = default(std.vector_double*);
+        std.vector_double* c = default(std.vector_double*);
+        result = (std.vector_double*)(((long)_Last - (long)_First) / 24 * 24 + (long)_Dest);
         b = _First;
         if (_First != _Last)
         {
             // c is the byte distance between the two ranges, so c + b is the destination slot that
             // matches b.
-            c = (std.ir*)((long)_Dest - (long)_First);
+            c = (std.vector_double*)((long)_Dest - (long)_First);
             do
             {
-                gqw((std.ir*)((long)c + (long)b), b);
-                b = (std.ir*)((long)b + 24);
+                gqw((std.vector_double*)((long)c + (long)b), b);
+                b = (std.vector_double*)((long)b + 24);
             }
             while ((long)b != (long)_Last);
         }
@@ -39,21 +39,21 @@ internal partial class Module1
     /// ending at _Dest give _Dest - 72. Walking backward means a destination that overlaps the
     /// source from above is written only after those source elements were read.
     /// </summary>
-    internal unsafe static std.ir* gqn(std.ir* _First, std.ir* _Last, std.ir* _Dest)
+    internal unsafe static std.vector_double* gqn(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
-        std.ir* b = default(std.ir*);
-        std.ir* result = default(std.ir*);
-        std.ir* c = default(std.ir*);
-        result = (std.ir*)((long)_Dest - ((long)_Last - (long)_First) / 24 * 24);
+        std.vector_double* b = default(std.vector_double*);
+        std.vector_double* result = default(std.vector_double*);
+        std.vector_double* c = default(std.vector_double*);
+        result = (std.vector_double*)((long)_Dest - ((long)_Last - (long)_First) / 24 * 24);
         b = _Last;
         if (_First != _Last)
         {
-            c = (std.ir*)((long)_Dest - (long)_Last);
+            c = (std.vector_double*)((long)_Dest - (long)_Last);
             do
             {
                 // Steps back before copying because _Last points one past the final element.
-                b = (std.ir*)((long)b - 24);
-                gqw((std.ir*)((long)c + (long)b), b);
+                b = (std.vector_double*)((long)b - 24);
+                gqw((std.vector_double*)((long)c + (long)b), b);
             }
             while ((long)b != (long)_First);
         }
@@ -64,7 +64,7 @@ internal partial class Module1
     /// Assigns newElement at nIndex. When nIndex is at or past the count at +8, the array first
     /// grows to nIndex + 1; a negative index throws.
     /// </summary>
-    internal unsafe static void gqr(dz* b, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
+    internal unsafe static void gqr(CDistanceDropPlanElementArray* b, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
     {
         if (nIndex < 0)
             AfxThrowInvalidArgException();
@@ -73,10 +73,10 @@ internal partial class Module1
         // Elements are 16 bytes: four string fields at +0, +4, +8 and +12, assigned one by one
         // through CString_Assign.
         CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)b + 4L))[0]);
-        CString_Assign((ATL.bh*)ptr, (ATL.bh*)newElement);
-        CString_Assign((ATL.bh*)((long)ptr + 4), (ATL.bh*)((long)newElement + 4));
-        CString_Assign((ATL.bh*)((long)ptr + 8), (ATL.bh*)((long)newElement + 8));
-        CString_Assign((ATL.bh*)((long)ptr + 12), (ATL.bh*)((long)newElement + 12));
+        CString_Assign((ATL.CStringT*)ptr, (ATL.CStringT*)newElement);
+        CString_Assign((ATL.CStringT*)((long)ptr + 4), (ATL.CStringT*)((long)newElement + 4));
+        CString_Assign((ATL.CStringT*)((long)ptr + 8), (ATL.CStringT*)((long)newElement + 8));
+        CString_Assign((ATL.CStringT*)((long)ptr + 12), (ATL.CStringT*)((long)newElement + 12));
     }
 
     internal unsafe static void gqs(CArchive* ar, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* pElements, int nCount)
@@ -151,7 +151,7 @@ internal partial class Module1
     /// Assigns the double buffer of _Right to b. Each holds first, last and end pointers at +12,
     /// +16 and +20, and element counts are byte differences shifted right by 3.
     /// </summary>
-    internal unsafe static std.ir* gqw(std.ir* b, std.ir* _Right)
+    internal unsafe static std.vector_double* gqw(std.vector_double* b, std.vector_double* _Right)
     {
         // Self assignment is skipped, so the copy never reads from a buffer it may free below.
         if (b != _Right)
@@ -220,9 +220,9 @@ internal partial class Module1
     /// Constructs in place with gpx. If that throws, the finally block frees _Ptr so the memory is
     /// not leaked; a null _Ptr skips construction.
     /// </summary>
-    internal unsafe static void gqx(std.ix* b, std.ir* _Ptr, std.ir* _Val)
+    internal unsafe static void gqx(std.allocator_vector_double* b, std.vector_double* _Ptr, std.vector_double* _Val)
     {
-        std.ir* ptr = _Ptr;
+        std.vector_double* ptr = _Ptr;
         bool done = false;
         try
         {
@@ -246,7 +246,7 @@ internal partial class Module1
     /// Fills _Count doubles with *_Val and returns _Ptr + _Count * 8. A count of 0 writes nothing
     /// and returns _Ptr.
     /// </summary>
-    internal unsafe static double* gra(std.ir* b, double* _Ptr, uint _Count, double* _Val)
+    internal unsafe static double* gra(std.vector_double* b, double* _Ptr, uint _Count, double* _Val)
     {
         double* ptr = default(double*);
         uint num = _Count;
@@ -282,7 +282,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static double* gre(std.ir* b, double* _First, double* _Last, double* _Ptr)
+    internal unsafe static double* gre(std.vector_double* b, double* _First, double* _Last, double* _Ptr)
     {
         double* result = default(double*);
         uint num = (uint)(int)(((long)_Last - (long)_First) >> 3);
@@ -313,11 +313,11 @@ internal partial class Module1
         DDX_Control(pDX, 1375, (CWnd*)((long)(IntPtr)b + 1344L));
         DDX_Control(pDX, 1376, (CWnd*)((long)b + 116L));
         DDX_Control(pDX, 1190, (CWnd*)((long)(IntPtr)b + 200L));
-        DDX_Text(pDX, 1190, (ATL.bh*)((long)(IntPtr)b + 284L));
+        DDX_Text(pDX, 1190, (ATL.CStringT*)((long)(IntPtr)b + 284L));
         DDX_Control(pDX, 1194, (CWnd*)((long)(IntPtr)b + 288L));
-        DDX_Text(pDX, 1194, (ATL.bh*)((long)(IntPtr)b + 372L));
+        DDX_Text(pDX, 1194, (ATL.CStringT*)((long)(IntPtr)b + 372L));
         DDX_Control(pDX, 1187, (CWnd*)((long)(IntPtr)b + 376L));
-        DDX_Text(pDX, 1187, (ATL.bh*)((long)(IntPtr)b + 460L));
+        DDX_Text(pDX, 1187, (ATL.CStringT*)((long)(IntPtr)b + 460L));
         DDX_Control(pDX, 1193, (CWnd*)((long)(IntPtr)b + 464L));
         DDX_Control(pDX, 1196, (CWnd*)((long)(IntPtr)b + 552L));
         DDX_Control(pDX, 1197, (CWnd*)((long)(IntPtr)b + 640L));
@@ -326,13 +326,13 @@ internal partial class Module1
         // choice, or -1 when no button is chosen.
         DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)b + 724L));
         DDX_Control(pDX, 1199, (CWnd*)((long)(IntPtr)b + 728L));
-        DDX_Text(pDX, 1199, (ATL.bh*)((long)(IntPtr)b + 812L));
+        DDX_Text(pDX, 1199, (ATL.CStringT*)((long)(IntPtr)b + 812L));
         DDX_Control(pDX, 1200, (CWnd*)((long)(IntPtr)b + 816L));
-        DDX_Text(pDX, 1200, (ATL.bh*)((long)(IntPtr)b + 900L));
+        DDX_Text(pDX, 1200, (ATL.CStringT*)((long)(IntPtr)b + 900L));
         DDX_Control(pDX, 1201, (CWnd*)((long)(IntPtr)b + 904L));
-        DDX_Text(pDX, 1201, (ATL.bh*)((long)(IntPtr)b + 988L));
+        DDX_Text(pDX, 1201, (ATL.CStringT*)((long)(IntPtr)b + 988L));
         DDX_Control(pDX, 1202, (CWnd*)((long)(IntPtr)b + 992L));
-        DDX_Text(pDX, 1202, (ATL.bh*)((long)(IntPtr)b + 1076L));
+        DDX_Text(pDX, 1202, (ATL.CStringT*)((long)(IntPtr)b + 1076L));
         DDX_Control(pDX, 1170, (CWnd*)((long)(IntPtr)b + 1080L));
         DDX_Check(pDX, 1170, (int*)((long)(IntPtr)b + 1164L));
         DDX_Control(pDX, 1373, (CWnd*)((long)(IntPtr)b + 1168L));
@@ -420,14 +420,14 @@ internal partial class Module1
     {
         var flag = true;
         // The file is rewritten through a temp file, which is then copied over the original.
-        if (System.IO.File.Exists(new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L)))) == flag)
+        if (System.IO.File.Exists(new string(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L)))) == flag)
         {
             string text = System.IO.Path.GetTempFileName();
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
             System.IO.StreamReader streamReader = null;
             try
             {
-                streamReader = new System.IO.StreamReader(new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))));
+                streamReader = new System.IO.StreamReader(new string(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))));
                 int num2 = 0;
                 if (!streamReader.EndOfStream)
                 {
@@ -466,7 +466,7 @@ internal partial class Module1
                 }
 
                 // An empty original produces an empty temp file, which still replaces it.
-                System.IO.File.Copy(text, new string(lzr((ATL.bm*)((long)(IntPtr)b + 284L))), overwrite: true);
+                System.IO.File.Copy(text, new string(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))), overwrite: true);
             }
             catch
             {
@@ -558,18 +558,18 @@ internal partial class Module1
     {
         DDX_Control(pDX, 1066, (CWnd*)((long)(IntPtr)b + 116L));
         CDistanceDropPlanLatitudeDlg* ptr = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 200L);
-        DDX_Text(pDX, 1066, (ATL.bh*)(IntPtr)ptr);
+        DDX_Text(pDX, 1066, (ATL.CStringT*)(IntPtr)ptr);
         // Each DDV_MaxChars must follow the DDX_Text for the same field. Degrees take at most 2
         // characters and minutes at most 5.
-        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr, 2);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr, 2);
         DDX_Control(pDX, 1067, (CWnd*)((long)(IntPtr)b + 204L));
         CDistanceDropPlanLatitudeDlg* ptr2 = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 288L);
-        DDX_Text(pDX, 1067, (ATL.bh*)(IntPtr)ptr2);
-        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr2, 5);
+        DDX_Text(pDX, 1067, (ATL.CStringT*)(IntPtr)ptr2);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr2, 5);
         DDX_Control(pDX, 1068, (CWnd*)((long)(IntPtr)b + 292L));
-        DDX_Text(pDX, 1068, (ATL.bh*)((long)(IntPtr)b + 376L));
+        DDX_Text(pDX, 1068, (ATL.CStringT*)((long)(IntPtr)b + 376L));
         DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)b + 380L));
-        DDX_Text(pDX, 1377, (ATL.bh*)((long)(IntPtr)b + 464L));
+        DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)b + 464L));
     }
 
     internal unsafe static AFX_MSGMAP* gtx(CDistanceDropPlanLatitudeDlg* b)
@@ -577,29 +577,29 @@ internal partial class Module1
         return gty();
     }
 
-    internal unsafe static void gua(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatDD)
+    internal unsafe static void gua(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDD)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 200L), sLatDD);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 200L), sLatDD);
     }
 
-    internal unsafe static void guc(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatMMMM)
+    internal unsafe static void guc(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatMMMM)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 288L), sLatMMMM);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 288L), sLatMMMM);
     }
 
-    internal unsafe static void gue(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sLatDir)
+    internal unsafe static void gue(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDir)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 376L), sLatDir);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 376L), sLatDir);
     }
 
-    internal unsafe static void gug(CDistanceDropPlanLatitudeDlg* b, ATL.bh* DistanceBetweenDrops)
+    internal unsafe static void gug(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* DistanceBetweenDrops)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
     }
 
-    internal unsafe static void guh(CDistanceDropPlanLatitudeDlg* b, ATL.bh* sOperation)
+    internal unsafe static void guh(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sOperation)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 468L), sOperation);
     }
 
     internal unsafe static void guj(CDistanceDropPlanLatitudeDlg* b)
@@ -607,7 +607,7 @@ internal partial class Module1
         CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
         // Unlike gvh, this does not test the distance field at 464. CDialog_OnOK is reached when CString_IsEmpty is
         // false for degrees, minutes and direction.
-        if (!CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 200L)) && !CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 288L)) && !CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 376L)))
+        if (!CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 288L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 376L)))
         {
             CDialog_OnOK((CDialog*)(IntPtr)b);
         }
@@ -632,17 +632,17 @@ internal partial class Module1
     {
         DDX_Control(pDX, 1069, (CWnd*)((long)(IntPtr)b + 116L));
         CDistanceDropPlanLongitudeDlg* ptr = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 200L);
-        DDX_Text(pDX, 1069, (ATL.bh*)(IntPtr)ptr);
+        DDX_Text(pDX, 1069, (ATL.CStringT*)(IntPtr)ptr);
         // Longitude degrees take up to 3 characters, one more than latitude.
-        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr, 3);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr, 3);
         DDX_Control(pDX, 1070, (CWnd*)((long)(IntPtr)b + 204L));
         CDistanceDropPlanLongitudeDlg* ptr2 = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 288L);
-        DDX_Text(pDX, 1070, (ATL.bh*)(IntPtr)ptr2);
-        DDV_MaxChars(pDX, (ATL.bh*)(IntPtr)ptr2, 5);
+        DDX_Text(pDX, 1070, (ATL.CStringT*)(IntPtr)ptr2);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr2, 5);
         DDX_Control(pDX, 1071, (CWnd*)((long)(IntPtr)b + 292L));
-        DDX_Text(pDX, 1071, (ATL.bh*)((long)(IntPtr)b + 376L));
+        DDX_Text(pDX, 1071, (ATL.CStringT*)((long)(IntPtr)b + 376L));
         DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)b + 380L));
-        DDX_Text(pDX, 1377, (ATL.bh*)((long)(IntPtr)b + 464L));
+        DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)b + 464L));
     }
 
     internal unsafe static AFX_MSGMAP* guv(CDistanceDropPlanLongitudeDlg* b)
@@ -650,29 +650,29 @@ internal partial class Module1
         return guw();
     }
 
-    internal unsafe static void guy(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonDDD)
+    internal unsafe static void guy(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDDD)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 200L), sLonDDD);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 200L), sLonDDD);
     }
 
-    internal unsafe static void gva(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonMMMM)
+    internal unsafe static void gva(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonMMMM)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 288L), sLonMMMM);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 288L), sLonMMMM);
     }
 
-    internal unsafe static void gvc(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sLonDir)
+    internal unsafe static void gvc(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDir)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 376L), sLonDir);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 376L), sLonDir);
     }
 
-    internal unsafe static void gve(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sDistanceBetweenDrops)
+    internal unsafe static void gve(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sDistanceBetweenDrops)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
     }
 
-    internal unsafe static void gvf(CDistanceDropPlanLongitudeDlg* b, ATL.bh* sOperation)
+    internal unsafe static void gvf(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sOperation)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 468L), sOperation);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 468L), sOperation);
     }
 
     /// <summary>
@@ -682,7 +682,7 @@ internal partial class Module1
     internal unsafe static int gvh(CDistanceDropPlanLongitudeDlg* b)
     {
         int result = 1;
-        if (CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 200L)) || CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 288L)) || CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 376L)) || CString_IsEmpty((ATL.bm*)((long)(IntPtr)b + 464L)))
+        if (CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 288L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 376L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 464L)))
         {
             result = 0;
         }
@@ -794,7 +794,7 @@ internal partial class Module1
 
     internal unsafe static void gxk(t_SioError* b)
     {
-        CString_Destruct((ATL.bh*)((long)(IntPtr)b + 4L));
+        CString_Destruct((ATL.CStringT*)((long)(IntPtr)b + 4L));
     }
 
     internal unsafe static void gxn(CDropPlanErrorsDlg* b, uint nIDEvent)
@@ -818,23 +818,23 @@ internal partial class Module1
         DDX_Control(pDX, 1283, (CWnd*)((long)(IntPtr)b + 128L));
         DDX_Control(pDX, 1284, (CWnd*)((long)(IntPtr)b + 608L));
         DDX_Control(pDX, 1327, (CWnd*)((long)(IntPtr)b + 1308L));
-        DDX_Text(pDX, 1327, (ATL.bh*)((long)(IntPtr)b + 1392L));
+        DDX_Text(pDX, 1327, (ATL.CStringT*)((long)(IntPtr)b + 1392L));
         DDX_Control(pDX, 1328, (CWnd*)((long)(IntPtr)b + 1396L));
-        DDX_Text(pDX, 1328, (ATL.bh*)((long)(IntPtr)b + 1480L));
+        DDX_Text(pDX, 1328, (ATL.CStringT*)((long)(IntPtr)b + 1480L));
         DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)b + 1484L));
-        DDX_Text(pDX, 1329, (ATL.bh*)((long)(IntPtr)b + 1568L));
+        DDX_Text(pDX, 1329, (ATL.CStringT*)((long)(IntPtr)b + 1568L));
         DDX_Control(pDX, 1330, (CWnd*)((long)(IntPtr)b + 1572L));
-        DDX_Text(pDX, 1330, (ATL.bh*)((long)(IntPtr)b + 1656L));
+        DDX_Text(pDX, 1330, (ATL.CStringT*)((long)(IntPtr)b + 1656L));
         DDX_Control(pDX, 1331, (CWnd*)((long)(IntPtr)b + 1660L));
-        DDX_Text(pDX, 1331, (ATL.bh*)((long)(IntPtr)b + 1744L));
+        DDX_Text(pDX, 1331, (ATL.CStringT*)((long)(IntPtr)b + 1744L));
         DDX_Control(pDX, 1332, (CWnd*)((long)(IntPtr)b + 1748L));
-        DDX_Text(pDX, 1332, (ATL.bh*)((long)(IntPtr)b + 1832L));
+        DDX_Text(pDX, 1332, (ATL.CStringT*)((long)(IntPtr)b + 1832L));
         DDX_Control(pDX, 1333, (CWnd*)((long)(IntPtr)b + 1836L));
-        DDX_Text(pDX, 1333, (ATL.bh*)((long)(IntPtr)b + 1920L));
+        DDX_Text(pDX, 1333, (ATL.CStringT*)((long)(IntPtr)b + 1920L));
         DDX_Control(pDX, 1334, (CWnd*)((long)(IntPtr)b + 1924L));
-        DDX_Text(pDX, 1334, (ATL.bh*)((long)(IntPtr)b + 2008L));
+        DDX_Text(pDX, 1334, (ATL.CStringT*)((long)(IntPtr)b + 2008L));
         DDX_Control(pDX, 1335, (CWnd*)((long)(IntPtr)b + 2012L));
-        DDX_Text(pDX, 1335, (ATL.bh*)((long)(IntPtr)b + 2096L));
+        DDX_Text(pDX, 1335, (ATL.CStringT*)((long)(IntPtr)b + 2096L));
     }
 
     internal unsafe static AFX_MSGMAP* gyn(CDropPlanStatusDlg* b)
@@ -850,7 +850,7 @@ internal partial class Module1
     internal unsafe static void hba(CGraphSetupDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1079, (CWnd*)((long)(IntPtr)b + 116L));
-        DDX_Text(pDX, 1079, (ATL.bh*)((long)(IntPtr)b + 200L));
+        DDX_Text(pDX, 1079, (ATL.CStringT*)((long)(IntPtr)b + 200L));
         DDX_Control(pDX, 1012, (CWnd*)((long)(IntPtr)b + 204L));
         DDX_Text(pDX, 1012, (float*)((long)(IntPtr)b + 288L));
         DDX_Control(pDX, 1014, (CWnd*)((long)(IntPtr)b + 292L));
@@ -884,17 +884,17 @@ internal partial class Module1
     internal unsafe static int hbh(CGraphSetupDlg* b)
     {
         // atoi gives 0 for text that does not start with a number.
-        return atoi(lzr((ATL.bm*)((long)(IntPtr)b + 200L)));
+        return atoi(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)));
     }
 
-    internal unsafe static void hbq(CIpInfo* b, ATL.bh* sMacAddress)
+    internal unsafe static void hbq(CIpInfo* b, ATL.CStringT* sMacAddress)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 12L), sMacAddress);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 12L), sMacAddress);
     }
 
-    internal unsafe static void hbs(CIpInfo* b, ATL.bh* sIpAddress)
+    internal unsafe static void hbs(CIpInfo* b, ATL.CStringT* sIpAddress)
     {
-        CString_Assign((ATL.bh*)((long)(IntPtr)b + 16L), sIpAddress);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 16L), sIpAddress);
     }
 
     /// <summary>

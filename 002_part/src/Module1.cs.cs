@@ -8,18 +8,18 @@ internal partial class Module1
 {
     internal static unsafe void jgc(CXbtDataRecorderView* b)
     {
-        CString_Empty((bm*)((byte*)b + 508));
-        CString_Empty((bm*)((byte*)b + 596));
-        CString_Empty((bm*)((byte*)b + 684));
-        CString_Empty((bm*)((byte*)b + 772));
-        CString_Empty((bm*)((byte*)b + 860));
-        CString_Empty((bm*)((byte*)b + 948));
-        CString_Empty((bm*)((byte*)b + 1036));
-        CString_Empty((bm*)((byte*)b + 1212));
-        CString_Empty((bm*)((byte*)b + 1124));
-        CString_Empty((bm*)((byte*)b + 1300));
-        CString_Empty((bm*)((byte*)b + 1388));
-        CString_Empty((bm*)((byte*)b + 1480));
+        CString_Empty((CSimpleStringT*)((byte*)b + 508));
+        CString_Empty((CSimpleStringT*)((byte*)b + 596));
+        CString_Empty((CSimpleStringT*)((byte*)b + 684));
+        CString_Empty((CSimpleStringT*)((byte*)b + 772));
+        CString_Empty((CSimpleStringT*)((byte*)b + 860));
+        CString_Empty((CSimpleStringT*)((byte*)b + 948));
+        CString_Empty((CSimpleStringT*)((byte*)b + 1036));
+        CString_Empty((CSimpleStringT*)((byte*)b + 1212));
+        CString_Empty((CSimpleStringT*)((byte*)b + 1124));
+        CString_Empty((CSimpleStringT*)((byte*)b + 1300));
+        CString_Empty((CSimpleStringT*)((byte*)b + 1388));
+        CString_Empty((CSimpleStringT*)((byte*)b + 1480));
         *(int*)((byte*)b + 288) = -1;
         CWnd_UpdateData((CWnd*)b, 0);
     }
@@ -98,7 +98,7 @@ internal partial class Module1
         return *(int*)((byte*)b + 416);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool fyu(bh* str1, sbyte* psz2)
+    internal static unsafe bool fyu(CStringT* str1, sbyte* psz2)
     {
         int result;
         if (mbm(str1, psz2) == 0)
@@ -111,7 +111,7 @@ internal partial class Module1
         }
         return (byte)result != 0;
     }
-    internal static unsafe void jmw(co* b)
+    internal static unsafe void jmw(vector_CProfile* b)
     {
         CProfile* element;
         int num = *(int*)((byte*)b + 16);
@@ -131,7 +131,7 @@ internal partial class Module1
             *(int*)((byte*)b + 16) = *(int*)((byte*)b + 16) - 12;
         }
     }
-    internal static unsafe kc* jnb(jy* b, kc* c)
+    internal static unsafe vector_t_FLOATPOINT_iterator* jnb(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_iterator* c)
     {
         t_FLOATPOINT* ptr = (t_FLOATPOINT*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -144,7 +144,7 @@ internal partial class Module1
         return c;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jni(kd* b, kd* _Right)
+    internal static unsafe bool jni(vector_t_FLOATPOINT_const_iterator* b, vector_t_FLOATPOINT_const_iterator* _Right)
     {
         uint num = (uint)(*(int*)b);
         int isSet;
@@ -182,7 +182,7 @@ internal partial class Module1
     {
         delete(*(int*)b);
     }
-    internal static unsafe me* jno(mf* b, me* c)
+    internal static unsafe vector_CodeTable_iterator* jno(vector_CodeTable* b, vector_CodeTable_iterator* c)
     {
         CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -194,7 +194,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe me* jnp(mf* b, me* c)
+    internal static unsafe vector_CodeTable_iterator* jnp(vector_CodeTable* b, vector_CodeTable_iterator* c)
     {
         CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -206,7 +206,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe ny* jnq(ob* b, ny* c)
+    internal static unsafe vector_FM94Elem_ptr_iterator* jnq(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
     {
         FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -218,7 +218,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe ny* jnr(ob* b, ny* c)
+    internal static unsafe vector_FM94Elem_ptr_iterator* jnr(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
     {
         FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -230,12 +230,12 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe uint jns(ob* b)
+    internal static unsafe uint jns(vector_FM94Elem_ptr* b)
     {
         return (uint)((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) >> 2);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jnt(ob* b, uint _Capacity)
+    internal static unsafe bool jnt(vector_FM94Elem_ptr* b, uint _Capacity)
     {
         *(int*)((byte*)b + 12) = 0;
         *(int*)((byte*)b + 16) = 0;
@@ -248,13 +248,13 @@ internal partial class Module1
         {
             jom();
         }
-        FM94Elem** ptr = joo((oe*)((byte*)b + 8), _Capacity);
+        FM94Elem** ptr = joo((allocator_FM94Elem_ptr*)((byte*)b + 8), _Capacity);
         *(int*)((byte*)b + 12) = (int)ptr;
         *(int*)((byte*)b + 16) = (int)ptr;
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
         return true;
     }
-    internal static unsafe void jnu(ob* b)
+    internal static unsafe void jnu(vector_FM94Elem_ptr* b)
     {
         uint num = (uint)(*(int*)((byte*)b + 12));
         if (num != 0u)
@@ -265,7 +265,7 @@ internal partial class Module1
         *(int*)((byte*)b + 16) = 0;
         *(int*)((byte*)b + 20) = 0;
     }
-    internal static unsafe nz* jnv(oc* b, nz* c)
+    internal static unsafe vector_FXY22042S_iterator* jnv(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
     {
         FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -277,7 +277,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe nz* jnw(oc* b, nz* c)
+    internal static unsafe vector_FXY22042S_iterator* jnw(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
     {
         FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -289,12 +289,12 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe uint jnx(oc* b)
+    internal static unsafe uint jnx(vector_FXY22042S* b)
     {
         return (uint)(((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) / 248));
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jny(oc* b, uint _Capacity)
+    internal static unsafe bool jny(vector_FXY22042S* b, uint _Capacity)
     {
         *(int*)((byte*)b + 12) = 0;
         *(int*)((byte*)b + 16) = 0;
@@ -307,13 +307,13 @@ internal partial class Module1
         {
             joq();
         }
-        FXY22042S* ptr = jos((og*)((byte*)b + 8), _Capacity);
+        FXY22042S* ptr = jos((allocator_FXY22042S*)((byte*)b + 8), _Capacity);
         *(int*)((byte*)b + 12) = (int)ptr;
         *(int*)((byte*)b + 16) = (int)ptr;
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
         return true;
     }
-    internal static unsafe void jnz(oc* b)
+    internal static unsafe void jnz(vector_FXY22042S* b)
     {
         uint num = (uint)(*(int*)((byte*)b + 12));
         if (num != 0u)
@@ -336,7 +336,7 @@ internal partial class Module1
         *(int*)((byte*)b + 16) = 0;
         *(int*)((byte*)b + 20) = 0;
     }
-    internal static unsafe oa* joa(od* b, oa* c)
+    internal static unsafe vector_DepTemp_iterator* joa(vector_DepTemp* b, vector_DepTemp_iterator* c)
     {
         DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -348,7 +348,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe oa* job(od* b, oa* c)
+    internal static unsafe vector_DepTemp_iterator* job(vector_DepTemp* b, vector_DepTemp_iterator* c)
     {
         DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -361,7 +361,7 @@ internal partial class Module1
         return c;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool joc(od* b, uint _Capacity)
+    internal static unsafe bool joc(vector_DepTemp* b, uint _Capacity)
     {
         *(int*)((byte*)b + 12) = 0;
         *(int*)((byte*)b + 16) = 0;
@@ -374,13 +374,13 @@ internal partial class Module1
         {
             jot();
         }
-        DepTemp* ptr = jov((oi*)((byte*)b + 8), _Capacity);
+        DepTemp* ptr = jov((allocator_DepTemp*)((byte*)b + 8), _Capacity);
         *(int*)((byte*)b + 12) = (int)ptr;
         *(int*)((byte*)b + 16) = (int)ptr;
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
         return true;
     }
-    internal static unsafe void jod(od* b)
+    internal static unsafe void jod(vector_DepTemp* b)
     {
         uint num = (uint)(*(int*)((byte*)b + 12));
         if (num != 0u)
@@ -391,7 +391,7 @@ internal partial class Module1
         *(int*)((byte*)b + 16) = 0;
         *(int*)((byte*)b + 20) = 0;
     }
-    internal static unsafe mx* joe(nb* b, mx* c)
+    internal static unsafe vector_float_iterator* joe(vector_float* b, vector_float_iterator* c)
     {
         float* ptr = (float*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -403,7 +403,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe mx* jof(nb* b, mx* c)
+    internal static unsafe vector_float_iterator* jof(vector_float* b, vector_float_iterator* c)
     {
         float* ptr = (float*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -415,11 +415,11 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe void jon(oe* b, FM94Elem** _Ptr, uint __unnamed001)
+    internal static unsafe void jon(allocator_FM94Elem_ptr* b, FM94Elem** _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jop(oc* b, FXY22042S* _First, FXY22042S* _Last)
+    internal static unsafe void jop(vector_FXY22042S* b, FXY22042S* _First, FXY22042S* _Last)
     {
         FXY22042S* ptr = _First;
         if (_First != _Last)
@@ -432,23 +432,23 @@ internal partial class Module1
             while (ptr != _Last);
         }
     }
-    internal static unsafe void jor(og* b, FXY22042S* _Ptr, uint __unnamed001)
+    internal static unsafe void jor(allocator_FXY22042S* b, FXY22042S* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jou(oi* b, DepTemp* _Ptr, uint __unnamed001)
+    internal static unsafe void jou(allocator_DepTemp* b, DepTemp* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void joz(ok* b, t_FLOATPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void joz(allocator_t_FLOATPOINT* b, t_FLOATPOINT* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jpd(om* b, t_PROFILEPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void jpd(allocator_t_PROFILEPOINT* b, t_PROFILEPOINT* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jpf(jy* b, kd _Where, kc _First, kc _Last)
+    internal static unsafe void jpf(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_const_iterator _Where, vector_t_FLOATPOINT_iterator _First, vector_t_FLOATPOINT_iterator _Last)
     {
         forward_iterator_tag tag = default(forward_iterator_tag);
         jpr(b, _Where, _First, _Last, tag);
@@ -469,7 +469,7 @@ internal partial class Module1
         }
         return ptr;
     }
-    internal static unsafe void jpv(nk* b, CProfile* _Ptr, CProfile* _Val)
+    internal static unsafe void jpv(allocator_CProfile* b, CProfile* _Ptr, CProfile* _Val)
     {
         CProfile* ptr;
         void* memory = _Ptr;
@@ -495,20 +495,20 @@ internal partial class Module1
     }
     internal static unsafe void jqi(CXbtDrop* b)
     {
-        CString_Empty((bm*)((byte*)b + 12));
+        CString_Empty((CSimpleStringT*)((byte*)b + 12));
         *(int*)((byte*)b + 16) = 0;
-        CString_Empty((bm*)((byte*)b + 20));
+        CString_Empty((CSimpleStringT*)((byte*)b + 20));
         *(int*)((byte*)b + 24) = 0;
         *(int*)((byte*)b + 28) = 0;
         *(int*)((byte*)b + 32) = 0;
-        CString_Empty((bm*)((byte*)b + 36));
-        CString_Empty((bm*)((byte*)b + 40));
-        CString_Empty((bm*)((byte*)b + 44));
-        CString_Empty((bm*)((byte*)b + 48));
-        CString_Empty((bm*)((byte*)b + 52));
-        CString_Empty((bm*)((byte*)b + 56));
+        CString_Empty((CSimpleStringT*)((byte*)b + 36));
+        CString_Empty((CSimpleStringT*)((byte*)b + 40));
+        CString_Empty((CSimpleStringT*)((byte*)b + 44));
+        CString_Empty((CSimpleStringT*)((byte*)b + 48));
+        CString_Empty((CSimpleStringT*)((byte*)b + 52));
+        CString_Empty((CSimpleStringT*)((byte*)b + 56));
         *(float*)((byte*)b + 60) = 0f;
-        CString_Empty((bm*)((byte*)b + 64));
+        CString_Empty((CSimpleStringT*)((byte*)b + 64));
         *(int*)((byte*)b + 68) = 0;
         *(float*)((byte*)b + 72) = 0f;
         *(int*)((byte*)b + 76) = 0;
@@ -529,25 +529,25 @@ internal partial class Module1
     {
         *(int*)((byte*)b + 32) = *iTubeNo;
     }
-    internal static unsafe void jqo(CXbtDrop* b, bh* sDate)
+    internal static unsafe void jqo(CXbtDrop* b, CStringT* sDate)
     {
-        CString_Assign((bh*)((byte*)b + 36), sDate);
+        CString_Assign((CStringT*)((byte*)b + 36), sDate);
     }
-    internal static unsafe void jqq(CXbtDrop* b, bh* sTime)
+    internal static unsafe void jqq(CXbtDrop* b, CStringT* sTime)
     {
-        CString_Assign((bh*)((byte*)b + 40), sTime);
+        CString_Assign((CStringT*)((byte*)b + 40), sTime);
     }
-    internal static unsafe void jqs(CXbtDrop* b, bh* sLatitude)
+    internal static unsafe void jqs(CXbtDrop* b, CStringT* sLatitude)
     {
-        CString_Assign((bh*)((byte*)b + 44), sLatitude);
+        CString_Assign((CStringT*)((byte*)b + 44), sLatitude);
     }
-    internal static unsafe void jqu(CXbtDrop* b, bh* sLongitude)
+    internal static unsafe void jqu(CXbtDrop* b, CStringT* sLongitude)
     {
-        CString_Assign((bh*)((byte*)b + 48), sLongitude);
+        CString_Assign((CStringT*)((byte*)b + 48), sLongitude);
     }
-    internal static unsafe void jqw(CXbtDrop* b, bh* sEdited)
+    internal static unsafe void jqw(CXbtDrop* b, CStringT* sEdited)
     {
-        CString_Assign((bh*)((byte*)b + 52), sEdited);
+        CString_Assign((CStringT*)((byte*)b + 52), sEdited);
     }
     internal static unsafe float jqx(CXbtDrop* b)
     {
@@ -557,9 +557,9 @@ internal partial class Module1
     {
         *(float*)((byte*)b + 60) = *f700m;
     }
-    internal static unsafe void jra(CXbtDrop* b, bh* sCheckProf)
+    internal static unsafe void jra(CXbtDrop* b, CStringT* sCheckProf)
     {
-        CString_Assign((bh*)((byte*)b + 64), sCheckProf);
+        CString_Assign((CStringT*)((byte*)b + 64), sCheckProf);
     }
     internal static unsafe int jrb(CXbtDrop* b)
     {
@@ -615,13 +615,13 @@ internal partial class Module1
     {
         *(int*)((byte*)b + 16) = *iPinNumber;
     }
-    internal static unsafe void jru(CXbtLauncherTube* b, bh* sProbeSerialNumber)
+    internal static unsafe void jru(CXbtLauncherTube* b, CStringT* sProbeSerialNumber)
     {
-        CString_Assign((bh*)((byte*)b + 24), sProbeSerialNumber);
+        CString_Assign((CStringT*)((byte*)b + 24), sProbeSerialNumber);
     }
-    internal static unsafe void jrw(CXbtLauncherTube* b, bh* sProbeManufactureDate)
+    internal static unsafe void jrw(CXbtLauncherTube* b, CStringT* sProbeManufactureDate)
     {
-        CString_Assign((bh*)((byte*)b + 28), sProbeManufactureDate);
+        CString_Assign((CStringT*)((byte*)b + 28), sProbeManufactureDate);
     }
     internal static unsafe int jrx(CXbtLauncherTube* b)
     {
@@ -666,28 +666,28 @@ internal partial class Module1
         DDX_Control(pDX, 1025, (CWnd*)((byte*)b + 316));
         DDX_DateTimeCtrl(pDX, 1025, (CTime*)((byte*)b + 412));
         DDX_Control(pDX, 1066, (CWnd*)((byte*)b + 420));
-        bh* ptr;
-        ptr = (bh*)((byte*)b + 504);
+        CStringT* ptr;
+        ptr = (CStringT*)((byte*)b + 504);
         DDX_Text(pDX, 1066, ptr);
         DDV_MaxChars(pDX, ptr, 2);
         DDX_Control(pDX, 1067, (CWnd*)((byte*)b + 508));
-        ptr = (bh*)((byte*)b + 592);
+        ptr = (CStringT*)((byte*)b + 592);
         DDX_Text(pDX, 1067, ptr);
         DDV_MaxChars(pDX, ptr, 5);
         DDX_Control(pDX, 1068, (CWnd*)((byte*)b + 596));
-        DDX_Text(pDX, 1068, (bh*)((byte*)b + 680));
+        DDX_Text(pDX, 1068, (CStringT*)((byte*)b + 680));
         DDX_Control(pDX, 1069, (CWnd*)((byte*)b + 684));
-        ptr = (bh*)((byte*)b + 768);
+        ptr = (CStringT*)((byte*)b + 768);
         DDX_Text(pDX, 1069, ptr);
         DDV_MaxChars(pDX, ptr, 3);
         DDX_Control(pDX, 1070, (CWnd*)((byte*)b + 772));
-        ptr = (bh*)((byte*)b + 856);
+        ptr = (CStringT*)((byte*)b + 856);
         DDX_Text(pDX, 1070, ptr);
         DDV_MaxChars(pDX, ptr, 5);
         DDX_Control(pDX, 1071, (CWnd*)((byte*)b + 860));
-        DDX_Text(pDX, 1071, (bh*)((byte*)b + 944));
+        DDX_Text(pDX, 1071, (CStringT*)((byte*)b + 944));
         DDX_Control(pDX, 1073, (CWnd*)((byte*)b + 948));
-        ptr = (bh*)((byte*)b + 1032);
+        ptr = (CStringT*)((byte*)b + 1032);
         DDX_Text(pDX, 1073, ptr);
         DDV_MaxChars(pDX, ptr, 7);
         DDX_Control(pDX, 1074, (CWnd*)((byte*)b + 1036));
@@ -695,24 +695,24 @@ internal partial class Module1
         DDX_Control(pDX, 1063, (CWnd*)((byte*)b + 124));
         DDX_Check(pDX, 1063, (int*)((byte*)b + 208));
         DDX_Control(pDX, 1080, (CWnd*)((byte*)b + 1140));
-        DDX_Text(pDX, 1080, (bh*)((byte*)b + 1224));
+        DDX_Text(pDX, 1080, (CStringT*)((byte*)b + 1224));
         DDX_Control(pDX, 1081, (CWnd*)((byte*)b + 1228));
-        DDX_Text(pDX, 1081, (bh*)((byte*)b + 1312));
+        DDX_Text(pDX, 1081, (CStringT*)((byte*)b + 1312));
         DDX_Control(pDX, 1083, (CWnd*)((byte*)b + 1316));
-        DDX_Text(pDX, 1083, (bh*)((byte*)b + 1400));
+        DDX_Text(pDX, 1083, (CStringT*)((byte*)b + 1400));
         DDX_Control(pDX, 1086, (CWnd*)((byte*)b + 1404));
-        DDX_Text(pDX, 1086, (bh*)((byte*)b + 1488));
+        DDX_Text(pDX, 1086, (CStringT*)((byte*)b + 1488));
         DDX_Control(pDX, 1089, (CWnd*)((byte*)b + 1492));
-        DDX_Text(pDX, 1089, (bh*)((byte*)b + 1576));
+        DDX_Text(pDX, 1089, (CStringT*)((byte*)b + 1576));
         DDX_Control(pDX, 1091, (CWnd*)((byte*)b + 1580));
-        DDX_Text(pDX, 1091, (bh*)((byte*)b + 1664));
+        DDX_Text(pDX, 1091, (CStringT*)((byte*)b + 1664));
         DDX_Control(pDX, 1093, (CWnd*)((byte*)b + 1668));
-        DDX_Text(pDX, 1093, (bh*)((byte*)b + 1752));
+        DDX_Text(pDX, 1093, (CStringT*)((byte*)b + 1752));
         DDX_Control(pDX, 1094, (CWnd*)((byte*)b + 1756));
-        DDX_Text(pDX, 1094, (bh*)((byte*)b + 1840));
+        DDX_Text(pDX, 1094, (CStringT*)((byte*)b + 1840));
         DDX_Control(pDX, 1072, (CWnd*)((byte*)b + 1844));
         DDX_Control(pDX, 1204, (CWnd*)((byte*)b + 1932));
-        DDX_Text(pDX, 1204, (bh*)((byte*)b + 2016));
+        DDX_Text(pDX, 1204, (CStringT*)((byte*)b + 2016));
     }
     internal static unsafe AFX_MSGMAP* jsl(CXbtMetaDataDlg* b)
     {
@@ -726,66 +726,66 @@ internal partial class Module1
     {
         *(int*)((byte*)b + 208) = *bManualEntry;
     }
-    internal static unsafe void jsu(CXbtMetaDataDlg* b, bh* sLatDD)
+    internal static unsafe void jsu(CXbtMetaDataDlg* b, CStringT* sLatDD)
     {
-        CString_Assign((bh*)((byte*)b + 504), sLatDD);
+        CString_Assign((CStringT*)((byte*)b + 504), sLatDD);
     }
-    internal static unsafe void jsw(CXbtMetaDataDlg* b, bh* sLatMMMM)
+    internal static unsafe void jsw(CXbtMetaDataDlg* b, CStringT* sLatMMMM)
     {
-        CString_Assign((bh*)((byte*)b + 592), sLatMMMM);
+        CString_Assign((CStringT*)((byte*)b + 592), sLatMMMM);
     }
-    internal static unsafe void jsy(CXbtMetaDataDlg* b, bh* sLatDir)
+    internal static unsafe void jsy(CXbtMetaDataDlg* b, CStringT* sLatDir)
     {
-        CString_Assign((bh*)((byte*)b + 680), sLatDir);
+        CString_Assign((CStringT*)((byte*)b + 680), sLatDir);
     }
-    internal static unsafe void jta(CXbtMetaDataDlg* b, bh* sLonDDD)
+    internal static unsafe void jta(CXbtMetaDataDlg* b, CStringT* sLonDDD)
     {
-        CString_Assign((bh*)((byte*)b + 768), sLonDDD);
+        CString_Assign((CStringT*)((byte*)b + 768), sLonDDD);
     }
-    internal static unsafe void jtc(CXbtMetaDataDlg* b, bh* sLonMMMM)
+    internal static unsafe void jtc(CXbtMetaDataDlg* b, CStringT* sLonMMMM)
     {
-        CString_Assign((bh*)((byte*)b + 856), sLonMMMM);
+        CString_Assign((CStringT*)((byte*)b + 856), sLonMMMM);
     }
-    internal static unsafe void jte(CXbtMetaDataDlg* b, bh* sLonDir)
+    internal static unsafe void jte(CXbtMetaDataDlg* b, CStringT* sLonDir)
     {
-        CString_Assign((bh*)((byte*)b + 944), sLonDir);
+        CString_Assign((CStringT*)((byte*)b + 944), sLonDir);
     }
-    internal static unsafe void jtg(CXbtMetaDataDlg* b, bh* sShipSpeed)
+    internal static unsafe void jtg(CXbtMetaDataDlg* b, CStringT* sShipSpeed)
     {
-        CString_Assign((bh*)((byte*)b + 1400), sShipSpeed);
+        CString_Assign((CStringT*)((byte*)b + 1400), sShipSpeed);
     }
-    internal static unsafe void jti(CXbtMetaDataDlg* b, bh* sShipDirection)
+    internal static unsafe void jti(CXbtMetaDataDlg* b, CStringT* sShipDirection)
     {
-        CString_Assign((bh*)((byte*)b + 1488), sShipDirection);
+        CString_Assign((CStringT*)((byte*)b + 1488), sShipDirection);
     }
-    internal static unsafe void jtk(CXbtMetaDataDlg* b, bh* sProbeSerialNumber)
+    internal static unsafe void jtk(CXbtMetaDataDlg* b, CStringT* sProbeSerialNumber)
     {
-        CString_Assign((bh*)((byte*)b + 1032), sProbeSerialNumber);
+        CString_Assign((CStringT*)((byte*)b + 1032), sProbeSerialNumber);
     }
-    internal static unsafe void jto(CXbtMetaDataDlg* b, bh* sTotalWaterDepth)
+    internal static unsafe void jto(CXbtMetaDataDlg* b, CStringT* sTotalWaterDepth)
     {
-        CString_Assign((bh*)((byte*)b + 1224), sTotalWaterDepth);
+        CString_Assign((CStringT*)((byte*)b + 1224), sTotalWaterDepth);
     }
-    internal static unsafe void jtw(CXbtMetaDataDlg* b, bh* sCurrentSpeed)
+    internal static unsafe void jtw(CXbtMetaDataDlg* b, CStringT* sCurrentSpeed)
     {
-        CString_Assign((bh*)((byte*)b + 1752), sCurrentSpeed);
+        CString_Assign((CStringT*)((byte*)b + 1752), sCurrentSpeed);
     }
-    internal static unsafe void jty(CXbtMetaDataDlg* b, bh* sCurrentDirection)
+    internal static unsafe void jty(CXbtMetaDataDlg* b, CStringT* sCurrentDirection)
     {
-        CString_Assign((bh*)((byte*)b + 1840), sCurrentDirection);
+        CString_Assign((CStringT*)((byte*)b + 1840), sCurrentDirection);
     }
-    internal static unsafe void jtz(CXbtMetaDataDlg* b, bh* sFileName)
+    internal static unsafe void jtz(CXbtMetaDataDlg* b, CStringT* sFileName)
     {
-        CString_Assign((bh*)((byte*)b + 1928), sFileName);
+        CString_Assign((CStringT*)((byte*)b + 1928), sFileName);
     }
-    internal static unsafe void jub(CXbtMetaDataDlg* b, bh* sLaunchHeight)
+    internal static unsafe void jub(CXbtMetaDataDlg* b, CStringT* sLaunchHeight)
     {
-        CString_Assign((bh*)((byte*)b + 2016), sLaunchHeight);
+        CString_Assign((CStringT*)((byte*)b + 2016), sLaunchHeight);
     }
     internal static unsafe int juk(CXbtMetaDataDlg* b)
     {
         int result = 1;
-        if (jui(b) == 0 || juj(b) == 0 || jvm(b) == 0 || CString_IsEmpty((bm*)((byte*)b + 504)) || CString_IsEmpty((bm*)((byte*)b + 592)) || CString_IsEmpty((bm*)((byte*)b + 680)) || CString_IsEmpty((bm*)((byte*)b + 768)) || CString_IsEmpty((bm*)((byte*)b + 856)) || CString_IsEmpty((bm*)((byte*)b + 944)))
+        if (jui(b) == 0 || juj(b) == 0 || jvm(b) == 0 || CString_IsEmpty((CSimpleStringT*)((byte*)b + 504)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 592)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 680)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 768)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 856)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 944)))
         {
             result = 0;
         }

@@ -339,15 +339,15 @@ internal partial class Module1
     internal static unsafe void POSITION_DROP_PLAN_ELEMENT_dtor(int address)
     {
         for (int offset = 12; offset >= 0; offset -= 4)
-            CString_Destruct((bh*)(address + offset));
+            CString_Destruct((CStringT*)(address + offset));
     }
 
     // CArray::SetSize for the 16-byte plan elements of four CStrings.
-    internal static unsafe void dy_SetSize(dy* array, int nNewSize, int nGrowBy) =>
+    internal static unsafe void dy_SetSize(CPositionDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
         AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
 
     // The distance plan's elements are four CStrings too (gqr assigns them one by one).
-    internal static unsafe void gqq(dz* array, int nNewSize, int nGrowBy) =>
+    internal static unsafe void gqq(CDistanceDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
         AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
 
     /// <summary>
@@ -362,7 +362,7 @@ internal partial class Module1
         int errors = *(int*)((byte*)b + 116);
         if (errors != 0)
             for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
-                SendMessageA(list, 384U, 0, (int)lzr((bm*)(e + 4))); // LB_ADDSTRING
+                SendMessageA(list, 384U, 0, (int)lzr((CSimpleStringT*)(e + 4))); // LB_ADDSTRING
     }
 
     /// <summary>
@@ -395,19 +395,19 @@ internal partial class Module1
     internal static unsafe void ibw(CProfile* b, CProfile* other)
     {
         for (int offset = 0; offset < 12; offset += 4)
-            CString_Construct((bh*)((byte*)b + offset), (bh*)((byte*)other + offset));
+            CString_Construct((CStringT*)((byte*)b + offset), (CStringT*)((byte*)other + offset));
     }
 
     internal static unsafe void iby(CProfile* b)
     {
         for (int offset = 8; offset >= 0; offset -= 4)
-            CString_Destruct((bh*)((byte*)b + offset));
+            CString_Destruct((CStringT*)((byte*)b + offset));
     }
 
     internal static unsafe CProfile* icd(CProfile* b, CProfile* other)
     {
         for (int offset = 0; offset < 12; offset += 4)
-            CString_Assign((bh*)((byte*)b + offset), (bh*)((byte*)other + offset));
+            CString_Assign((CStringT*)((byte*)b + offset), (CStringT*)((byte*)other + offset));
         return b;
     }
 
@@ -456,8 +456,8 @@ internal partial class Module1
             DestroyWindow(*(int*)(view + 32));
             // The twelve strings jgc empties: every 88 bytes from +508 to +1388, and +1480.
             for (int offset = 508; offset <= 1388; offset += 88)
-                CString_Destruct((bh*)(view + offset));
-            CString_Destruct((bh*)(view + 1480));
+                CString_Destruct((CStringT*)(view + offset));
+            CString_Destruct((CStringT*)(view + 1480));
             free(*(int*)(view + 84));
             free(*(int*)(view + 256));
             free(view);

@@ -8,7 +8,7 @@ using M = Module1;
 using DE = CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT;
 using IOE = System.InvalidOperationException;
 
-// Issue 10: part 002's containers, plan serialization, geometry and drawing.
+// Part 002's containers, plan serialization, geometry and drawing.
 public unsafe class ContainerGeometryTests
 {
     static byte* N(int n) => (byte*)M.@new((uint)n);
@@ -156,15 +156,14 @@ public unsafe class ContainerGeometryTests
     }
 
     [Fact]
-    public void LinePlotCountsSeriesKeepsNightModeAndStringsCompare()
+    public void LinePlotCountsSeriesKeepsNightModeAndErasesItsBackground()
     {
         var lp = N(1240); var l = (CLinePlot*)lp; Set(lp + 1220, 1000, 1168); lp[1232] = 2;
         Equal((2, true), (M.hda(l), M.hdp(l)));
         M.hdq(l, false);
         False(M.hdp(l));
         M.hdq(l, true);
-        var s = S("abc");
-        Equal((true, false, true), (M.hdp(l), M.fyu(s, (sbyte*)I(S("abc"))), M.fyu(s, (sbyte*)I(S("abd")))));
+        True(M.hdp(l));
         *(int*)l = M.AfxMakeVtbl(&M.CWnd_DoDataExchange, (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CLinePlot*, AFX_MSGMAP*>)&M.hdk);
         Equal(1, M.SendMessageA(M.Wnd_Attach((CWnd*)l, 0, 0), M.WM_ERASEBKGND, 77, 0)); // routed to hds
     }

@@ -97,20 +97,6 @@ internal partial class Module1
     {
         return *(int*)((byte*)b + 416);
     }
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool fyu(CStringT* str1, sbyte* psz2)
-    {
-        int result;
-        if (mbm(str1, psz2) == 0)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return (byte)result != 0;
-    }
     internal static unsafe void jmw(vector_CProfile* b)
     {
         CProfile* element;

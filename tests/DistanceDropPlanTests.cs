@@ -3,7 +3,7 @@ using Xunit;
 using static Module1;
 using static Running;
 
-// Issue 7: the distance drop plan dialogs and the drop plan state, used as the program uses them.
+// The distance drop plan dialogs and the drop plan state, used as the program uses them.
 public unsafe class DistanceDropPlanTests
 {
     static T* Dlg<T>(delegate*<T*, void> construct) where T : unmanaged

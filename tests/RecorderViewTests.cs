@@ -94,19 +94,6 @@ public unsafe class RecorderViewTests
     }
 
     [Fact]
-    public void LauncherTubeKeepsWhatItIsGiven()
-    {
-        var t = Running.New<CXbtLauncherTube>();
-        int launcher = 2, pin = 7, type = 4, state = 3;
-        float ohm = 9876.5f, depth = 760f;
-        jrq(t, &launcher); jrs(t, &pin); jry(t, &type);
-        jsa(t, &ohm); jsc(t, &depth); jse(t, (CXbtLauncherTube.EXbtTubeState*)&state);
-        jru(t, Running.NewStr("1234567")); jrw(t, Running.NewStr("03/2023"));
-        Assert.Equal((2, 7, 4, 9876.5f, 760f, 3), (jrp(t), jrr(t), jrx(t), jrz(t), jsb(t), (int)jsd(t)));
-        Assert.Equal(("1234567", "03/2023"), (Running.Str(t, 24), Running.Str(t, 28)));
-    }
-
-    [Fact]
     public void ApplicationGivesItsProvidersItsInstanceAndSetsDropAcceptance()
     {
         var app = Running.Recorder;

@@ -6,7 +6,7 @@ using ATL;
 internal partial class Module1
 {
     // Reads a CString field; 0 is the empty string, so "" comes back for it, never null.
-    internal static unsafe sbyte* lzr(CSimpleStringT* str)
+    internal static unsafe sbyte* CString_GetString(CSimpleStringT* str)
     {
         sbyte* p = (sbyte*)*(int*)str;
         return p != null ? p : (sbyte*)CString_EmptyText();
@@ -44,7 +44,7 @@ internal partial class Module1
             CString_SetText(str, (sbyte*)p);
     }
 
-    internal static unsafe string CString_GetText(CSimpleStringT* str) => new string(lzr(str));
+    internal static unsafe string CString_GetText(CSimpleStringT* str) => new string(CString_GetString(str));
 
     internal static unsafe CStringT* CString_Assign(CStringT* str, CStringT* source)
     {
@@ -69,12 +69,12 @@ internal partial class Module1
 
     internal static unsafe void CString_Empty(CSimpleStringT* str) => CString_Destruct((CStringT*)str);
 
-    internal static unsafe bool CString_IsEmpty(CSimpleStringT* str) => *lzr(str) == 0;
+    internal static unsafe bool CString_IsEmpty(CSimpleStringT* str) => *CString_GetString(str) == 0;
 
     // CString::Compare: ordinal, <0, 0 or >0.
-    internal static unsafe int mbm(CStringT* str, sbyte* text)
+    internal static unsafe int CString_Compare(CStringT* str, sbyte* text)
     {
-        byte* a = (byte*)lzr((CSimpleStringT*)str), b = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
+        byte* a = (byte*)CString_GetString((CSimpleStringT*)str), b = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
         while (*a != 0 && *a == *b) { a++; b++; }
         return *a - *b;
     }
@@ -84,17 +84,17 @@ internal partial class Module1
 internal partial class Module1
 {
     // AtlThrow: a managed exception carrying the HRESULT.
-    internal static void brh(int hr) => throw new System.Runtime.InteropServices.COMException("AtlThrow", hr);
+    internal static void AtlThrow(int hr) => throw new System.Runtime.InteropServices.COMException("AtlThrow", hr);
 
-    internal static unsafe void ctj(int address, uint n) => new Span<byte>((void*)address, (int)(n * 4)).Clear();
+    internal static unsafe void CAtlArray_voidptr_CallConstructors(int address, uint n) => new Span<byte>((void*)address, (int)(n * 4)).Clear();
 
-    internal static unsafe void ctl(int address, uint n) => new Span<byte>((void*)address, (int)(n * 8)).Clear();
+    internal static unsafe void CAtlArray_INSTRUCTION_CallConstructors(int address, uint n) => new Span<byte>((void*)address, (int)(n * 8)).Clear();
 
-    internal static unsafe void ctm(void** dst, int src, uint count) => Buffer.MemoryCopy((void*)src, dst, count * 4L, count * 4L);
+    internal static unsafe void CElementTraits_RelocateElements(void** dst, int src, uint count) => Buffer.MemoryCopy((void*)src, dst, count * 4L, count * 4L);
 
     // GrowBuffer for 8-byte elements: same rules as cti (grow-by 0 = count/8 within 4..1024; never shrinks;
     // on allocation failure the buffer, count and capacity stay as they were and false comes back).
-    internal static unsafe bool ctk(CAtlArray_INSTRUCTION* e, uint nNewSize)
+    internal static unsafe bool CAtlArray_INSTRUCTION_GrowBuffer(CAtlArray_INSTRUCTION* e, uint nNewSize)
     {
         uint capacity = (uint)*(int*)((byte*)e + 8);
         if (nNewSize <= capacity)
@@ -124,7 +124,7 @@ internal partial class Module1
     }
 
     // CHandle: closes the held handle (0 holds none).
-    internal static void dtd(int handle)
+    internal static void CloseHandleIfOpen(int handle)
     {
         if (handle != 0)
             CloseHandle(handle);

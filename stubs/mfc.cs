@@ -104,7 +104,7 @@ internal partial class Module1
     }
 
     // CWnd::Default: what DefWindowProc does for the message being handled (nothing for a timer).
-    internal static unsafe int mat(CWnd* wnd) => 0;
+    internal static unsafe int CWnd_Default(CWnd* wnd) => 0;
 
     internal static unsafe int CWnd_UpdateData(CWnd* wnd, int bSaveAndValidate)
     {
@@ -164,10 +164,10 @@ internal partial class Module1
     }
 
     // CWnd::GetDlgItem.
-    internal static unsafe CWnd* AfxGetWndData(CWnd* dialog, int nID) => AfxWndObject(AfxControl(dialog, nID));
+    internal static unsafe CWnd* CWnd_GetDlgItem(CWnd* dialog, int nID) => AfxWndObject(AfxControl(dialog, nID));
 
     // CWnd::GetDescendantWindow.
-    internal static unsafe CWnd* cic(HWND__* hwnd, int nID, int bOnlyPerm) => AfxWndObject(AfxFindChild((int)(nint)hwnd, nID, true));
+    internal static unsafe CWnd* CWnd_GetDescendantWindow(HWND__* hwnd, int nID, int bOnlyPerm) => AfxWndObject(AfxFindChild((int)(nint)hwnd, nID, true));
 
     private static unsafe Wnd AfxDdxControl(CDataExchange* pDX, int nIDC) => Wnd_Get(AfxControl((CWnd*)*(int*)((byte*)pDX + 4), nIDC));
 
@@ -249,7 +249,7 @@ internal partial class Module1
     }
 
     // CDateTimeCtrl::GetTime: 0 (GDT_VALID) with the time, or 1 (GDT_NONE) when the control holds none.
-    internal static unsafe int CDateTimeCtrl_UpdateData(CDateTimeCtrl* control, CTime* time)
+    internal static unsafe int CDateTimeCtrl_GetTime(CDateTimeCtrl* control, CTime* time)
     {
         long value = Wnd_Get(*(int*)((byte*)control + 32)).Time;
         if (value == 0)
@@ -296,18 +296,18 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* CDialog_GetThisClass() => AfxRuntimeClass("CDialog", 116, null);
 
-    internal static unsafe CRuntimeClass* dve() => AfxRuntimeClass("CFrameWnd", 232, null);
+    internal static unsafe CRuntimeClass* CFrameWnd_GetThisClass() => AfxRuntimeClass("CFrameWnd", 232, null);
 
-    internal static unsafe CRuntimeClass* dwa() => AfxRuntimeClass("CDocument", 80, null);
+    internal static unsafe CRuntimeClass* CDocument_GetThisClass() => AfxRuntimeClass("CDocument", 80, null);
 
     // CFrameWnd::PreCreateWindow: fails only without a CREATESTRUCT.
-    internal static unsafe int dvh(CFrameWnd* frame, tagCREATESTRUCTA* cs) => cs != null ? 1 : 0;
+    internal static unsafe int CFrameWnd_PreCreateWindow(CFrameWnd* frame, tagCREATESTRUCTA* cs) => cs != null ? 1 : 0;
 
     // CWinApp::OnIdle: count 0 updates the user interface and asks for more idle time; later counts do not.
-    internal static unsafe int dvu(CWinApp* app, int lCount) => lCount <= 0 ? 1 : 0;
+    internal static unsafe int CWinApp_OnIdle(CWinApp* app, int lCount) => lCount <= 0 ? 1 : 0;
 
     // CDocument::OnNewDocument: a new document starts unmodified.
-    internal static unsafe int dwd(CDocument* doc)
+    internal static unsafe int CDocument_OnNewDocument(CDocument* doc)
     {
         *(int*)((byte*)doc + 72) = 0;
         return 1;
@@ -315,7 +315,7 @@ internal partial class Module1
 
     // CDocument::OnCloseDocument: leaves the document unmodified, then deletes it through its deleting
     // destructor, slot 0 of its table of virtual functions.
-    internal static unsafe void dwc(CDocument* doc)
+    internal static unsafe void CDocument_OnCloseDocument(CDocument* doc)
     {
         *(int*)((byte*)doc + 72) = 0;
         ((delegate*<void*, void>)*(long*)*(int*)doc)(doc);
@@ -500,7 +500,7 @@ internal partial class Module1
             var str = (CStringT*)(pElements + i * 4);
             if (!loading)
             {
-                sbyte* text = lzr((CSimpleStringT*)str);
+                sbyte* text = CString_GetString((CSimpleStringT*)str);
                 uint len = (uint)new ReadOnlySpan<byte>(text, int.MaxValue).IndexOf((byte)0);
                 byte b = (byte)Math.Min(len, 0xFF);
                 CArchive_Write(ar, &b, 1);

@@ -24,7 +24,7 @@ internal partial class Module1
     // CSerialWnd::Open: "Devices" in the settings maps the device name (e.g. COM3) to a file, relative to the
     // program's folder. Returns 0 or a Win32 error: 2 not named in the settings, 3 no such folder, 5 access
     // denied, 1247 already open, 31 any other failure.
-    internal static unsafe int dpy(CSerialWnd* port, sbyte* lpszDevice, HWND__* hwnd, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
+    internal static unsafe int CSerialWnd_Open(CSerialWnd* port, sbyte* lpszDevice, HWND__* hwnd, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
     {
         if (port == null || lpszDevice == null)
             return 87;
@@ -51,7 +51,7 @@ internal partial class Module1
     }
 
     // CSerialWnd destructor: closes the port.
-    internal static unsafe void dpx(CSerialWnd* port) => CSerial_Close(port);
+    internal static unsafe void CSerialWnd_Destruct(CSerialWnd* port) => CSerial_Close(port);
 
     internal static unsafe int CSerial_IsOpen(CSerialWnd* port) => SerialOf(port) != null ? 1 : 0;
 

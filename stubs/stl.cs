@@ -28,20 +28,20 @@ internal partial class Module1
 
     private static unsafe void ThrowLengthError() => throw new ArgumentOutOfRangeException(null, "vector<T> too long");
 
-    internal static unsafe FM94Elem** joo(allocator_FM94Elem_ptr* allocator, uint n) => (FM94Elem**)StdAllocate(n, 4);
+    internal static unsafe FM94Elem** std_allocator_FM94Elem_ptr_Allocate(allocator_FM94Elem_ptr* allocator, uint n) => (FM94Elem**)StdAllocate(n, 4);
 
-    internal static unsafe FXY22042S* jos(allocator_FXY22042S* allocator, uint n) => (FXY22042S*)StdAllocate(n, 248);
+    internal static unsafe FXY22042S* std_allocator_FXY22042S_Allocate(allocator_FXY22042S* allocator, uint n) => (FXY22042S*)StdAllocate(n, 248);
 
-    internal static unsafe DepTemp* jov(allocator_DepTemp* allocator, uint n) => (DepTemp*)StdAllocate(n, 8);
+    internal static unsafe DepTemp* std_allocator_DepTemp_Allocate(allocator_DepTemp* allocator, uint n) => (DepTemp*)StdAllocate(n, 8);
 
-    internal static unsafe void jom() => ThrowLengthError();
+    internal static unsafe void std_vector_FM94Elem_ptr_Xlen() => ThrowLengthError();
 
-    internal static unsafe void joq() => ThrowLengthError();
+    internal static unsafe void std_vector_FXY22042S_Xlen() => ThrowLengthError();
 
-    internal static unsafe void jot() => ThrowLengthError();
+    internal static unsafe void std_vector_DepTemp_Xlen() => ThrowLengthError();
 
     // vector<double>::_Buy: room for n doubles, empty; false (and an empty vector) for n == 0.
-    internal static unsafe bool gqb(vector_double* v, uint n)
+    internal static unsafe bool std_vector_double_Buy(vector_double* v, uint n)
     {
         VecSet(v, 0, 0, 0);
         if (n == 0)
@@ -54,14 +54,14 @@ internal partial class Module1
     }
 
     // vector<double>::clear: doubles need no destruction, so last comes back to first.
-    internal static unsafe void gqz(vector_double* v) => *(int*)((byte*)v + 16) = VecFirst(v);
+    internal static unsafe void std_vector_double_Clear(vector_double* v) => *(int*)((byte*)v + 16) = VecFirst(v);
 
     // vector<double> copy constructor into raw memory.
-    internal static unsafe void gpx(vector_double* v, vector_double* source)
+    internal static unsafe void std_vector_double_Construct(vector_double* v, vector_double* source)
     {
         new Span<byte>(v, 12).Clear();
         int bytes = VecLast(source) - VecFirst(source);
-        if (gqb(v, (uint)(bytes >> 3)))
+        if (std_vector_double_Buy(v, (uint)(bytes >> 3)))
         {
             Buffer.MemoryCopy((void*)VecFirst(source), (void*)VecFirst(v), bytes, bytes);
             *(int*)((byte*)v + 16) = VecFirst(v) + bytes;
@@ -69,7 +69,7 @@ internal partial class Module1
     }
 
     // vector<t_FLOATPOINT>::insert(where, first, last): iterators are {container, pointer}; elements are 8 bytes.
-    internal static unsafe void jpr(vector_t_FLOATPOINT* v, vector_t_FLOATPOINT_const_iterator where, vector_t_FLOATPOINT_iterator first, vector_t_FLOATPOINT_iterator last, forward_iterator_tag tag)
+    internal static unsafe void std_vector_t_FLOATPOINT_InsertForward(vector_t_FLOATPOINT* v, vector_t_FLOATPOINT_const_iterator where, vector_t_FLOATPOINT_iterator first, vector_t_FLOATPOINT_iterator last, forward_iterator_tag tag)
     {
         int at = *(int*)((byte*)&where + 4), src = *(int*)((byte*)&first + 4), srcEnd = *(int*)((byte*)&last + 4);
         int oldFirst = VecFirst(v), oldLast = VecLast(v);

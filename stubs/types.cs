@@ -30,7 +30,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct tagNMHDR { }
 [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct tagCREATESTRUCTA { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct tagDRAWTEXTPARAMS { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bs { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aux_cont { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct FixedArray { internal struct Char1024 { } internal struct Char256 { } }
 
 namespace ATL
@@ -50,11 +50,11 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_double { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_vector_double { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_CString { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct lm { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_aux_cont { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ln { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_CString { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct lp { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct bb { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct container_aux_CString { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_Client_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_CProfile { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_t_FLOATPOINT { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_t_FLOATPOINT_iterator { }
@@ -71,15 +71,15 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_FXY22042S { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_DepTemp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_FM94Elem_ptr { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct of { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct container_aux_FM94Elem_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_FXY22042S { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oh { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct container_aux_FXY22042S { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_DepTemp { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct container_aux_DepTemp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_t_FLOATPOINT { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ol { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct container_aux_t_FLOATPOINT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct allocator_t_PROFILEPOINT { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct oo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct container_aux_t_PROFILEPOINT { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct forward_iterator_tag { }
 }
 

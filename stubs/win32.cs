@@ -98,7 +98,7 @@ internal partial class Module1
     }
 
     // CWnd::MoveWindow.
-    internal static unsafe void hcu(CWnd* wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
+    internal static unsafe void CWnd_MoveWindow(CWnd* wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
     {
         Wnd w = Wnd_Get(*(int*)((byte*)wnd + 32));
         w.Left = x; w.Top = y; w.Right = x + nWidth; w.Bottom = y + nHeight;

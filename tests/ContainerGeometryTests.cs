@@ -135,7 +135,7 @@ public unsafe class ContainerGeometryTests
         M.hbx(r, 1, 2, 3, 4); log += " " + J<int>(r, 4);
         Equal("2,1 1,2,6,5 0,0,9,9 1,2,6,5", log);
         Set(r, 10, 20, 110, 70); Set((byte*)view + 196, 7);
-        M.hcu(view, (tagRECT*)r, 1);
+        M.CWnd_MoveWindow(view, (tagRECT*)r, 1);
         var h = M.Wnd_Get(Running.Hwnd(view));
         Equal((10, 20, 100, 50), (h.Left, h.Top, h.Right - h.Left, h.Bottom - h.Top));
         Equal((1, 7), (M.hct(view, M.WM_COMMAND, 1506, 0), I(view, 196)));

@@ -9,7 +9,7 @@ using static Running;
 
 public unsafe class FrameAppDocumentTests
 {
-    static sbyte* Text(string s) => lzr((CSimpleStringT*)NewStr(s));
+    static sbyte* Text(string s) => CString_GetString((CSimpleStringT*)NewStr(s));
 
     static void Set(void* o, int offset, int v) => *(int*)((byte*)o + offset) = v;
 
@@ -96,7 +96,7 @@ public unsafe class FrameAppDocumentTests
         Assert.Equal("abc", new string(s));
         var c = NewStr("COM1");
         Assert.Equal((false, true, true), (cib(c, Text("COM1")), cib(c, Text("COM")), cib(NewStr(""), Text("x"))));
-        Assert.True(cic((CWnd*)Frame, 1048, 0) == (byte*)Transmitter + 624 && cic((CWnd*)Frame, 999, 0) == null);
+        Assert.True(CWnd_GetDescendantWindow((CWnd*)Frame, 1048, 0) == (byte*)Transmitter + 624 && CWnd_GetDescendantWindow((CWnd*)Frame, 999, 0) == null);
     }
 
     // CAtlArray {data, count, max, grow-by} of size-byte slots; Slots gives each slot's last byte ('0' for 0).

@@ -35,7 +35,7 @@ internal static unsafe class Running
     internal static int Hwnd(void* wnd) => At(wnd, 32);
 
     // The control with the id in the dialog, made the first time it is named.
-    internal static Wnd Control(void* dialog, int id) => Module1.Wnd_Get(Hwnd(Module1.AfxGetWndData((CWnd*)dialog, id)));
+    internal static Wnd Control(void* dialog, int id) => Module1.Wnd_Get(Hwnd(Module1.CWnd_GetDlgItem((CWnd*)dialog, id)));
 
     internal static int Click(void* dialog, int id, uint code = 0) =>
         Module1.SendMessageA(Hwnd(dialog), Module1.WM_COMMAND, (uint)id | code << 16, 0);

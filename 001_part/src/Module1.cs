@@ -35,7 +35,7 @@ internal partial class Module1
 
     internal static unsafe void cfj(CSendCommandIridiumThread* e)
     {
-        bxq((eg*)((nint)e + 8));
+        bxq((ModemLink*)((nint)e + 8));
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ internal partial class Module1
                 // When the polled record reports a nonzero status, the flag at offset 16 is
                 // latched to 1. It is only ever set here, never cleared, so it can be cleared only
                 // through the setter below.
-                var flag3 = *(int*)((nint)dms(bxr((eg*)ptr)) + 12) != 0;
+                var flag3 = *(int*)((nint)dms(bxr((ModemLink*)ptr)) + 12) != 0;
                 if (flag3)
                 {
                     var flag2 = *(int*)((nint)e + 16) == 0;
@@ -100,7 +100,7 @@ internal partial class Module1
 
     internal static unsafe void cfr(CSendCommandThraneAndThraneThread* e)
     {
-        bxq((eg*)((nint)e + 8));
+        bxq((ModemLink*)((nint)e + 8));
     }
 
     /// <summary>
@@ -159,7 +159,7 @@ internal partial class Module1
         CString_Assign((CStringT*)((nint)e + 8), sStreamData);
     }
 
-    internal static unsafe void cgb(CSendToSocketThread* e, bb* pvSocket)
+    internal static unsafe void cgb(CSendToSocketThread* e, vector_Client_ptr* pvSocket)
     {
         *(int*)((nint)e + 12) = (int)((nint)pvSocket);
     }
@@ -290,7 +290,7 @@ internal partial class Module1
         CWnd_EnableWindow((CWnd*)((nint)e + 1416), (num == 0) ? 1 : 0);
         CWnd_EnableWindow((CWnd*)((nint)e + 1504), (num == 0) ? 1 : 0);
         CWnd_EnableWindow((CWnd*)((nint)e + 1600), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow(AfxGetWndData((CWnd*)e, 1057), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 1057), (num == 0) ? 1 : 0);
         chg(e);
         chh(e);
     }
@@ -344,17 +344,17 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool cib(CStringT* str1, sbyte* psz2)
     {
-        return mbm(str1, psz2) != 0;
+        return CString_Compare(str1, psz2) != 0;
     }
 
-    internal static unsafe CWnd* cic(CWnd* e, int nID, int bOnlyPerm)
+    internal static unsafe CWnd* CWnd_GetDescendantWindow(CWnd* e, int nID, int bOnlyPerm)
     {
-        return cic((HWND__*)(*(int*)((nint)e + 32)), nID, bOnlyPerm);
+        return CWnd_GetDescendantWindow((HWND__*)(*(int*)((nint)e + 32)), nID, bOnlyPerm);
     }
 
     internal static unsafe CRuntimeClass *cie()
     {
-        return dve();
+        return CFrameWnd_GetThisClass();
     }
 
     internal static unsafe AFX_MSGMAP* cih(CMainFrame* e)
@@ -374,7 +374,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int cio(CMainFrame* e, tagCREATESTRUCTA* cs)
     {
-        var flag = dvh((CFrameWnd*)e, cs) == 0;
+        var flag = CFrameWnd_PreCreateWindow((CFrameWnd*)e, cs) == 0;
         int result;
         if (flag)
         {
@@ -432,7 +432,7 @@ internal partial class Module1
 
     internal static unsafe int cjh(CSeasTransceiverInterfaceApp* e, int lCount)
     {
-        return dvu((CWinApp*)e, lCount);
+        return CWinApp_OnIdle((CWinApp*)e, lCount);
     }
 
     /// <summary>
@@ -536,7 +536,7 @@ internal partial class Module1
             hwnd = (HWND__*)(*(int*)((nint)pwndDest + 32));
         }
 
-        return dpy(_this, lpszDevice, hwnd, nComMsg, lParam, dwInQueue, dwOutQueue);
+        return CSerialWnd_Open(_this, lpszDevice, hwnd, nComMsg, lParam, dwInQueue, dwOutQueue);
     }
 
     /// <summary>
@@ -575,12 +575,12 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* cjw()
     {
-        return dwa();
+        return CDocument_GetThisClass();
     }
 
     internal static unsafe void ckh(CSerialMFC* e)
     {
-        dpx((CSerialWnd*)e);
+        CSerialWnd_Destruct((CSerialWnd*)e);
     }
 
     /// <summary>
@@ -590,18 +590,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cki(CSeasTransceiverInterfaceDoc* e)
     {
-        var sockets = (bb*)(*(int*)((nint)e + 10708));
+        var sockets = (vector_Client_ptr*)(*(int*)((nint)e + 10708));
         for (var index = 0U; index < (uint)((*(int*)((nint)sockets + 16) - *(int*)((nint)sockets + 12)) >> 2); index++)
         {
             shutdown(dgo(*(int*)cgg(sockets, index)), 1);
-            closesocket(dgo(*(int*)cgg((bb*)(*(int*)((nint)e + 10708)), index)));
-            sockets = (bb*)(*(int*)((nint)e + 10708));
+            closesocket(dgo(*(int*)cgg((vector_Client_ptr*)(*(int*)((nint)e + 10708)), index)));
+            sockets = (vector_Client_ptr*)(*(int*)((nint)e + 10708));
         }
     }
 
     internal static unsafe int ckk(CSeasTransceiverInterfaceDoc* e)
     {
-        return dwd((CDocument*)e) != 0 ? 1 : 0;
+        return CDocument_OnNewDocument((CDocument*)e) != 0 ? 1 : 0;
     }
 
     internal static unsafe void ckl(CSeasTransceiverInterfaceDoc* e, CArchive* ar)
@@ -733,7 +733,7 @@ internal partial class Module1
 
     internal static unsafe void cmw(CSeasTransceiverInterfaceDoc* e)
     {
-        dwc((CDocument*)e);
+        CDocument_OnCloseDocument((CDocument*)e);
     }
 
     internal static unsafe void cof(CSeasTransceiverInterfaceDoc* e, CStringT* sIpAddress)
@@ -766,13 +766,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cor(hh* e)
     {
-        dtd(*(int*)e);
+        CloseHandleIfOpen(*(int*)e);
         *(int*)e = 0;
     }
 
     internal static unsafe void cou(hi* e)
     {
-        dtd(*(int*)e);
+        CloseHandleIfOpen(*(int*)e);
         *(int*)e = 0;
     }
 
@@ -812,7 +812,7 @@ internal partial class Module1
         var flag = nIndex >= (uint)(*(int*)((nint)e + 8));
         if (flag)
         {
-            brh(-2147024809);
+            AtlThrow(-2147024809);
         }
 
         return (CAtlRegExp.INSTRUCTION*)((int)(nIndex * 8U) + *(int*)((nint)e + 4));
@@ -850,7 +850,7 @@ internal partial class Module1
             {
                 // Only slots between the old count and the new size are initialised. Shrinking
                 // within capacity keeps the memory and just lowers the count.
-                ctj((int)(count * 4U) + *(int*)e, nNewSize - count);
+                CAtlArray_voidptr_CallConstructors((int)(count * 4U) + *(int*)e, nNewSize - count);
             }
 
             *(int*)((nint)e + 4) = (int)nNewSize;
@@ -864,7 +864,7 @@ internal partial class Module1
             }
 
             var count = (uint)(*(int*)((nint)e + 4));
-            ctj((int)(count * 4U) + *(int*)e, nNewSize - count);
+            CAtlArray_voidptr_CallConstructors((int)(count * 4U) + *(int*)e, nNewSize - count);
             *(int*)((nint)e + 4) = (int)nNewSize;
         }
 
@@ -910,20 +910,20 @@ internal partial class Module1
             var count = (uint)(*(int*)((nint)e + 4));
             if (nNewSize > count)
             {
-                ctl((int)(count * 8U) + *(int*)e, nNewSize - count);
+                CAtlArray_INSTRUCTION_CallConstructors((int)(count * 8U) + *(int*)e, nNewSize - count);
             }
 
             *(int*)((nint)e + 4) = (int)nNewSize;
         }
         else
         {
-            if (!ctk(e, nNewSize))
+            if (!CAtlArray_INSTRUCTION_GrowBuffer(e, nNewSize))
             {
                 return false;
             }
 
             var count = (uint)(*(int*)((nint)e + 4));
-            ctl((int)(count * 8U) + *(int*)e, nNewSize - count);
+            CAtlArray_INSTRUCTION_CallConstructors((int)(count * 8U) + *(int*)e, nNewSize - count);
             *(int*)((nint)e + 4) = (int)nNewSize;
         }
 
@@ -939,7 +939,7 @@ internal partial class Module1
         var flag = iElement >= (uint)(*(int*)((nint)e + 4));
         if (flag)
         {
-            brh(-2147024809);
+            AtlThrow(-2147024809);
         }
 
         return (CAtlRegExp.INSTRUCTION*)((int)(iElement * 8U) + *(int*)e);
@@ -1014,7 +1014,7 @@ internal partial class Module1
                 // The existing count elements are copied into the new block, and only then is the
                 // old block freed and replaced. Reordering these steps would copy from freed
                 // memory.
-                ctm(data, *(int*)e, (uint)(*(int*)((nint)e + 4)));
+                CElementTraits_RelocateElements(data, *(int*)e, (uint)(*(int*)((nint)e + 4)));
                 free(*(int*)e);
                 *(int*)e = (int)((nint)data);
                 *(int*)((nint)e + 8) = (int)newCapacity;

@@ -231,7 +231,7 @@ internal partial class Module1
     {
         var text = 0;
         CString_SetText((CStringT*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
-        SetWindowTextA(*(int*)((nint)e + 32), lzr((CSimpleStringT*)&text));
+        SetWindowTextA(*(int*)((nint)e + 32), CString_GetString((CSimpleStringT*)&text));
         CString_Destruct((CStringT*)&text);
     }
 
@@ -308,7 +308,7 @@ internal partial class Module1
     {
         if (*(int*)((nint)e + 16) == 0)
         {
-            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)bxr((eg*)((nint)e + 8)) + 8)), "AT+SBDSX\r");
+            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)bxr((ModemLink*)((nint)e + 8)) + 8)), "AT+SBDSX\r");
         }
     }
 
@@ -319,7 +319,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cfw(CSendCommandThraneAndThraneThread* e)
     {
-        var link = (eg*)((nint)e + 8);
+        var link = (ModemLink*)((nint)e + 8);
         if (*(int*)((nint)e + 16) != 0 || *(int*)(*(int*)((nint)link + 4) + 10816) == 0)
         {
             return;
@@ -333,13 +333,13 @@ internal partial class Module1
     }
 
     // The command thread's link to the reader of its modem starts empty (the document sets it).
-    internal static unsafe void bxq(eg* e)
+    internal static unsafe void bxq(ModemLink* e)
     {
         *(int*)e = 0;
         *(int*)((nint)e + 4) = 0;
     }
 
-    internal static unsafe void* bxr(eg* e)
+    internal static unsafe void* bxr(ModemLink* e)
     {
         return (void*)(*(int*)e);
     }
@@ -358,9 +358,9 @@ internal partial class Module1
     {
         lock (seasSocketLock)
         {
-            var data = lzr((CSimpleStringT*)((nint)e + 8));
+            var data = CString_GetString((CSimpleStringT*)((nint)e + 8));
             var length = new ReadOnlySpan<byte>(data, int.MaxValue).IndexOf((byte)0);
-            var clients = (bb*)(*(int*)((nint)e + 12));
+            var clients = (vector_Client_ptr*)(*(int*)((nint)e + 12));
             for (var index = 0U; index < (uint)((*(int*)((nint)clients + 16) - *(int*)((nint)clients + 12)) >> 2); index++)
             {
                 send(dgo(*cgg(clients, index)), data, length, 0);
@@ -371,7 +371,7 @@ internal partial class Module1
     }
 
     // std::vector::operator[] with the checked-iterator test.
-    internal static unsafe int* cgg(bb* e, uint index)
+    internal static unsafe int* cgg(vector_Client_ptr* e, uint index)
     {
         var first = *(int*)((nint)e + 12);
         if (index >= (uint)((*(int*)((nint)e + 16) - first) >> 2))
@@ -388,7 +388,7 @@ internal partial class Module1
     }
 
     // push_back onto the client list; doubles the room when full.
-    internal static unsafe void ClientList_Add(bb* e, int client)
+    internal static unsafe void ClientList_Add(vector_Client_ptr* e, int client)
     {
         var first = *(int*)((nint)e + 12);
         var last = *(int*)((nint)e + 16);
@@ -549,7 +549,7 @@ internal partial class Module1
     {
         while (*(int*)lpArg == 0)
         {
-            var result = cjr((CSerialMFC*)(*(int*)((nint)lpArg + 8)), lzr((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+            var result = cjr((CSerialMFC*)(*(int*)((nint)lpArg + 8)), CString_GetString((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
             *(int*)((nint)lpArg + 16) = result;
             if (result == 0)
             {
@@ -569,7 +569,7 @@ internal partial class Module1
     internal static unsafe void cac(CReadNmeaSerialPortThread* e)
     {
         var sender = (CSendToSocketThread*)((nint)e + 12);
-        cgb(sender, (bb*)(*(int*)(*(int*)((nint)e + 8) + 10708)));
+        cgb(sender, (vector_Client_ptr*)(*(int*)(*(int*)((nint)e + 8) + 10708)));
         ThreadObject_Start(sender, &cge);
         ThreadObject_Start(e, &CReadNmeaSerialPortThread_Run);
     }
@@ -639,7 +639,7 @@ internal partial class Module1
             var port = (CSerialWnd*)(*(int*)((nint)lpArg + 8));
             if (CSerial_IsOpen(port) == 0)
             {
-                cjr((CSerialMFC*)port, lzr((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+                cjr((CSerialMFC*)port, CString_GetString((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
             }
             else
             {
@@ -733,7 +733,7 @@ internal partial class Module1
 
     internal static unsafe uint CWSocketServer_Run(void* lpArg)
     {
-        var clients = (bb*)(*(int*)(*(int*)((nint)lpArg + 12) + 10708));
+        var clients = (vector_Client_ptr*)(*(int*)(*(int*)((nint)lpArg + 12) + 10708));
         int s;
         while (*(int*)lpArg == 0 && (s = accept(*(int*)((nint)lpArg + 8), null, null)) != -1)
         {
@@ -807,7 +807,7 @@ internal partial class Module1
         var cs = (tagCREATESTRUCTA*)@new(48);
         if (cio(frame, cs) != 0)
         {
-            hcu((CWnd*)frame, *(int*)((nint)cs + 28), *(int*)((nint)cs + 24), *(int*)((nint)cs + 20), *(int*)((nint)cs + 16), 1);
+            CWnd_MoveWindow((CWnd*)frame, *(int*)((nint)cs + 28), *(int*)((nint)cs + 24), *(int*)((nint)cs + 20), *(int*)((nint)cs + 16), 1);
         }
 
         free(cs);

@@ -20,5 +20,5 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 68)] internal struct CIridiumFtpSocketHandlerThread { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CSendToSocketThread { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CWSocketServer { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eg { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModemLink { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct du { }

@@ -151,7 +151,7 @@ internal partial class Module1
     internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillfocusStarttime(CPeriodicPositionTimeInputDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
-        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)dialog, 1314), (CTime*)((byte*)dialog + 212));
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1314), (CTime*)((byte*)dialog + 212));
         *pResult = 0;
     }
 
@@ -161,7 +161,7 @@ internal partial class Module1
     internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillFocussStoptime(CPeriodicPositionTimeInputDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
-        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)dialog, 1315), (CTime*)((byte*)dialog + 316));
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1315), (CTime*)((byte*)dialog + 316));
         *pResult = 0;
     }
 
@@ -207,7 +207,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void std_ln_Release(std.ln* buffer) => delete(*(int*)buffer);
 
-    internal static unsafe void std_lp_Release(std.lp* buffer) => delete(*(int*)buffer);
+    internal static unsafe void std_lp_Release(std.container_aux_CString* buffer) => delete(*(int*)buffer);
 
     /// <summary>
     /// Destroys each CString in [_First, _Last) at a 4-byte stride. The memory itself is not freed
@@ -246,7 +246,7 @@ internal partial class Module1
     /// <summary>
     /// The count argument is ignored; the pointer is freed directly.
     /// </summary>
-    internal static unsafe void std_lm_Deallocate(std.lm* allocator, bs* _Ptr, uint count) => delete((void*)_Ptr);
+    internal static unsafe void std_lm_Deallocate(std.allocator_aux_cont* allocator, aux_cont* _Ptr, uint count) => delete((void*)_Ptr);
 
     internal static unsafe void std_lo_Deallocate(std.allocator_CString* allocator, CStringT* _Ptr, uint count) => delete((void*)_Ptr);
 

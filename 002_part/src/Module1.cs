@@ -161,7 +161,7 @@ internal partial class Module1
             int num3 = (num - num2) >> 3;
             if (num3 == 0)
             {
-                gqz(b);
+                std_vector_double_Clear(b);
             }
             else
             {
@@ -196,7 +196,7 @@ internal partial class Module1
                     }
                     else
                     {
-                        // The capacity is too small: the old buffer is freed before gqb allocates
+                        // The capacity is too small: the old buffer is freed before std_vector_double_Buy allocates
                         // num9 slots, then the whole source is copied in.
                         if (num4 != 0)
                         {
@@ -204,7 +204,7 @@ internal partial class Module1
                         }
 
                         uint num9 = (uint)((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3);
-                        if (gqb(b, num9))
+                        if (std_vector_double_Buy(b, num9))
                         {
                             ((int*)((long)b + 16L))[0] = (int)gre(b, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 12L))[0]);
                         }
@@ -217,7 +217,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Constructs in place with gpx. If that throws, the finally block frees _Ptr so the memory is
+    /// Constructs in place with std_vector_double_Construct. If that throws, the finally block frees _Ptr so the memory is
     /// not leaked; a null _Ptr skips construction.
     /// </summary>
     internal unsafe static void gqx(std.allocator_vector_double* b, std.vector_double* _Ptr, std.vector_double* _Val)
@@ -228,7 +228,7 @@ internal partial class Module1
         {
             if (_Ptr != null)
             {
-                gpx(_Ptr, _Val);
+                std_vector_double_Construct(_Ptr, _Val);
             }
 
             done = true;
@@ -420,14 +420,14 @@ internal partial class Module1
     {
         var flag = true;
         // The file is rewritten through a temp file, which is then copied over the original.
-        if (System.IO.File.Exists(new string(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L)))) == flag)
+        if (System.IO.File.Exists(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L)))) == flag)
         {
             string text = System.IO.Path.GetTempFileName();
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
             System.IO.StreamReader streamReader = null;
             try
             {
-                streamReader = new System.IO.StreamReader(new string(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))));
+                streamReader = new System.IO.StreamReader(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))));
                 int num2 = 0;
                 if (!streamReader.EndOfStream)
                 {
@@ -466,7 +466,7 @@ internal partial class Module1
                 }
 
                 // An empty original produces an empty temp file, which still replaces it.
-                System.IO.File.Copy(text, new string(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))), overwrite: true);
+                System.IO.File.Copy(text, new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))), overwrite: true);
             }
             catch
             {
@@ -799,13 +799,13 @@ internal partial class Module1
 
     internal unsafe static void gxn(CDropPlanErrorsDlg* b, uint nIDEvent)
     {
-        // Only timer 1154 triggers gxj, while mat runs for every timer id.
+        // Only timer 1154 triggers gxj, while CWnd_Default runs for every timer id.
         if (nIDEvent == 1154)
         {
             gxj(b);
         }
 
-        mat((CWnd*)(IntPtr)b);
+        CWnd_Default((CWnd*)(IntPtr)b);
     }
 
     internal unsafe static CRuntimeClass* gyh()
@@ -884,7 +884,7 @@ internal partial class Module1
     internal unsafe static int hbh(CGraphSetupDlg* b)
     {
         // atoi gives 0 for text that does not start with a number.
-        return atoi(lzr((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)));
+        return atoi(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)));
     }
 
     internal unsafe static void hbq(CIpInfo* b, ATL.CStringT* sMacAddress)
@@ -1025,11 +1025,11 @@ internal partial class Module1
     /// Converts left, top, right, bottom into x, y, width, height; 10,20,110,70 becomes
     /// 10,20,100,50.
     /// </summary>
-    internal unsafe static void hcu(CWnd* b, tagRECT* lpRect, int bRepaint)
+    internal unsafe static void CWnd_MoveWindow(CWnd* b, tagRECT* lpRect, int bRepaint)
     {
         int top = ((int*)((long)(IntPtr)lpRect + 4L))[0];
         int left = ((int*)(IntPtr)lpRect)[0];
-        hcu(b, left, top, ((int*)((long)(IntPtr)lpRect + 8L))[0] - left, ((int*)((long)(IntPtr)lpRect + 12L))[0] - top, bRepaint);
+        CWnd_MoveWindow(b, left, top, ((int*)((long)(IntPtr)lpRect + 8L))[0] - left, ((int*)((long)(IntPtr)lpRect + 12L))[0] - top, bRepaint);
     }
 
     internal static int abs(int _X)

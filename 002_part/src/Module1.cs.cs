@@ -148,23 +148,23 @@ internal partial class Module1
         }
         return (byte)((byte)((*(int*)((byte*)b + 4) == *(int*)((byte*)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
-    internal static unsafe void jnj(of* b)
+    internal static unsafe void jnj(container_aux_FM94Elem_ptr* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnk(oh* b)
+    internal static unsafe void jnk(container_aux_FXY22042S* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnl(oj* b)
+    internal static unsafe void jnl(container_aux_DepTemp* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnm(ol* b)
+    internal static unsafe void jnm(container_aux_t_FLOATPOINT* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnn(oo* b)
+    internal static unsafe void jnn(container_aux_t_PROFILEPOINT* b)
     {
         delete(*(int*)b);
     }
@@ -232,9 +232,9 @@ internal partial class Module1
         }
         if (1073741823u < _Capacity)
         {
-            jom();
+            std_vector_FM94Elem_ptr_Xlen();
         }
-        FM94Elem** ptr = joo((allocator_FM94Elem_ptr*)((byte*)b + 8), _Capacity);
+        FM94Elem** ptr = std_allocator_FM94Elem_ptr_Allocate((allocator_FM94Elem_ptr*)((byte*)b + 8), _Capacity);
         *(int*)((byte*)b + 12) = (int)ptr;
         *(int*)((byte*)b + 16) = (int)ptr;
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
@@ -291,9 +291,9 @@ internal partial class Module1
         }
         if (17318416u < _Capacity)
         {
-            joq();
+            std_vector_FXY22042S_Xlen();
         }
-        FXY22042S* ptr = jos((allocator_FXY22042S*)((byte*)b + 8), _Capacity);
+        FXY22042S* ptr = std_allocator_FXY22042S_Allocate((allocator_FXY22042S*)((byte*)b + 8), _Capacity);
         *(int*)((byte*)b + 12) = (int)ptr;
         *(int*)((byte*)b + 16) = (int)ptr;
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
@@ -358,9 +358,9 @@ internal partial class Module1
         }
         if (536870911u < _Capacity)
         {
-            jot();
+            std_vector_DepTemp_Xlen();
         }
-        DepTemp* ptr = jov((allocator_DepTemp*)((byte*)b + 8), _Capacity);
+        DepTemp* ptr = std_allocator_DepTemp_Allocate((allocator_DepTemp*)((byte*)b + 8), _Capacity);
         *(int*)((byte*)b + 12) = (int)ptr;
         *(int*)((byte*)b + 16) = (int)ptr;
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
@@ -437,7 +437,7 @@ internal partial class Module1
     internal static unsafe void jpf(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_const_iterator _Where, vector_t_FLOATPOINT_iterator _First, vector_t_FLOATPOINT_iterator _Last)
     {
         forward_iterator_tag tag = default(forward_iterator_tag);
-        jpr(b, _Where, _First, _Last, tag);
+        std_vector_t_FLOATPOINT_InsertForward(b, _Where, _First, _Last, tag);
     }
     internal static unsafe CProfile* jpm(CProfile* _First, CProfile* _Last, CProfile* _Dest)
     {
@@ -780,19 +780,19 @@ internal partial class Module1
     internal static unsafe void jvg(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)b, 1);
-        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
         *pResult = 0;
     }
     internal static unsafe void jvh(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)b, 1);
-        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
         *pResult = 0;
     }
     internal static unsafe void jvl(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)b, 1);
-        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
         *pResult = 0;
     }
     internal static unsafe HINSTANCE__* AfxGetInstanceHandle()

@@ -310,7 +310,7 @@ internal partial class Module1
 
     // CDateTimeCtrl::GetTime of the dialog's control into the CTime member; 1 when it gives GDT_VALID (0).
     private static unsafe int XbtTimeValid(void* dialog, int nID, int offset) =>
-        CDateTimeCtrl_UpdateData((CDateTimeCtrl*)AfxGetWndData((CWnd*)dialog, nID), (CTime*)((byte*)dialog + offset)) == 0 ? 1 : 0;
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, nID), (CTime*)((byte*)dialog + offset)) == 0 ? 1 : 0;
 
     /// <summary>
     /// The start time complies when its control 1314 holds a valid time, which is read into +212 as the
@@ -362,7 +362,7 @@ internal partial class Module1
         int errors = *(int*)((byte*)b + 116);
         if (errors != 0)
             for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
-                SendMessageA(list, 384U, 0, (int)lzr((CSimpleStringT*)(e + 4))); // LB_ADDSTRING
+                SendMessageA(list, 384U, 0, (int)CString_GetString((CSimpleStringT*)(e + 4))); // LB_ADDSTRING
     }
 
     /// <summary>
@@ -386,7 +386,7 @@ internal partial class Module1
     /// neither the document class nor this body; iul starts the document afresh the way MFC's New does
     /// (CDocument::OnNewDocument), as part 001's document does in ckk.
     /// </summary>
-    internal static unsafe int iul(int document) => dwd((CDocument*)document) != 0 ? 1 : 0;
+    internal static unsafe int iul(int document) => CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
 
     /// <summary>
     /// CProfile's copy constructor. ibw, iby and icd exist, so its three 4-byte members are not plain

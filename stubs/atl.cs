@@ -92,7 +92,7 @@ internal partial class Module1
 
     internal static unsafe void CElementTraits_RelocateElements(void** dst, int src, uint count) => Buffer.MemoryCopy((void*)src, dst, count * 4L, count * 4L);
 
-    // GrowBuffer for 8-byte elements: same rules as cti (grow-by 0 = count/8 within 4..1024; never shrinks;
+    // GrowBuffer for 8-byte elements: same rules as CAtlArray_voidptr_GrowBuffer (grow-by 0 = count/8 within 4..1024; never shrinks;
     // on allocation failure the buffer, count and capacity stay as they were and false comes back).
     internal static unsafe bool CAtlArray_INSTRUCTION_GrowBuffer(CAtlArray_INSTRUCTION* e, uint nNewSize)
     {

@@ -60,26 +60,26 @@ public unsafe class DocumentThreadTests
     {
         var e = (CSendCommandIridiumThread*)(D + 10444);
         int zero = 0, rec = (int)Rec(10536);
-        Module1.cfp(e, &zero);
+        Module1.CSendCommandIridiumThread_SetStop(e, &zero);
         I(rec)[3] = 1;
         Assert.True(Running.Eventually(() => P(e)[4] == 1, 1500));
         I(rec)[3] = 0;
         Thread.Sleep(600);
         Assert.Equal(1, P(e)[4]);
-        Module1.cfp(e, &zero);
+        Module1.CSendCommandIridiumThread_SetStop(e, &zero);
         var len = Len(10824);
         Thread.Sleep(1200);
         Assert.InRange((Len(10824) - len) / 9, 2, 4); // "AT+SBDSX\r" every 500 ms
         Assert.Equal(0, P(e)[4]);
 
-        Stop(e, ms => Module1.cfm(e, ms), 1500);
-        Module1.cmj(Running.Doc);
+        Stop(e, ms => Module1.CSendCommandIridiumThread_Stop(e, ms), 1500);
+        Module1.CSeasTransceiverInterfaceDoc_StartSendCommandIridium(Running.Doc);
         Assert.NotEqual(0, P(e)[1]);
 
         var t = Running.New<CSendCommandIridiumThread>(); // stop flag set before it starts
         *(long*)(P(t) + 2) = *(long*)(P(e) + 2);
         *P(t) = 1;
-        Assert.InRange(Ms(() => Module1.cfn((void*)t)), 0, 300);
+        Assert.InRange(Ms(() => Module1.CSendCommandIridiumThread_ThreadProc((void*)t)), 0, 300);
     }
 
     [Fact]
@@ -89,27 +89,27 @@ public unsafe class DocumentThreadTests
         int zero = 0, one = 1, rec = (int)Rec(10592), sending = Sending;
         Sending = 1;
         I(rec)[3] = 0;
-        Module1.cfx(e, &zero);
+        Module1.CSendCommandThraneAndThraneThread_SetStop(e, &zero);
         var len = Len(10828);
         Thread.Sleep(2100);
         Assert.InRange((Len(10828) - len) / 3, 2, 3); // "AT\r" each second
 
-        Stop(e, ms => Module1.cfu(e, ms), 2500);
+        Stop(e, ms => Module1.CSendCommandThraneAndThraneThread_Stop(e, ms), 2500);
 
         // One pass: idle while +16 is set or sending is off; a status latches +16.
         len = Len(10828);
-        Module1.cfx(e, &one);
-        Module1.cfw(e);
-        Module1.cfx(e, &zero);
+        Module1.CSendCommandThraneAndThraneThread_SetStop(e, &one);
+        Module1.CSendCommandThraneAndThraneThread_SendCommands(e);
+        Module1.CSendCommandThraneAndThraneThread_SetStop(e, &zero);
         Sending = 0;
-        Module1.cfw(e);
+        Module1.CSendCommandThraneAndThraneThread_SendCommands(e);
         Assert.Equal(len, Len(10828));
         Sending = I(rec)[3] = 1;
-        Module1.cfw(e);
+        Module1.CSendCommandThraneAndThraneThread_SendCommands(e);
         Assert.Equal((len + 3, 1), (Len(10828), P(e)[4]));
 
         Sending = sending;
-        Module1.cmi(Running.Doc);
+        Module1.CSeasTransceiverInterfaceDoc_StartSendCommandThraneAndThrane(Running.Doc);
         Assert.NotEqual(0, P(e)[1]);
     }
 
@@ -119,7 +119,7 @@ public unsafe class DocumentThreadTests
         var c = Connect(2);
         var sender = (CSendToSocketThread*)(D + 10496);
         var line = "$SOCKET," + Environment.TickCount64;
-        Module1.cga(sender, Running.NewStr(line + "\r\n"));
+        Module1.CSendToSocketThread_SetStreamData(sender, Running.NewStr(line + "\r\n"));
         foreach (var client in c)
             Assert.True(Gets(client, line));
         Assert.True(Running.Eventually(() => Running.Str(sender, 8) == "", 500));
@@ -129,8 +129,8 @@ public unsafe class DocumentThreadTests
                 Assert.Equal(0, client.Available);
 
         var t = Running.New<CSendToSocketThread>();
-        Module1.cga(t, Running.NewStr("x"));
-        Module1.cfz(t);
+        Module1.CSendToSocketThread_SetStreamData(t, Running.NewStr("x"));
+        Module1.CSendToSocketThread_Destruct(t);
         Assert.Equal(0, P(t)[2]);
     }
 
@@ -139,12 +139,12 @@ public unsafe class DocumentThreadTests
     {
         foreach (var off in new[] { 10396, 10424, 10444, 10464, 10484, 10496, 10536, 10592, 10616, 10748 })
             Assert.NotEqual(0, I(D + off)[1]);
-        foreach (var off in new[] { 10464, 10616 }) // ports opened through cjr
+        foreach (var off in new[] { 10464, 10616 }) // ports opened through CSerialMFC_Open
             Assert.True(Running.Eventually(() => Module1.CSerial_IsOpen((CSerialWnd*)I(D + off)[2]) == 1, 2000));
 
         using var c = Connect(1)[0];
         var line = "$GPZDA," + Environment.TickCount64 + "*00";
-        Module1.SerialPort_WriteText((CSerialWnd*)Module1.clh(Running.Doc), line + "\r\n");
+        Module1.SerialPort_WriteText((CSerialWnd*)Module1.CSeasTransceiverInterfaceDoc_GetNmeaPort(Running.Doc), line + "\r\n");
         Assert.True(Gets(c, line));
 
         foreach (var (reader, status) in new[] { (10536, "+SBDSX: 0, 12, 0, -1, 0, 0"), (10592, "OK") })
@@ -158,20 +158,20 @@ public unsafe class DocumentThreadTests
         }
 
         // A separate document, whose out port has no device (the opener keeps the error).
-        var doc = (CSeasTransceiverInterfaceDoc*)Module1.cjv();
-        Assert.Equal(1, Module1.ckk(doc));
+        var doc = (CSeasTransceiverInterfaceDoc*)Module1.CSeasTransceiverInterfaceDoc_CreateObject();
+        Assert.Equal(1, Module1.CSeasTransceiverInterfaceDoc_OnNewDocument(doc));
         var d = (nint)doc;
         Running.SetStr(doc, 10820, Running.Str(Running.Doc, 10820)); // NMEA in
         Running.SetStr(doc, 10832, "COM9");
-        Module1.cmk(doc); Module1.cmm(doc); Module1.cmn(doc); Module1.cmo(doc); Module1.cmq(doc); Module1.coo(doc);
+        Module1.CSeasTransceiverInterfaceDoc_StartOpenNmeaPort(doc); Module1.CSeasTransceiverInterfaceDoc_StartReadNmeaPort(doc); Module1.CSeasTransceiverInterfaceDoc_StartReadIridiumPort(doc); Module1.CSeasTransceiverInterfaceDoc_StartReadThraneAndThranePort(doc); Module1.CSeasTransceiverInterfaceDoc_StartOpenOutPort(doc); Module1.CSeasTransceiverInterfaceDoc_StartIridiumFtpSocketHandler(doc);
         Assert.True(Running.Eventually(() => I(d + 10616)[4] == 2 && I(d + 10464)[4] == 0, 2000));
-        I(d + 10396)[1] = Module1.CreateThread(&SlowEnd, (void*)(d + 10396)); // cmg waits for a slow end
-        Assert.InRange(Ms(() => Task.Run(() => Module1.cmg(doc)).Wait(2000)), 300, 1900);
+        I(d + 10396)[1] = Module1.CreateThread(&SlowEnd, (void*)(d + 10396)); // CSeasTransceiverInterfaceDoc_StopArchiveGpsData waits for a slow end
+        Assert.InRange(Ms(() => Task.Run(() => Module1.CSeasTransceiverInterfaceDoc_StopArchiveGpsData(doc)).Wait(2000)), 300, 1900);
         Assert.Equal(0, I(d + 10396)[1]);
         Assert.InRange(Ms(() => Module1.CSeasTransceiverInterfaceDoc_StopThreads(doc)), 0, 4000);
         foreach (var off in new[] { 10464, 10484, 10496, 10536, 10592, 10616, 10748 })
             Assert.Equal((1, 0), (I(d + off)[0], I(d + off)[1]));
-        Module1.bzn(doc);
+        Module1.CSeasTransceiverInterfaceDoc_Delete(doc);
     }
 
     [Fact]
@@ -179,13 +179,13 @@ public unsafe class DocumentThreadTests
     {
         var c = Connect(2);
         var l = I(D + 10708)[0];
-        Module1.cki(Running.Doc);
+        Module1.CSeasTransceiverInterfaceDoc_CloseClients(Running.Doc);
         foreach (var client in c)
             using (client)
                 Assert.Equal(0, client.GetStream().Read(new byte[16]));
 
         for (var at = I(l)[3]; at < I(l)[4]; at += 4)
-            Assert.Equal(-1, Module1.closesocket(Module1.dgo(*(int*)at)));
-        Module1.cki(Running.Doc);
+            Assert.Equal(-1, Module1.closesocket(Module1.Client_GetSocket(*(int*)at)));
+        Module1.CSeasTransceiverInterfaceDoc_CloseClients(Running.Doc);
     }
 }

@@ -18,11 +18,11 @@ public unsafe class FrameAppDocumentTests
     {
         var cs = (int*)New<tagCREATESTRUCTA>();
         cs[8] = 0xCF0000;
-        Assert.Equal((1, 0), (cio(Frame, (tagCREATESTRUCTA*)cs), cio(Frame, null)));
+        Assert.Equal((1, 0), (CMainFrame_PreCreateWindow(Frame, (tagCREATESTRUCTA*)cs), CMainFrame_PreCreateWindow(Frame, null)));
         Assert.Equal((215, 154, 850, 715, 0x80000), (cs[7], cs[6], cs[5], cs[4], cs[8])); // on the 1280 x 1024 screen; WS_SYSMENU, WS_THICKFRAME cleared
         var t = New<CTime>();
         *(long*)t = 1700000000;
-        cin(Frame, t);
+        CMainFrame_SetTime(Frame, t);
         Assert.Equal("2023-11-14 22:13:20 UTC", Wnd_Get(Hwnd((byte*)Frame + 232)).Text);
     }
 
@@ -30,12 +30,12 @@ public unsafe class FrameAppDocumentTests
     public void AppKeepsTheQueueIdlesAsTheBaseExitsWithTheQuitCodeAndIsDestroyedAtExit()
     {
         var app = Transceiver;
-        var (queue, code, dtor) = (Str(app, 236), At(app, 64), (nint)(delegate*<void>)&cjn);
+        var (queue, code, dtor) = (Str(app, 236), At(app, 64), (nint)(delegate*<void>)&theApp_Destructor);
         var s = NewStr("q1");
-        cje(app, s);
+        CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue(app, s);
         SetStr(s, 0, "q2");
         Set(app, 64, 3);
-        Assert.Equal(("q1", 1, 0, 3), (Str(app, 236), cjh(app, 0), cjh(app, 1), cjg(app)));
+        Assert.Equal(("q1", 1, 0, 3), (Str(app, 236), CSeasTransceiverInterfaceApp_OnIdle(app, 0), CSeasTransceiverInterfaceApp_OnIdle(app, 1), CSeasTransceiverInterfaceApp_ExitInstance(app)));
         Assert.Contains(dtor, atExit);
         ((delegate*<void>)dtor)(); // as the exit hook runs it
         Assert.Equal(0, At(app, 236));
@@ -46,24 +46,24 @@ public unsafe class FrameAppDocumentTests
     [Fact]
     public void DocumentIsBuiltStartsUnmodifiedKeepsWhatItIsGivenAndClosingDeletesIt()
     {
-        var d = (CSeasTransceiverInterfaceDoc*)cjv();
+        var d = (CSeasTransceiverInterfaceDoc*)CSeasTransceiverInterfaceDoc_CreateObject();
         Set(d, 72, 1);
-        Assert.Equal((1, 0, (int)d), (ckk(d), cjj((CDocument*)d), At(ckm(d), 12))); // built: its server serves it
-        var set = new delegate*<CSeasTransceiverInterfaceDoc*, int*, void>[] { &ckn, &cko, &ckp, &ckq, &ckr, &cks, &ckt, &cku, &ckv };
+        Assert.Equal((1, 0, (int)d), (CSeasTransceiverInterfaceDoc_OnNewDocument(d), CDocument_IsModified((CDocument*)d), At(CSeasTransceiverInterfaceDoc_GetSocketServer(d), 12))); // built: its server serves it
+        var set = new delegate*<CSeasTransceiverInterfaceDoc*, int*, void>[] { &CSeasTransceiverInterfaceDoc_SetSendingEnabled, &CSeasTransceiverInterfaceDoc_SetReadingEnabled1, &CSeasTransceiverInterfaceDoc_SetReadingEnabled2, &CSeasTransceiverInterfaceDoc_SetReadingEnabled3, &CSeasTransceiverInterfaceDoc_SetReadingEnabled4, &CSeasTransceiverInterfaceDoc_SetPrimarySource, &CSeasTransceiverInterfaceDoc_SetSecondarySource, &CSeasTransceiverInterfaceDoc_SetTertiarySource, &CSeasTransceiverInterfaceDoc_SetServerPortNumber };
         for (var i = 0; i < 9; i++)
             set[i](d, &i);
         Assert.Equal(Enumerable.Range(0, 9), new[] { 10816, 84, 88, 92, 96, 10636, 10640, 10644, 10712 }.Select(o => At(d, o)));
-        cof(d, NewStr("ip"));
-        cog(d, NewStr("port"));
-        clv(d, NewStr("raw"));
+        CSeasTransceiverInterfaceDoc_SetIpAddress(d, NewStr("ip"));
+        CSeasTransceiverInterfaceDoc_SetPortNumber(d, NewStr("port"));
+        CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(d, NewStr("raw"));
         Set(d, 10664, 5);
         Set(d, 10660, 6);
         Assert.Equal(("ip", "port", "raw", 5, 6), (Str(d, 10648), Str(d, 10652), Str(d, 10672), clw(d), cma(d)));
-        Assert.True(clg(d) == (void*)At(d, 8224) && clh(d) == (void*)At(d, 8220) && cop(d) == (byte*)d + 10756 && coq(d) == (byte*)d + 10748);
+        Assert.True(CSeasTransceiverInterfaceDoc_GetOutPort(d) == (void*)At(d, 8224) && CSeasTransceiverInterfaceDoc_GetNmeaPort(d) == (void*)At(d, 8220) && cop(d) == (byte*)d + 10756 && CSeasTransceiverInterfaceDoc_GetIridiumFtpSocketHandler(d) == (byte*)d + 10748);
         var ports = new[] { At(d, 8220), At(d, 8224), At(d, 10544), At(d, 10600) };
         foreach (var port in ports)
-            Assert.Equal(0, cjr((CSerialMFC*)port, Text("COM1"), null, 0, 0, 0, 0));
-        cmw(d);
+            Assert.Equal(0, CSerialMFC_Open((CSerialMFC*)port, Text("COM1"), null, 0, 0, 0, 0));
+        CSeasTransceiverInterfaceDoc_OnCloseDocument(d);
         Assert.Equal(new[] { 0, 0, 0, 0 }, ports.Select(port => At((void*)port, 4))); // closed (a freed block keeps its bytes)
         Assert.True(@new(11888) == d); // freed
     }
@@ -74,13 +74,13 @@ public unsafe class FrameAppDocumentTests
         var b = (sbyte*)@new(1040);
         var args = (int*)@new(8);
         b[1024] = 42;
-        Assert.Equal((0, 1023), (cgi((FixedArray.Char1024*)b, Text(new string('x', 1023))), new string(b).Length));
-        Assert.Equal((34, 0, 42), (cgi((FixedArray.Char1024*)b, Text(new string('y', 1024))), (int)b[0], (int)b[1024]));
+        Assert.Equal((0, 1023), (strcpy_s_Char1024((FixedArray.Char1024*)b, Text(new string('x', 1023))), new string(b).Length));
+        Assert.Equal((34, 0, 42), (strcpy_s_Char1024((FixedArray.Char1024*)b, Text(new string('y', 1024))), (int)b[0], (int)b[1024]));
         b[256] = 42;
         args[0] = 255;
-        Assert.Equal((255, "0".PadLeft(255)), (cix((FixedArray.Char256*)b, Text("%*d"), (sbyte*)args), new string(b)));
+        Assert.Equal((255, "0".PadLeft(255)), (vsprintf_s_Char256((FixedArray.Char256*)b, Text("%*d"), (sbyte*)args), new string(b)));
         args[0] = 256;
-        Assert.Equal((-1, 0, 42), (cix((FixedArray.Char256*)b, Text("%*d"), (sbyte*)args), (int)b[0], (int)b[256]));
+        Assert.Equal((-1, 0, 42), (vsprintf_s_Char256((FixedArray.Char256*)b, Text("%*d"), (sbyte*)args), (int)b[0], (int)b[256]));
     }
 
     [Fact]
@@ -88,14 +88,14 @@ public unsafe class FrameAppDocumentTests
     {
         var d = (sbyte*)@new(8);
         var s = Text("ABCDEFGHIJ");
-        cji(d, 8, s, 4);
+        Checked_memcpy_s(d, 8, s, 4);
         Assert.Equal("ABCD", new string(d));
-        foreach (var f in new Action[] { () => cji(d, 8, s, 10), () => cji(d, 8, null, 4), () => cjo(s, 4) })
+        foreach (var f in new Action[] { () => Checked_memcpy_s(d, 8, s, 10), () => Checked_memcpy_s(d, 8, null, 4), () => Checked_strlwr_s(s, 4) })
             Assert.Equal("invalidarg", Assert.Throws<CException>(f).Kind);
-        Assert.True(cjo(s = Text("ABC"), 4) == s);
+        Assert.True(Checked_strlwr_s(s = Text("ABC"), 4) == s);
         Assert.Equal("abc", new string(s));
         var c = NewStr("COM1");
-        Assert.Equal((false, true, true), (cib(c, Text("COM1")), cib(c, Text("COM")), cib(NewStr(""), Text("x"))));
+        Assert.Equal((false, true, true), (CString_NotEquals(c, Text("COM1")), CString_NotEquals(c, Text("COM")), CString_NotEquals(NewStr(""), Text("x"))));
         Assert.True(CWnd_GetDescendantWindow((CWnd*)Frame, 1048, 0) == (byte*)Transmitter + 624 && CWnd_GetDescendantWindow((CWnd*)Frame, 999, 0) == null);
     }
 
@@ -129,8 +129,8 @@ public unsafe class FrameAppDocumentTests
     [Fact]
     public void SetCountFollowsTheAtlRules()
     {
-        SetCountRules((e, n, g) => ctd((CAtlArray_voidptr*)e, n, g), 4);
-        SetCountRules((e, n, g) => ctf((CAtlArray_INSTRUCTION*)e, n, g), 8);
+        SetCountRules((e, n, g) => CAtlArray_voidptr_SetCount((CAtlArray_voidptr*)e, n, g), 4);
+        SetCountRules((e, n, g) => CAtlArray_INSTRUCTION_SetCount((CAtlArray_INSTRUCTION*)e, n, g), 8);
     }
 
     [Fact]
@@ -138,14 +138,14 @@ public unsafe class FrameAppDocumentTests
     {
         var arr = (int*)@new(16);
         var re = (int*)@new(32);
-        ctf((CAtlArray_INSTRUCTION*)arr, 2, 4);
+        CAtlArray_INSTRUCTION_SetCount((CAtlArray_INSTRUCTION*)arr, 2, 4);
         new Span<int>(re, 8).Fill(9);
         re[1] = (int)@new(16);
         re[2] = 2;
-        Assert.True(ctg((CAtlArray_INSTRUCTION*)arr, 1) == (byte*)arr[0] + 8 && cqx((CAtlRegExp*)re, 1) == (byte*)re[1] + 8);
-        foreach (var f in new Action[] { () => ctg((CAtlArray_INSTRUCTION*)arr, 2), () => ctg((CAtlArray_INSTRUCTION*)arr, 3), () => cqx((CAtlRegExp*)re, 2) })
+        Assert.True(CAtlArray_INSTRUCTION_GetAt((CAtlArray_INSTRUCTION*)arr, 1) == (byte*)arr[0] + 8 && CAtlRegExp_GetInstruction((CAtlRegExp*)re, 1) == (byte*)re[1] + 8);
+        foreach (var f in new Action[] { () => CAtlArray_INSTRUCTION_GetAt((CAtlArray_INSTRUCTION*)arr, 2), () => CAtlArray_INSTRUCTION_GetAt((CAtlArray_INSTRUCTION*)arr, 3), () => CAtlRegExp_GetInstruction((CAtlRegExp*)re, 2) })
             Assert.Equal(unchecked((int)0x80070057), Assert.Throws<COMException>(f).HResult);
-        cqv((CAtlRegExp*)re);
+        CAtlRegExp_Reset((CAtlRegExp*)re);
         Assert.Equal(new[] { 0, 0, 0, 0, 9, 0, 0, 1 }, new Span<int>(re, 8).ToArray()); // +16 grow-by kept
     }
 
@@ -153,7 +153,7 @@ public unsafe class FrameAppDocumentTests
     public void DestructorsFreeAndHandleHoldersReleaseAndZero()
     {
         // A freed block is the next one of its size the heap hands out.
-        foreach (var (free, at) in new (Action<nint>, int)[] { (h => cte((CAtlArray_voidptr*)h), 0), (h => cth((CAtlArray_INSTRUCTION*)h), 0), (h => cjp((CAtlRegExp*)h), 1), (h => cqk((CAutoPtr*)h), 0) })
+        foreach (var (free, at) in new (Action<nint>, int)[] { (h => CAtlArray_voidptr_Destruct((CAtlArray_voidptr*)h), 0), (h => CAtlArray_INSTRUCTION_Destruct((CAtlArray_INSTRUCTION*)h), 0), (h => CAtlRegExp_Destruct((CAtlRegExp*)h), 1), (h => CAutoPtr_Destruct((CAutoPtr*)h), 0) })
         {
             var holder = (int*)@new(8);
             var block = @new(3000);
@@ -176,9 +176,9 @@ public unsafe class FrameAppDocumentTests
     [Fact]
     public void ClassesGiveTheirRuntimeClassAndMessageMap()
     {
-        Assert.Equal(("CDialog", "CFrameWnd", "CDocument"), (Str(cgj(), 0), Str(cie(), 0), Str(cjw(), 0)));
-        var map = (long*)cgp(Transmitter);
-        var frame = (long*)cih(Frame);
+        Assert.Equal(("CDialog", "CFrameWnd", "CDocument"), (Str(CTransmitterDlg_GetThisClass(), 0), Str(CMainFrame_GetThisClass(), 0), Str(CSeasTransceiverInterfaceDoc_GetThisClass(), 0)));
+        var map = (long*)CTransmitterDlg_GetMessageMap(Transmitter);
+        var frame = (long*)CMainFrame_GetMessageMap(Frame);
         Assert.True(*map == (long)(delegate*<AFX_MSGMAP*>)&CDialog_GetThisMessageMap && *frame == (long)(delegate*<AFX_MSGMAP*>)&CFrameWnd_GetThisMessageMap);
         Assert.Equal((32771, 32774), (At((void*)At(frame, 8), 8), At((void*)(At(frame, 8) + 96), 8)));
     }

@@ -109,7 +109,7 @@ public unsafe class TransmitterReceiverTests
         foreach (var on in new[] { 0, 1 })
         {
             var flag = on;
-            Module1.cgw(T, &flag);
+            Module1.CTransmitterDlg_EnableChannels(T, &flag);
             foreach (var id in Channels) Assert.Equal(on == 1, C(T, id).Enabled);
         }
     }

@@ -30,7 +30,7 @@ internal partial class Module1
                 threads.Add(name);
         foreach (var name in threads)
             Console.WriteLine($"started thread {name}");
-        var listening = *(int*)((nint)ckm((CSeasTransceiverInterfaceDoc*)doc) + 8) != 0;
+        var listening = *(int*)((nint)CSeasTransceiverInterfaceDoc_GetSocketServer((CSeasTransceiverInterfaceDoc*)doc) + 8) != 0;
         Console.WriteLine(listening ? $"started socket server on 127.0.0.1:{*(int*)(doc + 10712)}"
             : $"could not listen on 127.0.0.1:{*(int*)(doc + 10712)}: no socket server");
         Console.WriteLine("started CXbtDataRecorderApp: recorder view and its five data providers");
@@ -43,12 +43,12 @@ internal partial class Module1
         {
             if (AfxPumpMessages() > 0)
                 lCount = 0;
-            else if (lCount >= 0 && cjh(transceiver, lCount++) == 0)
+            else if (lCount >= 0 && CSeasTransceiverInterfaceApp_OnIdle(transceiver, lCount++) == 0)
                 lCount = -1;
         }
 
         *(int*)((nint)transceiver + 64) = 0; // the loop ended without a WM_QUIT of another code
-        var exitCode = CSeasTransceiverInterfaceApp_ExitInstance(transceiver);
+        var exitCode = CSeasTransceiverInterfaceApp_Exit(transceiver);
         foreach (var name in threads)
             Console.WriteLine($"stopped thread {name}");
         Console.WriteLine(listening ? "stopped socket server and its clients; closed the document" : "closed the document");

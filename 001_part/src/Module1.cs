@@ -9,40 +9,40 @@ internal partial class Module1
     /// Saves the dialog controls into their fields and then applies them. The three handlers below
     /// do the same.
     /// </summary>
-    internal static unsafe void cef(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading1(CReceiverDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cbz(e);
+        CReceiverDlg_Apply(e);
     }
 
-    internal static unsafe void ceg(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading2(CReceiverDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cbz(e);
+        CReceiverDlg_Apply(e);
     }
 
-    internal static unsafe void ceh(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading3(CReceiverDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cbz(e);
+        CReceiverDlg_Apply(e);
     }
 
-    internal static unsafe void cei(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading4(CReceiverDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cbz(e);
+        CReceiverDlg_Apply(e);
     }
 
-    internal static unsafe void cfj(CSendCommandIridiumThread* e)
+    internal static unsafe void CSendCommandIridiumThread_Construct(CSendCommandIridiumThread* e)
     {
-        bxq((ModemLink*)((nint)e + 8));
+        ModemLink_Construct((ModemLink*)((nint)e + 8));
     }
 
     /// <summary>
     /// Stopping sets the stop flag first so the polling loop can exit, then waits up to dwTimeout
     /// for the thread and closes its handle. Clearing the handle makes a second call do nothing.
     /// </summary>
-    internal static unsafe void cfm(CSendCommandIridiumThread* e, uint dwTimeout)
+    internal static unsafe void CSendCommandIridiumThread_Stop(CSendCommandIridiumThread* e, uint dwTimeout)
     {
         var num = (uint)(*(int*)((nint)e + 4));
         var flag = num != 0;
@@ -55,16 +55,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint cfn(void* lpArg)
+    internal static unsafe uint CSendCommandIridiumThread_ThreadProc(void* lpArg)
     {
-        return cfn((CSendCommandIridiumThread*)lpArg);
+        return CSendCommandIridiumThread_ThreadProc((CSendCommandIridiumThread*)lpArg);
     }
 
     /// <summary>
     /// The worker polls every 500 ms until the stop flag at offset 0 is set. If the flag is already
     /// set on entry, it returns at once without polling.
     /// </summary>
-    internal static unsafe uint cfn(CSendCommandIridiumThread* e)
+    internal static unsafe uint CSendCommandIridiumThread_ThreadProc(CSendCommandIridiumThread* e)
     {
         var flag = *(int*)e == 0;
         if (flag)
@@ -72,11 +72,11 @@ internal partial class Module1
             var ptr = (CSendCommandIridiumThread*)((nint)e + 8);
             do
             {
-                cfo(e);
+                CSendCommandIridiumThread_PollStatus(e);
                 // When the polled record reports a nonzero status, the flag at offset 16 is
                 // latched to 1. It is only ever set here, never cleared, so it can be cleared only
                 // through the setter below.
-                var flag3 = *(int*)((nint)dms(bxr((ModemLink*)ptr)) + 12) != 0;
+                var flag3 = *(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader((ModemLink*)ptr)) + 12) != 0;
                 if (flag3)
                 {
                     var flag2 = *(int*)((nint)e + 16) == 0;
@@ -93,21 +93,21 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void cfp(CSendCommandIridiumThread* e, int* bStop)
+    internal static unsafe void CSendCommandIridiumThread_SetStop(CSendCommandIridiumThread* e, int* bStop)
     {
         *(int*)((nint)e + 16) = *(int*)bStop;
     }
 
-    internal static unsafe void cfr(CSendCommandThraneAndThraneThread* e)
+    internal static unsafe void CSendCommandThraneAndThraneThread_Construct(CSendCommandThraneAndThraneThread* e)
     {
-        bxq((ModemLink*)((nint)e + 8));
+        ModemLink_Construct((ModemLink*)((nint)e + 8));
     }
 
     /// <summary>
     /// The same stop sequence as the Iridium thread: set the flag, wait, close the handle and clear
     /// it so it cannot be closed twice.
     /// </summary>
-    internal static unsafe void cfu(CSendCommandThraneAndThraneThread* e, uint dwTimeout)
+    internal static unsafe void CSendCommandThraneAndThraneThread_Stop(CSendCommandThraneAndThraneThread* e, uint dwTimeout)
     {
         var num = (uint)(*(int*)((nint)e + 4));
         var flag = num != 0;
@@ -124,14 +124,14 @@ internal partial class Module1
     /// Runs at least one command pass before checking the stop flag again, and after each pass
     /// sleeps 1 s, so stopping can take up to a full pass plus one second.
     /// </summary>
-    internal static unsafe uint cfv(void* lpArg)
+    internal static unsafe uint CSendCommandThraneAndThraneThread_ThreadProc(void* lpArg)
     {
         var flag = *(int*)lpArg == 0;
         if (flag)
         {
             for (;;)
             {
-                cfw((CSendCommandThraneAndThraneThread*)lpArg);
+                CSendCommandThraneAndThraneThread_SendCommands((CSendCommandThraneAndThraneThread*)lpArg);
                 Sleep(1000U);
                 var flag2 = *(int*)lpArg != 0;
                 if (flag2)
@@ -144,22 +144,22 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void cfx(CSendCommandThraneAndThraneThread* e, int* bStop)
+    internal static unsafe void CSendCommandThraneAndThraneThread_SetStop(CSendCommandThraneAndThraneThread* e, int* bStop)
     {
         *(int*)((nint)e + 16) = *(int*)bStop;
     }
 
-    internal static unsafe void cfz(CSendToSocketThread* e)
+    internal static unsafe void CSendToSocketThread_Destruct(CSendToSocketThread* e)
     {
         CString_Destruct((CStringT*)((nint)e + 8));
     }
 
-    internal static unsafe void cga(CSendToSocketThread* e, CStringT* sStreamData)
+    internal static unsafe void CSendToSocketThread_SetStreamData(CSendToSocketThread* e, CStringT* sStreamData)
     {
         CString_Assign((CStringT*)((nint)e + 8), sStreamData);
     }
 
-    internal static unsafe void cgb(CSendToSocketThread* e, vector_Client_ptr* pvSocket)
+    internal static unsafe void CSendToSocketThread_SetSocket(CSendToSocketThread* e, vector_Client_ptr* pvSocket)
     {
         *(int*)((nint)e + 12) = (int)((nint)pvSocket);
     }
@@ -168,7 +168,7 @@ internal partial class Module1
     /// Forwards queued stream data to the socket only when the buffer is non-empty, then sleeps 1
     /// s. Setting the stop flag ends the loop after the current sleep.
     /// </summary>
-    internal static unsafe uint cge(void* lpArg)
+    internal static unsafe uint CSendToSocketThread_ThreadProc(void* lpArg)
     {
         var flag = *(int*)lpArg == 0;
         if (flag)
@@ -179,7 +179,7 @@ internal partial class Module1
                 var flag2 = !CString_IsEmpty((CSimpleStringT*)lpArg2);
                 if (flag2)
                 {
-                    cgf((CSendToSocketThread*)lpArg);
+                    CSendToSocketThread_SendStreamData((CSendToSocketThread*)lpArg);
                 }
 
                 Sleep(1000U);
@@ -198,12 +198,12 @@ internal partial class Module1
     /// The destination is treated as a 1024-byte buffer. strcpy_s fails instead of overflowing for
     /// longer sources.
     /// </summary>
-    internal static unsafe int cgi(FixedArray.Char1024 *_Dest, sbyte *_Source)
+    internal static unsafe int strcpy_s_Char1024(FixedArray.Char1024 *_Dest, sbyte *_Source)
     {
         return strcpy_s((sbyte *)_Dest, 1024U, _Source);
     }
 
-    internal static unsafe CRuntimeClass *cgj()
+    internal static unsafe CRuntimeClass *CTransmitterDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
@@ -212,7 +212,7 @@ internal partial class Module1
     /// Each control ID is paired with a member field offset. Text fields and checks read or write
     /// the member depending on the exchange direction.
     /// </summary>
-    internal static unsafe void cgo(CTransmitterDlg* e, CDataExchange* pDX)
+    internal static unsafe void CTransmitterDlg_DoDataExchange(CTransmitterDlg* e, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1048, (CWnd*)((nint)e + 624));
         DDX_Text(pDX, 1048, (CStringT*)((nint)e + 708));
@@ -252,12 +252,12 @@ internal partial class Module1
         DDX_Text(pDX, 1071, (int*)((nint)e + 976));
     }
 
-    internal static unsafe AFX_MSGMAP* cgp(CTransmitterDlg* e)
+    internal static unsafe AFX_MSGMAP* CTransmitterDlg_GetMessageMap(CTransmitterDlg* e)
     {
-        return cgq();
+        return CTransmitterDlg_GetThisMessageMap();
     }
 
-    internal static unsafe void cgr(CTransmitterDlg* e, CSeasTransceiverInterfaceView* pView)
+    internal static unsafe void CTransmitterDlg_SetView(CTransmitterDlg* e, CSeasTransceiverInterfaceView* pView)
     {
         *(int*)((nint)e + 2040) = (int)((nint)pView);
     }
@@ -265,7 +265,7 @@ internal partial class Module1
     /// <summary>
     /// Every channel control is given the same enabled state from the caller's flag.
     /// </summary>
-    internal static unsafe void cgw(CTransmitterDlg* e, int* bEnable)
+    internal static unsafe void CTransmitterDlg_EnableChannels(CTransmitterDlg* e, int* bEnable)
     {
         CWnd_EnableWindow((CWnd*)((nint)e + 540), *(int*)bEnable);
         CWnd_EnableWindow((CWnd*)((nint)e + 456), *(int*)bEnable);
@@ -279,7 +279,7 @@ internal partial class Module1
     /// Runs DDX first so the check box value at offset 1592 is current. The controls tied to it are
     /// enabled only while that box is unchecked.
     /// </summary>
-    internal static unsafe void chl(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedCheck1053(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
         var num = *(int*)((nint)e + 1592);
@@ -291,58 +291,58 @@ internal partial class Module1
         CWnd_EnableWindow((CWnd*)((nint)e + 1504), (num == 0) ? 1 : 0);
         CWnd_EnableWindow((CWnd*)((nint)e + 1600), (num == 0) ? 1 : 0);
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 1057), (num == 0) ? 1 : 0);
-        chg(e);
-        chh(e);
+        CTransmitterDlg_UpdateChannels(e);
+        CTransmitterDlg_ApplyCheck1053(e);
     }
 
-    internal static unsafe void chm(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel6(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
-    internal static unsafe void chn(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel5(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
-    internal static unsafe void cho(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel4(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
-    internal static unsafe void chp(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel3(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
-    internal static unsafe void chq(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel2(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
-    internal static unsafe void chr(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel1(CTransmitterDlg* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
     /// <summary>
     /// Stores the returned string into the field at offset 888 before the reverse DDX pass (0 =
     /// controls from fields), so the control shows the new text.
     /// </summary>
-    internal static unsafe void chz(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnGetLocalIp(CTransmitterDlg* e)
     {
-        CString_Assign((CStringT*)((nint)e + 888), cxy());
+        CString_Assign((CStringT*)((nint)e + 888), GetLocalIpAddress());
         CWnd_UpdateData((CWnd*)e, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cib(CStringT* str1, sbyte* psz2)
+    internal static unsafe bool CString_NotEquals(CStringT* str1, sbyte* psz2)
     {
         return CString_Compare(str1, psz2) != 0;
     }
@@ -352,19 +352,19 @@ internal partial class Module1
         return CWnd_GetDescendantWindow((HWND__*)(*(int*)((nint)e + 32)), nID, bOnlyPerm);
     }
 
-    internal static unsafe CRuntimeClass *cie()
+    internal static unsafe CRuntimeClass *CMainFrame_GetThisClass()
     {
         return CFrameWnd_GetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* cih(CMainFrame* e)
+    internal static unsafe AFX_MSGMAP* CMainFrame_GetMessageMap(CMainFrame* e)
     {
-        return cii();
+        return CMainFrame_GetThisMessageMap();
     }
 
-    internal static unsafe void cin(CMainFrame* e, CTime* tTime)
+    internal static unsafe void CMainFrame_SetTime(CMainFrame* e, CTime* tTime)
     {
-        dlj((CSeasStatusBar*)((nint)e + 232), tTime);
+        CSeasStatusBar_SetTime((CSeasStatusBar*)((nint)e + 232), tTime);
     }
 
     /// <summary>
@@ -372,7 +372,7 @@ internal partial class Module1
     /// metrics. For example, a width of 1280 gives x = (1280 - 850) / 2 = 215. If the base
     /// PreCreateWindow fails, 0 is returned and cs is left as the base call left it.
     /// </summary>
-    internal static unsafe int cio(CMainFrame* e, tagCREATESTRUCTA* cs)
+    internal static unsafe int CMainFrame_PreCreateWindow(CMainFrame* e, tagCREATESTRUCTA* cs)
     {
         var flag = CFrameWnd_PreCreateWindow((CFrameWnd*)e, cs) == 0;
         int result;
@@ -415,22 +415,22 @@ internal partial class Module1
     /// <summary>
     /// Formats into a 256-byte buffer. The output must fit within that size.
     /// </summary>
-    internal static unsafe int cix(FixedArray.Char256 *_Dest, sbyte *_Format, sbyte *_Args)
+    internal static unsafe int vsprintf_s_Char256(FixedArray.Char256 *_Dest, sbyte *_Format, sbyte *_Args)
     {
         return vsprintf_s((sbyte *)_Dest, 256U, _Format, _Args);
     }
 
-    internal static unsafe void cje(CSeasTransceiverInterfaceApp* e, CStringT* sFtpTransmissionQueue)
+    internal static unsafe void CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue(CSeasTransceiverInterfaceApp* e, CStringT* sFtpTransmissionQueue)
     {
         CString_Assign((CStringT*)((nint)e + 236), sFtpTransmissionQueue);
     }
 
-    internal static unsafe int cjg(CSeasTransceiverInterfaceApp* e)
+    internal static unsafe int CSeasTransceiverInterfaceApp_ExitInstance(CSeasTransceiverInterfaceApp* e)
     {
-        return cvt((CAmverSeasApp*)e);
+        return CAmverSeasApp_ExitInstance((CAmverSeasApp*)e);
     }
 
-    internal static unsafe int cjh(CSeasTransceiverInterfaceApp* e, int lCount)
+    internal static unsafe int CSeasTransceiverInterfaceApp_OnIdle(CSeasTransceiverInterfaceApp* e, int lCount)
     {
         return CWinApp_OnIdle((CWinApp*)e, lCount);
     }
@@ -440,7 +440,7 @@ internal partial class Module1
     /// out-of-memory (12) throws a memory exception, and every other code throws an
     /// invalid-argument exception.
     /// </summary>
-    internal static unsafe void cji(void* _S1, uint _S1max, void* _S2, uint _N)
+    internal static unsafe void Checked_memcpy_s(void* _S1, uint _S1max, void* _S2, uint _N)
     {
         var result = (int)memcpy_s(_S1, _S1max, _S2, _N);
         var flag = result == 0 || result == 80;
@@ -462,26 +462,26 @@ internal partial class Module1
         AfxThrowInvalidArgException();
     }
 
-    internal static unsafe int cjj(CDocument* e)
+    internal static unsafe int CDocument_IsModified(CDocument* e)
     {
         return *(int*)((nint)e + 72);
     }
 
-    internal static unsafe void cjk(CDocument* e, int bModified)
+    internal static unsafe void CDocument_SetModifiedFlag(CDocument* e, int bModified)
     {
         *(int*)((nint)e + 72) = bModified;
     }
 
-    internal static unsafe void cjm()
+    internal static unsafe void theApp_RegisterDestructor()
     {
-        _atexit_m((delegate*<void>)(&cjn));
+        _atexit_m((delegate*<void>)(&theApp_Destructor));
     }
 
     /// <summary>
     /// Lower-cases the buffer in place, limited to nSize bytes. Success or truncation returns the
     /// same pointer, and errors are turned into MFC exceptions the same way as in the copy helper.
     /// </summary>
-    internal static unsafe sbyte* cjo(sbyte* sz, int nSize)
+    internal static unsafe sbyte* Checked_strlwr_s(sbyte* sz, int nSize)
     {
         var result = (int)_strlwr_s(sz, (uint)nSize);
         var flag = result == 0 || result == 80;
@@ -508,7 +508,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the instruction buffer only if one was allocated. The pointer is not cleared here.
     /// </summary>
-    internal static unsafe void cjp(CAtlRegExp* e)
+    internal static unsafe void CAtlRegExp_Destruct(CAtlRegExp* e)
     {
         var num = (uint)(*(int*)((nint)e + 4));
         var flag = num != 0;
@@ -522,7 +522,7 @@ internal partial class Module1
     /// A null destination window is passed on as a null HWND. Otherwise the window handle is taken
     /// from the CWnd object.
     /// </summary>
-    internal static unsafe int cjr(CSerialMFC* e, sbyte* lpszDevice, CWnd* pwndDest, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
+    internal static unsafe int CSerialMFC_Open(CSerialMFC* e, sbyte* lpszDevice, CWnd* pwndDest, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
     {
         CSerialWnd* _this = (CSerialWnd*)e;
 
@@ -544,7 +544,7 @@ internal partial class Module1
     /// unwind deleter releases the memory. A null allocation yields a null result instead of a
     /// constructor call.
     /// </summary>
-    internal static unsafe CObject* cjv()
+    internal static unsafe CObject* CSeasTransceiverInterfaceDoc_CreateObject()
     {
         var doc = (CSeasTransceiverInterfaceDoc*)@new(11888U);
         var constructed = false;
@@ -553,7 +553,7 @@ internal partial class Module1
         {
             if (doc != null)
             {
-                result = cke(doc);
+                result = CSeasTransceiverInterfaceDoc_Construct(doc);
             }
             else
             {
@@ -566,19 +566,19 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&bzn), (void*)doc);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&CSeasTransceiverInterfaceDoc_Delete), (void*)doc);
             }
         }
 
         return (CObject*)result;
     }
 
-    internal static unsafe CRuntimeClass* cjw()
+    internal static unsafe CRuntimeClass* CSeasTransceiverInterfaceDoc_GetThisClass()
     {
         return CDocument_GetThisClass();
     }
 
-    internal static unsafe void ckh(CSerialMFC* e)
+    internal static unsafe void CSerialMFC_Destruct(CSerialMFC* e)
     {
         CSerialWnd_Destruct((CSerialWnd*)e);
     }
@@ -588,87 +588,87 @@ internal partial class Module1
     /// is read again on every pass, and the loop bound is recomputed from the list's begin and end
     /// pointers as (end - begin) / 4 entries.
     /// </summary>
-    internal static unsafe void cki(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_CloseClients(CSeasTransceiverInterfaceDoc* e)
     {
         var sockets = (vector_Client_ptr*)(*(int*)((nint)e + 10708));
         for (var index = 0U; index < (uint)((*(int*)((nint)sockets + 16) - *(int*)((nint)sockets + 12)) >> 2); index++)
         {
-            shutdown(dgo(*(int*)cgg(sockets, index)), 1);
-            closesocket(dgo(*(int*)cgg((vector_Client_ptr*)(*(int*)((nint)e + 10708)), index)));
+            shutdown(Client_GetSocket(*(int*)std_vector_Client_ptr_Subscript(sockets, index)), 1);
+            closesocket(Client_GetSocket(*(int*)std_vector_Client_ptr_Subscript((vector_Client_ptr*)(*(int*)((nint)e + 10708)), index)));
             sockets = (vector_Client_ptr*)(*(int*)((nint)e + 10708));
         }
     }
 
-    internal static unsafe int ckk(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe int CSeasTransceiverInterfaceDoc_OnNewDocument(CSeasTransceiverInterfaceDoc* e)
     {
         return CDocument_OnNewDocument((CDocument*)e) != 0 ? 1 : 0;
     }
 
-    internal static unsafe void ckl(CSeasTransceiverInterfaceDoc* e, CArchive* ar)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_Serialize(CSeasTransceiverInterfaceDoc* e, CArchive* ar)
     {
     }
 
-    internal static unsafe CWSocketServer* ckm(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CWSocketServer* CSeasTransceiverInterfaceDoc_GetSocketServer(CSeasTransceiverInterfaceDoc* e)
     {
         return (CWSocketServer*)(*(int*)((nint)e + 10704));
     }
 
-    internal static unsafe void ckn(CSeasTransceiverInterfaceDoc* e, int* bSendingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetSendingEnabled(CSeasTransceiverInterfaceDoc* e, int* bSendingEnabled)
     {
         *(int*)((nint)e + 10816) = *bSendingEnabled;
     }
 
-    internal static unsafe void cko(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled1(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
     {
         *(int*)((nint)e + 84) = *bReadingEnabled;
     }
 
-    internal static unsafe void ckp(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled2(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
     {
         *(int*)((nint)e + 88) = *bReadingEnabled;
     }
 
-    internal static unsafe void ckq(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled3(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
     {
         *(int*)((nint)e + 92) = *bReadingEnabled;
     }
 
-    internal static unsafe void ckr(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled4(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
     {
         *(int*)((nint)e + 96) = *bReadingEnabled;
     }
 
-    internal static unsafe void cks(CSeasTransceiverInterfaceDoc* e, int* iPrimarySource)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetPrimarySource(CSeasTransceiverInterfaceDoc* e, int* iPrimarySource)
     {
         *(int*)((nint)e + 10636) = *iPrimarySource;
     }
 
-    internal static unsafe void ckt(CSeasTransceiverInterfaceDoc* e, int* iSecondarySource)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetSecondarySource(CSeasTransceiverInterfaceDoc* e, int* iSecondarySource)
     {
         *(int*)((nint)e + 10640) = *iSecondarySource;
     }
 
-    internal static unsafe void cku(CSeasTransceiverInterfaceDoc* e, int* iTertiarySource)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetTertiarySource(CSeasTransceiverInterfaceDoc* e, int* iTertiarySource)
     {
         *(int*)((nint)e + 10644) = *iTertiarySource;
     }
 
-    internal static unsafe void ckv(CSeasTransceiverInterfaceDoc* e, int* iServerPortNumber)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetServerPortNumber(CSeasTransceiverInterfaceDoc* e, int* iServerPortNumber)
     {
         *(int*)((nint)e + 10712) = *iServerPortNumber;
     }
 
-    internal static unsafe CSerialMFC* clg(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CSerialMFC* CSeasTransceiverInterfaceDoc_GetOutPort(CSeasTransceiverInterfaceDoc* e)
     {
         return (CSerialMFC*)(*(int*)((nint)e + 8224));
     }
 
-    internal static unsafe CSerialMFC* clh(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CSerialMFC* CSeasTransceiverInterfaceDoc_GetNmeaPort(CSeasTransceiverInterfaceDoc* e)
     {
         return (CSerialMFC*)(*(int*)((nint)e + 8220));
     }
 
-    internal static unsafe void clv(CSeasTransceiverInterfaceDoc* e, CStringT* sRemoteComputerRawData)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(CSeasTransceiverInterfaceDoc* e, CStringT* sRemoteComputerRawData)
     {
         CString_Assign((CStringT*)((nint)e + 10672), sRemoteComputerRawData);
     }
@@ -683,72 +683,72 @@ internal partial class Module1
         return *(int*)((nint)e + 10660);
     }
 
-    internal static unsafe void cmf(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartArchiveGpsData(CSeasTransceiverInterfaceDoc* e)
     {
-        btn((CArchiveGpsDataThread*)((nint)e + 10396));
+        CArchiveGpsDataThread_Start((CArchiveGpsDataThread*)((nint)e + 10396));
     }
 
     /// <summary>
     /// An infinite (uint.MaxValue) timeout waits until the archive thread has fully ended.
     /// </summary>
-    internal static unsafe void cmg(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StopArchiveGpsData(CSeasTransceiverInterfaceDoc* e)
     {
-        bto((CArchiveGpsDataThread*)((nint)e + 10396), uint.MaxValue);
+        CArchiveGpsDataThread_Stop((CArchiveGpsDataThread*)((nint)e + 10396), uint.MaxValue);
     }
 
-    internal static unsafe void cmi(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartSendCommandThraneAndThrane(CSeasTransceiverInterfaceDoc* e)
     {
-        cft((CSendCommandThraneAndThraneThread*)((nint)e + 10424));
+        CSendCommandThraneAndThraneThread_Start((CSendCommandThraneAndThraneThread*)((nint)e + 10424));
     }
 
-    internal static unsafe void cmj(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartSendCommandIridium(CSeasTransceiverInterfaceDoc* e)
     {
-        cfl((CSendCommandIridiumThread*)((nint)e + 10444));
+        CSendCommandIridiumThread_Start((CSendCommandIridiumThread*)((nint)e + 10444));
     }
 
-    internal static unsafe void cmk(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartOpenNmeaPort(CSeasTransceiverInterfaceDoc* e)
     {
-        byd((COpenNmeaSerialPortThread*)((nint)e + 10464));
+        COpenNmeaSerialPortThread_Start((COpenNmeaSerialPortThread*)((nint)e + 10464));
     }
 
-    internal static unsafe void cmm(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadNmeaPort(CSeasTransceiverInterfaceDoc* e)
     {
-        cac((CReadNmeaSerialPortThread*)((nint)e + 10484));
+        CReadNmeaSerialPortThread_Start((CReadNmeaSerialPortThread*)((nint)e + 10484));
     }
 
-    internal static unsafe void cmn(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadIridiumPort(CSeasTransceiverInterfaceDoc* e)
     {
-        bzs((CReadIridiumSerialPortThread*)((nint)e + 10536));
+        CReadIridiumSerialPortThread_Start((CReadIridiumSerialPortThread*)((nint)e + 10536));
     }
 
-    internal static unsafe void cmo(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadThraneAndThranePort(CSeasTransceiverInterfaceDoc* e)
     {
-        caj((CReadThraneAndThraneSerialPortThread*)((nint)e + 10592));
+        CReadThraneAndThraneSerialPortThread_Start((CReadThraneAndThraneSerialPortThread*)((nint)e + 10592));
     }
 
-    internal static unsafe void cmq(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartOpenOutPort(CSeasTransceiverInterfaceDoc* e)
     {
-        bym((COpenOutSerialPortThread*)((nint)e + 10616));
+        COpenOutSerialPortThread_Start((COpenOutSerialPortThread*)((nint)e + 10616));
     }
 
-    internal static unsafe void cmw(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_OnCloseDocument(CSeasTransceiverInterfaceDoc* e)
     {
         CDocument_OnCloseDocument((CDocument*)e);
     }
 
-    internal static unsafe void cof(CSeasTransceiverInterfaceDoc* e, CStringT* sIpAddress)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetIpAddress(CSeasTransceiverInterfaceDoc* e, CStringT* sIpAddress)
     {
         CString_Assign((CStringT*)((nint)e + 10648), sIpAddress);
     }
 
-    internal static unsafe void cog(CSeasTransceiverInterfaceDoc* e, CStringT* sPortNumber)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetPortNumber(CSeasTransceiverInterfaceDoc* e, CStringT* sPortNumber)
     {
         CString_Assign((CStringT*)((nint)e + 10652), sPortNumber);
     }
 
-    internal static unsafe void coo(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartIridiumFtpSocketHandler(CSeasTransceiverInterfaceDoc* e)
     {
-        buy((CIridiumFtpSocketHandlerThread*)((nint)e + 10748));
+        CIridiumFtpSocketHandlerThread_Start((CIridiumFtpSocketHandlerThread*)((nint)e + 10748));
     }
 
     internal static unsafe du* cop(CSeasTransceiverInterfaceDoc* e)
@@ -756,7 +756,7 @@ internal partial class Module1
         return bvf((CIridiumFtpSocketHandlerThread*)((nint)e + 10748));
     }
 
-    internal static unsafe CIridiumFtpSocketHandlerThread* coq(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CIridiumFtpSocketHandlerThread* CSeasTransceiverInterfaceDoc_GetIridiumFtpSocketHandler(CSeasTransceiverInterfaceDoc* e)
     {
         return (CIridiumFtpSocketHandlerThread*)((nint)e + 10748);
     }
@@ -776,7 +776,7 @@ internal partial class Module1
         *(int*)e = 0;
     }
 
-    internal static unsafe void cqk(CAutoPtr* e)
+    internal static unsafe void CAutoPtr_Destruct(CAutoPtr* e)
     {
         delete(*(int*)e);
     }
@@ -785,7 +785,7 @@ internal partial class Module1
     /// Frees the instruction buffer and puts every counter and field back to its initial state.
     /// Offset 28 is reset to 1, not 0, so the structure is reusable after this call.
     /// </summary>
-    internal static unsafe void cqv(CAtlRegExp* e)
+    internal static unsafe void CAtlRegExp_Reset(CAtlRegExp* e)
     {
         var num = (uint)(*(int*)((nint)e + 4));
         var flag = num != 0;
@@ -807,7 +807,7 @@ internal partial class Module1
     /// Checks the index against the count stored at offset 8 of this structure, not against its
     /// capacity.
     /// </summary>
-    internal static unsafe CAtlRegExp.INSTRUCTION* cqx(CAtlRegExp* e, uint nIndex)
+    internal static unsafe CAtlRegExp.INSTRUCTION* CAtlRegExp_GetInstruction(CAtlRegExp* e, uint nIndex)
     {
         var flag = nIndex >= (uint)(*(int*)((nint)e + 8));
         if (flag)
@@ -824,7 +824,7 @@ internal partial class Module1
     /// false if allocation fails. A grow-by of -1 keeps the current step.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ctd(CAtlArray_voidptr* e, uint nNewSize, int nGrowBy)
+    internal static unsafe bool CAtlArray_voidptr_SetCount(CAtlArray_voidptr* e, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -858,7 +858,7 @@ internal partial class Module1
         else
         {
             // If growing fails, the count and contents stay as they were.
-            if (!cti(e, nNewSize))
+            if (!CAtlArray_voidptr_GrowBuffer(e, nNewSize))
             {
                 return false;
             }
@@ -871,7 +871,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void cte(CAtlArray_voidptr* e)
+    internal static unsafe void CAtlArray_voidptr_Destruct(CAtlArray_voidptr* e)
     {
         var num = (uint)(*(int*)e);
         var flag = num != 0;
@@ -886,7 +886,7 @@ internal partial class Module1
     /// 8.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ctf(CAtlArray_INSTRUCTION* e, uint nNewSize, int nGrowBy)
+    internal static unsafe bool CAtlArray_INSTRUCTION_SetCount(CAtlArray_INSTRUCTION* e, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -934,7 +934,7 @@ internal partial class Module1
     /// Bounds-checked element access. An index at or past the count raises the invalid-argument
     /// HRESULT rather than returning a pointer into spare capacity.
     /// </summary>
-    internal static unsafe CAtlRegExp.INSTRUCTION* ctg(CAtlArray_INSTRUCTION* e, uint iElement)
+    internal static unsafe CAtlRegExp.INSTRUCTION* CAtlArray_INSTRUCTION_GetAt(CAtlArray_INSTRUCTION* e, uint iElement)
     {
         var flag = iElement >= (uint)(*(int*)((nint)e + 4));
         if (flag)
@@ -945,7 +945,7 @@ internal partial class Module1
         return (CAtlRegExp.INSTRUCTION*)((int)(iElement * 8U) + *(int*)e);
     }
 
-    internal static unsafe void cth(CAtlArray_INSTRUCTION* e)
+    internal static unsafe void CAtlArray_INSTRUCTION_Destruct(CAtlArray_INSTRUCTION* e)
     {
         var num = (uint)(*(int*)e);
         var flag = num != 0;
@@ -960,7 +960,7 @@ internal partial class Module1
     /// leaves the count unchanged.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cti(CAtlArray_voidptr* e, uint nNewSize)
+    internal static unsafe bool CAtlArray_voidptr_GrowBuffer(CAtlArray_voidptr* e, uint nNewSize)
     {
         var capacity = (uint)(*(int*)((nint)e + 8));
         if (nNewSize > capacity)

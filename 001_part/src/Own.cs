@@ -16,7 +16,7 @@ using std;
 // - view (CView): +84 document (m_pDocument), +92 Transmitter dialog, +96 Receiver dialog.
 // - Receiver dialog: +116..+128 the four reading-enabled checks, +132..+140 primary/secondary/tertiary
 //   source, +144 server port, +148 view.
-// - document: +0 table of virtual functions (slot 0 bzn), +8220 NMEA in port, +8224 out port,
+// - document: +0 table of virtual functions (slot 0 CSeasTransceiverInterfaceDoc_Delete), +8220 NMEA in port, +8224 out port,
 //   +10712 server port, +10820..+10832 the port names (NMEA in, Iridium, Thrane & Thrane, out).
 // - every thread object: +0 stop flag, +4 thread handle. Port openers: +8 port, +12 port name (a
 //   document CString), +16 last open result. Iridium / Thrane & Thrane readers: +8 own port, +12 port
@@ -42,17 +42,17 @@ internal partial class Module1
     /// Hands the Receiver fields to the document's receiving setters; the document is reached
     /// through the view the dialog belongs to.
     /// </summary>
-    internal static unsafe void cbz(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_Apply(CReceiverDlg* e)
     {
         var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 148) + 84));
-        cko(doc, (int*)((nint)e + 116));
-        ckp(doc, (int*)((nint)e + 120));
-        ckq(doc, (int*)((nint)e + 124));
-        ckr(doc, (int*)((nint)e + 128));
-        cks(doc, (int*)((nint)e + 132));
-        ckt(doc, (int*)((nint)e + 136));
-        cku(doc, (int*)((nint)e + 140));
-        ckv(doc, (int*)((nint)e + 144));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled1(doc, (int*)((nint)e + 116));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled2(doc, (int*)((nint)e + 120));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled3(doc, (int*)((nint)e + 124));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled4(doc, (int*)((nint)e + 128));
+        CSeasTransceiverInterfaceDoc_SetPrimarySource(doc, (int*)((nint)e + 132));
+        CSeasTransceiverInterfaceDoc_SetSecondarySource(doc, (int*)((nint)e + 136));
+        CSeasTransceiverInterfaceDoc_SetTertiarySource(doc, (int*)((nint)e + 140));
+        CSeasTransceiverInterfaceDoc_SetServerPortNumber(doc, (int*)((nint)e + 144));
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void CReceiverDlg_ctor(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_Construct(CReceiverDlg* e)
     {
         if (receiverVtbl == 0)
         {
@@ -92,44 +92,44 @@ internal partial class Module1
         if (receiverMap == 0)
         {
             var map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 4);
-            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1072, 1072, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&cef);
-            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 1073, 1073, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&ceg);
-            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 1074, 1074, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&ceh);
-            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 1075, 1075, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&cei);
+            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1072, 1072, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&CReceiverDlg_OnClickedReading1);
+            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 1073, 1073, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&CReceiverDlg_OnClickedReading2);
+            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 1074, 1074, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&CReceiverDlg_OnClickedReading3);
+            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 1075, 1075, AfxSig_vv, (delegate*<CReceiverDlg*, void>)&CReceiverDlg_OnClickedReading4);
             receiverMap = (int)(nint)map;
         }
 
         return (AFX_MSGMAP*)receiverMap;
     }
 
-    internal static unsafe void CTransmitterDlg_ctor(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_Construct(CTransmitterDlg* e)
     {
         if (transmitterVtbl == 0)
         {
-            transmitterVtbl = AfxMakeVtbl((delegate*<CWnd*, CDataExchange*, void>)(delegate*<CTransmitterDlg*, CDataExchange*, void>)&cgo,
-                (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CTransmitterDlg*, AFX_MSGMAP*>)&cgp);
+            transmitterVtbl = AfxMakeVtbl((delegate*<CWnd*, CDataExchange*, void>)(delegate*<CTransmitterDlg*, CDataExchange*, void>)&CTransmitterDlg_DoDataExchange,
+                (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CTransmitterDlg*, AFX_MSGMAP*>)&CTransmitterDlg_GetMessageMap);
         }
 
         *(int*)e = transmitterVtbl;
     }
 
     /// <summary>
-    /// Check 1053 and the six channel controls 1068..1063 (+120..+540, as cgo attaches them). The
+    /// Check 1053 and the six channel controls 1068..1063 (+120..+540, as CTransmitterDlg_DoDataExchange attaches them). The
     /// address button is control 1041 (+1924): a 116-byte button object nothing else uses.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* cgq()
+    internal static unsafe AFX_MSGMAP* CTransmitterDlg_GetThisMessageMap()
     {
         if (transmitterMap == 0)
         {
             var map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 8);
-            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1053, 1053, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chl);
-            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 1068, 1068, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chm);
-            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 1067, 1067, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chn);
-            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 1066, 1066, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&cho);
-            AfxMsgMap_Set(map, 4, WM_COMMAND, 0, 1065, 1065, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chp);
-            AfxMsgMap_Set(map, 5, WM_COMMAND, 0, 1064, 1064, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chq);
-            AfxMsgMap_Set(map, 6, WM_COMMAND, 0, 1063, 1063, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chr);
-            AfxMsgMap_Set(map, 7, WM_COMMAND, 0, 1041, 1041, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&chz);
+            AfxMsgMap_Set(map, 0, WM_COMMAND, 0, 1053, 1053, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedCheck1053);
+            AfxMsgMap_Set(map, 1, WM_COMMAND, 0, 1068, 1068, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedChannel6);
+            AfxMsgMap_Set(map, 2, WM_COMMAND, 0, 1067, 1067, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedChannel5);
+            AfxMsgMap_Set(map, 3, WM_COMMAND, 0, 1066, 1066, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedChannel4);
+            AfxMsgMap_Set(map, 4, WM_COMMAND, 0, 1065, 1065, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedChannel3);
+            AfxMsgMap_Set(map, 5, WM_COMMAND, 0, 1064, 1064, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedChannel2);
+            AfxMsgMap_Set(map, 6, WM_COMMAND, 0, 1063, 1063, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnClickedChannel1);
+            AfxMsgMap_Set(map, 7, WM_COMMAND, 0, 1041, 1041, AfxSig_vv, (delegate*<CTransmitterDlg*, void>)&CTransmitterDlg_OnGetLocalIp);
             transmitterMap = (int)(nint)map;
         }
 
@@ -141,42 +141,42 @@ internal partial class Module1
     /// its port (1071, as text), the sending check (1061), the remote computer (1048) and the FTP
     /// transmission queue (1055).
     /// </summary>
-    internal static unsafe void cgu(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_Apply(CTransmitterDlg* e)
     {
         var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 2040) + 84));
-        cof(doc, (CStringT*)((nint)e + 888));
+        CSeasTransceiverInterfaceDoc_SetIpAddress(doc, (CStringT*)((nint)e + 888));
         var port = 0;
         CString_SetText((CStringT*)&port, (*(int*)((nint)e + 976)).ToString(CultureInfo.InvariantCulture));
-        cog(doc, (CStringT*)&port);
+        CSeasTransceiverInterfaceDoc_SetPortNumber(doc, (CStringT*)&port);
         CString_Destruct((CStringT*)&port);
-        ckn(doc, (int*)((nint)e + 800));
-        clv(doc, (CStringT*)((nint)e + 708));
-        cje((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (CStringT*)((nint)e + 1148));
+        CSeasTransceiverInterfaceDoc_SetSendingEnabled(doc, (int*)((nint)e + 800));
+        CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(doc, (CStringT*)((nint)e + 708));
+        CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (CStringT*)((nint)e + 1148));
     }
 
     /// <summary>
-    /// The channel controls follow check 1053 like the fields chl switches: enabled only while it
+    /// The channel controls follow check 1053 like the fields CTransmitterDlg_OnClickedCheck1053 switches: enabled only while it
     /// is unchecked.
     /// </summary>
-    internal static unsafe void chg(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_UpdateChannels(CTransmitterDlg* e)
     {
         var enable = *(int*)((nint)e + 1592) == 0 ? 1 : 0;
-        cgw(e, &enable);
+        CTransmitterDlg_EnableChannels(e, &enable);
     }
 
     /// <summary>
     /// The new state reaches the document.
     /// </summary>
-    internal static unsafe void chh(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_ApplyCheck1053(CTransmitterDlg* e)
     {
-        cgu(e);
+        CTransmitterDlg_Apply(e);
     }
 
     /// <summary>
     /// This computer's IPv4 address (the first one of an interface that is up and not loopback;
     /// 127.0.0.1 when there is none). The text lives in one CString reused by every call.
     /// </summary>
-    internal static unsafe CStringT* cxy()
+    internal static unsafe CStringT* GetLocalIpAddress()
     {
         string text = null;
         foreach (var nic in NetworkInterface.GetAllNetworkInterfaces())
@@ -209,7 +209,7 @@ internal partial class Module1
     /// The four empty handlers show no ids in the first commit, and their names do not tell what
     /// they answer: they take the free command ids 32771..32774 (the first the resource editor hands out).
     /// </summary>
-    internal static unsafe AFX_MSGMAP* cii()
+    internal static unsafe AFX_MSGMAP* CMainFrame_GetThisMessageMap()
     {
         if (mainFrameMap == 0)
         {
@@ -227,7 +227,7 @@ internal partial class Module1
     /// <summary>
     /// The status bar shows the time (UTC) as its window text.
     /// </summary>
-    internal static unsafe void dlj(CSeasStatusBar* e, CTime* tTime)
+    internal static unsafe void CSeasStatusBar_SetTime(CSeasStatusBar* e, CTime* tTime)
     {
         var text = 0;
         CString_SetText((CStringT*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
@@ -239,16 +239,16 @@ internal partial class Module1
     /// CWinApp::ExitInstance returns the wParam of the WM_QUIT that ended the message loop, which
     /// the loop keeps in m_msgCur (+64).
     /// </summary>
-    internal static unsafe int cvt(CAmverSeasApp* e)
+    internal static unsafe int CAmverSeasApp_ExitInstance(CAmverSeasApp* e)
     {
         return *(int*)((nint)e + 64);
     }
 
     /// <summary>
-    /// cjm registers this for theApp, the running application: its destructor releases the FTP
+    /// theApp_RegisterDestructor registers this for theApp, the running application: its destructor releases the FTP
     /// transmission queue it holds.
     /// </summary>
-    internal static unsafe void cjn()
+    internal static unsafe void theApp_Destructor()
     {
         if (seasTransceiverApp != 0)
         {
@@ -257,7 +257,7 @@ internal partial class Module1
     }
 
     // Thread objects: Start clears the stop flag and keeps the handle at +4; a running thread is
-    // not started twice. Stop is cfm's sequence.
+    // not started twice. Stop is CSendCommandIridiumThread_Stop's sequence.
     internal static unsafe void ThreadObject_Start(void* e, delegate*<void*, uint> proc)
     {
         if (*(int*)((nint)e + 4) == 0)
@@ -290,34 +290,34 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void cfl(CSendCommandIridiumThread* e)
+    internal static unsafe void CSendCommandIridiumThread_Start(CSendCommandIridiumThread* e)
     {
-        ThreadObject_Start(e, &cfn);
+        ThreadObject_Start(e, &CSendCommandIridiumThread_ThreadProc);
     }
 
-    internal static unsafe void cft(CSendCommandThraneAndThraneThread* e)
+    internal static unsafe void CSendCommandThraneAndThraneThread_Start(CSendCommandThraneAndThraneThread* e)
     {
-        ThreadObject_Start(e, &cfv);
+        ThreadObject_Start(e, &CSendCommandThraneAndThraneThread_ThreadProc);
     }
 
     /// <summary>
     /// One status poll: asks the Iridium modem for its SBD status on the port its reader watches.
     /// While the flag at +16 is latched (a status reply came), nothing more is asked.
     /// </summary>
-    internal static unsafe void cfo(CSendCommandIridiumThread* e)
+    internal static unsafe void CSendCommandIridiumThread_PollStatus(CSendCommandIridiumThread* e)
     {
         if (*(int*)((nint)e + 16) == 0)
         {
-            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)bxr((ModemLink*)((nint)e + 8)) + 8)), "AT+SBDSX\r");
+            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)ModemLink_GetReader((ModemLink*)((nint)e + 8)) + 8)), "AT+SBDSX\r");
         }
     }
 
     /// <summary>
     /// One command pass: while the document has sending enabled and no stop is latched at +16, asks
-    /// the transceiver for attention; its answer (the reader's status) latches the stop, as cfn does
+    /// the transceiver for attention; its answer (the reader's status) latches the stop, as CSendCommandIridiumThread_ThreadProc does
     /// for Iridium. The transceiver's other commands are not in the first commit.
     /// </summary>
-    internal static unsafe void cfw(CSendCommandThraneAndThraneThread* e)
+    internal static unsafe void CSendCommandThraneAndThraneThread_SendCommands(CSendCommandThraneAndThraneThread* e)
     {
         var link = (ModemLink*)((nint)e + 8);
         if (*(int*)((nint)e + 16) != 0 || *(int*)(*(int*)((nint)link + 4) + 10816) == 0)
@@ -325,36 +325,36 @@ internal partial class Module1
             return;
         }
 
-        SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)bxr(link) + 8)), "AT\r");
-        if (*(int*)((nint)dms(bxr(link)) + 12) != 0)
+        SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)ModemLink_GetReader(link) + 8)), "AT\r");
+        if (*(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader(link)) + 12) != 0)
         {
             *(int*)((nint)e + 16) = 1;
         }
     }
 
     // The command thread's link to the reader of its modem starts empty (the document sets it).
-    internal static unsafe void bxq(ModemLink* e)
+    internal static unsafe void ModemLink_Construct(ModemLink* e)
     {
         *(int*)e = 0;
         *(int*)((nint)e + 4) = 0;
     }
 
-    internal static unsafe void* bxr(ModemLink* e)
+    internal static unsafe void* ModemLink_GetReader(ModemLink* e)
     {
         return (void*)(*(int*)e);
     }
 
     // A reader thread's status record.
-    internal static unsafe void* dms(void* reader)
+    internal static unsafe void* StatusReader_GetRecord(void* reader)
     {
         return (void*)(*(int*)((nint)reader + 16));
     }
 
     /// <summary>
     /// Sends the queued stream data to every client, then empties the queue. A client that has gone
-    /// stays in the list (send fails) until cki closes them all.
+    /// stays in the list (send fails) until CSeasTransceiverInterfaceDoc_CloseClients closes them all.
     /// </summary>
-    internal static unsafe void cgf(CSendToSocketThread* e)
+    internal static unsafe void CSendToSocketThread_SendStreamData(CSendToSocketThread* e)
     {
         lock (seasSocketLock)
         {
@@ -363,7 +363,7 @@ internal partial class Module1
             var clients = (vector_Client_ptr*)(*(int*)((nint)e + 12));
             for (var index = 0U; index < (uint)((*(int*)((nint)clients + 16) - *(int*)((nint)clients + 12)) >> 2); index++)
             {
-                send(dgo(*cgg(clients, index)), data, length, 0);
+                send(Client_GetSocket(*std_vector_Client_ptr_Subscript(clients, index)), data, length, 0);
             }
 
             CString_Empty((CSimpleStringT*)((nint)e + 8));
@@ -371,7 +371,7 @@ internal partial class Module1
     }
 
     // std::vector::operator[] with the checked-iterator test.
-    internal static unsafe int* cgg(vector_Client_ptr* e, uint index)
+    internal static unsafe int* std_vector_Client_ptr_Subscript(vector_Client_ptr* e, uint index)
     {
         var first = *(int*)((nint)e + 12);
         if (index >= (uint)((*(int*)((nint)e + 16) - first) >> 2))
@@ -382,7 +382,7 @@ internal partial class Module1
         return (int*)(first + (int)index * 4);
     }
 
-    internal static unsafe int dgo(int client)
+    internal static unsafe int Client_GetSocket(int client)
     {
         return *(int*)client;
     }
@@ -415,14 +415,14 @@ internal partial class Module1
     /// The document's members: its two serial ports, the socket server and client list, the
     /// readers' own ports and status records, and the links between the threads.
     /// </summary>
-    internal static unsafe CSeasTransceiverInterfaceDoc* cke(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CSeasTransceiverInterfaceDoc* CSeasTransceiverInterfaceDoc_Construct(CSeasTransceiverInterfaceDoc* e)
     {
         var d = (nint)e;
         // Its table of virtual functions: slot 0 the deleting destructor, which OnCloseDocument calls.
         if (documentVtbl == 0)
         {
             documentVtbl = (int)(nint)@new(8);
-            *(long*)documentVtbl = (long)(delegate*<void*, void>)&bzn;
+            *(long*)documentVtbl = (long)(delegate*<void*, void>)&CSeasTransceiverInterfaceDoc_Delete;
         }
 
         *(int*)d = documentVtbl;
@@ -445,10 +445,10 @@ internal partial class Module1
         *(int*)(d + 10592 + 12) = (int)(d + 10828);
         *(int*)(d + 10592 + 16) = (int)(nint)@new(16);
         *(int*)(d + 10484 + 8) = (int)d;
-        cfj((CSendCommandIridiumThread*)(d + 10444));
+        CSendCommandIridiumThread_Construct((CSendCommandIridiumThread*)(d + 10444));
         *(int*)(d + 10444 + 8) = (int)(d + 10536);
         *(int*)(d + 10444 + 12) = (int)d;
-        cfr((CSendCommandThraneAndThraneThread*)(d + 10424));
+        CSendCommandThraneAndThraneThread_Construct((CSendCommandThraneAndThraneThread*)(d + 10424));
         *(int*)(d + 10424 + 8) = (int)(d + 10592);
         *(int*)(d + 10424 + 12) = (int)d;
         return e;
@@ -458,7 +458,7 @@ internal partial class Module1
     /// Deleting destructor: stops what still runs, closes and frees the ports, records, clients and
     /// server, releases the strings and frees the document.
     /// </summary>
-    internal static unsafe void bzn(void* p)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_Delete(void* p)
     {
         var d = (nint)p;
         CSeasTransceiverInterfaceDoc_StopThreads((CSeasTransceiverInterfaceDoc*)p);
@@ -466,7 +466,7 @@ internal partial class Module1
         {
             if (*(int*)(d + off) != 0)
             {
-                ckh((CSerialMFC*)(*(int*)(d + off)));
+                CSerialMFC_Destruct((CSerialMFC*)(*(int*)(d + off)));
                 free(*(int*)(d + off));
             }
         }
@@ -493,7 +493,7 @@ internal partial class Module1
         }
 
         free(*(int*)(d + 10704));
-        cfz((CSendToSocketThread*)(d + 10484 + 12));
+        CSendToSocketThread_Destruct((CSendToSocketThread*)(d + 10484 + 12));
         foreach (var off in new[] { 10648, 10652, 10672, 10820, 10824, 10828, 10832 })
         {
             CString_Destruct((CStringT*)(d + off));
@@ -506,14 +506,14 @@ internal partial class Module1
     internal static unsafe void CSeasTransceiverInterfaceDoc_StopThreads(CSeasTransceiverInterfaceDoc* e)
     {
         var d = (nint)e;
-        if (ckm(e) != null)
+        if (CSeasTransceiverInterfaceDoc_GetSocketServer(e) != null)
         {
-            CWSocketServer_Stop(ckm(e), 5000U);
+            CWSocketServer_Stop(CSeasTransceiverInterfaceDoc_GetSocketServer(e), 5000U);
         }
 
-        cmg(e);
-        cfm((CSendCommandIridiumThread*)(d + 10444), 5000U);
-        cfu((CSendCommandThraneAndThraneThread*)(d + 10424), 5000U);
+        CSeasTransceiverInterfaceDoc_StopArchiveGpsData(e);
+        CSendCommandIridiumThread_Stop((CSendCommandIridiumThread*)(d + 10444), 5000U);
+        CSendCommandThraneAndThraneThread_Stop((CSendCommandThraneAndThraneThread*)(d + 10424), 5000U);
         foreach (var off in new[] { 10464, 10484, 10484 + 12, 10536, 10592, 10616, 10748 })
         {
             ThreadObject_Stop((void*)(d + off), 5000U);
@@ -521,35 +521,35 @@ internal partial class Module1
     }
 
     // Archiving: what is archived and where is not in the first commit, so the thread only waits.
-    internal static unsafe void btn(CArchiveGpsDataThread* e)
+    internal static unsafe void CArchiveGpsDataThread_Start(CArchiveGpsDataThread* e)
     {
         ThreadObject_Start(e, &ThreadObject_WaitForStop);
     }
 
-    internal static unsafe void bto(CArchiveGpsDataThread* e, uint dwTimeout)
+    internal static unsafe void CArchiveGpsDataThread_Stop(CArchiveGpsDataThread* e, uint dwTimeout)
     {
         ThreadObject_Stop(e, dwTimeout);
     }
 
-    internal static unsafe void byd(COpenNmeaSerialPortThread* e)
+    internal static unsafe void COpenNmeaSerialPortThread_Start(COpenNmeaSerialPortThread* e)
     {
         ThreadObject_Start(e, &PortOpener_Run);
     }
 
-    internal static unsafe void bym(COpenOutSerialPortThread* e)
+    internal static unsafe void COpenOutSerialPortThread_Start(COpenOutSerialPortThread* e)
     {
         ThreadObject_Start(e, &PortOpener_Run);
     }
 
     /// <summary>
-    /// Opens the port under its name (+12) through cjr, trying again each second until it opens or
+    /// Opens the port under its name (+12) through CSerialMFC_Open, trying again each second until it opens or
     /// the thread is stopped; the last result stays at +16.
     /// </summary>
     internal static unsafe uint PortOpener_Run(void* lpArg)
     {
         while (*(int*)lpArg == 0)
         {
-            var result = cjr((CSerialMFC*)(*(int*)((nint)lpArg + 8)), CString_GetString((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+            var result = CSerialMFC_Open((CSerialMFC*)(*(int*)((nint)lpArg + 8)), CString_GetString((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
             *(int*)((nint)lpArg + 16) = result;
             if (result == 0)
             {
@@ -566,11 +566,11 @@ internal partial class Module1
     /// Starts the NMEA reader and the send-to-socket thread it owns (+12), which serves the
     /// document's clients.
     /// </summary>
-    internal static unsafe void cac(CReadNmeaSerialPortThread* e)
+    internal static unsafe void CReadNmeaSerialPortThread_Start(CReadNmeaSerialPortThread* e)
     {
         var sender = (CSendToSocketThread*)((nint)e + 12);
-        cgb(sender, (vector_Client_ptr*)(*(int*)(*(int*)((nint)e + 8) + 10708)));
-        ThreadObject_Start(sender, &cge);
+        CSendToSocketThread_SetSocket(sender, (vector_Client_ptr*)(*(int*)(*(int*)((nint)e + 8) + 10708)));
+        ThreadObject_Start(sender, &CSendToSocketThread_ThreadProc);
         ThreadObject_Start(e, &CReadNmeaSerialPortThread_Run);
     }
 
@@ -583,7 +583,7 @@ internal partial class Module1
         var sender = (CSendToSocketThread*)((nint)lpArg + 12);
         while (*(int*)lpArg == 0)
         {
-            var port = (CSerialWnd*)clh((CSeasTransceiverInterfaceDoc*)(*(int*)((nint)lpArg + 8)));
+            var port = (CSerialWnd*)CSeasTransceiverInterfaceDoc_GetNmeaPort((CSeasTransceiverInterfaceDoc*)(*(int*)((nint)lpArg + 8)));
             if (CSerial_IsOpen(port) != 0)
             {
                 var lines = SerialPort_ReadLines(port, ref pending);
@@ -593,7 +593,7 @@ internal partial class Module1
                     {
                         var queued = 0;
                         CString_SetText((CStringT*)&queued, CString_GetText((CSimpleStringT*)((nint)sender + 8)) + string.Join("\r\n", lines) + "\r\n");
-                        cga(sender, (CStringT*)&queued);
+                        CSendToSocketThread_SetStreamData(sender, (CStringT*)&queued);
                         CString_Destruct((CStringT*)&queued);
                     }
                 }
@@ -605,7 +605,7 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void bzs(CReadIridiumSerialPortThread* e)
+    internal static unsafe void CReadIridiumSerialPortThread_Start(CReadIridiumSerialPortThread* e)
     {
         ThreadObject_Start(e, &CReadIridiumSerialPortThread_Run);
     }
@@ -615,7 +615,7 @@ internal partial class Module1
         return StatusReader_Run(lpArg, "+SBDSX:");
     }
 
-    internal static unsafe void caj(CReadThraneAndThraneSerialPortThread* e)
+    internal static unsafe void CReadThraneAndThraneSerialPortThread_Start(CReadThraneAndThraneSerialPortThread* e)
     {
         ThreadObject_Start(e, &CReadThraneAndThraneSerialPortThread_Run);
     }
@@ -639,7 +639,7 @@ internal partial class Module1
             var port = (CSerialWnd*)(*(int*)((nint)lpArg + 8));
             if (CSerial_IsOpen(port) == 0)
             {
-                cjr((CSerialMFC*)port, CString_GetString((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
+                CSerialMFC_Open((CSerialMFC*)port, CString_GetString((CSimpleStringT*)(*(int*)((nint)lpArg + 12))), null, 0U, 0, 0U, 0U);
             }
             else
             {
@@ -697,7 +697,7 @@ internal partial class Module1
     }
 
     // The FTP exchange over Iridium is not in the first commit: the handler only waits for its stop flag.
-    internal static unsafe void buy(CIridiumFtpSocketHandlerThread* e)
+    internal static unsafe void CIridiumFtpSocketHandlerThread_Start(CIridiumFtpSocketHandlerThread* e)
     {
         ThreadObject_Start(e, &ThreadObject_WaitForStop);
     }
@@ -770,12 +770,12 @@ internal partial class Module1
     {
         if (seasTransceiverApp == 0)
         {
-            cjm();
+            theApp_RegisterDestructor();
         }
 
         seasTransceiverApp = (int)(nint)app;
-        var doc = (CSeasTransceiverInterfaceDoc*)cjv();
-        if (doc == null || ckk(doc) == 0)
+        var doc = (CSeasTransceiverInterfaceDoc*)CSeasTransceiverInterfaceDoc_CreateObject();
+        if (doc == null || CSeasTransceiverInterfaceDoc_OnNewDocument(doc) == 0)
         {
             return 0;
         }
@@ -795,17 +795,17 @@ internal partial class Module1
 
         *(int*)(d + 10712) = AfxGetProfileInt("Server", "Port", 0);
 
-        // The main frame (no DoDataExchange of its own), placed as cio says, with its status bar.
+        // The main frame (no DoDataExchange of its own), placed as CMainFrame_PreCreateWindow says, with its status bar.
         var frame = (CMainFrame*)@new(316);
         if (mainFrameVtbl == 0)
         {
-            mainFrameVtbl = AfxMakeVtbl(&CWnd_DoDataExchange, (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CMainFrame*, AFX_MSGMAP*>)&cih);
+            mainFrameVtbl = AfxMakeVtbl(&CWnd_DoDataExchange, (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CMainFrame*, AFX_MSGMAP*>)&CMainFrame_GetMessageMap);
         }
 
         *(int*)frame = mainFrameVtbl;
         var frameHwnd = Wnd_Attach((CWnd*)frame, 0, 0);
         var cs = (tagCREATESTRUCTA*)@new(48);
-        if (cio(frame, cs) != 0)
+        if (CMainFrame_PreCreateWindow(frame, cs) != 0)
         {
             CWnd_MoveWindow((CWnd*)frame, *(int*)((nint)cs + 28), *(int*)((nint)cs + 24), *(int*)((nint)cs + 20), *(int*)((nint)cs + 16), 1);
         }
@@ -818,12 +818,12 @@ internal partial class Module1
         var viewHwnd = Wnd_Attach((CWnd*)view, frameHwnd, 0xE900);
         *(int*)((nint)view + 84) = (int)d;
         var transmitter = (CTransmitterDlg*)@new(2048);
-        CTransmitterDlg_ctor(transmitter);
-        cgr(transmitter, view);
+        CTransmitterDlg_Construct(transmitter);
+        CTransmitterDlg_SetView(transmitter, view);
         *(int*)((nint)view + 92) = (int)(nint)transmitter;
         CDialog_Create((CDialog*)transmitter, viewHwnd);
         var receiver = (CReceiverDlg*)@new(160);
-        CReceiverDlg_ctor(receiver);
+        CReceiverDlg_Construct(receiver);
         *(int*)((nint)receiver + 148) = (int)(nint)view;
         *(int*)((nint)view + 96) = (int)(nint)receiver;
         // The Receiver shows what the document holds: reading flags, sources, server port.
@@ -845,16 +845,16 @@ internal partial class Module1
         *(int*)(a + 252) = (int)(nint)transmitter;
         *(int*)(a + 256) = (int)(nint)receiver;
 
-        cmk(doc);
-        cmq(doc);
-        cmm(doc);
-        cmn(doc);
-        cmo(doc);
-        cmi(doc);
-        cmj(doc);
-        cmf(doc);
-        coo(doc);
-        CWSocketServer_Start(ckm(doc));
+        CSeasTransceiverInterfaceDoc_StartOpenNmeaPort(doc);
+        CSeasTransceiverInterfaceDoc_StartOpenOutPort(doc);
+        CSeasTransceiverInterfaceDoc_StartReadNmeaPort(doc);
+        CSeasTransceiverInterfaceDoc_StartReadIridiumPort(doc);
+        CSeasTransceiverInterfaceDoc_StartReadThraneAndThranePort(doc);
+        CSeasTransceiverInterfaceDoc_StartSendCommandThraneAndThrane(doc);
+        CSeasTransceiverInterfaceDoc_StartSendCommandIridium(doc);
+        CSeasTransceiverInterfaceDoc_StartArchiveGpsData(doc);
+        CSeasTransceiverInterfaceDoc_StartIridiumFtpSocketHandler(doc);
+        CWSocketServer_Start(CSeasTransceiverInterfaceDoc_GetSocketServer(doc));
         return 1;
     }
 
@@ -862,17 +862,17 @@ internal partial class Module1
     /// Stops the document's threads and server, closes its clients and the document (which deletes
     /// it), then the shared base's ExitInstance gives the exit code.
     /// </summary>
-    internal static unsafe int CSeasTransceiverInterfaceApp_ExitInstance(CSeasTransceiverInterfaceApp* app)
+    internal static unsafe int CSeasTransceiverInterfaceApp_Exit(CSeasTransceiverInterfaceApp* app)
     {
         var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)((nint)app + 240));
         if (doc != null)
         {
             CSeasTransceiverInterfaceDoc_StopThreads(doc);
-            cki(doc);
-            cmw(doc);
+            CSeasTransceiverInterfaceDoc_CloseClients(doc);
+            CSeasTransceiverInterfaceDoc_OnCloseDocument(doc);
             *(int*)((nint)app + 240) = 0;
         }
 
-        return cjg(app);
+        return CSeasTransceiverInterfaceApp_ExitInstance(app);
     }
 }

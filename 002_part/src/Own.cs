@@ -384,7 +384,7 @@ internal partial class Module1
     /// <summary>
     /// The command jki forwards to the view's document (+84, CView::m_pDocument). The first commit holds
     /// neither the document class nor this body; iul starts the document afresh the way MFC's New does
-    /// (CDocument::OnNewDocument), as part 001's document does in ckk.
+    /// (CDocument::OnNewDocument), as part 001's document does in CSeasTransceiverInterfaceDoc_OnNewDocument.
     /// </summary>
     internal static unsafe int iul(int document) => CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
 

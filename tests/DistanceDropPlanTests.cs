@@ -42,17 +42,17 @@ public unsafe class DistanceDropPlanTests
             Exchange(d, ids[i], offs[i]);
         (*I(d, 1164), *I(d, 724), *I(d, 1252)) = (1, 1, 0);
         Update(d, 0);
-        Assert.Equal((1, 1, 0, 1, 0), (C(d, 1170).Check, C(d, 1197).Sel, C(d, 1373).Sel, gru(d), grv(d)));
+        Assert.Equal((1, 1, 0, 1, 0), (C(d, 1170).Check, C(d, 1197).Sel, C(d, 1373).Sel, CDistanceDropPlanDlg_IsRadio1373First(d), CDistanceDropPlanDlg_IsRadio1373Second(d)));
         (C(d, 1170).Check, C(d, 1197).Sel, C(d, 1373).Sel) = (0, 0, 1);
         Update(d, 1);
-        Assert.Equal((0, 0, 1, 0, 1), (*I(d, 1164), *I(d, 724), *I(d, 1252), gru(d), grv(d)));
-        // grw / grx: their own button answers 1, another is rewritten, none (-1) stays.
+        Assert.Equal((0, 0, 1, 0, 1), (*I(d, 1164), *I(d, 724), *I(d, 1252), CDistanceDropPlanDlg_IsRadio1373First(d), CDistanceDropPlanDlg_IsRadio1373Second(d)));
+        // CDistanceDropPlanDlg_IsRadio1197First / CDistanceDropPlanDlg_IsRadio1197Second: their own button answers 1, another is rewritten, none (-1) stays.
         *I(d, 724) = 2;
-        Assert.Equal((0, 1, 1), (grw(d), grx(d), *I(d, 724)));
+        Assert.Equal((0, 1, 1), (CDistanceDropPlanDlg_IsRadio1197First(d), CDistanceDropPlanDlg_IsRadio1197Second(d), *I(d, 724)));
         *I(d, 724) = 2;
-        Assert.Equal((0, 1, 0), (grx(d), grw(d), *I(d, 724)));
+        Assert.Equal((0, 1, 0), (CDistanceDropPlanDlg_IsRadio1197Second(d), CDistanceDropPlanDlg_IsRadio1197First(d), *I(d, 724)));
         *I(d, 724) = -1;
-        Assert.Equal((0, 0, -1), (grw(d), grx(d), *I(d, 724)));
+        Assert.Equal((0, 0, -1), (CDistanceDropPlanDlg_IsRadio1197First(d), CDistanceDropPlanDlg_IsRadio1197Second(d), *I(d, 724)));
     }
 
     [Fact]
@@ -99,8 +99,8 @@ public unsafe class DistanceDropPlanTests
         Assert.Equal(-1, *I(d, 1340));
         combo.Items.AddRange(new[] { "x", "y" });
         var box = (CComboBox*)((byte*)d + 1256);
-        Assert.Equal((1, 1), (grk(box, 1), combo.Sel));
-        grk(box, -1);
+        Assert.Equal((1, 1), (CComboBox_SetCurSel(box, 1), combo.Sel));
+        CComboBox_SetCurSel(box, -1);
         Assert.Equal(-1, combo.Sel);
     }
 
@@ -111,10 +111,10 @@ public unsafe class DistanceDropPlanTests
         var path = Path.GetTempFileName();
         File.WriteAllLines(path, new[] { "a", "Resolution1=x", "Resolution0=x", "Resolution0=y", "Resolution1=z", "b", "Resolution3", "Resolution2" });
         SetStr(d, 284, path);
-        grz(d);
+        CDistanceDropPlanDlg_RemoveResolutionLines(d);
         Assert.Equal(new[] { "a", "Resolution1=x", "Resolution0=y", "b", "Resolution3" }, File.ReadAllLines(path));
         File.Delete(path);
-        grz(d);
+        CDistanceDropPlanDlg_RemoveResolutionLines(d);
         Assert.False(File.Exists(path));
     }
 
@@ -154,10 +154,10 @@ public unsafe class DistanceDropPlanTests
     public void LatitudeAndLongitudeDialogsLimitValidateAndMoveTheFocus()
     {
         var lat = Dlg<CDistanceDropPlanLatitudeDlg>(&CDistanceDropPlanLatitudeDlg_Construct);
-        gua(lat, NewStr("1")); guc(lat, NewStr("2")); gue(lat, NewStr("N")); gug(lat, NewStr("9"));
+        CDistanceDropPlanLatitudeDlg_Set_DD(lat, NewStr("1")); CDistanceDropPlanLatitudeDlg_Set_MMMM(lat, NewStr("2")); CDistanceDropPlanLatitudeDlg_Set_Dir(lat, NewStr("N")); CDistanceDropPlanLatitudeDlg_Set_DistanceBetweenDrops(lat, NewStr("9"));
         Coordinates(lat, 1066, 2, 1068, false);
         var lon = Dlg<CDistanceDropPlanLongitudeDlg>(&CDistanceDropPlanLongitudeDlg_Construct);
-        guy(lon, NewStr("1")); gva(lon, NewStr("2")); gvc(lon, NewStr("N")); gve(lon, NewStr("9"));
+        CDistanceDropPlanLongitudeDlg_Set_DDD(lon, NewStr("1")); CDistanceDropPlanLongitudeDlg_Set_MMMM(lon, NewStr("2")); CDistanceDropPlanLongitudeDlg_Set_Dir(lon, NewStr("N")); CDistanceDropPlanLongitudeDlg_Set_DistanceBetweenDrops(lon, NewStr("9"));
         Coordinates(lon, 1069, 3, 1071, true);
     }
 
@@ -166,11 +166,11 @@ public unsafe class DistanceDropPlanTests
     {
         var plan = (CDropPlan*)At(View, 256);
         int count = *I(plan, 36), type = 2, retry = 3, redrop = 4, stopped = 1;
-        gwp(plan); gwp(plan);
-        gwk(plan, (CDropPlan.EDropPlanType*)&type); gwr(plan, &retry); gwt(plan, &redrop); gwv(plan, &stopped);
-        Assert.Equal((count + 2, 2, 3, 4, 1), (*I(plan, 36), (int)gwj(plan), gwq(plan), gws(plan), gwu(plan)));
+        CDropPlan_IncrementCounter(plan); CDropPlan_IncrementCounter(plan);
+        CDropPlan_SetDropPlanType(plan, (CDropPlan.EDropPlanType*)&type); CDropPlan_SetRetry(plan, &retry); CDropPlan_SetRedrop(plan, &redrop); CDropPlan_SetStopped(plan, &stopped);
+        Assert.Equal((count + 2, 2, 3, 4, 1), (*I(plan, 36), (int)CDropPlan_GetDropPlanType(plan), CDropPlan_GetRetry(plan), CDropPlan_GetRedrop(plan), CDropPlan_GetStopped(plan)));
         var list = New<CDistancePlanListCtrl>();
-        gvt(list, &stopped);
+        CDistancePlanListCtrl_SetLongitudeCrossingType(list, &stopped);
         Assert.Equal(1, *I(list, 84));
     }
 
@@ -187,7 +187,7 @@ public unsafe class DistanceDropPlanTests
         Assert.Empty(C(d, 1329).Items);
         SendMessageA(Hwnd(d), WM_TIMER, 1154, 0);
         Assert.Equal(new[] { "E1", "E2" }, C(d, 1329).Items);
-        gxk((t_SioError*)errors);
+        t_SioError_Destruct((t_SioError*)errors);
         Assert.Equal(0, *I(errors, 4));
         var status = Dlg<CDropPlanStatusDlg>(&CDropPlanStatusDlg_Construct);
         for (int i = 0; i < 9; i++)

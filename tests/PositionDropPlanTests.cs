@@ -119,8 +119,8 @@ public unsafe class PositionDropPlanTests
             for (int k = 0; k < 16; k++)
                 Assert.Equal(k >= first && k < first + 8 ? "" : "11", C(d, all[k]).Text + Str(d, 200 + 88 * k));
         }
-        Filled(d, () => CPositionDropPlanIncrementsDlg_IsGroup1EmptyString(d), 200, 8);
-        Filled(d, () => CPositionDropPlanIncrementsDlg_IsGroup3EmptyString(d), 904, 8);
+        Filled(d, () => CPositionDropPlanIncrementsDlg_IsGroup1Complete(d), 200, 8);
+        Filled(d, () => CPositionDropPlanIncrementsDlg_IsGroup3Complete(d), 904, 8);
     }
 
     [Fact]
@@ -181,13 +181,13 @@ public unsafe class PositionDropPlanTests
     {
         var d = Make<CXbtMetaDataDlg>(&CXbtMetaDataDlg_Construct);
         Values(d, true, 1232, 308, 1025, 412, 1074, 1132);
-        delegate*<CXbtMetaDataDlg*, CStringT*, void>[] position = { &jsu, &jsw, &jsy, &jta, &jtc, &jte };
+        delegate*<CXbtMetaDataDlg*, CStringT*, void>[] position = { &CXbtMetaDataDlg_SetLatDD, &CXbtMetaDataDlg_SetLatMMMM, &CXbtMetaDataDlg_SetLatDir, &CXbtMetaDataDlg_SetLonDDD, &CXbtMetaDataDlg_SetLonMMMM, &CXbtMetaDataDlg_SetLonDir };
         foreach (var set in position)
             set(d, NewStr("1"));
-        Assert.Equal(1, juk(d));
-        Filled(d, () => juk(d), 504, 6);
+        Assert.Equal(1, CXbtMetaDataDlg_IsInputComplete(d));
+        Filled(d, () => CXbtMetaDataDlg_IsInputComplete(d), 504, 6);
         C(d, 1025).Time = 0;
-        Assert.Equal(0, juk(d));
+        Assert.Equal(0, CXbtMetaDataDlg_IsInputComplete(d));
         Values(d, false, 1063, 208);
         Texts(d, 1066, 504, 2, 1067, 592, 5, 1069, 768, 3, 1070, 856, 5, 1073, 1032, 7, 1204, 2016, 0);
         foreach (int id in new[] { 1232, 1025, 1074 })

@@ -36,9 +36,9 @@ public unsafe class RecorderViewTests
     {
         var plan = (CDropPlan*)Running.At(V, 256);
         Assert.Equal(new[] { 0 }, Exchanges(1501));
-        Assert.Equal((1, 1), (*(int*)(V + 292), gwn(plan)));
+        Assert.Equal((1, 1), (*(int*)(V + 292), CDropPlan_GetEngaged(plan)));
         Assert.Equal(new[] { 0 }, Exchanges(1502));
-        Assert.Equal((0, 0), (*(int*)(V + 292), gwn(plan)));
+        Assert.Equal((0, 0), (*(int*)(V + 292), CDropPlan_GetEngaged(plan)));
     }
 
     [Fact]
@@ -65,7 +65,7 @@ public unsafe class RecorderViewTests
         *(int*)(doc + 72) = 1;
         Running.Click(V, 1515);
         Assert.Equal(0, *(int*)(doc + 72));
-        jiu(Running.View, &on);
+        CXbtDataRecorderView_SetDoRedrop(Running.View, &on);
         *(int*)(V + 416) = 7;
         Assert.Equal((1, 7), (*(int*)(V + 400), jmj(Running.View)));
         *(int*)(V + 400) = *(int*)(V + 416) = 0;
@@ -78,17 +78,17 @@ public unsafe class RecorderViewTests
         byte* p = (byte*)d;
         int launch = 3, tube = 5, nav = 9, sent = 1;
         float m700 = 12.5f, sst = 21.25f;
-        jqk(d, &launch); jqm(d, &tube); jrc(d, &nav); jrg(d, &sent);
-        jqy(d, &m700); jre(d, &sst);
-        jqo(d, Running.NewStr("020124")); jqq(d, Running.NewStr("12:34"));
-        jqs(d, Running.NewStr("45 30.0N")); jqu(d, Running.NewStr("012 15.0W"));
-        jqw(d, Running.NewStr("Y")); jra(d, Running.NewStr("OK"));
-        Assert.Equal((3, 5, 9, 1, 12.5f, 21.25f), (jqj(d), jql(d), jrb(d), jrf(d), jqx(d), jrd(d)));
+        CXbtDrop_SetLaunchNo(d, &launch); CXbtDrop_SetTubeNo(d, &tube); CXbtDrop_SetNavNo(d, &nav); CXbtDrop_SetTransmitted(d, &sent);
+        CXbtDrop_Set700m(d, &m700); CXbtDrop_SetSST(d, &sst);
+        CXbtDrop_SetDate(d, Running.NewStr("020124")); CXbtDrop_SetTime(d, Running.NewStr("12:34"));
+        CXbtDrop_SetLatitude(d, Running.NewStr("45 30.0N")); CXbtDrop_SetLongitude(d, Running.NewStr("012 15.0W"));
+        CXbtDrop_SetEdited(d, Running.NewStr("Y")); CXbtDrop_SetCheckProf(d, Running.NewStr("OK"));
+        Assert.Equal((3, 5, 9, 1, 12.5f, 21.25f), (CXbtDrop_GetLaunchNo(d), CXbtDrop_GetTubeNo(d), CXbtDrop_GetNavNo(d), CXbtDrop_GetTransmitted(d), CXbtDrop_Get700m(d), CXbtDrop_GetSST(d)));
         Assert.Equal(("020124", "12:34", "45 30.0N", "012 15.0W", "Y", "OK"),
             (Running.Str(d, 36), Running.Str(d, 40), Running.Str(d, 44), Running.Str(d, 48), Running.Str(d, 52), Running.Str(d, 64)));
         foreach (var o in new[] { 12, 20, 56 }) Running.SetStr(d, o, "x");
         *(int*)(p + 16) = *(int*)(p + 28) = 1;
-        jqi(d);
+        CXbtDrop_Reset(d);
         foreach (var o in new[] { 12, 20, 36, 40, 44, 48, 52, 56, 64 }) Assert.Equal("", Running.Str(d, o));
         foreach (var o in new[] { 16, 24, 28, 32, 60, 68, 72, 76 }) Assert.Equal(0, *(int*)(p + o));
     }
@@ -97,13 +97,13 @@ public unsafe class RecorderViewTests
     public void ApplicationGivesItsProvidersItsInstanceAndSetsDropAcceptance()
     {
         var app = Running.Recorder;
-        int[] providers = { (int)jvz(app), (int)jvy(app), (int)jwa(app), (int)jwb(app), (int)jwc(app) };
+        int[] providers = { (int)CXbtDataRecorderApp_GetDatabaseDataProvider(app), (int)CXbtDataRecorderApp_GetAdminDataProvider(app), (int)CXbtDataRecorderApp_GetBathymetryProvider(app), (int)CXbtDataRecorderApp_GetCruiseReportProvider(app), (int)CXbtDataRecorderApp_GetClimatologyProvider(app) };
         Assert.Equal(new[] { Running.At(app, 252), Running.At(app, 256), Running.At(app, 260), Running.At(app, 264), Running.At(app, 268) }, providers);
         Assert.Equal(5, new HashSet<int>(providers).Count);
         var w = Wnd_Get(Running.Hwnd(V));
-        jvn((CWnd*)V, 1);
+        CWnd_DragAcceptFiles((CWnd*)V, 1);
         Assert.True(w.DragAccept);
-        jvn((CWnd*)V, 0);
+        CWnd_DragAcceptFiles((CWnd*)V, 0);
         Assert.False(w.DragAccept);
     }
 
@@ -111,8 +111,8 @@ public unsafe class RecorderViewTests
     public void IpInfoKeepsItsAddressesAndGraphSetupSavesOnOkOnly()
     {
         var ip = Running.New<CIpInfo>();
-        hbq(ip, Running.NewStr("00:1A:2B"));
-        hbs(ip, Running.NewStr("10.0.0.2"));
+        CIpInfo_SetMacAddress(ip, Running.NewStr("00:1A:2B"));
+        CIpInfo_SetIpAddress(ip, Running.NewStr("10.0.0.2"));
         Assert.Equal(("00:1A:2B", "10.0.0.2"), (Running.Str(ip, 12), Running.Str(ip, 16)));
         var g = Running.New<CGraphSetupDlg>();
         Running.SetStr(g, 200, "25 m");
@@ -124,12 +124,12 @@ public unsafe class RecorderViewTests
         string[] typed = { "300 depth", "-2", "35.5", "0.25", "1000" };
         for (int i = 0; i < ids.Length; i++) Running.Control(g, ids[i]).Text = typed[i];
         Running.Click(g, 2); // Cancel
-        Assert.Equal((2, 0f, 25), (Wnd_Get(Running.Hwnd(g)).Result, hbd(g), hbh(g)));
+        Assert.Equal((2, 0f, 25), (Wnd_Get(Running.Hwnd(g)).Result, CGraphSetupDlg_GetEdit1012(g), CGraphSetupDlg_GetEdit1079(g)));
         Running.Click(g, 1); // OK
         Assert.Equal(1, Wnd_Get(Running.Hwnd(g)).Result);
-        Assert.Equal((-2f, 35.5f, 0.25f, 1000f, 300), (hbd(g), hbe(g), hbf(g), hbg(g), hbh(g)));
+        Assert.Equal((-2f, 35.5f, 0.25f, 1000f, 300), (CGraphSetupDlg_GetEdit1012(g), CGraphSetupDlg_GetEdit1014(g), CGraphSetupDlg_GetEdit1015(g), CGraphSetupDlg_GetEdit1017(g), CGraphSetupDlg_GetEdit1079(g)));
         Running.Control(g, 1079).Text = "depth 300";
         Running.Click(g, 1);
-        Assert.Equal(0, hbh(g)); // no leading number
+        Assert.Equal(0, CGraphSetupDlg_GetEdit1079(g)); // no leading number
     }
 }

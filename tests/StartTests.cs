@@ -25,8 +25,8 @@ public unsafe class StartTests
     public void ThermistorResistanceBecomesDegreesAndIsClampedBelow3200Ohm()
     {
         double r = 10000, low = 1000, floor = 3200;
-        Assert.Equal(9.894409, Module1.jrh(&r), 5);
-        Assert.Equal(35.497050, Module1.jrh(&floor), 5);
-        Assert.Equal(Module1.jrh(&floor), Module1.jrh(&low));
+        Assert.Equal(9.894409, Module1.ResistanceToTemperature(&r), 5);
+        Assert.Equal(35.497050, Module1.ResistanceToTemperature(&floor), 5);
+        Assert.Equal(Module1.ResistanceToTemperature(&floor), Module1.ResistanceToTemperature(&low));
     }
 }

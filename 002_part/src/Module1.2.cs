@@ -207,7 +207,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void std_ln_Release(std.ln* buffer) => delete(*(int*)buffer);
 
-    internal static unsafe void std_lp_Release(std.container_aux_CString* buffer) => delete(*(int*)buffer);
+    internal static unsafe void std_container_aux_CString_Release(std.container_aux_CString* buffer) => delete(*(int*)buffer);
 
     /// <summary>
     /// Destroys each CString in [_First, _Last) at a 4-byte stride. The memory itself is not freed
@@ -246,15 +246,15 @@ internal partial class Module1
     /// <summary>
     /// The count argument is ignored; the pointer is freed directly.
     /// </summary>
-    internal static unsafe void std_lm_Deallocate(std.allocator_aux_cont* allocator, aux_cont* _Ptr, uint count) => delete((void*)_Ptr);
+    internal static unsafe void std_allocator_aux_cont_Deallocate(std.allocator_aux_cont* allocator, aux_cont* _Ptr, uint count) => delete((void*)_Ptr);
 
-    internal static unsafe void std_lo_Deallocate(std.allocator_CString* allocator, CStringT* _Ptr, uint count) => delete((void*)_Ptr);
+    internal static unsafe void std_allocator_CString_Deallocate(std.allocator_CString* allocator, CStringT* _Ptr, uint count) => delete((void*)_Ptr);
 
     /// <summary>
     /// Each 16-byte plan element is destroyed before the buffer is freed. Size (+8) and capacity
     /// (+12) are zeroed even when no buffer was allocated.
     /// </summary>
-    internal static unsafe void dy_RemoveAll(CPositionDropPlanElementArray* array)
+    internal static unsafe void CPositionDropPlanElementArray_RemoveAll(CPositionDropPlanElementArray* array)
     {
         if (*(int*)((byte*)array + 4) != 0)
         {
@@ -280,7 +280,7 @@ internal partial class Module1
     /// The element count precedes the elements in the stream. When loading, the array is resized to
     /// that count before the elements are read into it, so the buffer is always large enough.
     /// </summary>
-    internal static unsafe void dy_Serialize(CPositionDropPlanElementArray* array, CArchive* ar)
+    internal static unsafe void CPositionDropPlanElementArray_Serialize(CPositionDropPlanElementArray* array, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
@@ -289,7 +289,7 @@ internal partial class Module1
         else
         {
             uint num = CArchive_ReadCount(ar);
-            dy_SetSize(array, (int)num, -1);
+            CPositionDropPlanElementArray_SetSize(array, (int)num, -1);
         }
         CPositionDropPlan_SerializeElements(ar, (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
@@ -340,7 +340,7 @@ internal partial class Module1
     /// A negative index throws. An index at or past the size grows the array to nIndex + 1, so
     /// setting index 4 on an empty array gives 5 elements.
     /// </summary>
-    internal static unsafe void dy_SetAt(CPositionDropPlanElementArray* array, int nIndex, CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* newElement)
+    internal static unsafe void CPositionDropPlanElementArray_SetAt(CPositionDropPlanElementArray* array, int nIndex, CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* newElement)
     {
         if (nIndex < 0)
         {
@@ -348,7 +348,7 @@ internal partial class Module1
         }
         if (nIndex >= *(int*)((byte*)array + 8))
         {
-            dy_SetSize(array, nIndex + 1, -1);
+            CPositionDropPlanElementArray_SetSize(array, nIndex + 1, -1);
         }
         // Elements are 16 bytes, made of four CStrings at +0, +4, +8 and +12, copied member by
         // member.
@@ -650,7 +650,7 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 when all eight group 1 strings are non-empty and 0 when any is empty.
     /// </summary>
-    internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup1EmptyString(CPositionDropPlanIncrementsDlg* dialog)
+    internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup1Complete(CPositionDropPlanIncrementsDlg* dialog)
     {
         int num = 1;
         if (CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 200)) ||
@@ -670,7 +670,7 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 when all eight group 3 strings are non-empty and 0 when any is empty.
     /// </summary>
-    internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup3EmptyString(CPositionDropPlanIncrementsDlg* dialog)
+    internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup3Complete(CPositionDropPlanIncrementsDlg* dialog)
     {
         int num = 1;
         if (CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 904)) ||

@@ -9,10 +9,10 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     /// <summary>
-    /// Copies 24-byte elements forward from [_First, _Last) to _Dest with gqw and returns the end
+    /// Copies 24-byte elements forward from [_First, _Last) to _Dest with std_vector_double_Assign and returns the end
     /// of the written range. For example, 3 elements give _Dest + 72.
     /// </summary>
-    internal unsafe static std.vector_double* gql(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
+    internal unsafe static std.vector_double* std_Copy_vector_double(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
         std.vector_double* b = default(std.vector_double*);
         std.vector_double* result = default(std.vector_double*);
@@ -26,7 +26,7 @@ internal partial class Module1
             c = (std.vector_double*)((long)_Dest - (long)_First);
             do
             {
-                gqw((std.vector_double*)((long)c + (long)b), b);
+                std_vector_double_Assign((std.vector_double*)((long)c + (long)b), b);
                 b = (std.vector_double*)((long)b + 24);
             }
             while ((long)b != (long)_Last);
@@ -39,7 +39,7 @@ internal partial class Module1
     /// ending at _Dest give _Dest - 72. Walking backward means a destination that overlaps the
     /// source from above is written only after those source elements were read.
     /// </summary>
-    internal unsafe static std.vector_double* gqn(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
+    internal unsafe static std.vector_double* std_CopyBackward_vector_double(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
         std.vector_double* b = default(std.vector_double*);
         std.vector_double* result = default(std.vector_double*);
@@ -53,7 +53,7 @@ internal partial class Module1
             {
                 // Steps back before copying because _Last points one past the final element.
                 b = (std.vector_double*)((long)b - 24);
-                gqw((std.vector_double*)((long)c + (long)b), b);
+                std_vector_double_Assign((std.vector_double*)((long)c + (long)b), b);
             }
             while ((long)b != (long)_First);
         }
@@ -64,12 +64,12 @@ internal partial class Module1
     /// Assigns newElement at nIndex. When nIndex is at or past the count at +8, the array first
     /// grows to nIndex + 1; a negative index throws.
     /// </summary>
-    internal unsafe static void gqr(CDistanceDropPlanElementArray* b, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
+    internal unsafe static void CDistanceDropPlanElementArray_SetAtGrow(CDistanceDropPlanElementArray* b, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
     {
         if (nIndex < 0)
             AfxThrowInvalidArgException();
         if (nIndex >= ((int*)((long)b + 8L))[0])
-            gqq(b, nIndex + 1, -1);
+            CDistanceDropPlanElementArray_SetSize(b, nIndex + 1, -1);
         // Elements are 16 bytes: four string fields at +0, +4, +8 and +12, assigned one by one
         // through CString_Assign.
         CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)b + 4L))[0]);
@@ -79,7 +79,7 @@ internal partial class Module1
         CString_Assign((ATL.CStringT*)((long)ptr + 12), (ATL.CStringT*)((long)newElement + 12));
     }
 
-    internal unsafe static void gqs(CArchive* ar, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* pElements, int nCount)
+    internal unsafe static void CDistanceDropPlan_SerializeElements(CArchive* ar, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* pElements, int nCount)
     {
         // A zero count with a null array is accepted and does nothing.
         if (nCount != 0 && pElements == null)
@@ -151,7 +151,7 @@ internal partial class Module1
     /// Assigns the double buffer of _Right to b. Each holds first, last and end pointers at +12,
     /// +16 and +20, and element counts are byte differences shifted right by 3.
     /// </summary>
-    internal unsafe static std.vector_double* gqw(std.vector_double* b, std.vector_double* _Right)
+    internal unsafe static std.vector_double* std_vector_double_Assign(std.vector_double* b, std.vector_double* _Right)
     {
         // Self assignment is skipped, so the copy never reads from a buffer it may free below.
         if (b != _Right)
@@ -172,7 +172,7 @@ internal partial class Module1
                 // pulled back to first + count * 8.
                 if (num6 <= (uint)num5)
                 {
-                    grd((double*)num2, (double*)num, (double*)num4);
+                    std_Copy_double((double*)num2, (double*)num, (double*)num4);
                     ((int*)((long)b + 16L))[0] = ((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3) * 8 + ((int*)((long)b + 12L))[0];
                 }
                 else
@@ -191,8 +191,8 @@ internal partial class Module1
                     {
                         int num8 = ((int*)((long)_Right + 12L))[0];
                         double* ptr = (double*)(num5 * 8 + num8);
-                        grd((double*)num8, ptr, (double*)num4);
-                        ((int*)((long)b + 16L))[0] = (int)gre(b, ptr, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 16L))[0]);
+                        std_Copy_double((double*)num8, ptr, (double*)num4);
+                        ((int*)((long)b + 16L))[0] = (int)std_vector_double_Ucopy(b, ptr, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 16L))[0]);
                     }
                     else
                     {
@@ -206,7 +206,7 @@ internal partial class Module1
                         uint num9 = (uint)((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3);
                         if (std_vector_double_Buy(b, num9))
                         {
-                            ((int*)((long)b + 16L))[0] = (int)gre(b, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 12L))[0]);
+                            ((int*)((long)b + 16L))[0] = (int)std_vector_double_Ucopy(b, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 12L))[0]);
                         }
                     }
                 }
@@ -220,7 +220,7 @@ internal partial class Module1
     /// Constructs in place with std_vector_double_Construct. If that throws, the finally block frees _Ptr so the memory is
     /// not leaked; a null _Ptr skips construction.
     /// </summary>
-    internal unsafe static void gqx(std.allocator_vector_double* b, std.vector_double* _Ptr, std.vector_double* _Val)
+    internal unsafe static void std_allocator_vector_double_Construct(std.allocator_vector_double* b, std.vector_double* _Ptr, std.vector_double* _Val)
     {
         std.vector_double* ptr = _Ptr;
         bool done = false;
@@ -246,7 +246,7 @@ internal partial class Module1
     /// Fills _Count doubles with *_Val and returns _Ptr + _Count * 8. A count of 0 writes nothing
     /// and returns _Ptr.
     /// </summary>
-    internal unsafe static double* gra(std.vector_double* b, double* _Ptr, uint _Count, double* _Val)
+    internal unsafe static double* std_vector_double_Ufill(std.vector_double* b, double* _Ptr, uint _Count, double* _Val)
     {
         double* ptr = default(double*);
         uint num = _Count;
@@ -266,7 +266,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static double* grd(double* _First, double* _Last, double* _Dest)
+    internal unsafe static double* std_Copy_double(double* _First, double* _Last, double* _Dest)
     {
         double* result = default(double*);
         int num = (int)(((long)_Last - (long)_First) >> 3);
@@ -282,7 +282,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static double* gre(std.vector_double* b, double* _First, double* _Last, double* _Ptr)
+    internal unsafe static double* std_vector_double_Ucopy(std.vector_double* b, double* _First, double* _Last, double* _Ptr)
     {
         double* result = default(double*);
         uint num = (uint)(int)(((long)_Last - (long)_First) >> 3);
@@ -296,19 +296,19 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static int grk(CComboBox* b, int nSelect)
+    internal unsafe static int CComboBox_SetCurSel(CComboBox* b, int nSelect)
     {
         // 334 is CB_SETCURSEL, and the combo's window handle sits at +32. An nSelect of -1 clears
         // the selection.
         return SendMessageA(((int*)((long)b + 32L))[0], 334u, (uint)nSelect, 0);
     }
 
-    internal unsafe static CRuntimeClass* grl()
+    internal unsafe static CRuntimeClass* CDistanceDropPlanDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void grq(CDistanceDropPlanDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDistanceDropPlanDlg_DoDataExchange(CDistanceDropPlanDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1375, (CWnd*)((long)(IntPtr)b + 1344L));
         DDX_Control(pDX, 1376, (CWnd*)((long)b + 116L));
@@ -341,15 +341,15 @@ internal partial class Module1
         DDX_Control(pDX, 1378, (CWnd*)((long)(IntPtr)b + 1256L));
     }
 
-    internal unsafe static AFX_MSGMAP* grr(CDistanceDropPlanDlg* b)
+    internal unsafe static AFX_MSGMAP* CDistanceDropPlanDlg_GetMessageMap(CDistanceDropPlanDlg* b)
     {
-        return grs();
+        return CDistanceDropPlanDlg_GetThisMessageMap();
     }
 
     /// <summary>
-    /// Returns 1 when the radio group at 1252 is on its first button; grv checks for the second.
+    /// Returns 1 when the radio group at 1252 is on its first button; CDistanceDropPlanDlg_IsRadio1373Second checks for the second.
     /// </summary>
-    internal unsafe static int gru(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1373First(CDistanceDropPlanDlg* b)
     {
         int result = 0;
         if (((int*)((long)b + 1252L))[0] == 0)
@@ -360,7 +360,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static int grv(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1373Second(CDistanceDropPlanDlg* b)
     {
         int result = 0;
         if (((int*)((long)b + 1252L))[0] == 1)
@@ -375,7 +375,7 @@ internal partial class Module1
     /// Reads the radio index at 724, where -1 means no button is chosen. Returns 1 for index 0; any
     /// other index is overwritten with 1 and 0 is returned, so the call changes state.
     /// </summary>
-    internal unsafe static int grw(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1197First(CDistanceDropPlanDlg* b)
     {
         int result = 0;
         int num = ((int*)((long)b + 724L))[0];
@@ -395,9 +395,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Mirror of grw: returns 1 for index 1, and any other index except -1 is set to 0.
+    /// Mirror of CDistanceDropPlanDlg_IsRadio1197First: returns 1 for index 1, and any other index except -1 is set to 0.
     /// </summary>
-    internal unsafe static int grx(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1197Second(CDistanceDropPlanDlg* b)
     {
         int result = 0;
         int num = ((int*)((long)b + 724L))[0];
@@ -416,7 +416,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void grz(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_RemoveResolutionLines(CDistanceDropPlanDlg* b)
     {
         var flag = true;
         // The file is rewritten through a temp file, which is then copied over the original.
@@ -484,11 +484,11 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void gsq(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnSelchangeCombo1196(CDistanceDropPlanDlg* b)
     {
         CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
         // 327 is CB_GETCURSEL, so the reset below runs only when the first entry of the control at
-        // 552 is selected. Writing -1 clears the radio choice, so grw and grx both return 0
+        // 552 is selected. Writing -1 clears the radio choice, so CDistanceDropPlanDlg_IsRadio1197First and CDistanceDropPlanDlg_IsRadio1197Second both return 0
         // afterwards.
         if (SendMessageA(((int*)((long)b + 584L))[0], 327u, 0u, 0) == 0)
         {
@@ -503,7 +503,7 @@ internal partial class Module1
         CWnd_UpdateData((CWnd*)(IntPtr)b, 0);
     }
 
-    internal unsafe static void gsr(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnClickedCheck1170(CDistanceDropPlanDlg* b)
     {
         CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
         // The check box value at 1164 decides the argument passed to CWnd_EnableWindow for the four text fields:
@@ -524,7 +524,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void gta(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnDropdownCombo1378(CDistanceDropPlanDlg* b)
     {
         // 326 is CB_GETCOUNT and 324 is CB_DELETESTRING. Items are deleted from the last index
         // down, so each deletion leaves the lower indexes unchanged. An empty list or CB_ERR gives
@@ -541,7 +541,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void gth(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnSelchangeCombo1378(CDistanceDropPlanDlg* b)
     {
         // Stores the CB_GETCURSEL result for control 1378 at 1340; the value is -1 when nothing is
         // selected.
@@ -549,12 +549,12 @@ internal partial class Module1
         ((int*)((long)b + 1340L))[0] = SendMessageA(hwnd, 327u, 0u, 0);
     }
 
-    internal unsafe static CRuntimeClass* gtr()
+    internal unsafe static CRuntimeClass* CDistanceDropPlanLatitudeDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void gtw(CDistanceDropPlanLatitudeDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_DoDataExchange(CDistanceDropPlanLatitudeDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1066, (CWnd*)((long)(IntPtr)b + 116L));
         CDistanceDropPlanLatitudeDlg* ptr = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 200L);
@@ -572,40 +572,40 @@ internal partial class Module1
         DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)b + 464L));
     }
 
-    internal unsafe static AFX_MSGMAP* gtx(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static AFX_MSGMAP* CDistanceDropPlanLatitudeDlg_GetMessageMap(CDistanceDropPlanLatitudeDlg* b)
     {
-        return gty();
+        return CDistanceDropPlanLatitudeDlg_GetThisMessageMap();
     }
 
-    internal unsafe static void gua(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDD)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_DD(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDD)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 200L), sLatDD);
     }
 
-    internal unsafe static void guc(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatMMMM)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_MMMM(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatMMMM)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 288L), sLatMMMM);
     }
 
-    internal unsafe static void gue(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDir)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_Dir(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDir)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 376L), sLatDir);
     }
 
-    internal unsafe static void gug(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* DistanceBetweenDrops)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_DistanceBetweenDrops(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* DistanceBetweenDrops)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
     }
 
-    internal unsafe static void guh(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sOperation)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_Operation(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sOperation)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 468L), sOperation);
     }
 
-    internal unsafe static void guj(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnValidateCoordinates(CDistanceDropPlanLatitudeDlg* b)
     {
         CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
-        // Unlike gvh, this does not test the distance field at 464. CDialog_OnOK is reached when CString_IsEmpty is
+        // Unlike CDistanceDropPlanLongitudeDlg_IsInputComplete, this does not test the distance field at 464. CDialog_OnOK is reached when CString_IsEmpty is
         // false for degrees, minutes and direction.
         if (!CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 288L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 376L)))
         {
@@ -613,22 +613,22 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void gun(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnKillfocusDir(CDistanceDropPlanLatitudeDlg* b)
     {
         CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
-    internal unsafe static void guo(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnKillfocusDistance(CDistanceDropPlanLatitudeDlg* b)
     {
         CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
-    internal unsafe static CRuntimeClass* gup()
+    internal unsafe static CRuntimeClass* CDistanceDropPlanLongitudeDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void guu(CDistanceDropPlanLongitudeDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_DoDataExchange(CDistanceDropPlanLongitudeDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1069, (CWnd*)((long)(IntPtr)b + 116L));
         CDistanceDropPlanLongitudeDlg* ptr = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 200L);
@@ -645,32 +645,32 @@ internal partial class Module1
         DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)b + 464L));
     }
 
-    internal unsafe static AFX_MSGMAP* guv(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static AFX_MSGMAP* CDistanceDropPlanLongitudeDlg_GetMessageMap(CDistanceDropPlanLongitudeDlg* b)
     {
-        return guw();
+        return CDistanceDropPlanLongitudeDlg_GetThisMessageMap();
     }
 
-    internal unsafe static void guy(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDDD)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_DDD(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDDD)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 200L), sLonDDD);
     }
 
-    internal unsafe static void gva(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonMMMM)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_MMMM(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonMMMM)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 288L), sLonMMMM);
     }
 
-    internal unsafe static void gvc(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDir)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_Dir(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDir)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 376L), sLonDir);
     }
 
-    internal unsafe static void gve(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sDistanceBetweenDrops)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_DistanceBetweenDrops(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sDistanceBetweenDrops)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
     }
 
-    internal unsafe static void gvf(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sOperation)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_Operation(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sOperation)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 468L), sOperation);
     }
@@ -679,7 +679,7 @@ internal partial class Module1
     /// Returns 1 only when CString_IsEmpty is false for all four fields: degrees, minutes, direction and
     /// distance.
     /// </summary>
-    internal unsafe static int gvh(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static int CDistanceDropPlanLongitudeDlg_IsInputComplete(CDistanceDropPlanLongitudeDlg* b)
     {
         int result = 1;
         if (CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 288L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 376L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 464L)))
@@ -690,51 +690,51 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void gvi(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnValidateCoordinates(CDistanceDropPlanLongitudeDlg* b)
     {
         CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
-        if (gvh(b) == 1)
+        if (CDistanceDropPlanLongitudeDlg_IsInputComplete(b) == 1)
         {
             CDialog_OnOK((CDialog*)(IntPtr)b);
         }
     }
 
-    internal unsafe static void gvm(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnKillfocusDir(CDistanceDropPlanLongitudeDlg* b)
     {
         CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
-    internal unsafe static void gvn(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnKillfocusDistance(CDistanceDropPlanLongitudeDlg* b)
     {
         CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
     }
 
-    internal unsafe static void gvt(CDistancePlanListCtrl* b, int* bLongitudeCrossingType)
+    internal unsafe static void CDistancePlanListCtrl_SetLongitudeCrossingType(CDistancePlanListCtrl* b, int* bLongitudeCrossingType)
     {
         *(int*)((long)(IntPtr)b + 84L) = *bLongitudeCrossingType;
     }
 
-    internal unsafe static AFX_MSGMAP* gvu(CDistancePlanListCtrl* b)
+    internal unsafe static AFX_MSGMAP* CDistancePlanListCtrl_GetMessageMap(CDistancePlanListCtrl* b)
     {
-        return gvv();
+        return CDistancePlanListCtrl_GetThisMessageMap();
     }
 
-    internal unsafe static CDropPlan.EDropPlanType gwj(CDropPlan* b)
+    internal unsafe static CDropPlan.EDropPlanType CDropPlan_GetDropPlanType(CDropPlan* b)
     {
         return (CDropPlan.EDropPlanType)((int*)((long)(IntPtr)b + 20L))[0];
     }
 
-    internal unsafe static void gwk(CDropPlan* b, CDropPlan.EDropPlanType* eDropPlanType)
+    internal unsafe static void CDropPlan_SetDropPlanType(CDropPlan* b, CDropPlan.EDropPlanType* eDropPlanType)
     {
         ((int*)((long)(IntPtr)b + 20L))[0] = *(int*)eDropPlanType;
     }
 
-    internal unsafe static int gwn(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetEngaged(CDropPlan* b)
     {
         return ((int*)((long)(IntPtr)b + 40L))[0];
     }
 
-    internal unsafe static void gwo(CDropPlan* b, int* bEngaged)
+    internal unsafe static void CDropPlan_SetEngaged(CDropPlan* b, int* bEngaged)
     {
         ((int*)((long)(IntPtr)b + 40L))[0] = *bEngaged;
     }
@@ -742,78 +742,78 @@ internal partial class Module1
     /// <summary>
     /// Adds one to the counter at +36; nothing in this class resets it.
     /// </summary>
-    internal unsafe static void gwp(CDropPlan* b)
+    internal unsafe static void CDropPlan_IncrementCounter(CDropPlan* b)
     {
         ((int*)((long)(IntPtr)b + 36L))[0] = ((int*)((long)(IntPtr)b + 36L))[0] + 1;
     }
 
-    internal unsafe static int gwq(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetRetry(CDropPlan* b)
     {
         return ((int*)((long)(IntPtr)b + 12L))[0];
     }
 
-    internal unsafe static void gwr(CDropPlan* b, int* iRetry)
+    internal unsafe static void CDropPlan_SetRetry(CDropPlan* b, int* iRetry)
     {
         ((int*)((long)(IntPtr)b + 12L))[0] = *iRetry;
     }
 
-    internal unsafe static int gws(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetRedrop(CDropPlan* b)
     {
         return ((int*)((long)(IntPtr)b + 16L))[0];
     }
 
-    internal unsafe static void gwt(CDropPlan* b, int* iRedrop)
+    internal unsafe static void CDropPlan_SetRedrop(CDropPlan* b, int* iRedrop)
     {
         ((int*)((long)(IntPtr)b + 16L))[0] = *iRedrop;
     }
 
-    internal unsafe static int gwu(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetStopped(CDropPlan* b)
     {
         return ((int*)((long)(IntPtr)b + 44L))[0];
     }
 
-    internal unsafe static void gwv(CDropPlan* b, int* bStopped)
+    internal unsafe static void CDropPlan_SetStopped(CDropPlan* b, int* bStopped)
     {
         ((int*)((long)(IntPtr)b + 44L))[0] = *bStopped;
     }
 
-    internal unsafe static CRuntimeClass* gwy()
+    internal unsafe static CRuntimeClass* CDropPlanErrorsDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void gxd(CDropPlanErrorsDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDropPlanErrorsDlg_DoDataExchange(CDropPlanErrorsDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)b + 124L));
     }
 
-    internal unsafe static AFX_MSGMAP* gxe(CDropPlanErrorsDlg* b)
+    internal unsafe static AFX_MSGMAP* CDropPlanErrorsDlg_GetMessageMap(CDropPlanErrorsDlg* b)
     {
-        return gxf();
+        return CDropPlanErrorsDlg_GetThisMessageMap();
     }
 
-    internal unsafe static void gxk(t_SioError* b)
+    internal unsafe static void t_SioError_Destruct(t_SioError* b)
     {
         CString_Destruct((ATL.CStringT*)((long)(IntPtr)b + 4L));
     }
 
-    internal unsafe static void gxn(CDropPlanErrorsDlg* b, uint nIDEvent)
+    internal unsafe static void CDropPlanErrorsDlg_OnTimer(CDropPlanErrorsDlg* b, uint nIDEvent)
     {
-        // Only timer 1154 triggers gxj, while CWnd_Default runs for every timer id.
+        // Only timer 1154 triggers CDropPlanErrorsDlg_RefreshErrors, while CWnd_Default runs for every timer id.
         if (nIDEvent == 1154)
         {
-            gxj(b);
+            CDropPlanErrorsDlg_RefreshErrors(b);
         }
 
         CWnd_Default((CWnd*)(IntPtr)b);
     }
 
-    internal unsafe static CRuntimeClass* gyh()
+    internal unsafe static CRuntimeClass* CDropPlanStatusDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void gym(CDropPlanStatusDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDropPlanStatusDlg_DoDataExchange(CDropPlanStatusDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1283, (CWnd*)((long)(IntPtr)b + 128L));
         DDX_Control(pDX, 1284, (CWnd*)((long)(IntPtr)b + 608L));
@@ -837,17 +837,17 @@ internal partial class Module1
         DDX_Text(pDX, 1335, (ATL.CStringT*)((long)(IntPtr)b + 2096L));
     }
 
-    internal unsafe static AFX_MSGMAP* gyn(CDropPlanStatusDlg* b)
+    internal unsafe static AFX_MSGMAP* CDropPlanStatusDlg_GetMessageMap(CDropPlanStatusDlg* b)
     {
-        return gyo();
+        return CDropPlanStatusDlg_GetThisMessageMap();
     }
 
-    internal unsafe static CRuntimeClass* hav()
+    internal unsafe static CRuntimeClass* CGraphSetupDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void hba(CGraphSetupDlg* b, CDataExchange* pDX)
+    internal unsafe static void CGraphSetupDlg_DoDataExchange(CGraphSetupDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1079, (CWnd*)((long)(IntPtr)b + 116L));
         DDX_Text(pDX, 1079, (ATL.CStringT*)((long)(IntPtr)b + 200L));
@@ -861,38 +861,38 @@ internal partial class Module1
         DDX_Text(pDX, 1017, (float*)((long)(IntPtr)b + 552L));
     }
 
-    internal unsafe static float hbd(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1012(CGraphSetupDlg* b)
     {
         return ((float*)((long)(IntPtr)b + 288L))[0];
     }
 
-    internal unsafe static float hbe(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1014(CGraphSetupDlg* b)
     {
         return ((float*)((long)(IntPtr)b + 376L))[0];
     }
 
-    internal unsafe static float hbf(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1015(CGraphSetupDlg* b)
     {
         return ((float*)((long)(IntPtr)b + 464L))[0];
     }
 
-    internal unsafe static float hbg(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1017(CGraphSetupDlg* b)
     {
         return ((float*)((long)(IntPtr)b + 552L))[0];
     }
 
-    internal unsafe static int hbh(CGraphSetupDlg* b)
+    internal unsafe static int CGraphSetupDlg_GetEdit1079(CGraphSetupDlg* b)
     {
         // atoi gives 0 for text that does not start with a number.
         return atoi(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)));
     }
 
-    internal unsafe static void hbq(CIpInfo* b, ATL.CStringT* sMacAddress)
+    internal unsafe static void CIpInfo_SetMacAddress(CIpInfo* b, ATL.CStringT* sMacAddress)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 12L), sMacAddress);
     }
 
-    internal unsafe static void hbs(CIpInfo* b, ATL.CStringT* sIpAddress)
+    internal unsafe static void CIpInfo_SetIpAddress(CIpInfo* b, ATL.CStringT* sIpAddress)
     {
         CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 16L), sIpAddress);
     }
@@ -900,19 +900,19 @@ internal partial class Module1
     /// <summary>
     /// Finds the center by truncating integer division; rect 0,0,5,3 gives 2,1.
     /// </summary>
-    internal unsafe static CPoint* hbt(CRect* b, CPoint* c)
+    internal unsafe static CPoint* CRect_CenterPoint(CRect* b, CPoint* c)
     {
         ((int*)(IntPtr)c)[0] = (((int*)((long)(IntPtr)b + 8L))[0] + ((int*)(IntPtr)b)[0]) / 2;
         ((int*)((long)(IntPtr)c + 4L))[0] = (((int*)((long)(IntPtr)b + 12L))[0] + ((int*)((long)(IntPtr)b + 4L))[0]) / 2;
         return c;
     }
 
-    internal unsafe static tagRECT* hbu(CRect* b)
+    internal unsafe static tagRECT* CRect_OperatorLPRECT(CRect* b)
     {
         return (tagRECT*)(IntPtr)b;
     }
 
-    internal unsafe static void hbv(CRect* b, int x, int y)
+    internal unsafe static void CRect_OffsetRect(CRect* b, int x, int y)
     {
         OffsetRect((tagRECT*)(IntPtr)b, x, y);
     }
@@ -920,7 +920,7 @@ internal partial class Module1
     /// <summary>
     /// Grows the rect outward by each margin. Here b is the bottom margin and c is the rect.
     /// </summary>
-    internal unsafe static void hbw(CRect* c, int l, int t, int r, int b)
+    internal unsafe static void CRect_InflateRect(CRect* c, int l, int t, int r, int b)
     {
         ((int*)(IntPtr)c)[0] = ((int*)(IntPtr)c)[0] - l;
         ((int*)((long)(IntPtr)c + 4L))[0] = ((int*)((long)(IntPtr)c + 4L))[0] - t;
@@ -929,9 +929,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Shrinks the rect inward by each margin, the reverse of hbw.
+    /// Shrinks the rect inward by each margin, the reverse of CRect_InflateRect.
     /// </summary>
-    internal unsafe static void hbx(CRect* c, int l, int t, int r, int b)
+    internal unsafe static void CRect_DeflateRect(CRect* c, int l, int t, int r, int b)
     {
         ((int*)(IntPtr)c)[0] = ((int*)(IntPtr)c)[0] + l;
         ((int*)((long)(IntPtr)c + 4L))[0] = ((int*)((long)(IntPtr)c + 4L))[0] + t;
@@ -939,32 +939,32 @@ internal partial class Module1
         ((int*)((long)(IntPtr)c + 12L))[0] = ((int*)((long)(IntPtr)c + 12L))[0] - b;
     }
 
-    internal unsafe static int hcf(CDC* b, int nIndex)
+    internal unsafe static int CDC_GetDeviceCaps(CDC* b, int nIndex)
     {
         return GetDeviceCaps(((int*)((long)(IntPtr)b + 8L))[0], nIndex);
     }
 
-    internal unsafe static int hcg(CDC* b, int x, int y)
+    internal unsafe static int CDC_PtVisible(CDC* b, int x, int y)
     {
         return PtVisible(((int*)((long)(IntPtr)b + 4L))[0], x, y);
     }
 
-    internal unsafe static int hch(CDC* b, tagRECT* lpRect)
+    internal unsafe static int CDC_RectVisible(CDC* b, tagRECT* lpRect)
     {
         return RectVisible(((int*)((long)(IntPtr)b + 4L))[0], lpRect);
     }
 
-    internal unsafe static int hci(CDC* b, tagRECT* lpRect, uint nEdge, uint nFlags)
+    internal unsafe static int CDC_DrawEdge(CDC* b, tagRECT* lpRect, uint nEdge, uint nFlags)
     {
         return DrawEdge(((int*)((long)(IntPtr)b + 4L))[0], lpRect, nEdge, nFlags);
     }
 
-    internal unsafe static int hcj(CDC* b, tagPOINT* lpPoints, int nCount)
+    internal unsafe static int CDC_Polygon(CDC* b, tagPOINT* lpPoints, int nCount)
     {
         return Polygon(((int*)((long)(IntPtr)b + 4L))[0], lpPoints, nCount);
     }
 
-    internal unsafe static int hck(CDC* b, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal unsafe static int CDC_BitBlt(CDC* b, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         int hdc;
         // A null source DC passes 0 as the hdc, which suits raster operations that use no source.
@@ -980,17 +980,17 @@ internal partial class Module1
         return BitBlt(((int*)((long)(IntPtr)b + 4L))[0], x, y, nWidth, nHeight, hdc, xSrc, ySrc, dwRop);
     }
 
-    internal unsafe static int hcl(CDC* b, int x, int y, sbyte* lpszString, int nCount)
+    internal unsafe static int CDC_TextOut(CDC* b, int x, int y, sbyte* lpszString, int nCount)
     {
         return TextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, lpszString, nCount);
     }
 
-    internal unsafe static int hcm(CDC* b, int x, int y, uint nOptions, tagRECT* lpRect, sbyte* lpszString, uint nCount, int* lpDxWidths)
+    internal unsafe static int CDC_ExtTextOut(CDC* b, int x, int y, uint nOptions, tagRECT* lpRect, sbyte* lpszString, uint nCount, int* lpDxWidths)
     {
         return ExtTextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
     }
 
-    internal unsafe static CSize* hcn(CDC* b, CSize* c, int x, int y, sbyte* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
+    internal unsafe static CSize* CDC_TabbedTextOut(CDC* b, CSize* c, int x, int y, sbyte* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
     {
         // TabbedTextOut packs the extent into one value: the low 16 bits are the width and the
         // high 16 bits the height, each sign-extended through short. For example, 0x00140050 gives
@@ -1001,22 +1001,22 @@ internal partial class Module1
         return c;
     }
 
-    internal unsafe static int hco(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
+    internal unsafe static int CDC_DrawText(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
     {
         return DrawTextA(((int*)((long)(IntPtr)b + 4L))[0], lpszString, nCount, lpRect, nFormat);
     }
 
-    internal unsafe static int hcp(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
+    internal unsafe static int CDC_DrawTextEx(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
     {
         return DrawTextExA(((int*)((long)(IntPtr)b + 4L))[0], lpszString, nCount, lpRect, nFormat, lpDTParams);
     }
 
-    internal unsafe static int hcs(CDC* b, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
+    internal unsafe static int CDC_Escape(CDC* b, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
     {
         return Escape(((int*)((long)(IntPtr)b + 4L))[0], nEscape, nCount, lpszInData, lpOutData);
     }
 
-    internal unsafe static int hct(CWnd* b, uint message, uint wParam, int lParam)
+    internal unsafe static int CWnd_PostMessage(CWnd* b, uint message, uint wParam, int lParam)
     {
         return PostMessageA(((int*)((long)(IntPtr)b + 32L))[0], message, wParam, lParam);
     }
@@ -1037,25 +1037,25 @@ internal partial class Module1
         return Math.Abs(_X);
     }
 
-    internal unsafe static int hda(CLinePlot* b)
+    internal unsafe static int CLinePlot_GetCount(CLinePlot* b)
     {
         // The vector at 1208 holds 84-byte elements, so the count is the byte span divided by 84.
         return (((int*)((long)(IntPtr)b + 1208L + 16L))[0] - ((int*)((long)(IntPtr)b + 1208L + 12L))[0]) / 84;
     }
 
-    internal unsafe static AFX_MSGMAP* hdk(CLinePlot* b)
+    internal unsafe static AFX_MSGMAP* CLinePlot_GetMessageMap(CLinePlot* b)
     {
-        return hdl();
+        return CLinePlot_GetThisMessageMap();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool hdp(CLinePlot* b)
+    internal unsafe static bool CLinePlot_GetNightMode(CLinePlot* b)
     {
         // Any nonzero byte at 1232 counts as night mode.
         return ((byte*)((long)(IntPtr)b + 1232L))[0] != 0;
     }
 
-    internal unsafe static void hdq(CLinePlot* b, [MarshalAs(UnmanagedType.U1)] bool bNightMode)
+    internal unsafe static void CLinePlot_SetNightMode(CLinePlot* b, [MarshalAs(UnmanagedType.U1)] bool bNightMode)
     {
         ((bool*)((long)(IntPtr)b + 1232L))[0] = bNightMode;
     }
@@ -1063,7 +1063,7 @@ internal partial class Module1
     /// <summary>
     /// Always reports 1 and leaves pDC untouched.
     /// </summary>
-    internal unsafe static int hds(CLinePlot* b, CDC* pDC)
+    internal unsafe static int CLinePlot_OnEraseBkgnd(CLinePlot* b, CDC* pDC)
     {
         return 1;
     }

@@ -6,7 +6,7 @@ using std;
 
 internal partial class Module1
 {
-    internal static unsafe void jgc(CXbtDataRecorderView* b)
+    internal static unsafe void CXbtDataRecorderView_OnClear(CXbtDataRecorderView* b)
     {
         CString_Empty((CSimpleStringT*)((byte*)b + 508));
         CString_Empty((CSimpleStringT*)((byte*)b + 596));
@@ -23,21 +23,21 @@ internal partial class Module1
         *(int*)((byte*)b + 288) = -1;
         CWnd_UpdateData((CWnd*)b, 0);
     }
-    internal static unsafe void jhm(CXbtDataRecorderView* b)
+    internal static unsafe void CXbtDataRecorderView_OnEngage(CXbtDataRecorderView* b)
     {
         int* state = (int*)((byte*)b + 292);
         *state = 1;
-        her(*(int*)((byte*)b + 256), state);
-        jhl(b);
+        CDropPlan_SwitchEngaged(*(int*)((byte*)b + 256), state);
+        CXbtDataRecorderView_Refresh(b);
     }
-    internal static unsafe void jho(CXbtDataRecorderView* b)
+    internal static unsafe void CXbtDataRecorderView_OnDisengage(CXbtDataRecorderView* b)
     {
         int* state = (int*)((byte*)b + 292);
         *state = 0;
-        her(*(int*)((byte*)b + 256), state);
-        jhl(b);
+        CDropPlan_SwitchEngaged(*(int*)((byte*)b + 256), state);
+        CXbtDataRecorderView_Refresh(b);
     }
-    internal static unsafe void jiu(CXbtDataRecorderView* b, int* bDoRedrop)
+    internal static unsafe void CXbtDataRecorderView_SetDoRedrop(CXbtDataRecorderView* b, int* bDoRedrop)
     {
         *(int*)((byte*)b + 400) = *bDoRedrop;
     }
@@ -97,7 +97,7 @@ internal partial class Module1
     {
         return *(int*)((byte*)b + 416);
     }
-    internal static unsafe void jmw(vector_CProfile* b)
+    internal static unsafe void std_vector_CProfile_PopBack(vector_CProfile* b)
     {
         CProfile* element;
         int num = *(int*)((byte*)b + 16);
@@ -109,7 +109,7 @@ internal partial class Module1
             {
                 do
                 {
-                    iby(element);
+                    CProfile_Destruct(element);
                     element = (CProfile*)((byte*)element + 12);
                 }
                 while (element != ptr);
@@ -117,7 +117,7 @@ internal partial class Module1
             *(int*)((byte*)b + 16) = *(int*)((byte*)b + 16) - 12;
         }
     }
-    internal static unsafe vector_t_FLOATPOINT_iterator* jnb(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_iterator* c)
+    internal static unsafe vector_t_FLOATPOINT_iterator* std_vector_t_FLOATPOINT_End(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_iterator* c)
     {
         t_FLOATPOINT* ptr = (t_FLOATPOINT*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -130,7 +130,7 @@ internal partial class Module1
         return c;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jni(vector_t_FLOATPOINT_const_iterator* b, vector_t_FLOATPOINT_const_iterator* _Right)
+    internal static unsafe bool std_vector_t_FLOATPOINT_const_iterator_NotEquals(vector_t_FLOATPOINT_const_iterator* b, vector_t_FLOATPOINT_const_iterator* _Right)
     {
         uint num = (uint)(*(int*)b);
         int isSet;
@@ -148,27 +148,27 @@ internal partial class Module1
         }
         return (byte)((byte)((*(int*)((byte*)b + 4) == *(int*)((byte*)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
-    internal static unsafe void jnj(container_aux_FM94Elem_ptr* b)
+    internal static unsafe void std_container_aux_FM94Elem_ptr_Destruct(container_aux_FM94Elem_ptr* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnk(container_aux_FXY22042S* b)
+    internal static unsafe void std_container_aux_FXY22042S_Destruct(container_aux_FXY22042S* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnl(container_aux_DepTemp* b)
+    internal static unsafe void std_container_aux_DepTemp_Destruct(container_aux_DepTemp* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnm(container_aux_t_FLOATPOINT* b)
+    internal static unsafe void std_container_aux_t_FLOATPOINT_Destruct(container_aux_t_FLOATPOINT* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe void jnn(container_aux_t_PROFILEPOINT* b)
+    internal static unsafe void std_container_aux_t_PROFILEPOINT_Destruct(container_aux_t_PROFILEPOINT* b)
     {
         delete(*(int*)b);
     }
-    internal static unsafe vector_CodeTable_iterator* jno(vector_CodeTable* b, vector_CodeTable_iterator* c)
+    internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_Begin(vector_CodeTable* b, vector_CodeTable_iterator* c)
     {
         CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -180,7 +180,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe vector_CodeTable_iterator* jnp(vector_CodeTable* b, vector_CodeTable_iterator* c)
+    internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_End(vector_CodeTable* b, vector_CodeTable_iterator* c)
     {
         CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -192,7 +192,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe vector_FM94Elem_ptr_iterator* jnq(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
+    internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_Begin(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
     {
         FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -204,7 +204,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe vector_FM94Elem_ptr_iterator* jnr(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
+    internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_End(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
     {
         FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -216,12 +216,12 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe uint jns(vector_FM94Elem_ptr* b)
+    internal static unsafe uint std_vector_FM94Elem_ptr_Size(vector_FM94Elem_ptr* b)
     {
         return (uint)((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) >> 2);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jnt(vector_FM94Elem_ptr* b, uint _Capacity)
+    internal static unsafe bool std_vector_FM94Elem_ptr_Buy(vector_FM94Elem_ptr* b, uint _Capacity)
     {
         *(int*)((byte*)b + 12) = 0;
         *(int*)((byte*)b + 16) = 0;
@@ -240,7 +240,7 @@ internal partial class Module1
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
         return true;
     }
-    internal static unsafe void jnu(vector_FM94Elem_ptr* b)
+    internal static unsafe void std_vector_FM94Elem_ptr_Tidy(vector_FM94Elem_ptr* b)
     {
         uint num = (uint)(*(int*)((byte*)b + 12));
         if (num != 0u)
@@ -251,7 +251,7 @@ internal partial class Module1
         *(int*)((byte*)b + 16) = 0;
         *(int*)((byte*)b + 20) = 0;
     }
-    internal static unsafe vector_FXY22042S_iterator* jnv(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
+    internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_Begin(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
     {
         FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -263,7 +263,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe vector_FXY22042S_iterator* jnw(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
+    internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_End(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
     {
         FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -275,12 +275,12 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe uint jnx(vector_FXY22042S* b)
+    internal static unsafe uint std_vector_FXY22042S_Size(vector_FXY22042S* b)
     {
         return (uint)(((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) / 248));
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jny(vector_FXY22042S* b, uint _Capacity)
+    internal static unsafe bool std_vector_FXY22042S_Buy(vector_FXY22042S* b, uint _Capacity)
     {
         *(int*)((byte*)b + 12) = 0;
         *(int*)((byte*)b + 16) = 0;
@@ -299,7 +299,7 @@ internal partial class Module1
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
         return true;
     }
-    internal static unsafe void jnz(vector_FXY22042S* b)
+    internal static unsafe void std_vector_FXY22042S_Tidy(vector_FXY22042S* b)
     {
         uint num = (uint)(*(int*)((byte*)b + 12));
         if (num != 0u)
@@ -311,7 +311,7 @@ internal partial class Module1
             {
                 do
                 {
-                    kgf((FM94Elem*)ptr2);
+                    FM94Elem_Destruct((FM94Elem*)ptr2);
                     ptr2 = (FXY22042S*)((byte*)ptr2 + 248);
                 }
                 while (ptr2 != ptr);
@@ -322,7 +322,7 @@ internal partial class Module1
         *(int*)((byte*)b + 16) = 0;
         *(int*)((byte*)b + 20) = 0;
     }
-    internal static unsafe vector_DepTemp_iterator* joa(vector_DepTemp* b, vector_DepTemp_iterator* c)
+    internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_Begin(vector_DepTemp* b, vector_DepTemp_iterator* c)
     {
         DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -334,7 +334,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe vector_DepTemp_iterator* job(vector_DepTemp* b, vector_DepTemp_iterator* c)
+    internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_End(vector_DepTemp* b, vector_DepTemp_iterator* c)
     {
         DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -347,7 +347,7 @@ internal partial class Module1
         return c;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool joc(vector_DepTemp* b, uint _Capacity)
+    internal static unsafe bool std_vector_DepTemp_Buy(vector_DepTemp* b, uint _Capacity)
     {
         *(int*)((byte*)b + 12) = 0;
         *(int*)((byte*)b + 16) = 0;
@@ -366,7 +366,7 @@ internal partial class Module1
         *(int*)((byte*)b + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
         return true;
     }
-    internal static unsafe void jod(vector_DepTemp* b)
+    internal static unsafe void std_vector_DepTemp_Tidy(vector_DepTemp* b)
     {
         uint num = (uint)(*(int*)((byte*)b + 12));
         if (num != 0u)
@@ -377,7 +377,7 @@ internal partial class Module1
         *(int*)((byte*)b + 16) = 0;
         *(int*)((byte*)b + 20) = 0;
     }
-    internal static unsafe vector_float_iterator* joe(vector_float* b, vector_float_iterator* c)
+    internal static unsafe vector_float_iterator* std_vector_float_Begin(vector_float* b, vector_float_iterator* c)
     {
         float* ptr = (float*)(*(int*)((byte*)b + 12));
         *(int*)c = 0;
@@ -389,7 +389,7 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe vector_float_iterator* jof(vector_float* b, vector_float_iterator* c)
+    internal static unsafe vector_float_iterator* std_vector_float_End(vector_float* b, vector_float_iterator* c)
     {
         float* ptr = (float*)(*(int*)((byte*)b + 16));
         *(int*)c = 0;
@@ -401,45 +401,45 @@ internal partial class Module1
         *(int*)((byte*)c + 4) = (int)ptr;
         return c;
     }
-    internal static unsafe void jon(allocator_FM94Elem_ptr* b, FM94Elem** _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_FM94Elem_ptr_Deallocate(allocator_FM94Elem_ptr* b, FM94Elem** _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jop(vector_FXY22042S* b, FXY22042S* _First, FXY22042S* _Last)
+    internal static unsafe void std_vector_FXY22042S_Destroy(vector_FXY22042S* b, FXY22042S* _First, FXY22042S* _Last)
     {
         FXY22042S* ptr = _First;
         if (_First != _Last)
         {
             do
             {
-                kgf((FM94Elem*)ptr);
+                FM94Elem_Destruct((FM94Elem*)ptr);
                 ptr = (FXY22042S*)((byte*)ptr + 248);
             }
             while (ptr != _Last);
         }
     }
-    internal static unsafe void jor(allocator_FXY22042S* b, FXY22042S* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_FXY22042S_Deallocate(allocator_FXY22042S* b, FXY22042S* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jou(allocator_DepTemp* b, DepTemp* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_DepTemp_Deallocate(allocator_DepTemp* b, DepTemp* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void joz(allocator_t_FLOATPOINT* b, t_FLOATPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_t_FLOATPOINT_Deallocate(allocator_t_FLOATPOINT* b, t_FLOATPOINT* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jpd(allocator_t_PROFILEPOINT* b, t_PROFILEPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_t_PROFILEPOINT_Deallocate(allocator_t_PROFILEPOINT* b, t_PROFILEPOINT* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void jpf(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_const_iterator _Where, vector_t_FLOATPOINT_iterator _First, vector_t_FLOATPOINT_iterator _Last)
+    internal static unsafe void std_vector_t_FLOATPOINT_Insert(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_const_iterator _Where, vector_t_FLOATPOINT_iterator _First, vector_t_FLOATPOINT_iterator _Last)
     {
         forward_iterator_tag tag = default(forward_iterator_tag);
         std_vector_t_FLOATPOINT_InsertForward(b, _Where, _First, _Last, tag);
     }
-    internal static unsafe CProfile* jpm(CProfile* _First, CProfile* _Last, CProfile* _Dest)
+    internal static unsafe CProfile* std_CopyBackward_CProfile(CProfile* _First, CProfile* _Last, CProfile* _Dest)
     {
         CProfile* ptr = (CProfile*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 12 * 12);
         CProfile* ptr2 = _Last;
@@ -449,13 +449,13 @@ internal partial class Module1
             do
             {
                 ptr2 = (CProfile*)((byte*)ptr2 - 12);
-                icd((CProfile*)((byte*)ptr2 + offset), ptr2);
+                CProfile_Assign((CProfile*)((byte*)ptr2 + offset), ptr2);
             }
             while (ptr2 != _First);
         }
         return ptr;
     }
-    internal static unsafe void jpv(allocator_CProfile* b, CProfile* _Ptr, CProfile* _Val)
+    internal static unsafe void std_allocator_CProfile_Construct(allocator_CProfile* b, CProfile* _Ptr, CProfile* _Val)
     {
         CProfile* ptr;
         void* memory = _Ptr;
@@ -468,7 +468,7 @@ internal partial class Module1
                 constructed = true;
                 return;
             }
-            ibw(_Ptr, _Val);
+            CProfile_Construct(_Ptr, _Val);
             constructed = true;
         }
         finally
@@ -479,7 +479,7 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void jqi(CXbtDrop* b)
+    internal static unsafe void CXbtDrop_Reset(CXbtDrop* b)
     {
         CString_Empty((CSimpleStringT*)((byte*)b + 12));
         *(int*)((byte*)b + 16) = 0;
@@ -499,79 +499,79 @@ internal partial class Module1
         *(float*)((byte*)b + 72) = 0f;
         *(int*)((byte*)b + 76) = 0;
     }
-    internal static unsafe int jqj(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetLaunchNo(CXbtDrop* b)
     {
         return *(int*)((byte*)b + 24);
     }
-    internal static unsafe void jqk(CXbtDrop* b, int* iLaunchNo)
+    internal static unsafe void CXbtDrop_SetLaunchNo(CXbtDrop* b, int* iLaunchNo)
     {
         *(int*)((byte*)b + 24) = *iLaunchNo;
     }
-    internal static unsafe int jql(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetTubeNo(CXbtDrop* b)
     {
         return *(int*)((byte*)b + 32);
     }
-    internal static unsafe void jqm(CXbtDrop* b, int* iTubeNo)
+    internal static unsafe void CXbtDrop_SetTubeNo(CXbtDrop* b, int* iTubeNo)
     {
         *(int*)((byte*)b + 32) = *iTubeNo;
     }
-    internal static unsafe void jqo(CXbtDrop* b, CStringT* sDate)
+    internal static unsafe void CXbtDrop_SetDate(CXbtDrop* b, CStringT* sDate)
     {
         CString_Assign((CStringT*)((byte*)b + 36), sDate);
     }
-    internal static unsafe void jqq(CXbtDrop* b, CStringT* sTime)
+    internal static unsafe void CXbtDrop_SetTime(CXbtDrop* b, CStringT* sTime)
     {
         CString_Assign((CStringT*)((byte*)b + 40), sTime);
     }
-    internal static unsafe void jqs(CXbtDrop* b, CStringT* sLatitude)
+    internal static unsafe void CXbtDrop_SetLatitude(CXbtDrop* b, CStringT* sLatitude)
     {
         CString_Assign((CStringT*)((byte*)b + 44), sLatitude);
     }
-    internal static unsafe void jqu(CXbtDrop* b, CStringT* sLongitude)
+    internal static unsafe void CXbtDrop_SetLongitude(CXbtDrop* b, CStringT* sLongitude)
     {
         CString_Assign((CStringT*)((byte*)b + 48), sLongitude);
     }
-    internal static unsafe void jqw(CXbtDrop* b, CStringT* sEdited)
+    internal static unsafe void CXbtDrop_SetEdited(CXbtDrop* b, CStringT* sEdited)
     {
         CString_Assign((CStringT*)((byte*)b + 52), sEdited);
     }
-    internal static unsafe float jqx(CXbtDrop* b)
+    internal static unsafe float CXbtDrop_Get700m(CXbtDrop* b)
     {
         return *(float*)((byte*)b + 60);
     }
-    internal static unsafe void jqy(CXbtDrop* b, float* f700m)
+    internal static unsafe void CXbtDrop_Set700m(CXbtDrop* b, float* f700m)
     {
         *(float*)((byte*)b + 60) = *f700m;
     }
-    internal static unsafe void jra(CXbtDrop* b, CStringT* sCheckProf)
+    internal static unsafe void CXbtDrop_SetCheckProf(CXbtDrop* b, CStringT* sCheckProf)
     {
         CString_Assign((CStringT*)((byte*)b + 64), sCheckProf);
     }
-    internal static unsafe int jrb(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetNavNo(CXbtDrop* b)
     {
         return *(int*)((byte*)b + 68);
     }
-    internal static unsafe void jrc(CXbtDrop* b, int* iNavNo)
+    internal static unsafe void CXbtDrop_SetNavNo(CXbtDrop* b, int* iNavNo)
     {
         *(int*)((byte*)b + 68) = *iNavNo;
     }
-    internal static unsafe float jrd(CXbtDrop* b)
+    internal static unsafe float CXbtDrop_GetSST(CXbtDrop* b)
     {
         return *(float*)((byte*)b + 72);
     }
-    internal static unsafe void jre(CXbtDrop* b, float* fSST)
+    internal static unsafe void CXbtDrop_SetSST(CXbtDrop* b, float* fSST)
     {
         *(float*)((byte*)b + 72) = *fSST;
     }
-    internal static unsafe int jrf(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetTransmitted(CXbtDrop* b)
     {
         return *(int*)((byte*)b + 76);
     }
-    internal static unsafe void jrg(CXbtDrop* b, int* bTransmitted)
+    internal static unsafe void CXbtDrop_SetTransmitted(CXbtDrop* b, int* bTransmitted)
     {
         *(int*)((byte*)b + 76) = *bTransmitted;
     }
-    internal static unsafe double jrh(double* dInputResistance)
+    internal static unsafe double ResistanceToTemperature(double* dInputResistance)
     {
         double num = *dInputResistance;
         if (num < 3200.0)
@@ -585,67 +585,67 @@ internal partial class Module1
         double num2 = Math.Log(num);
         return 1.0 / (num2 * 4.5791293E-07 * num2 + (num2 * 0.00023322529 + 0.001290123) + num2 * 7.1625593E-08 * num2 * num2) - 273.15;
     }
-    internal static unsafe int jrp(CXbtLauncherTube* b)
+    internal static unsafe int CXbtLauncherTube_GetAutoLauncherNo(CXbtLauncherTube* b)
     {
         return *(int*)((byte*)b + 12);
     }
-    internal static unsafe void jrq(CXbtLauncherTube* b, int* iAutoLauncherNo)
+    internal static unsafe void CXbtLauncherTube_SetAutoLauncherNo(CXbtLauncherTube* b, int* iAutoLauncherNo)
     {
         *(int*)((byte*)b + 12) = *iAutoLauncherNo;
     }
-    internal static unsafe int jrr(CXbtLauncherTube* b)
+    internal static unsafe int CXbtLauncherTube_GetPinNumber(CXbtLauncherTube* b)
     {
         return *(int*)((byte*)b + 16);
     }
-    internal static unsafe void jrs(CXbtLauncherTube* b, int* iPinNumber)
+    internal static unsafe void CXbtLauncherTube_SetPinNumber(CXbtLauncherTube* b, int* iPinNumber)
     {
         *(int*)((byte*)b + 16) = *iPinNumber;
     }
-    internal static unsafe void jru(CXbtLauncherTube* b, CStringT* sProbeSerialNumber)
+    internal static unsafe void CXbtLauncherTube_SetProbeSerialNumber(CXbtLauncherTube* b, CStringT* sProbeSerialNumber)
     {
         CString_Assign((CStringT*)((byte*)b + 24), sProbeSerialNumber);
     }
-    internal static unsafe void jrw(CXbtLauncherTube* b, CStringT* sProbeManufactureDate)
+    internal static unsafe void CXbtLauncherTube_SetProbeManufactureDate(CXbtLauncherTube* b, CStringT* sProbeManufactureDate)
     {
         CString_Assign((CStringT*)((byte*)b + 28), sProbeManufactureDate);
     }
-    internal static unsafe int jrx(CXbtLauncherTube* b)
+    internal static unsafe int CXbtLauncherTube_GetProbeType(CXbtLauncherTube* b)
     {
         return *(int*)((byte*)b + 20);
     }
-    internal static unsafe void jry(CXbtLauncherTube* b, int* iProbeType)
+    internal static unsafe void CXbtLauncherTube_SetProbeType(CXbtLauncherTube* b, int* iProbeType)
     {
         *(int*)((byte*)b + 20) = *iProbeType;
     }
-    internal static unsafe float jrz(CXbtLauncherTube* b)
+    internal static unsafe float CXbtLauncherTube_GetResistance(CXbtLauncherTube* b)
     {
         return *(float*)((byte*)b + 32);
     }
-    internal static unsafe void jsa(CXbtLauncherTube* b, float* fResistance)
+    internal static unsafe void CXbtLauncherTube_SetResistance(CXbtLauncherTube* b, float* fResistance)
     {
         *(float*)((byte*)b + 32) = *fResistance;
     }
-    internal static unsafe float jsb(CXbtLauncherTube* b)
+    internal static unsafe float CXbtLauncherTube_GetMaxDepth(CXbtLauncherTube* b)
     {
         return *(float*)((byte*)b + 36);
     }
-    internal static unsafe void jsc(CXbtLauncherTube* b, float* fMaxDepth)
+    internal static unsafe void CXbtLauncherTube_SetMaxDepth(CXbtLauncherTube* b, float* fMaxDepth)
     {
         *(float*)((byte*)b + 36) = *fMaxDepth;
     }
-    internal static unsafe CXbtLauncherTube.EXbtTubeState jsd(CXbtLauncherTube* b)
+    internal static unsafe CXbtLauncherTube.EXbtTubeState CXbtLauncherTube_GetXbtTubeState(CXbtLauncherTube* b)
     {
         return (CXbtLauncherTube.EXbtTubeState)(*(int*)((byte*)b + 40));
     }
-    internal static unsafe void jse(CXbtLauncherTube* b, CXbtLauncherTube.EXbtTubeState* eXbtTubeState)
+    internal static unsafe void CXbtLauncherTube_SetXbtTubeState(CXbtLauncherTube* b, CXbtLauncherTube.EXbtTubeState* eXbtTubeState)
     {
         *(int*)((byte*)b + 40) = *(int*)eXbtTubeState;
     }
-    internal static unsafe CRuntimeClass* jsf()
+    internal static unsafe CRuntimeClass* CXbtMetaDataDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
-    internal static unsafe void jsk(CXbtMetaDataDlg* b, CDataExchange* pDX)
+    internal static unsafe void CXbtMetaDataDlg_DoDataExchange(CXbtMetaDataDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1232, (CWnd*)((byte*)b + 212));
         DDX_DateTimeCtrl(pDX, 1232, (CTime*)((byte*)b + 308));
@@ -700,96 +700,96 @@ internal partial class Module1
         DDX_Control(pDX, 1204, (CWnd*)((byte*)b + 1932));
         DDX_Text(pDX, 1204, (CStringT*)((byte*)b + 2016));
     }
-    internal static unsafe AFX_MSGMAP* jsl(CXbtMetaDataDlg* b)
+    internal static unsafe AFX_MSGMAP* CXbtMetaDataDlg_GetMessageMap(CXbtMetaDataDlg* b)
     {
-        return jsm();
+        return CXbtMetaDataDlg_GetThisMessageMap();
     }
-    internal static unsafe void jsn(CXbtMetaDataDlg* b, int* bEditingExistingProfile)
+    internal static unsafe void CXbtMetaDataDlg_SetEditingExistingProfile(CXbtMetaDataDlg* b, int* bEditingExistingProfile)
     {
         *(int*)((byte*)b + 120) = *bEditingExistingProfile;
     }
-    internal static unsafe void jso(CXbtMetaDataDlg* b, int* bManualEntry)
+    internal static unsafe void CXbtMetaDataDlg_SetManualEntry(CXbtMetaDataDlg* b, int* bManualEntry)
     {
         *(int*)((byte*)b + 208) = *bManualEntry;
     }
-    internal static unsafe void jsu(CXbtMetaDataDlg* b, CStringT* sLatDD)
+    internal static unsafe void CXbtMetaDataDlg_SetLatDD(CXbtMetaDataDlg* b, CStringT* sLatDD)
     {
         CString_Assign((CStringT*)((byte*)b + 504), sLatDD);
     }
-    internal static unsafe void jsw(CXbtMetaDataDlg* b, CStringT* sLatMMMM)
+    internal static unsafe void CXbtMetaDataDlg_SetLatMMMM(CXbtMetaDataDlg* b, CStringT* sLatMMMM)
     {
         CString_Assign((CStringT*)((byte*)b + 592), sLatMMMM);
     }
-    internal static unsafe void jsy(CXbtMetaDataDlg* b, CStringT* sLatDir)
+    internal static unsafe void CXbtMetaDataDlg_SetLatDir(CXbtMetaDataDlg* b, CStringT* sLatDir)
     {
         CString_Assign((CStringT*)((byte*)b + 680), sLatDir);
     }
-    internal static unsafe void jta(CXbtMetaDataDlg* b, CStringT* sLonDDD)
+    internal static unsafe void CXbtMetaDataDlg_SetLonDDD(CXbtMetaDataDlg* b, CStringT* sLonDDD)
     {
         CString_Assign((CStringT*)((byte*)b + 768), sLonDDD);
     }
-    internal static unsafe void jtc(CXbtMetaDataDlg* b, CStringT* sLonMMMM)
+    internal static unsafe void CXbtMetaDataDlg_SetLonMMMM(CXbtMetaDataDlg* b, CStringT* sLonMMMM)
     {
         CString_Assign((CStringT*)((byte*)b + 856), sLonMMMM);
     }
-    internal static unsafe void jte(CXbtMetaDataDlg* b, CStringT* sLonDir)
+    internal static unsafe void CXbtMetaDataDlg_SetLonDir(CXbtMetaDataDlg* b, CStringT* sLonDir)
     {
         CString_Assign((CStringT*)((byte*)b + 944), sLonDir);
     }
-    internal static unsafe void jtg(CXbtMetaDataDlg* b, CStringT* sShipSpeed)
+    internal static unsafe void CXbtMetaDataDlg_SetShipSpeed(CXbtMetaDataDlg* b, CStringT* sShipSpeed)
     {
         CString_Assign((CStringT*)((byte*)b + 1400), sShipSpeed);
     }
-    internal static unsafe void jti(CXbtMetaDataDlg* b, CStringT* sShipDirection)
+    internal static unsafe void CXbtMetaDataDlg_SetShipDirection(CXbtMetaDataDlg* b, CStringT* sShipDirection)
     {
         CString_Assign((CStringT*)((byte*)b + 1488), sShipDirection);
     }
-    internal static unsafe void jtk(CXbtMetaDataDlg* b, CStringT* sProbeSerialNumber)
+    internal static unsafe void CXbtMetaDataDlg_SetProbeSerialNumber(CXbtMetaDataDlg* b, CStringT* sProbeSerialNumber)
     {
         CString_Assign((CStringT*)((byte*)b + 1032), sProbeSerialNumber);
     }
-    internal static unsafe void jto(CXbtMetaDataDlg* b, CStringT* sTotalWaterDepth)
+    internal static unsafe void CXbtMetaDataDlg_SetTotalWaterDepth(CXbtMetaDataDlg* b, CStringT* sTotalWaterDepth)
     {
         CString_Assign((CStringT*)((byte*)b + 1224), sTotalWaterDepth);
     }
-    internal static unsafe void jtw(CXbtMetaDataDlg* b, CStringT* sCurrentSpeed)
+    internal static unsafe void CXbtMetaDataDlg_SetCurrentSpeed(CXbtMetaDataDlg* b, CStringT* sCurrentSpeed)
     {
         CString_Assign((CStringT*)((byte*)b + 1752), sCurrentSpeed);
     }
-    internal static unsafe void jty(CXbtMetaDataDlg* b, CStringT* sCurrentDirection)
+    internal static unsafe void CXbtMetaDataDlg_SetCurrentDirection(CXbtMetaDataDlg* b, CStringT* sCurrentDirection)
     {
         CString_Assign((CStringT*)((byte*)b + 1840), sCurrentDirection);
     }
-    internal static unsafe void jtz(CXbtMetaDataDlg* b, CStringT* sFileName)
+    internal static unsafe void CXbtMetaDataDlg_SetFileName(CXbtMetaDataDlg* b, CStringT* sFileName)
     {
         CString_Assign((CStringT*)((byte*)b + 1928), sFileName);
     }
-    internal static unsafe void jub(CXbtMetaDataDlg* b, CStringT* sLaunchHeight)
+    internal static unsafe void CXbtMetaDataDlg_SetLaunchHeight(CXbtMetaDataDlg* b, CStringT* sLaunchHeight)
     {
         CString_Assign((CStringT*)((byte*)b + 2016), sLaunchHeight);
     }
-    internal static unsafe int juk(CXbtMetaDataDlg* b)
+    internal static unsafe int CXbtMetaDataDlg_IsInputComplete(CXbtMetaDataDlg* b)
     {
         int result = 1;
-        if (jui(b) == 0 || juj(b) == 0 || jvm(b) == 0 || CString_IsEmpty((CSimpleStringT*)((byte*)b + 504)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 592)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 680)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 768)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 856)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 944)))
+        if (CXbtMetaDataDlg_IsTime1232Valid(b) == 0 || CXbtMetaDataDlg_IsTime1025Valid(b) == 0 || CXbtMetaDataDlg_IsTime1074Valid(b) == 0 || CString_IsEmpty((CSimpleStringT*)((byte*)b + 504)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 592)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 680)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 768)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 856)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 944)))
         {
             result = 0;
         }
         return result;
     }
-    internal static unsafe void jvg(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1232(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)b, 1);
         CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
         *pResult = 0;
     }
-    internal static unsafe void jvh(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1025(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)b, 1);
         CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
         *pResult = 0;
     }
-    internal static unsafe void jvl(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1074(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)b, 1);
         CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
@@ -799,27 +799,27 @@ internal partial class Module1
     {
         return (HINSTANCE__*)(*(int*)((byte*)AfxGetModuleState() + 8));
     }
-    internal static unsafe void jvn(CWnd* b, int bAccept)
+    internal static unsafe void CWnd_DragAcceptFiles(CWnd* b, int bAccept)
     {
         DragAcceptFiles(*(int*)((byte*)b + 32), bAccept);
     }
-    internal static unsafe CXbtAdminDataProvider* jvy(CXbtDataRecorderApp* b)
+    internal static unsafe CXbtAdminDataProvider* CXbtDataRecorderApp_GetAdminDataProvider(CXbtDataRecorderApp* b)
     {
         return (CXbtAdminDataProvider*)(*(int*)((byte*)b + 256));
     }
-    internal static unsafe CXbtDatabaseDataProvider* jvz(CXbtDataRecorderApp* b)
+    internal static unsafe CXbtDatabaseDataProvider* CXbtDataRecorderApp_GetDatabaseDataProvider(CXbtDataRecorderApp* b)
     {
         return (CXbtDatabaseDataProvider*)(*(int*)((byte*)b + 252));
     }
-    internal static unsafe CBathymetryProvider* jwa(CXbtDataRecorderApp* b)
+    internal static unsafe CBathymetryProvider* CXbtDataRecorderApp_GetBathymetryProvider(CXbtDataRecorderApp* b)
     {
         return (CBathymetryProvider*)(*(int*)((byte*)b + 260));
     }
-    internal static unsafe CCruiseReportProvider* jwb(CXbtDataRecorderApp* b)
+    internal static unsafe CCruiseReportProvider* CXbtDataRecorderApp_GetCruiseReportProvider(CXbtDataRecorderApp* b)
     {
         return (CCruiseReportProvider*)(*(int*)((byte*)b + 264));
     }
-    internal static unsafe CClimatologyProvider* jwc(CXbtDataRecorderApp* b)
+    internal static unsafe CClimatologyProvider* CXbtDataRecorderApp_GetClimatologyProvider(CXbtDataRecorderApp* b)
     {
         return (CClimatologyProvider*)(*(int*)((byte*)b + 268));
     }

@@ -19,127 +19,127 @@ internal partial class Module1
     private static unsafe void XbtNotify(AFX_MSGMAP* map, int index, uint code, uint id, void* pfn) =>
         AfxMsgMap_Set(map, index, WM_NOTIFY, code, id, id, AfxSig_vNMHDRpl, pfn);
 
-    private static int grsMap, gtyMap, guwMap, gvvMap, gxfMap, gyoMap, hdlMap, jsmMap, periodicMap, positionMap, incrementsMap, latitudeMap, viewMap002;
+    private static int distanceMap, distanceLatMap, distanceLonMap, distanceListMap, errorsMap, statusMap, linePlotMap, metaDataMap, periodicMap, positionMap, incrementsMap, latitudeMap, recorderViewMap;
 
     // Free ids for buttons whose handlers name no control: 1400 and 1401 are used by no dialog here.
     private const uint XbtValidate = 1400, XbtValidate2 = 1401;
 
     /// <summary>
-    /// CDistanceDropPlanDlg: the combo 1196 picks the plan kind (gsq), the check 1170 enables the four
-    /// text fields (gsr), and the combo 1378 is emptied as it drops down (gta; the refill is not in the
-    /// first commit) and keeps its selection (gth). grz rewrites a file and is no control's handler.
+    /// CDistanceDropPlanDlg: the combo 1196 picks the plan kind (CDistanceDropPlanDlg_OnSelchangeCombo1196), the check 1170 enables the four
+    /// text fields (CDistanceDropPlanDlg_OnClickedCheck1170), and the combo 1378 is emptied as it drops down (CDistanceDropPlanDlg_OnDropdownCombo1378; the refill is not in the
+    /// first commit) and keeps its selection (CDistanceDropPlanDlg_OnSelchangeCombo1378). CDistanceDropPlanDlg_RemoveResolutionLines rewrites a file and is no control's handler.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* grs()
+    internal static unsafe AFX_MSGMAP* CDistanceDropPlanDlg_GetThisMessageMap()
     {
-        if (grsMap == 0)
+        if (distanceMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 4);
-            XbtCommand(map, 0, XbtSelChange, 1196, (delegate*<CDistanceDropPlanDlg*, void>)&gsq);
-            XbtCommand(map, 1, 0, 1170, (delegate*<CDistanceDropPlanDlg*, void>)&gsr);
-            XbtCommand(map, 2, XbtDropDown, 1378, (delegate*<CDistanceDropPlanDlg*, void>)&gta);
-            XbtCommand(map, 3, XbtSelChange, 1378, (delegate*<CDistanceDropPlanDlg*, void>)&gth);
-            grsMap = (int)map;
+            XbtCommand(map, 0, XbtSelChange, 1196, (delegate*<CDistanceDropPlanDlg*, void>)&CDistanceDropPlanDlg_OnSelchangeCombo1196);
+            XbtCommand(map, 1, 0, 1170, (delegate*<CDistanceDropPlanDlg*, void>)&CDistanceDropPlanDlg_OnClickedCheck1170);
+            XbtCommand(map, 2, XbtDropDown, 1378, (delegate*<CDistanceDropPlanDlg*, void>)&CDistanceDropPlanDlg_OnDropdownCombo1378);
+            XbtCommand(map, 3, XbtSelChange, 1378, (delegate*<CDistanceDropPlanDlg*, void>)&CDistanceDropPlanDlg_OnSelchangeCombo1378);
+            distanceMap = (int)map;
         }
-        return (AFX_MSGMAP*)grsMap;
+        return (AFX_MSGMAP*)distanceMap;
     }
 
     /// <summary>
     /// CDistanceDropPlanLatitudeDlg, laid out like CPositionDropPlanLatitudeDlg: leaving the direction
-    /// 1068 (gun, "OnKillfocusDir") or the distance 1377 (guo, "OnKillfocusEditOk") focuses 1377; guj is
+    /// 1068 (CDistanceDropPlanLatitudeDlg_OnKillfocusDir, "OnKillfocusDir") or the distance 1377 (CDistanceDropPlanLatitudeDlg_OnKillfocusDistance, "OnKillfocusEditOk") focuses 1377; CDistanceDropPlanLatitudeDlg_OnValidateCoordinates is
     /// the validate button, which no code names (free id 1400).
     /// </summary>
-    internal static unsafe AFX_MSGMAP* gty()
+    internal static unsafe AFX_MSGMAP* CDistanceDropPlanLatitudeDlg_GetThisMessageMap()
     {
-        if (gtyMap == 0)
+        if (distanceLatMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
-            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&guj);
-            XbtCommand(map, 1, XbtKillFocus, 1068, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&gun);
-            XbtCommand(map, 2, XbtKillFocus, 1377, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&guo);
-            gtyMap = (int)map;
+            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&CDistanceDropPlanLatitudeDlg_OnValidateCoordinates);
+            XbtCommand(map, 1, XbtKillFocus, 1068, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&CDistanceDropPlanLatitudeDlg_OnKillfocusDir);
+            XbtCommand(map, 2, XbtKillFocus, 1377, (delegate*<CDistanceDropPlanLatitudeDlg*, void>)&CDistanceDropPlanLatitudeDlg_OnKillfocusDistance);
+            distanceLatMap = (int)map;
         }
-        return (AFX_MSGMAP*)gtyMap;
+        return (AFX_MSGMAP*)distanceLatMap;
     }
 
     /// <summary>
-    /// CDistanceDropPlanLongitudeDlg: the same for longitude, direction 1071 (gvm) and distance 1377 (gvn);
-    /// gvi validates (free id 1400).
+    /// CDistanceDropPlanLongitudeDlg: the same for longitude, direction 1071 (CDistanceDropPlanLongitudeDlg_OnKillfocusDir) and distance 1377 (CDistanceDropPlanLongitudeDlg_OnKillfocusDistance);
+    /// CDistanceDropPlanLongitudeDlg_OnValidateCoordinates validates (free id 1400).
     /// </summary>
-    internal static unsafe AFX_MSGMAP* guw()
+    internal static unsafe AFX_MSGMAP* CDistanceDropPlanLongitudeDlg_GetThisMessageMap()
     {
-        if (guwMap == 0)
+        if (distanceLonMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
-            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&gvi);
-            XbtCommand(map, 1, XbtKillFocus, 1071, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&gvm);
-            XbtCommand(map, 2, XbtKillFocus, 1377, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&gvn);
-            guwMap = (int)map;
+            XbtCommand(map, 0, 0, XbtValidate, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&CDistanceDropPlanLongitudeDlg_OnValidateCoordinates);
+            XbtCommand(map, 1, XbtKillFocus, 1071, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&CDistanceDropPlanLongitudeDlg_OnKillfocusDir);
+            XbtCommand(map, 2, XbtKillFocus, 1377, (delegate*<CDistanceDropPlanLongitudeDlg*, void>)&CDistanceDropPlanLongitudeDlg_OnKillfocusDistance);
+            distanceLonMap = (int)map;
         }
-        return (AFX_MSGMAP*)guwMap;
+        return (AFX_MSGMAP*)distanceLonMap;
     }
 
     /// <summary>
     /// CDistancePlanListCtrl has no handler in the first commit: its map only leads to CWnd's.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* gvv()
+    internal static unsafe AFX_MSGMAP* CDistancePlanListCtrl_GetThisMessageMap()
     {
-        if (gvvMap == 0)
-            gvvMap = (int)AfxMsgMap_New(&CWnd_GetThisMessageMap, 0);
-        return (AFX_MSGMAP*)gvvMap;
+        if (distanceListMap == 0)
+            distanceListMap = (int)AfxMsgMap_New(&CWnd_GetThisMessageMap, 0);
+        return (AFX_MSGMAP*)distanceListMap;
     }
 
     /// <summary>
-    /// CDropPlanErrorsDlg: every timer reaches gxn, which refreshes the list on timer 1154.
+    /// CDropPlanErrorsDlg: every timer reaches CDropPlanErrorsDlg_OnTimer, which refreshes the list on timer 1154.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* gxf()
+    internal static unsafe AFX_MSGMAP* CDropPlanErrorsDlg_GetThisMessageMap()
     {
-        if (gxfMap == 0)
+        if (errorsMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 1);
-            AfxMsgMap_Set(map, 0, WM_TIMER, 0, 0, 0, AfxSig_vw, (delegate*<CDropPlanErrorsDlg*, uint, void>)&gxn);
-            gxfMap = (int)map;
+            AfxMsgMap_Set(map, 0, WM_TIMER, 0, 0, 0, AfxSig_vw, (delegate*<CDropPlanErrorsDlg*, uint, void>)&CDropPlanErrorsDlg_OnTimer);
+            errorsMap = (int)map;
         }
-        return (AFX_MSGMAP*)gxfMap;
+        return (AFX_MSGMAP*)errorsMap;
     }
 
     /// <summary>
     /// CDropPlanStatusDlg has no handler in the first commit.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* gyo()
+    internal static unsafe AFX_MSGMAP* CDropPlanStatusDlg_GetThisMessageMap()
     {
-        if (gyoMap == 0)
-            gyoMap = (int)AfxMsgMap_New(&CDialog_GetThisMessageMap, 0);
-        return (AFX_MSGMAP*)gyoMap;
+        if (statusMap == 0)
+            statusMap = (int)AfxMsgMap_New(&CDialog_GetThisMessageMap, 0);
+        return (AFX_MSGMAP*)statusMap;
     }
 
     /// <summary>
-    /// CLinePlot: hds is its WM_ERASEBKGND handler, BOOL(CLinePlot*, CDC*), MFC's AfxSig_bD.
+    /// CLinePlot: CLinePlot_OnEraseBkgnd is its WM_ERASEBKGND handler, BOOL(CLinePlot*, CDC*), MFC's AfxSig_bD.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* hdl()
+    internal static unsafe AFX_MSGMAP* CLinePlot_GetThisMessageMap()
     {
-        if (hdlMap == 0)
+        if (linePlotMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CWnd_GetThisMessageMap, 1);
-            AfxMsgMap_Set(map, 0, WM_ERASEBKGND, 0, 0, 0, AfxSig_bD, (delegate*<CLinePlot*, CDC*, int>)&hds);
-            hdlMap = (int)map;
+            AfxMsgMap_Set(map, 0, WM_ERASEBKGND, 0, 0, 0, AfxSig_bD, (delegate*<CLinePlot*, CDC*, int>)&CLinePlot_OnEraseBkgnd);
+            linePlotMap = (int)map;
         }
-        return (AFX_MSGMAP*)hdlMap;
+        return (AFX_MSGMAP*)linePlotMap;
     }
 
     /// <summary>
     /// CXbtMetaDataDlg: leaving each date-time control (1232, 1025, 1074) reads its time.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* jsm()
+    internal static unsafe AFX_MSGMAP* CXbtMetaDataDlg_GetThisMessageMap()
     {
-        if (jsmMap == 0)
+        if (metaDataMap == 0)
         {
             AFX_MSGMAP* map = AfxMsgMap_New(&CDialog_GetThisMessageMap, 3);
-            XbtNotify(map, 0, XbtNmKillFocus, 1232, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&jvg);
-            XbtNotify(map, 1, XbtNmKillFocus, 1025, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&jvh);
-            XbtNotify(map, 2, XbtNmKillFocus, 1074, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&jvl);
-            jsmMap = (int)map;
+            XbtNotify(map, 0, XbtNmKillFocus, 1232, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&CXbtMetaDataDlg_OnKillfocusDatetime1232);
+            XbtNotify(map, 1, XbtNmKillFocus, 1025, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&CXbtMetaDataDlg_OnKillfocusDatetime1025);
+            XbtNotify(map, 2, XbtNmKillFocus, 1074, (delegate*<CXbtMetaDataDlg*, tagNMHDR*, int*, void>)&CXbtMetaDataDlg_OnKillfocusDatetime1074);
+            metaDataMap = (int)map;
         }
-        return (AFX_MSGMAP*)jsmMap;
+        return (AFX_MSGMAP*)metaDataMap;
     }
 
     /// <summary>
@@ -216,20 +216,20 @@ internal partial class Module1
 
     /// <summary>
     /// The view's DoDataExchange is not in the first commit, so no handler names its control: each takes
-    /// a free id, 1500 + its place in this list (jgc 1500, jhm 1501, ... jki 1515), clicked as a button.
-    /// jiu and jmj are a setter and a getter, not handlers.
+    /// a free id, 1500 + its place in this list (CXbtDataRecorderView_OnClear 1500, CXbtDataRecorderView_OnEngage 1501, ... jki 1515), clicked as a button.
+    /// CXbtDataRecorderView_SetDoRedrop and jmj are a setter and a getter, not handlers.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CXbtDataRecorderView_GetThisMessageMap()
     {
-        if (viewMap002 == 0)
+        if (recorderViewMap == 0)
         {
-            delegate*<CXbtDataRecorderView*, void>[] handlers = { &jgc, &jhm, &jho, &jja, &jjb, &jjh, &jjw, &jjx, &jjy, &jjz, &jka, &jkb, &jkc, &jkd, &jke, &jki };
+            delegate*<CXbtDataRecorderView*, void>[] handlers = { &CXbtDataRecorderView_OnClear, &CXbtDataRecorderView_OnEngage, &CXbtDataRecorderView_OnDisengage, &jja, &jjb, &jjh, &jjw, &jjx, &jjy, &jjz, &jka, &jkb, &jkc, &jkd, &jke, &jki };
             AFX_MSGMAP* map = AfxMsgMap_New(&CFormView_GetThisMessageMap, handlers.Length);
             for (int i = 0; i < handlers.Length; i++)
                 XbtCommand(map, i, 0, 1500 + (uint)i, handlers[i]);
-            viewMap002 = (int)map;
+            recorderViewMap = (int)map;
         }
-        return (AFX_MSGMAP*)viewMap002;
+        return (AFX_MSGMAP*)recorderViewMap;
     }
 
     internal static unsafe AFX_MSGMAP* CXbtDataRecorderView_GetMessageMap(CXbtDataRecorderView* view) => CXbtDataRecorderView_GetThisMessageMap();
@@ -247,7 +247,7 @@ internal partial class Module1
         return cache;
     }
 
-    private static int vtNotifications, vtPeriodic, vtPosition, vtIncrements, vtLatitude, vtDistance, vtDistanceLat, vtDistanceLon, vtErrors, vtStatus, vtGraph, vtMetaData, vtView002;
+    private static int vtNotifications, vtPeriodic, vtPosition, vtIncrements, vtLatitude, vtDistance, vtDistanceLat, vtDistanceLon, vtErrors, vtStatus, vtGraph, vtMetaData, vtRecorderView;
 
     internal static unsafe void CNotificationsSetupDlg_Construct(CNotificationsSetupDlg* dlg) =>
         *(int*)dlg = XbtVtbl(ref vtNotifications, (delegate*<CNotificationsSetupDlg*, CDataExchange*, void>)&CNotificationsSetupDlg_DoDataExchange, (delegate*<CNotificationsSetupDlg*, AFX_MSGMAP*>)&CNotificationsSetupDlg_GetMessageMap);
@@ -275,28 +275,28 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CDistanceDropPlanDlg_Construct(CDistanceDropPlanDlg* dlg)
     {
-        *(int*)dlg = XbtVtbl(ref vtDistance, (delegate*<CDistanceDropPlanDlg*, CDataExchange*, void>)&grq, (delegate*<CDistanceDropPlanDlg*, AFX_MSGMAP*>)&grr);
+        *(int*)dlg = XbtVtbl(ref vtDistance, (delegate*<CDistanceDropPlanDlg*, CDataExchange*, void>)&CDistanceDropPlanDlg_DoDataExchange, (delegate*<CDistanceDropPlanDlg*, AFX_MSGMAP*>)&CDistanceDropPlanDlg_GetMessageMap);
         *(int*)((byte*)dlg + 724) = -1;
         *(int*)((byte*)dlg + 1252) = -1;
     }
 
     internal static unsafe void CDistanceDropPlanLatitudeDlg_Construct(CDistanceDropPlanLatitudeDlg* dlg) =>
-        *(int*)dlg = XbtVtbl(ref vtDistanceLat, (delegate*<CDistanceDropPlanLatitudeDlg*, CDataExchange*, void>)&gtw, (delegate*<CDistanceDropPlanLatitudeDlg*, AFX_MSGMAP*>)&gtx);
+        *(int*)dlg = XbtVtbl(ref vtDistanceLat, (delegate*<CDistanceDropPlanLatitudeDlg*, CDataExchange*, void>)&CDistanceDropPlanLatitudeDlg_DoDataExchange, (delegate*<CDistanceDropPlanLatitudeDlg*, AFX_MSGMAP*>)&CDistanceDropPlanLatitudeDlg_GetMessageMap);
 
     internal static unsafe void CDistanceDropPlanLongitudeDlg_Construct(CDistanceDropPlanLongitudeDlg* dlg) =>
-        *(int*)dlg = XbtVtbl(ref vtDistanceLon, (delegate*<CDistanceDropPlanLongitudeDlg*, CDataExchange*, void>)&guu, (delegate*<CDistanceDropPlanLongitudeDlg*, AFX_MSGMAP*>)&guv);
+        *(int*)dlg = XbtVtbl(ref vtDistanceLon, (delegate*<CDistanceDropPlanLongitudeDlg*, CDataExchange*, void>)&CDistanceDropPlanLongitudeDlg_DoDataExchange, (delegate*<CDistanceDropPlanLongitudeDlg*, AFX_MSGMAP*>)&CDistanceDropPlanLongitudeDlg_GetMessageMap);
 
     internal static unsafe void CDropPlanErrorsDlg_Construct(CDropPlanErrorsDlg* dlg) =>
-        *(int*)dlg = XbtVtbl(ref vtErrors, (delegate*<CDropPlanErrorsDlg*, CDataExchange*, void>)&gxd, (delegate*<CDropPlanErrorsDlg*, AFX_MSGMAP*>)&gxe);
+        *(int*)dlg = XbtVtbl(ref vtErrors, (delegate*<CDropPlanErrorsDlg*, CDataExchange*, void>)&CDropPlanErrorsDlg_DoDataExchange, (delegate*<CDropPlanErrorsDlg*, AFX_MSGMAP*>)&CDropPlanErrorsDlg_GetMessageMap);
 
     internal static unsafe void CDropPlanStatusDlg_Construct(CDropPlanStatusDlg* dlg) =>
-        *(int*)dlg = XbtVtbl(ref vtStatus, (delegate*<CDropPlanStatusDlg*, CDataExchange*, void>)&gym, (delegate*<CDropPlanStatusDlg*, AFX_MSGMAP*>)&gyn);
+        *(int*)dlg = XbtVtbl(ref vtStatus, (delegate*<CDropPlanStatusDlg*, CDataExchange*, void>)&CDropPlanStatusDlg_DoDataExchange, (delegate*<CDropPlanStatusDlg*, AFX_MSGMAP*>)&CDropPlanStatusDlg_GetMessageMap);
 
     internal static unsafe void CGraphSetupDlg_Construct(CGraphSetupDlg* dlg) =>
-        *(int*)dlg = XbtVtbl(ref vtGraph, (delegate*<CGraphSetupDlg*, CDataExchange*, void>)&hba, (delegate*<CGraphSetupDlg*, AFX_MSGMAP*>)&CGraphSetupDlg_GetMessageMap);
+        *(int*)dlg = XbtVtbl(ref vtGraph, (delegate*<CGraphSetupDlg*, CDataExchange*, void>)&CGraphSetupDlg_DoDataExchange, (delegate*<CGraphSetupDlg*, AFX_MSGMAP*>)&CGraphSetupDlg_GetMessageMap);
 
     internal static unsafe void CXbtMetaDataDlg_Construct(CXbtMetaDataDlg* dlg) =>
-        *(int*)dlg = XbtVtbl(ref vtMetaData, (delegate*<CXbtMetaDataDlg*, CDataExchange*, void>)&jsk, (delegate*<CXbtMetaDataDlg*, AFX_MSGMAP*>)&jsl);
+        *(int*)dlg = XbtVtbl(ref vtMetaData, (delegate*<CXbtMetaDataDlg*, CDataExchange*, void>)&CXbtMetaDataDlg_DoDataExchange, (delegate*<CXbtMetaDataDlg*, AFX_MSGMAP*>)&CXbtMetaDataDlg_GetMessageMap);
 
     /// <summary>
     /// OnInitDialog: shows the file name (+368), the text of 1324 (+548) and the check 1170 (+460) in
@@ -326,12 +326,12 @@ internal partial class Module1
     internal static unsafe int CPeriodicPositionTimeInputDlg_EndTime_ExitOnNonCompliantInput(CPeriodicPositionTimeInputDlg* dialog) =>
         XbtTimeValid(dialog, 1315, 316) != 0 && *(long*)((byte*)dialog + 316) > *(long*)((byte*)dialog + 212) ? 1 : 0;
 
-    // juk's three checks: the date-time controls of CXbtMetaDataDlg hold valid times (read as jvg, jvh, jvl do).
-    internal static unsafe int jui(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1232, 308);
+    // CXbtMetaDataDlg_IsInputComplete's three checks: the date-time controls of CXbtMetaDataDlg hold valid times (read as CXbtMetaDataDlg_OnKillfocusDatetime1232, CXbtMetaDataDlg_OnKillfocusDatetime1025, CXbtMetaDataDlg_OnKillfocusDatetime1074 do).
+    internal static unsafe int CXbtMetaDataDlg_IsTime1232Valid(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1232, 308);
 
-    internal static unsafe int juj(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1025, 412);
+    internal static unsafe int CXbtMetaDataDlg_IsTime1025Valid(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1025, 412);
 
-    internal static unsafe int jvm(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1074, 1132);
+    internal static unsafe int CXbtMetaDataDlg_IsTime1074Valid(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1074, 1132);
 
     /// <summary>
     /// Destroys the four CStrings of a 16-byte plan element, last member first.
@@ -343,19 +343,19 @@ internal partial class Module1
     }
 
     // CArray::SetSize for the 16-byte plan elements of four CStrings.
-    internal static unsafe void dy_SetSize(CPositionDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
+    internal static unsafe void CPositionDropPlanElementArray_SetSize(CPositionDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
         AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
 
-    // The distance plan's elements are four CStrings too (gqr assigns them one by one).
-    internal static unsafe void gqq(CDistanceDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
+    // The distance plan's elements are four CStrings too (CDistanceDropPlanElementArray_SetAtGrow assigns them one by one).
+    internal static unsafe void CDistanceDropPlanElementArray_SetSize(CDistanceDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
         AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
 
     /// <summary>
     /// Refreshes the errors list 1329 (+124). The dialog is given at +116 the address of the
     /// std::vector of t_SioError it shows (first +12, last +16; nothing in the first commit sets it, so
-    /// 0 shows none); each 12-byte error is listed by its message, the CString at +4 that gxk destroys.
+    /// 0 shows none); each 12-byte error is listed by its message, the CString at +4 that t_SioError_Destruct destroys.
     /// </summary>
-    internal static unsafe void gxj(CDropPlanErrorsDlg* b)
+    internal static unsafe void CDropPlanErrorsDlg_RefreshErrors(CDropPlanErrorsDlg* b)
     {
         int list = *(int*)((byte*)b + 124 + 32);
         SendMessageA(list, 388U, 0, 0); // LB_RESETCONTENT
@@ -368,16 +368,16 @@ internal partial class Module1
     /// <summary>
     /// The view's drop plan (+256) takes the on/off state as its engaged flag, through CDropPlan's setter.
     /// </summary>
-    internal static unsafe void her(int plan, int* state) => gwo((CDropPlan*)plan, state);
+    internal static unsafe void CDropPlan_SwitchEngaged(int plan, int* state) => CDropPlan_SetEngaged((CDropPlan*)plan, state);
 
     /// <summary>
     /// Shows the view's members in its controls again after the plan was switched on or off.
     /// </summary>
-    internal static unsafe void jhl(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
+    internal static unsafe void CXbtDataRecorderView_Refresh(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
 
     /// <summary>
     /// The view's helper behind jjh. The first commit shows only the call; jec refreshes the view's controls
-    /// from its members, the view's one display step that the first commit shows (jgc, jhl).
+    /// from its members, the view's one display step that the first commit shows (CXbtDataRecorderView_OnClear, CXbtDataRecorderView_Refresh).
     /// </summary>
     internal static unsafe void jec(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
 
@@ -389,22 +389,22 @@ internal partial class Module1
     internal static unsafe int iul(int document) => CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
 
     /// <summary>
-    /// CProfile's copy constructor. ibw, iby and icd exist, so its three 4-byte members are not plain
+    /// CProfile's copy constructor. CProfile_Construct, CProfile_Destruct and CProfile_Assign exist, so its three 4-byte members are not plain
     /// data; the only such 4-byte members are CStrings: three CStrings at +0, +4 and +8.
     /// </summary>
-    internal static unsafe void ibw(CProfile* b, CProfile* other)
+    internal static unsafe void CProfile_Construct(CProfile* b, CProfile* other)
     {
         for (int offset = 0; offset < 12; offset += 4)
             CString_Construct((CStringT*)((byte*)b + offset), (CStringT*)((byte*)other + offset));
     }
 
-    internal static unsafe void iby(CProfile* b)
+    internal static unsafe void CProfile_Destruct(CProfile* b)
     {
         for (int offset = 8; offset >= 0; offset -= 4)
             CString_Destruct((CStringT*)((byte*)b + offset));
     }
 
-    internal static unsafe CProfile* icd(CProfile* b, CProfile* other)
+    internal static unsafe CProfile* CProfile_Assign(CProfile* b, CProfile* other)
     {
         for (int offset = 0; offset < 12; offset += 4)
             CString_Assign((CStringT*)((byte*)b + offset), (CStringT*)((byte*)other + offset));
@@ -416,13 +416,13 @@ internal partial class Module1
     /// derived part has nothing to destroy, and nothing shows the base owning memory (+0 its table of
     /// virtual functions, +4 plain data). The element stops being an object: its table is cleared.
     /// </summary>
-    internal static unsafe void kgf(FM94Elem* b) => *(int*)b = 0;
+    internal static unsafe void FM94Elem_Destruct(FM94Elem* b) => *(int*)b = 0;
 
     /// <summary>
-    /// The start: the five data providers (+252..+268, as jvz, jvy, jwa, jwb and jwc read them) and the
+    /// The start: the five data providers (+252..+268, as CXbtDataRecorderApp_GetDatabaseDataProvider, CXbtDataRecorderApp_GetAdminDataProvider, CXbtDataRecorderApp_GetBathymetryProvider, CXbtDataRecorderApp_GetCruiseReportProvider and CXbtDataRecorderApp_GetClimatologyProvider read them) and the
     /// main window (CWinThread::m_pMainWnd, +32), the recorder view. The view holds its document at +84
-    /// (CView::m_pDocument, which jki reaches) and its drop plan at +256 (which jhm and jho switch); its
-    /// radio choice +288 starts at none, as jgc leaves it.
+    /// (CView::m_pDocument, which jki reaches) and its drop plan at +256 (which CXbtDataRecorderView_OnEngage and CXbtDataRecorderView_OnDisengage switch); its
+    /// radio choice +288 starts at none, as CXbtDataRecorderView_OnClear leaves it.
     /// </summary>
     internal static unsafe int CXbtDataRecorderApp_InitInstance(CXbtDataRecorderApp* app)
     {
@@ -434,7 +434,7 @@ internal partial class Module1
         *(int*)(a + 268) = (int)@new((uint)sizeof(CClimatologyProvider));
         byte* view = (byte*)@new((uint)sizeof(CXbtDataRecorderView));
         // Slot 0: the view's own DoDataExchange is not in the first commit, so CWnd's exchanges nothing.
-        *(int*)view = XbtVtbl(ref vtView002, (delegate*<CWnd*, CDataExchange*, void>)&CWnd_DoDataExchange, (delegate*<CXbtDataRecorderView*, AFX_MSGMAP*>)&CXbtDataRecorderView_GetMessageMap);
+        *(int*)view = XbtVtbl(ref vtRecorderView, (delegate*<CWnd*, CDataExchange*, void>)&CWnd_DoDataExchange, (delegate*<CXbtDataRecorderView*, AFX_MSGMAP*>)&CXbtDataRecorderView_GetMessageMap);
         *(int*)(view + 84) = (int)@new((uint)sizeof(CDocument));
         *(int*)(view + 256) = (int)@new((uint)sizeof(CPositionDropPlan));
         *(int*)(view + 288) = -1;
@@ -454,7 +454,7 @@ internal partial class Module1
         if (view != null)
         {
             DestroyWindow(*(int*)(view + 32));
-            // The twelve strings jgc empties: every 88 bytes from +508 to +1388, and +1480.
+            // The twelve strings CXbtDataRecorderView_OnClear empties: every 88 bytes from +508 to +1388, and +1480.
             for (int offset = 508; offset <= 1388; offset += 88)
                 CString_Destruct((CStringT*)(view + offset));
             CString_Destruct((CStringT*)(view + 1480));

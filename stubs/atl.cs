@@ -94,19 +94,19 @@ internal partial class Module1
 
     // GrowBuffer for 8-byte elements: same rules as CAtlArray_voidptr_GrowBuffer (grow-by 0 = count/8 within 4..1024; never shrinks;
     // on allocation failure the buffer, count and capacity stay as they were and false comes back).
-    internal static unsafe bool CAtlArray_INSTRUCTION_GrowBuffer(CAtlArray_INSTRUCTION* e, uint nNewSize)
+    internal static unsafe bool CAtlArray_INSTRUCTION_GrowBuffer(CAtlArray_INSTRUCTION* array, uint nNewSize)
     {
-        uint capacity = (uint)*(int*)((byte*)e + 8);
+        uint capacity = (uint)*(int*)((byte*)array + 8);
         if (nNewSize <= capacity)
             return true;
-        uint growBy = (uint)*(int*)((byte*)e + 12), newCapacity;
-        bool fresh = *(int*)e == 0;
+        uint growBy = (uint)*(int*)((byte*)array + 12), newCapacity;
+        bool fresh = *(int*)array == 0;
         if (fresh)
             newCapacity = growBy > nNewSize ? growBy : nNewSize;
         else
         {
             if (growBy == 0)
-                growBy = Math.Clamp((uint)*(int*)((byte*)e + 4) >> 3, 4u, 1024u);
+                growBy = Math.Clamp((uint)*(int*)((byte*)array + 4) >> 3, 4u, 1024u);
             newCapacity = Math.Max(nNewSize, capacity + growBy);
         }
         void* data = calloc(newCapacity, 8U);
@@ -114,12 +114,12 @@ internal partial class Module1
             return false;
         if (!fresh)
         {
-            long bytes = (uint)*(int*)((byte*)e + 4) * 8L;
-            Buffer.MemoryCopy((void*)*(int*)e, data, bytes, bytes);
-            free(*(int*)e);
+            long bytes = (uint)*(int*)((byte*)array + 4) * 8L;
+            Buffer.MemoryCopy((void*)*(int*)array, data, bytes, bytes);
+            free(*(int*)array);
         }
-        *(int*)e = (int)(nint)data;
-        *(int*)((byte*)e + 8) = (int)newCapacity;
+        *(int*)array = (int)(nint)data;
+        *(int*)((byte*)array + 8) = (int)newCapacity;
         return true;
     }
 

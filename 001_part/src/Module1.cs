@@ -9,49 +9,49 @@ internal partial class Module1
     /// Saves the dialog controls into their fields and then applies them. The three handlers below
     /// do the same.
     /// </summary>
-    internal static unsafe void CReceiverDlg_OnClickedReading1(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading1(CReceiverDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CReceiverDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CReceiverDlg_Apply(dialog);
     }
 
-    internal static unsafe void CReceiverDlg_OnClickedReading2(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading2(CReceiverDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CReceiverDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CReceiverDlg_Apply(dialog);
     }
 
-    internal static unsafe void CReceiverDlg_OnClickedReading3(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading3(CReceiverDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CReceiverDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CReceiverDlg_Apply(dialog);
     }
 
-    internal static unsafe void CReceiverDlg_OnClickedReading4(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_OnClickedReading4(CReceiverDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CReceiverDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CReceiverDlg_Apply(dialog);
     }
 
-    internal static unsafe void CSendCommandIridiumThread_Construct(CSendCommandIridiumThread* e)
+    internal static unsafe void CSendCommandIridiumThread_Construct(CSendCommandIridiumThread* thread)
     {
-        ModemLink_Construct((ModemLink*)((nint)e + 8));
+        ModemLink_Construct((ModemLink*)((nint)thread + 8));
     }
 
     /// <summary>
     /// Stopping sets the stop flag first so the polling loop can exit, then waits up to dwTimeout
     /// for the thread and closes its handle. Clearing the handle makes a second call do nothing.
     /// </summary>
-    internal static unsafe void CSendCommandIridiumThread_Stop(CSendCommandIridiumThread* e, uint dwTimeout)
+    internal static unsafe void CSendCommandIridiumThread_Stop(CSendCommandIridiumThread* thread, uint dwTimeout)
     {
-        var num = (uint)(*(int*)((nint)e + 4));
+        var num = (uint)(*(int*)((nint)thread + 4));
         var flag = num != 0;
         if (flag)
         {
-            *(int*)e = 1;
+            *(int*)thread = 1;
             WaitForSingleObject(num, dwTimeout);
-            CloseHandle(*(int*)((nint)e + 4));
-            *(int*)((nint)e + 4) = 0;
+            CloseHandle(*(int*)((nint)thread + 4));
+            *(int*)((nint)thread + 4) = 0;
         }
     }
 
@@ -64,59 +64,59 @@ internal partial class Module1
     /// The worker polls every 500 ms until the stop flag at offset 0 is set. If the flag is already
     /// set on entry, it returns at once without polling.
     /// </summary>
-    internal static unsafe uint CSendCommandIridiumThread_ThreadProc(CSendCommandIridiumThread* e)
+    internal static unsafe uint CSendCommandIridiumThread_ThreadProc(CSendCommandIridiumThread* thread)
     {
-        var flag = *(int*)e == 0;
+        var flag = *(int*)thread == 0;
         if (flag)
         {
-            var ptr = (CSendCommandIridiumThread*)((nint)e + 8);
+            var ptr = (CSendCommandIridiumThread*)((nint)thread + 8);
             do
             {
-                CSendCommandIridiumThread_PollStatus(e);
+                CSendCommandIridiumThread_PollStatus(thread);
                 // When the polled record reports a nonzero status, the flag at offset 16 is
                 // latched to 1. It is only ever set here, never cleared, so it can be cleared only
                 // through the setter below.
                 var flag3 = *(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader((ModemLink*)ptr)) + 12) != 0;
                 if (flag3)
                 {
-                    var flag2 = *(int*)((nint)e + 16) == 0;
+                    var flag2 = *(int*)((nint)thread + 16) == 0;
                     if (flag2)
                     {
-                        *(int*)((nint)e + 16) = 1;
+                        *(int*)((nint)thread + 16) = 1;
                     }
                 }
 
                 Sleep(500U);
-            } while (*(int*)e == 0);
+            } while (*(int*)thread == 0);
         }
 
         return 0U;
     }
 
-    internal static unsafe void CSendCommandIridiumThread_SetStop(CSendCommandIridiumThread* e, int* bStop)
+    internal static unsafe void CSendCommandIridiumThread_SetStop(CSendCommandIridiumThread* thread, int* bStop)
     {
-        *(int*)((nint)e + 16) = *(int*)bStop;
+        *(int*)((nint)thread + 16) = *(int*)bStop;
     }
 
-    internal static unsafe void CSendCommandThraneAndThraneThread_Construct(CSendCommandThraneAndThraneThread* e)
+    internal static unsafe void CSendCommandThraneAndThraneThread_Construct(CSendCommandThraneAndThraneThread* thread)
     {
-        ModemLink_Construct((ModemLink*)((nint)e + 8));
+        ModemLink_Construct((ModemLink*)((nint)thread + 8));
     }
 
     /// <summary>
     /// The same stop sequence as the Iridium thread: set the flag, wait, close the handle and clear
     /// it so it cannot be closed twice.
     /// </summary>
-    internal static unsafe void CSendCommandThraneAndThraneThread_Stop(CSendCommandThraneAndThraneThread* e, uint dwTimeout)
+    internal static unsafe void CSendCommandThraneAndThraneThread_Stop(CSendCommandThraneAndThraneThread* thread, uint dwTimeout)
     {
-        var num = (uint)(*(int*)((nint)e + 4));
+        var num = (uint)(*(int*)((nint)thread + 4));
         var flag = num != 0;
         if (flag)
         {
-            *(int*)e = 1;
+            *(int*)thread = 1;
             WaitForSingleObject(num, dwTimeout);
-            CloseHandle(*(int*)((nint)e + 4));
-            *(int*)((nint)e + 4) = 0;
+            CloseHandle(*(int*)((nint)thread + 4));
+            *(int*)((nint)thread + 4) = 0;
         }
     }
 
@@ -144,24 +144,24 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void CSendCommandThraneAndThraneThread_SetStop(CSendCommandThraneAndThraneThread* e, int* bStop)
+    internal static unsafe void CSendCommandThraneAndThraneThread_SetStop(CSendCommandThraneAndThraneThread* thread, int* bStop)
     {
-        *(int*)((nint)e + 16) = *(int*)bStop;
+        *(int*)((nint)thread + 16) = *(int*)bStop;
     }
 
-    internal static unsafe void CSendToSocketThread_Destruct(CSendToSocketThread* e)
+    internal static unsafe void CSendToSocketThread_Destruct(CSendToSocketThread* thread)
     {
-        CString_Destruct((CStringT*)((nint)e + 8));
+        CString_Destruct((CStringT*)((nint)thread + 8));
     }
 
-    internal static unsafe void CSendToSocketThread_SetStreamData(CSendToSocketThread* e, CStringT* sStreamData)
+    internal static unsafe void CSendToSocketThread_SetStreamData(CSendToSocketThread* thread, CStringT* sStreamData)
     {
-        CString_Assign((CStringT*)((nint)e + 8), sStreamData);
+        CString_Assign((CStringT*)((nint)thread + 8), sStreamData);
     }
 
-    internal static unsafe void CSendToSocketThread_SetSocket(CSendToSocketThread* e, vector_Client_ptr* pvSocket)
+    internal static unsafe void CSendToSocketThread_SetSocket(CSendToSocketThread* thread, vector_Client_ptr* pvSocket)
     {
-        *(int*)((nint)e + 12) = (int)((nint)pvSocket);
+        *(int*)((nint)thread + 12) = (int)((nint)pvSocket);
     }
 
     /// <summary>
@@ -212,133 +212,133 @@ internal partial class Module1
     /// Each control ID is paired with a member field offset. Text fields and checks read or write
     /// the member depending on the exchange direction.
     /// </summary>
-    internal static unsafe void CTransmitterDlg_DoDataExchange(CTransmitterDlg* e, CDataExchange* pDX)
+    internal static unsafe void CTransmitterDlg_DoDataExchange(CTransmitterDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1048, (CWnd*)((nint)e + 624));
-        DDX_Text(pDX, 1048, (CStringT*)((nint)e + 708));
-        DDX_Control(pDX, 1040, (CWnd*)((nint)e + 712));
-        DDX_Text(pDX, 1040, (int*)((nint)e + 796));
-        DDX_Control(pDX, 1055, (CWnd*)((nint)e + 1064));
-        DDX_Text(pDX, 1055, (CStringT*)((nint)e + 1148));
-        DDX_Control(pDX, 1050, (CWnd*)((nint)e + 1152));
-        DDX_Text(pDX, 1050, (CStringT*)((nint)e + 1236));
-        DDX_Control(pDX, 1051, (CWnd*)((nint)e + 1240));
-        DDX_Text(pDX, 1051, (CStringT*)((nint)e + 1324));
-        DDX_Control(pDX, 1052, (CWnd*)((nint)e + 1328));
-        DDX_Text(pDX, 1052, (CStringT*)((nint)e + 1412));
-        DDX_Control(pDX, 1054, (CWnd*)((nint)e + 1416));
-        DDX_Text(pDX, 1054, (CStringT*)((nint)e + 1500));
-        DDX_Control(pDX, 1049, (CWnd*)((nint)e + 1504));
-        DDX_Text(pDX, 1049, (CStringT*)((nint)e + 1588));
-        DDX_Check(pDX, 1053, (int*)((nint)e + 1592));
-        DDX_Check(pDX, 1057, (int*)((nint)e + 1596));
-        DDX_Control(pDX, 1060, (CWnd*)((nint)e + 1600));
-        DDX_Text(pDX, 1060, (CStringT*)((nint)e + 1684));
-        DDX_Control(pDX, 1058, (CWnd*)((nint)e + 1688));
-        DDX_Control(pDX, 1059, (CWnd*)((nint)e + 1804));
-        DDX_Check(pDX, 1061, (int*)((nint)e + 800));
-        DDX_Control(pDX, 1056, (CWnd*)((nint)e + 980));
-        DDX_Control(pDX, 1041, (CWnd*)((nint)e + 1924));
-        DDX_Control(pDX, 1068, (CWnd*)((nint)e + 120));
-        DDX_Control(pDX, 1067, (CWnd*)((nint)e + 204));
-        DDX_Control(pDX, 1066, (CWnd*)((nint)e + 288));
-        DDX_Control(pDX, 1065, (CWnd*)((nint)e + 372));
-        DDX_Control(pDX, 1064, (CWnd*)((nint)e + 456));
-        DDX_Control(pDX, 1063, (CWnd*)((nint)e + 540));
-        DDX_Check(pDX, 1062, (int*)((nint)e + 116));
-        DDX_Control(pDX, 1070, (CWnd*)((nint)e + 804));
-        DDX_Text(pDX, 1070, (CStringT*)((nint)e + 888));
-        DDX_Control(pDX, 1071, (CWnd*)((nint)e + 892));
-        DDX_Text(pDX, 1071, (int*)((nint)e + 976));
+        DDX_Control(pDX, 1048, (CWnd*)((nint)dialog + 624));
+        DDX_Text(pDX, 1048, (CStringT*)((nint)dialog + 708));
+        DDX_Control(pDX, 1040, (CWnd*)((nint)dialog + 712));
+        DDX_Text(pDX, 1040, (int*)((nint)dialog + 796));
+        DDX_Control(pDX, 1055, (CWnd*)((nint)dialog + 1064));
+        DDX_Text(pDX, 1055, (CStringT*)((nint)dialog + 1148));
+        DDX_Control(pDX, 1050, (CWnd*)((nint)dialog + 1152));
+        DDX_Text(pDX, 1050, (CStringT*)((nint)dialog + 1236));
+        DDX_Control(pDX, 1051, (CWnd*)((nint)dialog + 1240));
+        DDX_Text(pDX, 1051, (CStringT*)((nint)dialog + 1324));
+        DDX_Control(pDX, 1052, (CWnd*)((nint)dialog + 1328));
+        DDX_Text(pDX, 1052, (CStringT*)((nint)dialog + 1412));
+        DDX_Control(pDX, 1054, (CWnd*)((nint)dialog + 1416));
+        DDX_Text(pDX, 1054, (CStringT*)((nint)dialog + 1500));
+        DDX_Control(pDX, 1049, (CWnd*)((nint)dialog + 1504));
+        DDX_Text(pDX, 1049, (CStringT*)((nint)dialog + 1588));
+        DDX_Check(pDX, 1053, (int*)((nint)dialog + 1592));
+        DDX_Check(pDX, 1057, (int*)((nint)dialog + 1596));
+        DDX_Control(pDX, 1060, (CWnd*)((nint)dialog + 1600));
+        DDX_Text(pDX, 1060, (CStringT*)((nint)dialog + 1684));
+        DDX_Control(pDX, 1058, (CWnd*)((nint)dialog + 1688));
+        DDX_Control(pDX, 1059, (CWnd*)((nint)dialog + 1804));
+        DDX_Check(pDX, 1061, (int*)((nint)dialog + 800));
+        DDX_Control(pDX, 1056, (CWnd*)((nint)dialog + 980));
+        DDX_Control(pDX, 1041, (CWnd*)((nint)dialog + 1924));
+        DDX_Control(pDX, 1068, (CWnd*)((nint)dialog + 120));
+        DDX_Control(pDX, 1067, (CWnd*)((nint)dialog + 204));
+        DDX_Control(pDX, 1066, (CWnd*)((nint)dialog + 288));
+        DDX_Control(pDX, 1065, (CWnd*)((nint)dialog + 372));
+        DDX_Control(pDX, 1064, (CWnd*)((nint)dialog + 456));
+        DDX_Control(pDX, 1063, (CWnd*)((nint)dialog + 540));
+        DDX_Check(pDX, 1062, (int*)((nint)dialog + 116));
+        DDX_Control(pDX, 1070, (CWnd*)((nint)dialog + 804));
+        DDX_Text(pDX, 1070, (CStringT*)((nint)dialog + 888));
+        DDX_Control(pDX, 1071, (CWnd*)((nint)dialog + 892));
+        DDX_Text(pDX, 1071, (int*)((nint)dialog + 976));
     }
 
-    internal static unsafe AFX_MSGMAP* CTransmitterDlg_GetMessageMap(CTransmitterDlg* e)
+    internal static unsafe AFX_MSGMAP* CTransmitterDlg_GetMessageMap(CTransmitterDlg* dialog)
     {
         return CTransmitterDlg_GetThisMessageMap();
     }
 
-    internal static unsafe void CTransmitterDlg_SetView(CTransmitterDlg* e, CSeasTransceiverInterfaceView* pView)
+    internal static unsafe void CTransmitterDlg_SetView(CTransmitterDlg* dialog, CSeasTransceiverInterfaceView* pView)
     {
-        *(int*)((nint)e + 2040) = (int)((nint)pView);
+        *(int*)((nint)dialog + 2040) = (int)((nint)pView);
     }
 
     /// <summary>
     /// Every channel control is given the same enabled state from the caller's flag.
     /// </summary>
-    internal static unsafe void CTransmitterDlg_EnableChannels(CTransmitterDlg* e, int* bEnable)
+    internal static unsafe void CTransmitterDlg_EnableChannels(CTransmitterDlg* dialog, int* bEnable)
     {
-        CWnd_EnableWindow((CWnd*)((nint)e + 540), *(int*)bEnable);
-        CWnd_EnableWindow((CWnd*)((nint)e + 456), *(int*)bEnable);
-        CWnd_EnableWindow((CWnd*)((nint)e + 372), *(int*)bEnable);
-        CWnd_EnableWindow((CWnd*)((nint)e + 288), *(int*)bEnable);
-        CWnd_EnableWindow((CWnd*)((nint)e + 204), *(int*)bEnable);
-        CWnd_EnableWindow((CWnd*)((nint)e + 120), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 540), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 456), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 372), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 288), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 204), *(int*)bEnable);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 120), *(int*)bEnable);
     }
 
     /// <summary>
     /// Runs DDX first so the check box value at offset 1592 is current. The controls tied to it are
     /// enabled only while that box is unchecked.
     /// </summary>
-    internal static unsafe void CTransmitterDlg_OnClickedCheck1053(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedCheck1053(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        var num = *(int*)((nint)e + 1592);
-        CWnd_EnableWindow((CWnd*)((nint)e + 980), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)e + 1152), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)e + 1240), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)e + 1328), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)e + 1416), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)e + 1504), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)e + 1600), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 1057), (num == 0) ? 1 : 0);
-        CTransmitterDlg_UpdateChannels(e);
-        CTransmitterDlg_ApplyCheck1053(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        var num = *(int*)((nint)dialog + 1592);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 980), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1152), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1240), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1328), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1416), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1504), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1600), (num == 0) ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1057), (num == 0) ? 1 : 0);
+        CTransmitterDlg_UpdateChannels(dialog);
+        CTransmitterDlg_ApplyCheck1053(dialog);
     }
 
-    internal static unsafe void CTransmitterDlg_OnClickedChannel6(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel6(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CTransmitterDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CTransmitterDlg_Apply(dialog);
     }
 
-    internal static unsafe void CTransmitterDlg_OnClickedChannel5(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel5(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CTransmitterDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CTransmitterDlg_Apply(dialog);
     }
 
-    internal static unsafe void CTransmitterDlg_OnClickedChannel4(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel4(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CTransmitterDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CTransmitterDlg_Apply(dialog);
     }
 
-    internal static unsafe void CTransmitterDlg_OnClickedChannel3(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel3(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CTransmitterDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CTransmitterDlg_Apply(dialog);
     }
 
-    internal static unsafe void CTransmitterDlg_OnClickedChannel2(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel2(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CTransmitterDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CTransmitterDlg_Apply(dialog);
     }
 
-    internal static unsafe void CTransmitterDlg_OnClickedChannel1(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnClickedChannel1(CTransmitterDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)e, 1);
-        CTransmitterDlg_Apply(e);
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CTransmitterDlg_Apply(dialog);
     }
 
     /// <summary>
     /// Stores the returned string into the field at offset 888 before the reverse DDX pass (0 =
     /// controls from fields), so the control shows the new text.
     /// </summary>
-    internal static unsafe void CTransmitterDlg_OnGetLocalIp(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_OnGetLocalIp(CTransmitterDlg* dialog)
     {
-        CString_Assign((CStringT*)((nint)e + 888), GetLocalIpAddress());
-        CWnd_UpdateData((CWnd*)e, 0);
+        CString_Assign((CStringT*)((nint)dialog + 888), GetLocalIpAddress());
+        CWnd_UpdateData((CWnd*)dialog, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -347,9 +347,9 @@ internal partial class Module1
         return CString_Compare(str1, psz2) != 0;
     }
 
-    internal static unsafe CWnd* CWnd_GetDescendantWindow(CWnd* e, int nID, int bOnlyPerm)
+    internal static unsafe CWnd* CWnd_GetDescendantWindow(CWnd* wnd, int nID, int bOnlyPerm)
     {
-        return CWnd_GetDescendantWindow((HWND__*)(*(int*)((nint)e + 32)), nID, bOnlyPerm);
+        return CWnd_GetDescendantWindow((HWND__*)(*(int*)((nint)wnd + 32)), nID, bOnlyPerm);
     }
 
     internal static unsafe CRuntimeClass *CMainFrame_GetThisClass()
@@ -357,14 +357,14 @@ internal partial class Module1
         return CFrameWnd_GetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* CMainFrame_GetMessageMap(CMainFrame* e)
+    internal static unsafe AFX_MSGMAP* CMainFrame_GetMessageMap(CMainFrame* frame)
     {
         return CMainFrame_GetThisMessageMap();
     }
 
-    internal static unsafe void CMainFrame_SetTime(CMainFrame* e, CTime* tTime)
+    internal static unsafe void CMainFrame_SetTime(CMainFrame* frame, CTime* tTime)
     {
-        CSeasStatusBar_SetTime((CSeasStatusBar*)((nint)e + 232), tTime);
+        CSeasStatusBar_SetTime((CSeasStatusBar*)((nint)frame + 232), tTime);
     }
 
     /// <summary>
@@ -372,9 +372,9 @@ internal partial class Module1
     /// metrics. For example, a width of 1280 gives x = (1280 - 850) / 2 = 215. If the base
     /// PreCreateWindow fails, 0 is returned and cs is left as the base call left it.
     /// </summary>
-    internal static unsafe int CMainFrame_PreCreateWindow(CMainFrame* e, tagCREATESTRUCTA* cs)
+    internal static unsafe int CMainFrame_PreCreateWindow(CMainFrame* frame, tagCREATESTRUCTA* cs)
     {
-        var flag = CFrameWnd_PreCreateWindow((CFrameWnd*)e, cs) == 0;
+        var flag = CFrameWnd_PreCreateWindow((CFrameWnd*)frame, cs) == 0;
         int result;
         if (flag)
         {
@@ -396,19 +396,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ciq(CMainFrame* e)
+    internal static unsafe void ciq(CMainFrame* frame)
     {
     }
 
-    internal static unsafe void cis(CMainFrame* e)
+    internal static unsafe void cis(CMainFrame* frame)
     {
     }
 
-    internal static unsafe void ciu(CMainFrame* e)
+    internal static unsafe void ciu(CMainFrame* frame)
     {
     }
 
-    internal static unsafe void civ(CMainFrame* e)
+    internal static unsafe void civ(CMainFrame* frame)
     {
     }
 
@@ -420,19 +420,19 @@ internal partial class Module1
         return vsprintf_s((sbyte *)_Dest, 256U, _Format, _Args);
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue(CSeasTransceiverInterfaceApp* e, CStringT* sFtpTransmissionQueue)
+    internal static unsafe void CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue(CSeasTransceiverInterfaceApp* app, CStringT* sFtpTransmissionQueue)
     {
-        CString_Assign((CStringT*)((nint)e + 236), sFtpTransmissionQueue);
+        CString_Assign((CStringT*)((nint)app + 236), sFtpTransmissionQueue);
     }
 
-    internal static unsafe int CSeasTransceiverInterfaceApp_ExitInstance(CSeasTransceiverInterfaceApp* e)
+    internal static unsafe int CSeasTransceiverInterfaceApp_ExitInstance(CSeasTransceiverInterfaceApp* app)
     {
-        return CAmverSeasApp_ExitInstance((CAmverSeasApp*)e);
+        return CAmverSeasApp_ExitInstance((CAmverSeasApp*)app);
     }
 
-    internal static unsafe int CSeasTransceiverInterfaceApp_OnIdle(CSeasTransceiverInterfaceApp* e, int lCount)
+    internal static unsafe int CSeasTransceiverInterfaceApp_OnIdle(CSeasTransceiverInterfaceApp* app, int lCount)
     {
-        return CWinApp_OnIdle((CWinApp*)e, lCount);
+        return CWinApp_OnIdle((CWinApp*)app, lCount);
     }
 
     /// <summary>
@@ -462,14 +462,14 @@ internal partial class Module1
         AfxThrowInvalidArgException();
     }
 
-    internal static unsafe int CDocument_IsModified(CDocument* e)
+    internal static unsafe int CDocument_IsModified(CDocument* document)
     {
-        return *(int*)((nint)e + 72);
+        return *(int*)((nint)document + 72);
     }
 
-    internal static unsafe void CDocument_SetModifiedFlag(CDocument* e, int bModified)
+    internal static unsafe void CDocument_SetModifiedFlag(CDocument* document, int bModified)
     {
-        *(int*)((nint)e + 72) = bModified;
+        *(int*)((nint)document + 72) = bModified;
     }
 
     internal static unsafe void theApp_RegisterDestructor()
@@ -508,9 +508,9 @@ internal partial class Module1
     /// <summary>
     /// Frees the instruction buffer only if one was allocated. The pointer is not cleared here.
     /// </summary>
-    internal static unsafe void CAtlRegExp_Destruct(CAtlRegExp* e)
+    internal static unsafe void CAtlRegExp_Destruct(CAtlRegExp* regExp)
     {
-        var num = (uint)(*(int*)((nint)e + 4));
+        var num = (uint)(*(int*)((nint)regExp + 4));
         var flag = num != 0;
         if (flag)
         {
@@ -522,9 +522,9 @@ internal partial class Module1
     /// A null destination window is passed on as a null HWND. Otherwise the window handle is taken
     /// from the CWnd object.
     /// </summary>
-    internal static unsafe int CSerialMFC_Open(CSerialMFC* e, sbyte* lpszDevice, CWnd* pwndDest, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
+    internal static unsafe int CSerialMFC_Open(CSerialMFC* port, sbyte* lpszDevice, CWnd* pwndDest, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
     {
-        CSerialWnd* _this = (CSerialWnd*)e;
+        CSerialWnd* _this = (CSerialWnd*)port;
 
         HWND__* hwnd;
         if (pwndDest == null)
@@ -578,9 +578,9 @@ internal partial class Module1
         return CDocument_GetThisClass();
     }
 
-    internal static unsafe void CSerialMFC_Destruct(CSerialMFC* e)
+    internal static unsafe void CSerialMFC_Destruct(CSerialMFC* port)
     {
-        CSerialWnd_Destruct((CSerialWnd*)e);
+        CSerialWnd_Destruct((CSerialWnd*)port);
     }
 
     /// <summary>
@@ -588,234 +588,234 @@ internal partial class Module1
     /// is read again on every pass, and the loop bound is recomputed from the list's begin and end
     /// pointers as (end - begin) / 4 entries.
     /// </summary>
-    internal static unsafe void CSeasTransceiverInterfaceDoc_CloseClients(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_CloseClients(CSeasTransceiverInterfaceDoc* document)
     {
-        var sockets = (vector_Client_ptr*)(*(int*)((nint)e + 10708));
+        var sockets = (vector_Client_ptr*)(*(int*)((nint)document + 10708));
         for (var index = 0U; index < (uint)((*(int*)((nint)sockets + 16) - *(int*)((nint)sockets + 12)) >> 2); index++)
         {
             shutdown(Client_GetSocket(*(int*)std_vector_Client_ptr_Subscript(sockets, index)), 1);
-            closesocket(Client_GetSocket(*(int*)std_vector_Client_ptr_Subscript((vector_Client_ptr*)(*(int*)((nint)e + 10708)), index)));
-            sockets = (vector_Client_ptr*)(*(int*)((nint)e + 10708));
+            closesocket(Client_GetSocket(*(int*)std_vector_Client_ptr_Subscript((vector_Client_ptr*)(*(int*)((nint)document + 10708)), index)));
+            sockets = (vector_Client_ptr*)(*(int*)((nint)document + 10708));
         }
     }
 
-    internal static unsafe int CSeasTransceiverInterfaceDoc_OnNewDocument(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe int CSeasTransceiverInterfaceDoc_OnNewDocument(CSeasTransceiverInterfaceDoc* document)
     {
-        return CDocument_OnNewDocument((CDocument*)e) != 0 ? 1 : 0;
+        return CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_Serialize(CSeasTransceiverInterfaceDoc* e, CArchive* ar)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_Serialize(CSeasTransceiverInterfaceDoc* document, CArchive* ar)
     {
     }
 
-    internal static unsafe CWSocketServer* CSeasTransceiverInterfaceDoc_GetSocketServer(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CWSocketServer* CSeasTransceiverInterfaceDoc_GetSocketServer(CSeasTransceiverInterfaceDoc* document)
     {
-        return (CWSocketServer*)(*(int*)((nint)e + 10704));
+        return (CWSocketServer*)(*(int*)((nint)document + 10704));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetSendingEnabled(CSeasTransceiverInterfaceDoc* e, int* bSendingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetSendingEnabled(CSeasTransceiverInterfaceDoc* document, int* bSendingEnabled)
     {
-        *(int*)((nint)e + 10816) = *bSendingEnabled;
+        *(int*)((nint)document + 10816) = *bSendingEnabled;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled1(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled1(CSeasTransceiverInterfaceDoc* document, int* bReadingEnabled)
     {
-        *(int*)((nint)e + 84) = *bReadingEnabled;
+        *(int*)((nint)document + 84) = *bReadingEnabled;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled2(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled2(CSeasTransceiverInterfaceDoc* document, int* bReadingEnabled)
     {
-        *(int*)((nint)e + 88) = *bReadingEnabled;
+        *(int*)((nint)document + 88) = *bReadingEnabled;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled3(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled3(CSeasTransceiverInterfaceDoc* document, int* bReadingEnabled)
     {
-        *(int*)((nint)e + 92) = *bReadingEnabled;
+        *(int*)((nint)document + 92) = *bReadingEnabled;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled4(CSeasTransceiverInterfaceDoc* e, int* bReadingEnabled)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetReadingEnabled4(CSeasTransceiverInterfaceDoc* document, int* bReadingEnabled)
     {
-        *(int*)((nint)e + 96) = *bReadingEnabled;
+        *(int*)((nint)document + 96) = *bReadingEnabled;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetPrimarySource(CSeasTransceiverInterfaceDoc* e, int* iPrimarySource)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetPrimarySource(CSeasTransceiverInterfaceDoc* document, int* iPrimarySource)
     {
-        *(int*)((nint)e + 10636) = *iPrimarySource;
+        *(int*)((nint)document + 10636) = *iPrimarySource;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetSecondarySource(CSeasTransceiverInterfaceDoc* e, int* iSecondarySource)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetSecondarySource(CSeasTransceiverInterfaceDoc* document, int* iSecondarySource)
     {
-        *(int*)((nint)e + 10640) = *iSecondarySource;
+        *(int*)((nint)document + 10640) = *iSecondarySource;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetTertiarySource(CSeasTransceiverInterfaceDoc* e, int* iTertiarySource)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetTertiarySource(CSeasTransceiverInterfaceDoc* document, int* iTertiarySource)
     {
-        *(int*)((nint)e + 10644) = *iTertiarySource;
+        *(int*)((nint)document + 10644) = *iTertiarySource;
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetServerPortNumber(CSeasTransceiverInterfaceDoc* e, int* iServerPortNumber)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetServerPortNumber(CSeasTransceiverInterfaceDoc* document, int* iServerPortNumber)
     {
-        *(int*)((nint)e + 10712) = *iServerPortNumber;
+        *(int*)((nint)document + 10712) = *iServerPortNumber;
     }
 
-    internal static unsafe CSerialMFC* CSeasTransceiverInterfaceDoc_GetOutPort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CSerialMFC* CSeasTransceiverInterfaceDoc_GetOutPort(CSeasTransceiverInterfaceDoc* document)
     {
-        return (CSerialMFC*)(*(int*)((nint)e + 8224));
+        return (CSerialMFC*)(*(int*)((nint)document + 8224));
     }
 
-    internal static unsafe CSerialMFC* CSeasTransceiverInterfaceDoc_GetNmeaPort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CSerialMFC* CSeasTransceiverInterfaceDoc_GetNmeaPort(CSeasTransceiverInterfaceDoc* document)
     {
-        return (CSerialMFC*)(*(int*)((nint)e + 8220));
+        return (CSerialMFC*)(*(int*)((nint)document + 8220));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(CSeasTransceiverInterfaceDoc* e, CStringT* sRemoteComputerRawData)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(CSeasTransceiverInterfaceDoc* document, CStringT* sRemoteComputerRawData)
     {
-        CString_Assign((CStringT*)((nint)e + 10672), sRemoteComputerRawData);
+        CString_Assign((CStringT*)((nint)document + 10672), sRemoteComputerRawData);
     }
 
-    internal static unsafe int clw(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe int clw(CSeasTransceiverInterfaceDoc* document)
     {
-        return *(int*)((nint)e + 10664);
+        return *(int*)((nint)document + 10664);
     }
 
-    internal static unsafe int cma(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe int cma(CSeasTransceiverInterfaceDoc* document)
     {
-        return *(int*)((nint)e + 10660);
+        return *(int*)((nint)document + 10660);
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartArchiveGpsData(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartArchiveGpsData(CSeasTransceiverInterfaceDoc* document)
     {
-        CArchiveGpsDataThread_Start((CArchiveGpsDataThread*)((nint)e + 10396));
+        CArchiveGpsDataThread_Start((CArchiveGpsDataThread*)((nint)document + 10396));
     }
 
     /// <summary>
     /// An infinite (uint.MaxValue) timeout waits until the archive thread has fully ended.
     /// </summary>
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StopArchiveGpsData(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StopArchiveGpsData(CSeasTransceiverInterfaceDoc* document)
     {
-        CArchiveGpsDataThread_Stop((CArchiveGpsDataThread*)((nint)e + 10396), uint.MaxValue);
+        CArchiveGpsDataThread_Stop((CArchiveGpsDataThread*)((nint)document + 10396), uint.MaxValue);
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartSendCommandThraneAndThrane(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartSendCommandThraneAndThrane(CSeasTransceiverInterfaceDoc* document)
     {
-        CSendCommandThraneAndThraneThread_Start((CSendCommandThraneAndThraneThread*)((nint)e + 10424));
+        CSendCommandThraneAndThraneThread_Start((CSendCommandThraneAndThraneThread*)((nint)document + 10424));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartSendCommandIridium(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartSendCommandIridium(CSeasTransceiverInterfaceDoc* document)
     {
-        CSendCommandIridiumThread_Start((CSendCommandIridiumThread*)((nint)e + 10444));
+        CSendCommandIridiumThread_Start((CSendCommandIridiumThread*)((nint)document + 10444));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartOpenNmeaPort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartOpenNmeaPort(CSeasTransceiverInterfaceDoc* document)
     {
-        COpenNmeaSerialPortThread_Start((COpenNmeaSerialPortThread*)((nint)e + 10464));
+        COpenNmeaSerialPortThread_Start((COpenNmeaSerialPortThread*)((nint)document + 10464));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadNmeaPort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadNmeaPort(CSeasTransceiverInterfaceDoc* document)
     {
-        CReadNmeaSerialPortThread_Start((CReadNmeaSerialPortThread*)((nint)e + 10484));
+        CReadNmeaSerialPortThread_Start((CReadNmeaSerialPortThread*)((nint)document + 10484));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadIridiumPort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadIridiumPort(CSeasTransceiverInterfaceDoc* document)
     {
-        CReadIridiumSerialPortThread_Start((CReadIridiumSerialPortThread*)((nint)e + 10536));
+        CReadIridiumSerialPortThread_Start((CReadIridiumSerialPortThread*)((nint)document + 10536));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadThraneAndThranePort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartReadThraneAndThranePort(CSeasTransceiverInterfaceDoc* document)
     {
-        CReadThraneAndThraneSerialPortThread_Start((CReadThraneAndThraneSerialPortThread*)((nint)e + 10592));
+        CReadThraneAndThraneSerialPortThread_Start((CReadThraneAndThraneSerialPortThread*)((nint)document + 10592));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartOpenOutPort(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartOpenOutPort(CSeasTransceiverInterfaceDoc* document)
     {
-        COpenOutSerialPortThread_Start((COpenOutSerialPortThread*)((nint)e + 10616));
+        COpenOutSerialPortThread_Start((COpenOutSerialPortThread*)((nint)document + 10616));
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_OnCloseDocument(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_OnCloseDocument(CSeasTransceiverInterfaceDoc* document)
     {
-        CDocument_OnCloseDocument((CDocument*)e);
+        CDocument_OnCloseDocument((CDocument*)document);
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetIpAddress(CSeasTransceiverInterfaceDoc* e, CStringT* sIpAddress)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetIpAddress(CSeasTransceiverInterfaceDoc* document, CStringT* sIpAddress)
     {
-        CString_Assign((CStringT*)((nint)e + 10648), sIpAddress);
+        CString_Assign((CStringT*)((nint)document + 10648), sIpAddress);
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_SetPortNumber(CSeasTransceiverInterfaceDoc* e, CStringT* sPortNumber)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_SetPortNumber(CSeasTransceiverInterfaceDoc* document, CStringT* sPortNumber)
     {
-        CString_Assign((CStringT*)((nint)e + 10652), sPortNumber);
+        CString_Assign((CStringT*)((nint)document + 10652), sPortNumber);
     }
 
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StartIridiumFtpSocketHandler(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StartIridiumFtpSocketHandler(CSeasTransceiverInterfaceDoc* document)
     {
-        CIridiumFtpSocketHandlerThread_Start((CIridiumFtpSocketHandlerThread*)((nint)e + 10748));
+        CIridiumFtpSocketHandlerThread_Start((CIridiumFtpSocketHandlerThread*)((nint)document + 10748));
     }
 
-    internal static unsafe du* cop(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe du* cop(CSeasTransceiverInterfaceDoc* document)
     {
-        return bvf((CIridiumFtpSocketHandlerThread*)((nint)e + 10748));
+        return bvf((CIridiumFtpSocketHandlerThread*)((nint)document + 10748));
     }
 
-    internal static unsafe CIridiumFtpSocketHandlerThread* CSeasTransceiverInterfaceDoc_GetIridiumFtpSocketHandler(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CIridiumFtpSocketHandlerThread* CSeasTransceiverInterfaceDoc_GetIridiumFtpSocketHandler(CSeasTransceiverInterfaceDoc* document)
     {
-        return (CIridiumFtpSocketHandlerThread*)((nint)e + 10748);
+        return (CIridiumFtpSocketHandlerThread*)((nint)document + 10748);
     }
 
     /// <summary>
     /// Releases the held handle and zeroes it so the holder no longer refers to it.
     /// </summary>
-    internal static unsafe void cor(hh* e)
+    internal static unsafe void cor(hh* holder)
     {
-        CloseHandleIfOpen(*(int*)e);
-        *(int*)e = 0;
+        CloseHandleIfOpen(*(int*)holder);
+        *(int*)holder = 0;
     }
 
-    internal static unsafe void cou(hi* e)
+    internal static unsafe void cou(hi* holder)
     {
-        CloseHandleIfOpen(*(int*)e);
-        *(int*)e = 0;
+        CloseHandleIfOpen(*(int*)holder);
+        *(int*)holder = 0;
     }
 
-    internal static unsafe void CAutoPtr_Destruct(CAutoPtr* e)
+    internal static unsafe void CAutoPtr_Destruct(CAutoPtr* pointer)
     {
-        delete(*(int*)e);
+        delete(*(int*)pointer);
     }
 
     /// <summary>
     /// Frees the instruction buffer and puts every counter and field back to its initial state.
     /// Offset 28 is reset to 1, not 0, so the structure is reusable after this call.
     /// </summary>
-    internal static unsafe void CAtlRegExp_Reset(CAtlRegExp* e)
+    internal static unsafe void CAtlRegExp_Reset(CAtlRegExp* regExp)
     {
-        var num = (uint)(*(int*)((nint)e + 4));
+        var num = (uint)(*(int*)((nint)regExp + 4));
         var flag = num != 0;
         if (flag)
         {
             free(num);
-            *(int*)((nint)e + 4) = 0;
+            *(int*)((nint)regExp + 4) = 0;
         }
 
-        *(int*)((nint)e + 8) = 0;
-        *(int*)((nint)e + 12) = 0;
-        *(int*)((nint)e + 24) = 0;
-        *(int*)((nint)e + 28) = 1;
-        *(int*)((nint)e + 20) = 0;
-        *(int*)e = 0;
+        *(int*)((nint)regExp + 8) = 0;
+        *(int*)((nint)regExp + 12) = 0;
+        *(int*)((nint)regExp + 24) = 0;
+        *(int*)((nint)regExp + 28) = 1;
+        *(int*)((nint)regExp + 20) = 0;
+        *(int*)regExp = 0;
     }
 
     /// <summary>
     /// Checks the index against the count stored at offset 8 of this structure, not against its
     /// capacity.
     /// </summary>
-    internal static unsafe CAtlRegExp.INSTRUCTION* CAtlRegExp_GetInstruction(CAtlRegExp* e, uint nIndex)
+    internal static unsafe CAtlRegExp.INSTRUCTION* CAtlRegExp_GetInstruction(CAtlRegExp* regExp, uint nIndex)
     {
-        var flag = nIndex >= (uint)(*(int*)((nint)e + 8));
+        var flag = nIndex >= (uint)(*(int*)((nint)regExp + 8));
         if (flag)
         {
             AtlThrow(-2147024809);
         }
 
-        return (CAtlRegExp.INSTRUCTION*)((int)(nIndex * 8U) + *(int*)((nint)e + 4));
+        return (CAtlRegExp.INSTRUCTION*)((int)(nIndex * 8U) + *(int*)((nint)regExp + 4));
     }
 
     /// <summary>
@@ -824,56 +824,56 @@ internal partial class Module1
     /// false if allocation fails. A grow-by of -1 keeps the current step.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CAtlArray_voidptr_SetCount(CAtlArray_voidptr* e, uint nNewSize, int nGrowBy)
+    internal static unsafe bool CAtlArray_voidptr_SetCount(CAtlArray_voidptr* array, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
-            *(int*)((nint)e + 12) = nGrowBy;
+            *(int*)((nint)array + 12) = nGrowBy;
         }
 
         if (nNewSize == 0U)
         {
-            var data = (uint)(*(int*)e);
+            var data = (uint)(*(int*)array);
             if (data != 0U)
             {
                 free(data);
-                *(int*)e = 0;
+                *(int*)array = 0;
             }
 
-            *(int*)((nint)e + 4) = 0;
-            *(int*)((nint)e + 8) = 0;
+            *(int*)((nint)array + 4) = 0;
+            *(int*)((nint)array + 8) = 0;
         }
-        else if (nNewSize <= (uint)(*(int*)((nint)e + 8)))
+        else if (nNewSize <= (uint)(*(int*)((nint)array + 8)))
         {
-            var count = (uint)(*(int*)((nint)e + 4));
+            var count = (uint)(*(int*)((nint)array + 4));
             if (nNewSize > count)
             {
                 // Only slots between the old count and the new size are initialised. Shrinking
                 // within capacity keeps the memory and just lowers the count.
-                CAtlArray_voidptr_CallConstructors((int)(count * 4U) + *(int*)e, nNewSize - count);
+                CAtlArray_voidptr_CallConstructors((int)(count * 4U) + *(int*)array, nNewSize - count);
             }
 
-            *(int*)((nint)e + 4) = (int)nNewSize;
+            *(int*)((nint)array + 4) = (int)nNewSize;
         }
         else
         {
             // If growing fails, the count and contents stay as they were.
-            if (!CAtlArray_voidptr_GrowBuffer(e, nNewSize))
+            if (!CAtlArray_voidptr_GrowBuffer(array, nNewSize))
             {
                 return false;
             }
 
-            var count = (uint)(*(int*)((nint)e + 4));
-            CAtlArray_voidptr_CallConstructors((int)(count * 4U) + *(int*)e, nNewSize - count);
-            *(int*)((nint)e + 4) = (int)nNewSize;
+            var count = (uint)(*(int*)((nint)array + 4));
+            CAtlArray_voidptr_CallConstructors((int)(count * 4U) + *(int*)array, nNewSize - count);
+            *(int*)((nint)array + 4) = (int)nNewSize;
         }
 
         return true;
     }
 
-    internal static unsafe void CAtlArray_voidptr_Destruct(CAtlArray_voidptr* e)
+    internal static unsafe void CAtlArray_voidptr_Destruct(CAtlArray_voidptr* array)
     {
-        var num = (uint)(*(int*)e);
+        var num = (uint)(*(int*)array);
         var flag = num != 0;
         if (flag)
         {
@@ -886,45 +886,45 @@ internal partial class Module1
     /// 8.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CAtlArray_INSTRUCTION_SetCount(CAtlArray_INSTRUCTION* e, uint nNewSize, int nGrowBy)
+    internal static unsafe bool CAtlArray_INSTRUCTION_SetCount(CAtlArray_INSTRUCTION* array, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
-            *(int*)((nint)e + 12) = nGrowBy;
+            *(int*)((nint)array + 12) = nGrowBy;
         }
 
         if (nNewSize == 0U)
         {
-            var data = (uint)(*(int*)e);
+            var data = (uint)(*(int*)array);
             if (data != 0U)
             {
                 free(data);
-                *(int*)e = 0;
+                *(int*)array = 0;
             }
 
-            *(int*)((nint)e + 4) = 0;
-            *(int*)((nint)e + 8) = 0;
+            *(int*)((nint)array + 4) = 0;
+            *(int*)((nint)array + 8) = 0;
         }
-        else if (nNewSize <= (uint)(*(int*)((nint)e + 8)))
+        else if (nNewSize <= (uint)(*(int*)((nint)array + 8)))
         {
-            var count = (uint)(*(int*)((nint)e + 4));
+            var count = (uint)(*(int*)((nint)array + 4));
             if (nNewSize > count)
             {
-                CAtlArray_INSTRUCTION_CallConstructors((int)(count * 8U) + *(int*)e, nNewSize - count);
+                CAtlArray_INSTRUCTION_CallConstructors((int)(count * 8U) + *(int*)array, nNewSize - count);
             }
 
-            *(int*)((nint)e + 4) = (int)nNewSize;
+            *(int*)((nint)array + 4) = (int)nNewSize;
         }
         else
         {
-            if (!CAtlArray_INSTRUCTION_GrowBuffer(e, nNewSize))
+            if (!CAtlArray_INSTRUCTION_GrowBuffer(array, nNewSize))
             {
                 return false;
             }
 
-            var count = (uint)(*(int*)((nint)e + 4));
-            CAtlArray_INSTRUCTION_CallConstructors((int)(count * 8U) + *(int*)e, nNewSize - count);
-            *(int*)((nint)e + 4) = (int)nNewSize;
+            var count = (uint)(*(int*)((nint)array + 4));
+            CAtlArray_INSTRUCTION_CallConstructors((int)(count * 8U) + *(int*)array, nNewSize - count);
+            *(int*)((nint)array + 4) = (int)nNewSize;
         }
 
         return true;
@@ -934,20 +934,20 @@ internal partial class Module1
     /// Bounds-checked element access. An index at or past the count raises the invalid-argument
     /// HRESULT rather than returning a pointer into spare capacity.
     /// </summary>
-    internal static unsafe CAtlRegExp.INSTRUCTION* CAtlArray_INSTRUCTION_GetAt(CAtlArray_INSTRUCTION* e, uint iElement)
+    internal static unsafe CAtlRegExp.INSTRUCTION* CAtlArray_INSTRUCTION_GetAt(CAtlArray_INSTRUCTION* array, uint iElement)
     {
-        var flag = iElement >= (uint)(*(int*)((nint)e + 4));
+        var flag = iElement >= (uint)(*(int*)((nint)array + 4));
         if (flag)
         {
             AtlThrow(-2147024809);
         }
 
-        return (CAtlRegExp.INSTRUCTION*)((int)(iElement * 8U) + *(int*)e);
+        return (CAtlRegExp.INSTRUCTION*)((int)(iElement * 8U) + *(int*)array);
     }
 
-    internal static unsafe void CAtlArray_INSTRUCTION_Destruct(CAtlArray_INSTRUCTION* e)
+    internal static unsafe void CAtlArray_INSTRUCTION_Destruct(CAtlArray_INSTRUCTION* array)
     {
-        var num = (uint)(*(int*)e);
+        var num = (uint)(*(int*)array);
         var flag = num != 0;
         if (flag)
         {
@@ -960,35 +960,35 @@ internal partial class Module1
     /// leaves the count unchanged.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CAtlArray_voidptr_GrowBuffer(CAtlArray_voidptr* e, uint nNewSize)
+    internal static unsafe bool CAtlArray_voidptr_GrowBuffer(CAtlArray_voidptr* array, uint nNewSize)
     {
-        var capacity = (uint)(*(int*)((nint)e + 8));
+        var capacity = (uint)(*(int*)((nint)array + 8));
         if (nNewSize > capacity)
         {
             // With no buffer yet there is nothing to copy, so this branch allocates once and only
             // records the capacity when calloc succeeds.
-            if (*(int*)e == 0)
+            if (*(int*)array == 0)
             {
-                var growBy = (uint)(*(int*)((nint)e + 12));
+                var growBy = (uint)(*(int*)((nint)array + 12));
                 var newCapacity = growBy > nNewSize ? growBy : nNewSize;
                 var data = calloc(newCapacity, 4U);
-                *(int*)e = (int)((nint)data);
+                *(int*)array = (int)((nint)data);
                 if (data == null)
                 {
                     return false;
                 }
 
-                *(int*)((nint)e + 8) = (int)newCapacity;
+                *(int*)((nint)array + 8) = (int)newCapacity;
             }
             else
             {
-                var growBy = (uint)(*(int*)((nint)e + 12));
+                var growBy = (uint)(*(int*)((nint)array + 12));
                 if (growBy == 0U)
                 {
                     // A grow-by of 0 means "pick automatically": one eighth of the current count,
                     // at least 4 and at most 1024. For example, 100 elements grow by 12, 10 grow
                     // by 4, and 20000 grow by 1024.
-                    var eighth = (uint)(*(int*)((nint)e + 4)) >> 3;
+                    var eighth = (uint)(*(int*)((nint)array + 4)) >> 3;
                     if (eighth < 4U)
                     {
                         growBy = 4U;
@@ -1014,10 +1014,10 @@ internal partial class Module1
                 // The existing count elements are copied into the new block, and only then is the
                 // old block freed and replaced. Reordering these steps would copy from freed
                 // memory.
-                CElementTraits_RelocateElements(data, *(int*)e, (uint)(*(int*)((nint)e + 4)));
-                free(*(int*)e);
-                *(int*)e = (int)((nint)data);
-                *(int*)((nint)e + 8) = (int)newCapacity;
+                CElementTraits_RelocateElements(data, *(int*)array, (uint)(*(int*)((nint)array + 4)));
+                free(*(int*)array);
+                *(int*)array = (int)((nint)data);
+                *(int*)((nint)array + 8) = (int)newCapacity;
             }
         }
 

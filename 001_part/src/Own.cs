@@ -42,33 +42,33 @@ internal partial class Module1
     /// Hands the Receiver fields to the document's receiving setters; the document is reached
     /// through the view the dialog belongs to.
     /// </summary>
-    internal static unsafe void CReceiverDlg_Apply(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_Apply(CReceiverDlg* dialog)
     {
-        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 148) + 84));
-        CSeasTransceiverInterfaceDoc_SetReadingEnabled1(doc, (int*)((nint)e + 116));
-        CSeasTransceiverInterfaceDoc_SetReadingEnabled2(doc, (int*)((nint)e + 120));
-        CSeasTransceiverInterfaceDoc_SetReadingEnabled3(doc, (int*)((nint)e + 124));
-        CSeasTransceiverInterfaceDoc_SetReadingEnabled4(doc, (int*)((nint)e + 128));
-        CSeasTransceiverInterfaceDoc_SetPrimarySource(doc, (int*)((nint)e + 132));
-        CSeasTransceiverInterfaceDoc_SetSecondarySource(doc, (int*)((nint)e + 136));
-        CSeasTransceiverInterfaceDoc_SetTertiarySource(doc, (int*)((nint)e + 140));
-        CSeasTransceiverInterfaceDoc_SetServerPortNumber(doc, (int*)((nint)e + 144));
+        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)dialog + 148) + 84));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled1(doc, (int*)((nint)dialog + 116));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled2(doc, (int*)((nint)dialog + 120));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled3(doc, (int*)((nint)dialog + 124));
+        CSeasTransceiverInterfaceDoc_SetReadingEnabled4(doc, (int*)((nint)dialog + 128));
+        CSeasTransceiverInterfaceDoc_SetPrimarySource(doc, (int*)((nint)dialog + 132));
+        CSeasTransceiverInterfaceDoc_SetSecondarySource(doc, (int*)((nint)dialog + 136));
+        CSeasTransceiverInterfaceDoc_SetTertiarySource(doc, (int*)((nint)dialog + 140));
+        CSeasTransceiverInterfaceDoc_SetServerPortNumber(doc, (int*)((nint)dialog + 144));
     }
 
     /// <summary>
     /// The first commit has no Receiver template: checks 1072..1075 are the reading-enabled flags,
     /// 1076..1078 the three sources and 1079 the server port (free ids, chosen here).
     /// </summary>
-    internal static unsafe void CReceiverDlg_DoDataExchange(CReceiverDlg* e, CDataExchange* pDX)
+    internal static unsafe void CReceiverDlg_DoDataExchange(CReceiverDlg* dialog, CDataExchange* pDX)
     {
         for (var i = 0; i < 4; i++)
         {
-            DDX_Check(pDX, 1072 + i, (int*)((nint)e + 116 + 4 * i));
-            DDX_Text(pDX, 1076 + i, (int*)((nint)e + 132 + 4 * i));
+            DDX_Check(pDX, 1072 + i, (int*)((nint)dialog + 116 + 4 * i));
+            DDX_Text(pDX, 1076 + i, (int*)((nint)dialog + 132 + 4 * i));
         }
     }
 
-    internal static unsafe void CReceiverDlg_Construct(CReceiverDlg* e)
+    internal static unsafe void CReceiverDlg_Construct(CReceiverDlg* dialog)
     {
         if (receiverVtbl == 0)
         {
@@ -76,10 +76,10 @@ internal partial class Module1
                 (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CReceiverDlg*, AFX_MSGMAP*>)&CReceiverDlg_GetMessageMap);
         }
 
-        *(int*)e = receiverVtbl;
+        *(int*)dialog = receiverVtbl;
     }
 
-    internal static unsafe AFX_MSGMAP* CReceiverDlg_GetMessageMap(CReceiverDlg* e)
+    internal static unsafe AFX_MSGMAP* CReceiverDlg_GetMessageMap(CReceiverDlg* dialog)
     {
         return CReceiverDlg_GetThisMessageMap();
     }
@@ -102,7 +102,7 @@ internal partial class Module1
         return (AFX_MSGMAP*)receiverMap;
     }
 
-    internal static unsafe void CTransmitterDlg_Construct(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_Construct(CTransmitterDlg* dialog)
     {
         if (transmitterVtbl == 0)
         {
@@ -110,7 +110,7 @@ internal partial class Module1
                 (delegate*<CWnd*, AFX_MSGMAP*>)(delegate*<CTransmitterDlg*, AFX_MSGMAP*>)&CTransmitterDlg_GetMessageMap);
         }
 
-        *(int*)e = transmitterVtbl;
+        *(int*)dialog = transmitterVtbl;
     }
 
     /// <summary>
@@ -141,35 +141,35 @@ internal partial class Module1
     /// its port (1071, as text), the sending check (1061), the remote computer (1048) and the FTP
     /// transmission queue (1055).
     /// </summary>
-    internal static unsafe void CTransmitterDlg_Apply(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_Apply(CTransmitterDlg* dialog)
     {
-        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)e + 2040) + 84));
-        CSeasTransceiverInterfaceDoc_SetIpAddress(doc, (CStringT*)((nint)e + 888));
+        var doc = (CSeasTransceiverInterfaceDoc*)(*(int*)(*(int*)((nint)dialog + 2040) + 84));
+        CSeasTransceiverInterfaceDoc_SetIpAddress(doc, (CStringT*)((nint)dialog + 888));
         var port = 0;
-        CString_SetText((CStringT*)&port, (*(int*)((nint)e + 976)).ToString(CultureInfo.InvariantCulture));
+        CString_SetText((CStringT*)&port, (*(int*)((nint)dialog + 976)).ToString(CultureInfo.InvariantCulture));
         CSeasTransceiverInterfaceDoc_SetPortNumber(doc, (CStringT*)&port);
         CString_Destruct((CStringT*)&port);
-        CSeasTransceiverInterfaceDoc_SetSendingEnabled(doc, (int*)((nint)e + 800));
-        CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(doc, (CStringT*)((nint)e + 708));
-        CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (CStringT*)((nint)e + 1148));
+        CSeasTransceiverInterfaceDoc_SetSendingEnabled(doc, (int*)((nint)dialog + 800));
+        CSeasTransceiverInterfaceDoc_SetRemoteComputerRawData(doc, (CStringT*)((nint)dialog + 708));
+        CSeasTransceiverInterfaceApp_SetFtpTransmissionQueue((CSeasTransceiverInterfaceApp*)seasTransceiverApp, (CStringT*)((nint)dialog + 1148));
     }
 
     /// <summary>
     /// The channel controls follow check 1053 like the fields CTransmitterDlg_OnClickedCheck1053 switches: enabled only while it
     /// is unchecked.
     /// </summary>
-    internal static unsafe void CTransmitterDlg_UpdateChannels(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_UpdateChannels(CTransmitterDlg* dialog)
     {
-        var enable = *(int*)((nint)e + 1592) == 0 ? 1 : 0;
-        CTransmitterDlg_EnableChannels(e, &enable);
+        var enable = *(int*)((nint)dialog + 1592) == 0 ? 1 : 0;
+        CTransmitterDlg_EnableChannels(dialog, &enable);
     }
 
     /// <summary>
     /// The new state reaches the document.
     /// </summary>
-    internal static unsafe void CTransmitterDlg_ApplyCheck1053(CTransmitterDlg* e)
+    internal static unsafe void CTransmitterDlg_ApplyCheck1053(CTransmitterDlg* dialog)
     {
-        CTransmitterDlg_Apply(e);
+        CTransmitterDlg_Apply(dialog);
     }
 
     /// <summary>
@@ -227,11 +227,11 @@ internal partial class Module1
     /// <summary>
     /// The status bar shows the time (UTC) as its window text.
     /// </summary>
-    internal static unsafe void CSeasStatusBar_SetTime(CSeasStatusBar* e, CTime* tTime)
+    internal static unsafe void CSeasStatusBar_SetTime(CSeasStatusBar* statusBar, CTime* tTime)
     {
         var text = 0;
         CString_SetText((CStringT*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
-        SetWindowTextA(*(int*)((nint)e + 32), CString_GetString((CSimpleStringT*)&text));
+        SetWindowTextA(*(int*)((nint)statusBar + 32), CString_GetString((CSimpleStringT*)&text));
         CString_Destruct((CStringT*)&text);
     }
 
@@ -239,9 +239,9 @@ internal partial class Module1
     /// CWinApp::ExitInstance returns the wParam of the WM_QUIT that ended the message loop, which
     /// the loop keeps in m_msgCur (+64).
     /// </summary>
-    internal static unsafe int CAmverSeasApp_ExitInstance(CAmverSeasApp* e)
+    internal static unsafe int CAmverSeasApp_ExitInstance(CAmverSeasApp* app)
     {
-        return *(int*)((nint)e + 64);
+        return *(int*)((nint)app + 64);
     }
 
     /// <summary>
@@ -258,24 +258,24 @@ internal partial class Module1
 
     // Thread objects: Start clears the stop flag and keeps the handle at +4; a running thread is
     // not started twice. Stop is CSendCommandIridiumThread_Stop's sequence.
-    internal static unsafe void ThreadObject_Start(void* e, delegate*<void*, uint> proc)
+    internal static unsafe void ThreadObject_Start(void* thread, delegate*<void*, uint> proc)
     {
-        if (*(int*)((nint)e + 4) == 0)
+        if (*(int*)((nint)thread + 4) == 0)
         {
-            *(int*)e = 0;
-            *(int*)((nint)e + 4) = CreateThread(proc, e);
+            *(int*)thread = 0;
+            *(int*)((nint)thread + 4) = CreateThread(proc, thread);
         }
     }
 
-    internal static unsafe void ThreadObject_Stop(void* e, uint dwTimeout)
+    internal static unsafe void ThreadObject_Stop(void* thread, uint dwTimeout)
     {
-        var num = (uint)(*(int*)((nint)e + 4));
+        var num = (uint)(*(int*)((nint)thread + 4));
         if (num != 0)
         {
-            *(int*)e = 1;
+            *(int*)thread = 1;
             WaitForSingleObject(num, dwTimeout);
-            CloseHandle(*(int*)((nint)e + 4));
-            *(int*)((nint)e + 4) = 0;
+            CloseHandle(*(int*)((nint)thread + 4));
+            *(int*)((nint)thread + 4) = 0;
         }
     }
 
@@ -290,25 +290,25 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void CSendCommandIridiumThread_Start(CSendCommandIridiumThread* e)
+    internal static unsafe void CSendCommandIridiumThread_Start(CSendCommandIridiumThread* thread)
     {
-        ThreadObject_Start(e, &CSendCommandIridiumThread_ThreadProc);
+        ThreadObject_Start(thread, &CSendCommandIridiumThread_ThreadProc);
     }
 
-    internal static unsafe void CSendCommandThraneAndThraneThread_Start(CSendCommandThraneAndThraneThread* e)
+    internal static unsafe void CSendCommandThraneAndThraneThread_Start(CSendCommandThraneAndThraneThread* thread)
     {
-        ThreadObject_Start(e, &CSendCommandThraneAndThraneThread_ThreadProc);
+        ThreadObject_Start(thread, &CSendCommandThraneAndThraneThread_ThreadProc);
     }
 
     /// <summary>
     /// One status poll: asks the Iridium modem for its SBD status on the port its reader watches.
     /// While the flag at +16 is latched (a status reply came), nothing more is asked.
     /// </summary>
-    internal static unsafe void CSendCommandIridiumThread_PollStatus(CSendCommandIridiumThread* e)
+    internal static unsafe void CSendCommandIridiumThread_PollStatus(CSendCommandIridiumThread* thread)
     {
-        if (*(int*)((nint)e + 16) == 0)
+        if (*(int*)((nint)thread + 16) == 0)
         {
-            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)ModemLink_GetReader((ModemLink*)((nint)e + 8)) + 8)), "AT+SBDSX\r");
+            SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)ModemLink_GetReader((ModemLink*)((nint)thread + 8)) + 8)), "AT+SBDSX\r");
         }
     }
 
@@ -317,10 +317,10 @@ internal partial class Module1
     /// the transceiver for attention; its answer (the reader's status) latches the stop, as CSendCommandIridiumThread_ThreadProc does
     /// for Iridium. The transceiver's other commands are not in the first commit.
     /// </summary>
-    internal static unsafe void CSendCommandThraneAndThraneThread_SendCommands(CSendCommandThraneAndThraneThread* e)
+    internal static unsafe void CSendCommandThraneAndThraneThread_SendCommands(CSendCommandThraneAndThraneThread* thread)
     {
-        var link = (ModemLink*)((nint)e + 8);
-        if (*(int*)((nint)e + 16) != 0 || *(int*)(*(int*)((nint)link + 4) + 10816) == 0)
+        var link = (ModemLink*)((nint)thread + 8);
+        if (*(int*)((nint)thread + 16) != 0 || *(int*)(*(int*)((nint)link + 4) + 10816) == 0)
         {
             return;
         }
@@ -328,20 +328,20 @@ internal partial class Module1
         SerialPort_WriteText((CSerialWnd*)(*(int*)((nint)ModemLink_GetReader(link) + 8)), "AT\r");
         if (*(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader(link)) + 12) != 0)
         {
-            *(int*)((nint)e + 16) = 1;
+            *(int*)((nint)thread + 16) = 1;
         }
     }
 
     // The command thread's link to the reader of its modem starts empty (the document sets it).
-    internal static unsafe void ModemLink_Construct(ModemLink* e)
+    internal static unsafe void ModemLink_Construct(ModemLink* link)
     {
-        *(int*)e = 0;
-        *(int*)((nint)e + 4) = 0;
+        *(int*)link = 0;
+        *(int*)((nint)link + 4) = 0;
     }
 
-    internal static unsafe void* ModemLink_GetReader(ModemLink* e)
+    internal static unsafe void* ModemLink_GetReader(ModemLink* link)
     {
-        return (void*)(*(int*)e);
+        return (void*)(*(int*)link);
     }
 
     // A reader thread's status record.
@@ -354,27 +354,27 @@ internal partial class Module1
     /// Sends the queued stream data to every client, then empties the queue. A client that has gone
     /// stays in the list (send fails) until CSeasTransceiverInterfaceDoc_CloseClients closes them all.
     /// </summary>
-    internal static unsafe void CSendToSocketThread_SendStreamData(CSendToSocketThread* e)
+    internal static unsafe void CSendToSocketThread_SendStreamData(CSendToSocketThread* thread)
     {
         lock (seasSocketLock)
         {
-            var data = CString_GetString((CSimpleStringT*)((nint)e + 8));
+            var data = CString_GetString((CSimpleStringT*)((nint)thread + 8));
             var length = new ReadOnlySpan<byte>(data, int.MaxValue).IndexOf((byte)0);
-            var clients = (vector_Client_ptr*)(*(int*)((nint)e + 12));
+            var clients = (vector_Client_ptr*)(*(int*)((nint)thread + 12));
             for (var index = 0U; index < (uint)((*(int*)((nint)clients + 16) - *(int*)((nint)clients + 12)) >> 2); index++)
             {
                 send(Client_GetSocket(*std_vector_Client_ptr_Subscript(clients, index)), data, length, 0);
             }
 
-            CString_Empty((CSimpleStringT*)((nint)e + 8));
+            CString_Empty((CSimpleStringT*)((nint)thread + 8));
         }
     }
 
     // std::vector::operator[] with the checked-iterator test.
-    internal static unsafe int* std_vector_Client_ptr_Subscript(vector_Client_ptr* e, uint index)
+    internal static unsafe int* std_vector_Client_ptr_Subscript(vector_Client_ptr* clients, uint index)
     {
-        var first = *(int*)((nint)e + 12);
-        if (index >= (uint)((*(int*)((nint)e + 16) - first) >> 2))
+        var first = *(int*)((nint)clients + 12);
+        if (index >= (uint)((*(int*)((nint)clients + 16) - first) >> 2))
         {
             _invalid_parameter_noinfo();
         }
@@ -388,11 +388,11 @@ internal partial class Module1
     }
 
     // push_back onto the client list; doubles the room when full.
-    internal static unsafe void ClientList_Add(vector_Client_ptr* e, int client)
+    internal static unsafe void ClientList_Add(vector_Client_ptr* clients, int client)
     {
-        var first = *(int*)((nint)e + 12);
-        var last = *(int*)((nint)e + 16);
-        if (last == *(int*)((nint)e + 20))
+        var first = *(int*)((nint)clients + 12);
+        var last = *(int*)((nint)clients + 16);
+        if (last == *(int*)((nint)clients + 20))
         {
             var bytes = last - first;
             var data = (int)(nint)@new((uint)Math.Max(16, bytes * 2));
@@ -402,22 +402,22 @@ internal partial class Module1
                 free(first);
             }
 
-            *(int*)((nint)e + 12) = data;
-            *(int*)((nint)e + 20) = data + Math.Max(16, bytes * 2);
+            *(int*)((nint)clients + 12) = data;
+            *(int*)((nint)clients + 20) = data + Math.Max(16, bytes * 2);
             last = data + bytes;
         }
 
         *(int*)last = client;
-        *(int*)((nint)e + 16) = last + 4;
+        *(int*)((nint)clients + 16) = last + 4;
     }
 
     /// <summary>
     /// The document's members: its two serial ports, the socket server and client list, the
     /// readers' own ports and status records, and the links between the threads.
     /// </summary>
-    internal static unsafe CSeasTransceiverInterfaceDoc* CSeasTransceiverInterfaceDoc_Construct(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe CSeasTransceiverInterfaceDoc* CSeasTransceiverInterfaceDoc_Construct(CSeasTransceiverInterfaceDoc* document)
     {
-        var d = (nint)e;
+        var d = (nint)document;
         // Its table of virtual functions: slot 0 the deleting destructor, which OnCloseDocument calls.
         if (documentVtbl == 0)
         {
@@ -451,7 +451,7 @@ internal partial class Module1
         CSendCommandThraneAndThraneThread_Construct((CSendCommandThraneAndThraneThread*)(d + 10424));
         *(int*)(d + 10424 + 8) = (int)(d + 10592);
         *(int*)(d + 10424 + 12) = (int)d;
-        return e;
+        return document;
     }
 
     /// <summary>
@@ -503,15 +503,15 @@ internal partial class Module1
     }
 
     // Every thread of the document and its server, stopped (ExitInstance and the destructor).
-    internal static unsafe void CSeasTransceiverInterfaceDoc_StopThreads(CSeasTransceiverInterfaceDoc* e)
+    internal static unsafe void CSeasTransceiverInterfaceDoc_StopThreads(CSeasTransceiverInterfaceDoc* document)
     {
-        var d = (nint)e;
-        if (CSeasTransceiverInterfaceDoc_GetSocketServer(e) != null)
+        var d = (nint)document;
+        if (CSeasTransceiverInterfaceDoc_GetSocketServer(document) != null)
         {
-            CWSocketServer_Stop(CSeasTransceiverInterfaceDoc_GetSocketServer(e), 5000U);
+            CWSocketServer_Stop(CSeasTransceiverInterfaceDoc_GetSocketServer(document), 5000U);
         }
 
-        CSeasTransceiverInterfaceDoc_StopArchiveGpsData(e);
+        CSeasTransceiverInterfaceDoc_StopArchiveGpsData(document);
         CSendCommandIridiumThread_Stop((CSendCommandIridiumThread*)(d + 10444), 5000U);
         CSendCommandThraneAndThraneThread_Stop((CSendCommandThraneAndThraneThread*)(d + 10424), 5000U);
         foreach (var off in new[] { 10464, 10484, 10484 + 12, 10536, 10592, 10616, 10748 })
@@ -521,24 +521,24 @@ internal partial class Module1
     }
 
     // Archiving: what is archived and where is not in the first commit, so the thread only waits.
-    internal static unsafe void CArchiveGpsDataThread_Start(CArchiveGpsDataThread* e)
+    internal static unsafe void CArchiveGpsDataThread_Start(CArchiveGpsDataThread* thread)
     {
-        ThreadObject_Start(e, &ThreadObject_WaitForStop);
+        ThreadObject_Start(thread, &ThreadObject_WaitForStop);
     }
 
-    internal static unsafe void CArchiveGpsDataThread_Stop(CArchiveGpsDataThread* e, uint dwTimeout)
+    internal static unsafe void CArchiveGpsDataThread_Stop(CArchiveGpsDataThread* thread, uint dwTimeout)
     {
-        ThreadObject_Stop(e, dwTimeout);
+        ThreadObject_Stop(thread, dwTimeout);
     }
 
-    internal static unsafe void COpenNmeaSerialPortThread_Start(COpenNmeaSerialPortThread* e)
+    internal static unsafe void COpenNmeaSerialPortThread_Start(COpenNmeaSerialPortThread* thread)
     {
-        ThreadObject_Start(e, &PortOpener_Run);
+        ThreadObject_Start(thread, &PortOpener_Run);
     }
 
-    internal static unsafe void COpenOutSerialPortThread_Start(COpenOutSerialPortThread* e)
+    internal static unsafe void COpenOutSerialPortThread_Start(COpenOutSerialPortThread* thread)
     {
-        ThreadObject_Start(e, &PortOpener_Run);
+        ThreadObject_Start(thread, &PortOpener_Run);
     }
 
     /// <summary>
@@ -566,12 +566,12 @@ internal partial class Module1
     /// Starts the NMEA reader and the send-to-socket thread it owns (+12), which serves the
     /// document's clients.
     /// </summary>
-    internal static unsafe void CReadNmeaSerialPortThread_Start(CReadNmeaSerialPortThread* e)
+    internal static unsafe void CReadNmeaSerialPortThread_Start(CReadNmeaSerialPortThread* thread)
     {
-        var sender = (CSendToSocketThread*)((nint)e + 12);
-        CSendToSocketThread_SetSocket(sender, (vector_Client_ptr*)(*(int*)(*(int*)((nint)e + 8) + 10708)));
+        var sender = (CSendToSocketThread*)((nint)thread + 12);
+        CSendToSocketThread_SetSocket(sender, (vector_Client_ptr*)(*(int*)(*(int*)((nint)thread + 8) + 10708)));
         ThreadObject_Start(sender, &CSendToSocketThread_ThreadProc);
-        ThreadObject_Start(e, &CReadNmeaSerialPortThread_Run);
+        ThreadObject_Start(thread, &CReadNmeaSerialPortThread_Run);
     }
 
     /// <summary>
@@ -605,9 +605,9 @@ internal partial class Module1
         return 0U;
     }
 
-    internal static unsafe void CReadIridiumSerialPortThread_Start(CReadIridiumSerialPortThread* e)
+    internal static unsafe void CReadIridiumSerialPortThread_Start(CReadIridiumSerialPortThread* thread)
     {
-        ThreadObject_Start(e, &CReadIridiumSerialPortThread_Run);
+        ThreadObject_Start(thread, &CReadIridiumSerialPortThread_Run);
     }
 
     internal static unsafe uint CReadIridiumSerialPortThread_Run(void* lpArg)
@@ -615,9 +615,9 @@ internal partial class Module1
         return StatusReader_Run(lpArg, "+SBDSX:");
     }
 
-    internal static unsafe void CReadThraneAndThraneSerialPortThread_Start(CReadThraneAndThraneSerialPortThread* e)
+    internal static unsafe void CReadThraneAndThraneSerialPortThread_Start(CReadThraneAndThraneSerialPortThread* thread)
     {
-        ThreadObject_Start(e, &CReadThraneAndThraneSerialPortThread_Run);
+        ThreadObject_Start(thread, &CReadThraneAndThraneSerialPortThread_Run);
     }
 
     internal static unsafe uint CReadThraneAndThraneSerialPortThread_Run(void* lpArg)
@@ -697,27 +697,27 @@ internal partial class Module1
     }
 
     // The FTP exchange over Iridium is not in the first commit: the handler only waits for its stop flag.
-    internal static unsafe void CIridiumFtpSocketHandlerThread_Start(CIridiumFtpSocketHandlerThread* e)
+    internal static unsafe void CIridiumFtpSocketHandlerThread_Start(CIridiumFtpSocketHandlerThread* thread)
     {
-        ThreadObject_Start(e, &ThreadObject_WaitForStop);
+        ThreadObject_Start(thread, &ThreadObject_WaitForStop);
     }
 
     // The handler's 16-byte member at +8.
-    internal static unsafe du* bvf(CIridiumFtpSocketHandlerThread* e)
+    internal static unsafe du* bvf(CIridiumFtpSocketHandlerThread* thread)
     {
-        return (du*)((nint)e + 8);
+        return (du*)((nint)thread + 8);
     }
 
     /// <summary>
     /// Listens on 127.0.0.1 at the document's server port (+10712) and accepts clients on a thread.
     /// Returns 0 when the port cannot be had.
     /// </summary>
-    internal static unsafe int CWSocketServer_Start(CWSocketServer* e)
+    internal static unsafe int CWSocketServer_Start(CWSocketServer* server)
     {
         var s = socket(2, 1, 6);
         var address = stackalloc byte[16];
         *(short*)address = 2;
-        *(ushort*)(address + 2) = htons((ushort)(*(int*)(*(int*)((nint)e + 12) + 10712)));
+        *(ushort*)(address + 2) = htons((ushort)(*(int*)(*(int*)((nint)server + 12) + 10712)));
         address[4] = 127;
         address[7] = 1;
         if (s == -1 || bind(s, address, 16) != 0 || listen(s, 5) != 0)
@@ -726,8 +726,8 @@ internal partial class Module1
             return 0;
         }
 
-        *(int*)((nint)e + 8) = s;
-        ThreadObject_Start(e, &CWSocketServer_Run);
+        *(int*)((nint)server + 8) = s;
+        ThreadObject_Start(server, &CWSocketServer_Run);
         return 1;
     }
 
@@ -749,16 +749,16 @@ internal partial class Module1
     }
 
     // Closing the listening socket ends the pending accept.
-    internal static unsafe void CWSocketServer_Stop(CWSocketServer* e, uint dwTimeout)
+    internal static unsafe void CWSocketServer_Stop(CWSocketServer* server, uint dwTimeout)
     {
-        if (*(int*)((nint)e + 8) != 0)
+        if (*(int*)((nint)server + 8) != 0)
         {
-            *(int*)e = 1;
-            closesocket(*(int*)((nint)e + 8));
-            *(int*)((nint)e + 8) = 0;
+            *(int*)server = 1;
+            closesocket(*(int*)((nint)server + 8));
+            *(int*)((nint)server + 8) = 0;
         }
 
-        ThreadObject_Stop(e, dwTimeout);
+        ThreadObject_Stop(server, dwTimeout);
     }
 
     /// <summary>

@@ -64,15 +64,15 @@ internal partial class Module1
     /// Assigns newElement at nIndex. When nIndex is at or past the count at +8, the array first
     /// grows to nIndex + 1; a negative index throws.
     /// </summary>
-    internal unsafe static void CDistanceDropPlanElementArray_SetAtGrow(CDistanceDropPlanElementArray* b, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
+    internal unsafe static void CDistanceDropPlanElementArray_SetAtGrow(CDistanceDropPlanElementArray* array, int nIndex, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* newElement)
     {
         if (nIndex < 0)
             AfxThrowInvalidArgException();
-        if (nIndex >= ((int*)((long)b + 8L))[0])
-            CDistanceDropPlanElementArray_SetSize(b, nIndex + 1, -1);
+        if (nIndex >= ((int*)((long)array + 8L))[0])
+            CDistanceDropPlanElementArray_SetSize(array, nIndex + 1, -1);
         // Elements are 16 bytes: four string fields at +0, +4, +8 and +12, assigned one by one
         // through CString_Assign.
-        CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)b + 4L))[0]);
+        CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)array + 4L))[0]);
         CString_Assign((ATL.CStringT*)ptr, (ATL.CStringT*)newElement);
         CString_Assign((ATL.CStringT*)((long)ptr + 4), (ATL.CStringT*)((long)newElement + 4));
         CString_Assign((ATL.CStringT*)((long)ptr + 8), (ATL.CStringT*)((long)newElement + 8));
@@ -148,39 +148,39 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Assigns the double buffer of _Right to b. Each holds first, last and end pointers at +12,
+    /// Assigns the double buffer of _Right to vector. Each holds first, last and end pointers at +12,
     /// +16 and +20, and element counts are byte differences shifted right by 3.
     /// </summary>
-    internal unsafe static std.vector_double* std_vector_double_Assign(std.vector_double* b, std.vector_double* _Right)
+    internal unsafe static std.vector_double* std_vector_double_Assign(std.vector_double* vector, std.vector_double* _Right)
     {
         // Self assignment is skipped, so the copy never reads from a buffer it may free below.
-        if (b != _Right)
+        if (vector != _Right)
         {
             int num = ((int*)((long)_Right + 16L))[0];
             int num2 = ((int*)((long)_Right + 12L))[0];
             int num3 = (num - num2) >> 3;
             if (num3 == 0)
             {
-                std_vector_double_Clear(b);
+                std_vector_double_Clear(vector);
             }
             else
             {
-                int num4 = ((int*)((long)b + 12L))[0];
-                int num5 = (((int*)((long)b + 16L))[0] - num4) >> 3;
+                int num4 = ((int*)((long)vector + 12L))[0];
+                int num5 = (((int*)((long)vector + 16L))[0] - num4) >> 3;
                 uint num6 = (uint)num3;
                 // The source fits in the current size, so it is copied over in place and last is
                 // pulled back to first + count * 8.
                 if (num6 <= (uint)num5)
                 {
                     std_Copy_double((double*)num2, (double*)num, (double*)num4);
-                    ((int*)((long)b + 16L))[0] = ((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3) * 8 + ((int*)((long)b + 12L))[0];
+                    ((int*)((long)vector + 16L))[0] = ((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3) * 8 + ((int*)((long)vector + 12L))[0];
                 }
                 else
                 {
                     int num7 = 0;
                     if (num4 != 0)
                     {
-                        num7 = (((int*)((long)b + 20L))[0] - num4) >> 3;
+                        num7 = (((int*)((long)vector + 20L))[0] - num4) >> 3;
                     }
 
                     // The source fits in capacity but not in size. The num5 existing slots are
@@ -192,7 +192,7 @@ internal partial class Module1
                         int num8 = ((int*)((long)_Right + 12L))[0];
                         double* ptr = (double*)(num5 * 8 + num8);
                         std_Copy_double((double*)num8, ptr, (double*)num4);
-                        ((int*)((long)b + 16L))[0] = (int)std_vector_double_Ucopy(b, ptr, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 16L))[0]);
+                        ((int*)((long)vector + 16L))[0] = (int)std_vector_double_Ucopy(vector, ptr, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)vector + 16L))[0]);
                     }
                     else
                     {
@@ -204,23 +204,23 @@ internal partial class Module1
                         }
 
                         uint num9 = (uint)((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3);
-                        if (std_vector_double_Buy(b, num9))
+                        if (std_vector_double_Buy(vector, num9))
                         {
-                            ((int*)((long)b + 16L))[0] = (int)std_vector_double_Ucopy(b, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)b + 12L))[0]);
+                            ((int*)((long)vector + 16L))[0] = (int)std_vector_double_Ucopy(vector, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)vector + 12L))[0]);
                         }
                     }
                 }
             }
         }
 
-        return b;
+        return vector;
     }
 
     /// <summary>
     /// Constructs in place with std_vector_double_Construct. If that throws, the finally block frees _Ptr so the memory is
     /// not leaked; a null _Ptr skips construction.
     /// </summary>
-    internal unsafe static void std_allocator_vector_double_Construct(std.allocator_vector_double* b, std.vector_double* _Ptr, std.vector_double* _Val)
+    internal unsafe static void std_allocator_vector_double_Construct(std.allocator_vector_double* allocator, std.vector_double* _Ptr, std.vector_double* _Val)
     {
         std.vector_double* ptr = _Ptr;
         bool done = false;
@@ -246,7 +246,7 @@ internal partial class Module1
     /// Fills _Count doubles with *_Val and returns _Ptr + _Count * 8. A count of 0 writes nothing
     /// and returns _Ptr.
     /// </summary>
-    internal unsafe static double* std_vector_double_Ufill(std.vector_double* b, double* _Ptr, uint _Count, double* _Val)
+    internal unsafe static double* std_vector_double_Ufill(std.vector_double* vector, double* _Ptr, uint _Count, double* _Val)
     {
         double* ptr = default(double*);
         uint num = _Count;
@@ -282,7 +282,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static double* std_vector_double_Ucopy(std.vector_double* b, double* _First, double* _Last, double* _Ptr)
+    internal unsafe static double* std_vector_double_Ucopy(std.vector_double* vector, double* _First, double* _Last, double* _Ptr)
     {
         double* result = default(double*);
         uint num = (uint)(int)(((long)_Last - (long)_First) >> 3);
@@ -296,11 +296,11 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static int CComboBox_SetCurSel(CComboBox* b, int nSelect)
+    internal unsafe static int CComboBox_SetCurSel(CComboBox* comboBox, int nSelect)
     {
         // 334 is CB_SETCURSEL, and the combo's window handle sits at +32. An nSelect of -1 clears
         // the selection.
-        return SendMessageA(((int*)((long)b + 32L))[0], 334u, (uint)nSelect, 0);
+        return SendMessageA(((int*)((long)comboBox + 32L))[0], 334u, (uint)nSelect, 0);
     }
 
     internal unsafe static CRuntimeClass* CDistanceDropPlanDlg_GetThisClass()
@@ -308,40 +308,40 @@ internal partial class Module1
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void CDistanceDropPlanDlg_DoDataExchange(CDistanceDropPlanDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDistanceDropPlanDlg_DoDataExchange(CDistanceDropPlanDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1375, (CWnd*)((long)(IntPtr)b + 1344L));
-        DDX_Control(pDX, 1376, (CWnd*)((long)b + 116L));
-        DDX_Control(pDX, 1190, (CWnd*)((long)(IntPtr)b + 200L));
-        DDX_Text(pDX, 1190, (ATL.CStringT*)((long)(IntPtr)b + 284L));
-        DDX_Control(pDX, 1194, (CWnd*)((long)(IntPtr)b + 288L));
-        DDX_Text(pDX, 1194, (ATL.CStringT*)((long)(IntPtr)b + 372L));
-        DDX_Control(pDX, 1187, (CWnd*)((long)(IntPtr)b + 376L));
-        DDX_Text(pDX, 1187, (ATL.CStringT*)((long)(IntPtr)b + 460L));
-        DDX_Control(pDX, 1193, (CWnd*)((long)(IntPtr)b + 464L));
-        DDX_Control(pDX, 1196, (CWnd*)((long)(IntPtr)b + 552L));
-        DDX_Control(pDX, 1197, (CWnd*)((long)(IntPtr)b + 640L));
+        DDX_Control(pDX, 1375, (CWnd*)((long)(IntPtr)dialog + 1344L));
+        DDX_Control(pDX, 1376, (CWnd*)((long)dialog + 116L));
+        DDX_Control(pDX, 1190, (CWnd*)((long)(IntPtr)dialog + 200L));
+        DDX_Text(pDX, 1190, (ATL.CStringT*)((long)(IntPtr)dialog + 284L));
+        DDX_Control(pDX, 1194, (CWnd*)((long)(IntPtr)dialog + 288L));
+        DDX_Text(pDX, 1194, (ATL.CStringT*)((long)(IntPtr)dialog + 372L));
+        DDX_Control(pDX, 1187, (CWnd*)((long)(IntPtr)dialog + 376L));
+        DDX_Text(pDX, 1187, (ATL.CStringT*)((long)(IntPtr)dialog + 460L));
+        DDX_Control(pDX, 1193, (CWnd*)((long)(IntPtr)dialog + 464L));
+        DDX_Control(pDX, 1196, (CWnd*)((long)(IntPtr)dialog + 552L));
+        DDX_Control(pDX, 1197, (CWnd*)((long)(IntPtr)dialog + 640L));
         var nIDC = 1197;
         // DDX_Radio is given the first button of the group. The int at 724 holds the zero-based
         // choice, or -1 when no button is chosen.
-        DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)b + 724L));
-        DDX_Control(pDX, 1199, (CWnd*)((long)(IntPtr)b + 728L));
-        DDX_Text(pDX, 1199, (ATL.CStringT*)((long)(IntPtr)b + 812L));
-        DDX_Control(pDX, 1200, (CWnd*)((long)(IntPtr)b + 816L));
-        DDX_Text(pDX, 1200, (ATL.CStringT*)((long)(IntPtr)b + 900L));
-        DDX_Control(pDX, 1201, (CWnd*)((long)(IntPtr)b + 904L));
-        DDX_Text(pDX, 1201, (ATL.CStringT*)((long)(IntPtr)b + 988L));
-        DDX_Control(pDX, 1202, (CWnd*)((long)(IntPtr)b + 992L));
-        DDX_Text(pDX, 1202, (ATL.CStringT*)((long)(IntPtr)b + 1076L));
-        DDX_Control(pDX, 1170, (CWnd*)((long)(IntPtr)b + 1080L));
-        DDX_Check(pDX, 1170, (int*)((long)(IntPtr)b + 1164L));
-        DDX_Control(pDX, 1373, (CWnd*)((long)(IntPtr)b + 1168L));
+        DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)dialog + 724L));
+        DDX_Control(pDX, 1199, (CWnd*)((long)(IntPtr)dialog + 728L));
+        DDX_Text(pDX, 1199, (ATL.CStringT*)((long)(IntPtr)dialog + 812L));
+        DDX_Control(pDX, 1200, (CWnd*)((long)(IntPtr)dialog + 816L));
+        DDX_Text(pDX, 1200, (ATL.CStringT*)((long)(IntPtr)dialog + 900L));
+        DDX_Control(pDX, 1201, (CWnd*)((long)(IntPtr)dialog + 904L));
+        DDX_Text(pDX, 1201, (ATL.CStringT*)((long)(IntPtr)dialog + 988L));
+        DDX_Control(pDX, 1202, (CWnd*)((long)(IntPtr)dialog + 992L));
+        DDX_Text(pDX, 1202, (ATL.CStringT*)((long)(IntPtr)dialog + 1076L));
+        DDX_Control(pDX, 1170, (CWnd*)((long)(IntPtr)dialog + 1080L));
+        DDX_Check(pDX, 1170, (int*)((long)(IntPtr)dialog + 1164L));
+        DDX_Control(pDX, 1373, (CWnd*)((long)(IntPtr)dialog + 1168L));
         nIDC = 1373;
-        DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)b + 1252L));
-        DDX_Control(pDX, 1378, (CWnd*)((long)(IntPtr)b + 1256L));
+        DDX_Radio(pDX, nIDC, (int*)((long)(IntPtr)dialog + 1252L));
+        DDX_Control(pDX, 1378, (CWnd*)((long)(IntPtr)dialog + 1256L));
     }
 
-    internal unsafe static AFX_MSGMAP* CDistanceDropPlanDlg_GetMessageMap(CDistanceDropPlanDlg* b)
+    internal unsafe static AFX_MSGMAP* CDistanceDropPlanDlg_GetMessageMap(CDistanceDropPlanDlg* dialog)
     {
         return CDistanceDropPlanDlg_GetThisMessageMap();
     }
@@ -349,10 +349,10 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 when the radio group at 1252 is on its first button; CDistanceDropPlanDlg_IsRadio1373Second checks for the second.
     /// </summary>
-    internal unsafe static int CDistanceDropPlanDlg_IsRadio1373First(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1373First(CDistanceDropPlanDlg* dialog)
     {
         int result = 0;
-        if (((int*)((long)b + 1252L))[0] == 0)
+        if (((int*)((long)dialog + 1252L))[0] == 0)
         {
             result = 1;
         }
@@ -360,10 +360,10 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static int CDistanceDropPlanDlg_IsRadio1373Second(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1373Second(CDistanceDropPlanDlg* dialog)
     {
         int result = 0;
-        if (((int*)((long)b + 1252L))[0] == 1)
+        if (((int*)((long)dialog + 1252L))[0] == 1)
         {
             result = 1;
         }
@@ -375,10 +375,10 @@ internal partial class Module1
     /// Reads the radio index at 724, where -1 means no button is chosen. Returns 1 for index 0; any
     /// other index is overwritten with 1 and 0 is returned, so the call changes state.
     /// </summary>
-    internal unsafe static int CDistanceDropPlanDlg_IsRadio1197First(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1197First(CDistanceDropPlanDlg* dialog)
     {
         int result = 0;
-        int num = ((int*)((long)b + 724L))[0];
+        int num = ((int*)((long)dialog + 724L))[0];
         if (num != -1)
         {
             if (num == 0)
@@ -387,7 +387,7 @@ internal partial class Module1
             }
             else
             {
-                ((int*)((long)b + 724L))[0] = 1;
+                ((int*)((long)dialog + 724L))[0] = 1;
             }
         }
 
@@ -397,10 +397,10 @@ internal partial class Module1
     /// <summary>
     /// Mirror of CDistanceDropPlanDlg_IsRadio1197First: returns 1 for index 1, and any other index except -1 is set to 0.
     /// </summary>
-    internal unsafe static int CDistanceDropPlanDlg_IsRadio1197Second(CDistanceDropPlanDlg* b)
+    internal unsafe static int CDistanceDropPlanDlg_IsRadio1197Second(CDistanceDropPlanDlg* dialog)
     {
         int result = 0;
-        int num = ((int*)((long)b + 724L))[0];
+        int num = ((int*)((long)dialog + 724L))[0];
         if (num != -1)
         {
             if (num == 1)
@@ -409,25 +409,25 @@ internal partial class Module1
             }
             else
             {
-                ((int*)((long)b + 724L))[0] = 0;
+                ((int*)((long)dialog + 724L))[0] = 0;
             }
         }
 
         return result;
     }
 
-    internal unsafe static void CDistanceDropPlanDlg_RemoveResolutionLines(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_RemoveResolutionLines(CDistanceDropPlanDlg* dialog)
     {
         var flag = true;
         // The file is rewritten through a temp file, which is then copied over the original.
-        if (System.IO.File.Exists(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L)))) == flag)
+        if (System.IO.File.Exists(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L)))) == flag)
         {
             string text = System.IO.Path.GetTempFileName();
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
             System.IO.StreamReader streamReader = null;
             try
             {
-                streamReader = new System.IO.StreamReader(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))));
+                streamReader = new System.IO.StreamReader(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L))));
                 int num2 = 0;
                 if (!streamReader.EndOfStream)
                 {
@@ -466,7 +466,7 @@ internal partial class Module1
                 }
 
                 // An empty original produces an empty temp file, which still replaces it.
-                System.IO.File.Copy(text, new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 284L))), overwrite: true);
+                System.IO.File.Copy(text, new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L))), overwrite: true);
             }
             catch
             {
@@ -484,69 +484,69 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void CDistanceDropPlanDlg_OnSelchangeCombo1196(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnSelchangeCombo1196(CDistanceDropPlanDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
+        CWnd_UpdateData((CWnd*)(IntPtr)dialog, 1);
         // 327 is CB_GETCURSEL, so the reset below runs only when the first entry of the control at
         // 552 is selected. Writing -1 clears the radio choice, so CDistanceDropPlanDlg_IsRadio1197First and CDistanceDropPlanDlg_IsRadio1197Second both return 0
         // afterwards.
-        if (SendMessageA(((int*)((long)b + 584L))[0], 327u, 0u, 0) == 0)
+        if (SendMessageA(((int*)((long)dialog + 584L))[0], 327u, 0u, 0) == 0)
         {
-            ((int*)((long)b + 724L))[0] = -1;
-            CWnd_EnableWindow((CWnd*)((long)(IntPtr)b + 728L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 816L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 904L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 992L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 1080L), 0);
+            ((int*)((long)dialog + 724L))[0] = -1;
+            CWnd_EnableWindow((CWnd*)((long)(IntPtr)dialog + 728L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 816L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 904L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 992L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 1080L), 0);
         }
 
-        CWnd_UpdateData((CWnd*)(IntPtr)b, 0);
+        CWnd_UpdateData((CWnd*)(IntPtr)dialog, 0);
     }
 
-    internal unsafe static void CDistanceDropPlanDlg_OnClickedCheck1170(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnClickedCheck1170(CDistanceDropPlanDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
+        CWnd_UpdateData((CWnd*)(IntPtr)dialog, 1);
         // The check box value at 1164 decides the argument passed to CWnd_EnableWindow for the four text fields:
         // 0 when it is unchecked, 1 when it is checked.
-        if (((int*)((long)b + 1164L))[0] == 0)
+        if (((int*)((long)dialog + 1164L))[0] == 0)
         {
-            CWnd_EnableWindow((CWnd*)((long)(IntPtr)b + 728L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 816L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 904L), 0);
-            CWnd_EnableWindow((CWnd*)((long)b + 992L), 0);
+            CWnd_EnableWindow((CWnd*)((long)(IntPtr)dialog + 728L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 816L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 904L), 0);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 992L), 0);
         }
         else
         {
-            CWnd_EnableWindow((CWnd*)((long)(IntPtr)b + 728L), 1);
-            CWnd_EnableWindow((CWnd*)((long)b + 816L), 1);
-            CWnd_EnableWindow((CWnd*)((long)b + 904L), 1);
-            CWnd_EnableWindow((CWnd*)((long)b + 992L), 1);
+            CWnd_EnableWindow((CWnd*)((long)(IntPtr)dialog + 728L), 1);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 816L), 1);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 904L), 1);
+            CWnd_EnableWindow((CWnd*)((long)dialog + 992L), 1);
         }
     }
 
-    internal unsafe static void CDistanceDropPlanDlg_OnDropdownCombo1378(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnDropdownCombo1378(CDistanceDropPlanDlg* dialog)
     {
         // 326 is CB_GETCOUNT and 324 is CB_DELETESTRING. Items are deleted from the last index
         // down, so each deletion leaves the lower indexes unchanged. An empty list or CB_ERR gives
         // a negative start and the loop does not run.
-        int num = SendMessageA(((int*)((long)b + 1288L))[0], 326u, 0u, 0) - 1;
+        int num = SendMessageA(((int*)((long)dialog + 1288L))[0], 326u, 0u, 0) - 1;
         if (num >= 0)
         {
             do
             {
-                SendMessageA(((int*)((long)b + 1288L))[0], 324u, (uint)num, 0);
+                SendMessageA(((int*)((long)dialog + 1288L))[0], 324u, (uint)num, 0);
                 num = num - 1;
             }
             while (num >= 0);
         }
     }
 
-    internal unsafe static void CDistanceDropPlanDlg_OnSelchangeCombo1378(CDistanceDropPlanDlg* b)
+    internal unsafe static void CDistanceDropPlanDlg_OnSelchangeCombo1378(CDistanceDropPlanDlg* dialog)
     {
         // Stores the CB_GETCURSEL result for control 1378 at 1340; the value is -1 when nothing is
         // selected.
-        var hwnd = ((int*)((long)b + 1288L))[0];
-        ((int*)((long)b + 1340L))[0] = SendMessageA(hwnd, 327u, 0u, 0);
+        var hwnd = ((int*)((long)dialog + 1288L))[0];
+        ((int*)((long)dialog + 1340L))[0] = SendMessageA(hwnd, 327u, 0u, 0);
     }
 
     internal unsafe static CRuntimeClass* CDistanceDropPlanLatitudeDlg_GetThisClass()
@@ -554,73 +554,73 @@ internal partial class Module1
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_DoDataExchange(CDistanceDropPlanLatitudeDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_DoDataExchange(CDistanceDropPlanLatitudeDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1066, (CWnd*)((long)(IntPtr)b + 116L));
-        CDistanceDropPlanLatitudeDlg* ptr = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 200L);
+        DDX_Control(pDX, 1066, (CWnd*)((long)(IntPtr)dialog + 116L));
+        CDistanceDropPlanLatitudeDlg* ptr = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)dialog + 200L);
         DDX_Text(pDX, 1066, (ATL.CStringT*)(IntPtr)ptr);
         // Each DDV_MaxChars must follow the DDX_Text for the same field. Degrees take at most 2
         // characters and minutes at most 5.
         DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr, 2);
-        DDX_Control(pDX, 1067, (CWnd*)((long)(IntPtr)b + 204L));
-        CDistanceDropPlanLatitudeDlg* ptr2 = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)b + 288L);
+        DDX_Control(pDX, 1067, (CWnd*)((long)(IntPtr)dialog + 204L));
+        CDistanceDropPlanLatitudeDlg* ptr2 = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)dialog + 288L);
         DDX_Text(pDX, 1067, (ATL.CStringT*)(IntPtr)ptr2);
         DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr2, 5);
-        DDX_Control(pDX, 1068, (CWnd*)((long)(IntPtr)b + 292L));
-        DDX_Text(pDX, 1068, (ATL.CStringT*)((long)(IntPtr)b + 376L));
-        DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)b + 380L));
-        DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)b + 464L));
+        DDX_Control(pDX, 1068, (CWnd*)((long)(IntPtr)dialog + 292L));
+        DDX_Text(pDX, 1068, (ATL.CStringT*)((long)(IntPtr)dialog + 376L));
+        DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)dialog + 380L));
+        DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)dialog + 464L));
     }
 
-    internal unsafe static AFX_MSGMAP* CDistanceDropPlanLatitudeDlg_GetMessageMap(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static AFX_MSGMAP* CDistanceDropPlanLatitudeDlg_GetMessageMap(CDistanceDropPlanLatitudeDlg* dialog)
     {
         return CDistanceDropPlanLatitudeDlg_GetThisMessageMap();
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_DD(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDD)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_DD(CDistanceDropPlanLatitudeDlg* dialog, ATL.CStringT* sLatDD)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 200L), sLatDD);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 200L), sLatDD);
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_MMMM(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatMMMM)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_MMMM(CDistanceDropPlanLatitudeDlg* dialog, ATL.CStringT* sLatMMMM)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 288L), sLatMMMM);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 288L), sLatMMMM);
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_Dir(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sLatDir)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_Dir(CDistanceDropPlanLatitudeDlg* dialog, ATL.CStringT* sLatDir)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 376L), sLatDir);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 376L), sLatDir);
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_DistanceBetweenDrops(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* DistanceBetweenDrops)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_DistanceBetweenDrops(CDistanceDropPlanLatitudeDlg* dialog, ATL.CStringT* DistanceBetweenDrops)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 464L), DistanceBetweenDrops);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 464L), DistanceBetweenDrops);
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_Operation(CDistanceDropPlanLatitudeDlg* b, ATL.CStringT* sOperation)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_Set_Operation(CDistanceDropPlanLatitudeDlg* dialog, ATL.CStringT* sOperation)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 468L), sOperation);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 468L), sOperation);
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnValidateCoordinates(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnValidateCoordinates(CDistanceDropPlanLatitudeDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
+        CWnd_UpdateData((CWnd*)(IntPtr)dialog, 1);
         // Unlike CDistanceDropPlanLongitudeDlg_IsInputComplete, this does not test the distance field at 464. CDialog_OnOK is reached when CString_IsEmpty is
         // false for degrees, minutes and direction.
-        if (!CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 288L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 376L)))
+        if (!CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 200L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 288L)) && !CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 376L)))
         {
-            CDialog_OnOK((CDialog*)(IntPtr)b);
+            CDialog_OnOK((CDialog*)(IntPtr)dialog);
         }
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnKillfocusDir(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnKillfocusDir(CDistanceDropPlanLatitudeDlg* dialog)
     {
-        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)dialog + 380L));
     }
 
-    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnKillfocusDistance(CDistanceDropPlanLatitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLatitudeDlg_OnKillfocusDistance(CDistanceDropPlanLatitudeDlg* dialog)
     {
-        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)dialog + 380L));
     }
 
     internal unsafe static CRuntimeClass* CDistanceDropPlanLongitudeDlg_GetThisClass()
@@ -628,61 +628,61 @@ internal partial class Module1
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_DoDataExchange(CDistanceDropPlanLongitudeDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_DoDataExchange(CDistanceDropPlanLongitudeDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1069, (CWnd*)((long)(IntPtr)b + 116L));
-        CDistanceDropPlanLongitudeDlg* ptr = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 200L);
+        DDX_Control(pDX, 1069, (CWnd*)((long)(IntPtr)dialog + 116L));
+        CDistanceDropPlanLongitudeDlg* ptr = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)dialog + 200L);
         DDX_Text(pDX, 1069, (ATL.CStringT*)(IntPtr)ptr);
         // Longitude degrees take up to 3 characters, one more than latitude.
         DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr, 3);
-        DDX_Control(pDX, 1070, (CWnd*)((long)(IntPtr)b + 204L));
-        CDistanceDropPlanLongitudeDlg* ptr2 = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)b + 288L);
+        DDX_Control(pDX, 1070, (CWnd*)((long)(IntPtr)dialog + 204L));
+        CDistanceDropPlanLongitudeDlg* ptr2 = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)dialog + 288L);
         DDX_Text(pDX, 1070, (ATL.CStringT*)(IntPtr)ptr2);
         DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr2, 5);
-        DDX_Control(pDX, 1071, (CWnd*)((long)(IntPtr)b + 292L));
-        DDX_Text(pDX, 1071, (ATL.CStringT*)((long)(IntPtr)b + 376L));
-        DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)b + 380L));
-        DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)b + 464L));
+        DDX_Control(pDX, 1071, (CWnd*)((long)(IntPtr)dialog + 292L));
+        DDX_Text(pDX, 1071, (ATL.CStringT*)((long)(IntPtr)dialog + 376L));
+        DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)dialog + 380L));
+        DDX_Text(pDX, 1377, (ATL.CStringT*)((long)(IntPtr)dialog + 464L));
     }
 
-    internal unsafe static AFX_MSGMAP* CDistanceDropPlanLongitudeDlg_GetMessageMap(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static AFX_MSGMAP* CDistanceDropPlanLongitudeDlg_GetMessageMap(CDistanceDropPlanLongitudeDlg* dialog)
     {
         return CDistanceDropPlanLongitudeDlg_GetThisMessageMap();
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_DDD(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDDD)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_DDD(CDistanceDropPlanLongitudeDlg* dialog, ATL.CStringT* sLonDDD)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 200L), sLonDDD);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 200L), sLonDDD);
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_MMMM(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonMMMM)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_MMMM(CDistanceDropPlanLongitudeDlg* dialog, ATL.CStringT* sLonMMMM)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 288L), sLonMMMM);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 288L), sLonMMMM);
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_Dir(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sLonDir)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_Dir(CDistanceDropPlanLongitudeDlg* dialog, ATL.CStringT* sLonDir)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 376L), sLonDir);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 376L), sLonDir);
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_DistanceBetweenDrops(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sDistanceBetweenDrops)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_DistanceBetweenDrops(CDistanceDropPlanLongitudeDlg* dialog, ATL.CStringT* sDistanceBetweenDrops)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 464L), sDistanceBetweenDrops);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 464L), sDistanceBetweenDrops);
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_Operation(CDistanceDropPlanLongitudeDlg* b, ATL.CStringT* sOperation)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_Set_Operation(CDistanceDropPlanLongitudeDlg* dialog, ATL.CStringT* sOperation)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 468L), sOperation);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)dialog + 468L), sOperation);
     }
 
     /// <summary>
     /// Returns 1 only when CString_IsEmpty is false for all four fields: degrees, minutes, direction and
     /// distance.
     /// </summary>
-    internal unsafe static int CDistanceDropPlanLongitudeDlg_IsInputComplete(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static int CDistanceDropPlanLongitudeDlg_IsInputComplete(CDistanceDropPlanLongitudeDlg* dialog)
     {
         int result = 1;
-        if (CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 288L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 376L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)b + 464L)))
+        if (CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 200L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 288L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 376L)) || CString_IsEmpty((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 464L)))
         {
             result = 0;
         }
@@ -690,91 +690,91 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnValidateCoordinates(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnValidateCoordinates(CDistanceDropPlanLongitudeDlg* dialog)
     {
-        CWnd_UpdateData((CWnd*)(IntPtr)b, 1);
-        if (CDistanceDropPlanLongitudeDlg_IsInputComplete(b) == 1)
+        CWnd_UpdateData((CWnd*)(IntPtr)dialog, 1);
+        if (CDistanceDropPlanLongitudeDlg_IsInputComplete(dialog) == 1)
         {
-            CDialog_OnOK((CDialog*)(IntPtr)b);
+            CDialog_OnOK((CDialog*)(IntPtr)dialog);
         }
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnKillfocusDir(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnKillfocusDir(CDistanceDropPlanLongitudeDlg* dialog)
     {
-        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)dialog + 380L));
     }
 
-    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnKillfocusDistance(CDistanceDropPlanLongitudeDlg* b)
+    internal unsafe static void CDistanceDropPlanLongitudeDlg_OnKillfocusDistance(CDistanceDropPlanLongitudeDlg* dialog)
     {
-        CWnd_SetFocus((CWnd*)((long)(IntPtr)b + 380L));
+        CWnd_SetFocus((CWnd*)((long)(IntPtr)dialog + 380L));
     }
 
-    internal unsafe static void CDistancePlanListCtrl_SetLongitudeCrossingType(CDistancePlanListCtrl* b, int* bLongitudeCrossingType)
+    internal unsafe static void CDistancePlanListCtrl_SetLongitudeCrossingType(CDistancePlanListCtrl* list, int* bLongitudeCrossingType)
     {
-        *(int*)((long)(IntPtr)b + 84L) = *bLongitudeCrossingType;
+        *(int*)((long)(IntPtr)list + 84L) = *bLongitudeCrossingType;
     }
 
-    internal unsafe static AFX_MSGMAP* CDistancePlanListCtrl_GetMessageMap(CDistancePlanListCtrl* b)
+    internal unsafe static AFX_MSGMAP* CDistancePlanListCtrl_GetMessageMap(CDistancePlanListCtrl* list)
     {
         return CDistancePlanListCtrl_GetThisMessageMap();
     }
 
-    internal unsafe static CDropPlan.EDropPlanType CDropPlan_GetDropPlanType(CDropPlan* b)
+    internal unsafe static CDropPlan.EDropPlanType CDropPlan_GetDropPlanType(CDropPlan* plan)
     {
-        return (CDropPlan.EDropPlanType)((int*)((long)(IntPtr)b + 20L))[0];
+        return (CDropPlan.EDropPlanType)((int*)((long)(IntPtr)plan + 20L))[0];
     }
 
-    internal unsafe static void CDropPlan_SetDropPlanType(CDropPlan* b, CDropPlan.EDropPlanType* eDropPlanType)
+    internal unsafe static void CDropPlan_SetDropPlanType(CDropPlan* plan, CDropPlan.EDropPlanType* eDropPlanType)
     {
-        ((int*)((long)(IntPtr)b + 20L))[0] = *(int*)eDropPlanType;
+        ((int*)((long)(IntPtr)plan + 20L))[0] = *(int*)eDropPlanType;
     }
 
-    internal unsafe static int CDropPlan_GetEngaged(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetEngaged(CDropPlan* plan)
     {
-        return ((int*)((long)(IntPtr)b + 40L))[0];
+        return ((int*)((long)(IntPtr)plan + 40L))[0];
     }
 
-    internal unsafe static void CDropPlan_SetEngaged(CDropPlan* b, int* bEngaged)
+    internal unsafe static void CDropPlan_SetEngaged(CDropPlan* plan, int* bEngaged)
     {
-        ((int*)((long)(IntPtr)b + 40L))[0] = *bEngaged;
+        ((int*)((long)(IntPtr)plan + 40L))[0] = *bEngaged;
     }
 
     /// <summary>
     /// Adds one to the counter at +36; nothing in this class resets it.
     /// </summary>
-    internal unsafe static void CDropPlan_IncrementCounter(CDropPlan* b)
+    internal unsafe static void CDropPlan_IncrementCounter(CDropPlan* plan)
     {
-        ((int*)((long)(IntPtr)b + 36L))[0] = ((int*)((long)(IntPtr)b + 36L))[0] + 1;
+        ((int*)((long)(IntPtr)plan + 36L))[0] = ((int*)((long)(IntPtr)plan + 36L))[0] + 1;
     }
 
-    internal unsafe static int CDropPlan_GetRetry(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetRetry(CDropPlan* plan)
     {
-        return ((int*)((long)(IntPtr)b + 12L))[0];
+        return ((int*)((long)(IntPtr)plan + 12L))[0];
     }
 
-    internal unsafe static void CDropPlan_SetRetry(CDropPlan* b, int* iRetry)
+    internal unsafe static void CDropPlan_SetRetry(CDropPlan* plan, int* iRetry)
     {
-        ((int*)((long)(IntPtr)b + 12L))[0] = *iRetry;
+        ((int*)((long)(IntPtr)plan + 12L))[0] = *iRetry;
     }
 
-    internal unsafe static int CDropPlan_GetRedrop(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetRedrop(CDropPlan* plan)
     {
-        return ((int*)((long)(IntPtr)b + 16L))[0];
+        return ((int*)((long)(IntPtr)plan + 16L))[0];
     }
 
-    internal unsafe static void CDropPlan_SetRedrop(CDropPlan* b, int* iRedrop)
+    internal unsafe static void CDropPlan_SetRedrop(CDropPlan* plan, int* iRedrop)
     {
-        ((int*)((long)(IntPtr)b + 16L))[0] = *iRedrop;
+        ((int*)((long)(IntPtr)plan + 16L))[0] = *iRedrop;
     }
 
-    internal unsafe static int CDropPlan_GetStopped(CDropPlan* b)
+    internal unsafe static int CDropPlan_GetStopped(CDropPlan* plan)
     {
-        return ((int*)((long)(IntPtr)b + 44L))[0];
+        return ((int*)((long)(IntPtr)plan + 44L))[0];
     }
 
-    internal unsafe static void CDropPlan_SetStopped(CDropPlan* b, int* bStopped)
+    internal unsafe static void CDropPlan_SetStopped(CDropPlan* plan, int* bStopped)
     {
-        ((int*)((long)(IntPtr)b + 44L))[0] = *bStopped;
+        ((int*)((long)(IntPtr)plan + 44L))[0] = *bStopped;
     }
 
     internal unsafe static CRuntimeClass* CDropPlanErrorsDlg_GetThisClass()
@@ -782,30 +782,30 @@ internal partial class Module1
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void CDropPlanErrorsDlg_DoDataExchange(CDropPlanErrorsDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDropPlanErrorsDlg_DoDataExchange(CDropPlanErrorsDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)b + 124L));
+        DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)dialog + 124L));
     }
 
-    internal unsafe static AFX_MSGMAP* CDropPlanErrorsDlg_GetMessageMap(CDropPlanErrorsDlg* b)
+    internal unsafe static AFX_MSGMAP* CDropPlanErrorsDlg_GetMessageMap(CDropPlanErrorsDlg* dialog)
     {
         return CDropPlanErrorsDlg_GetThisMessageMap();
     }
 
-    internal unsafe static void t_SioError_Destruct(t_SioError* b)
+    internal unsafe static void t_SioError_Destruct(t_SioError* error)
     {
-        CString_Destruct((ATL.CStringT*)((long)(IntPtr)b + 4L));
+        CString_Destruct((ATL.CStringT*)((long)(IntPtr)error + 4L));
     }
 
-    internal unsafe static void CDropPlanErrorsDlg_OnTimer(CDropPlanErrorsDlg* b, uint nIDEvent)
+    internal unsafe static void CDropPlanErrorsDlg_OnTimer(CDropPlanErrorsDlg* dialog, uint nIDEvent)
     {
         // Only timer 1154 triggers CDropPlanErrorsDlg_RefreshErrors, while CWnd_Default runs for every timer id.
         if (nIDEvent == 1154)
         {
-            CDropPlanErrorsDlg_RefreshErrors(b);
+            CDropPlanErrorsDlg_RefreshErrors(dialog);
         }
 
-        CWnd_Default((CWnd*)(IntPtr)b);
+        CWnd_Default((CWnd*)(IntPtr)dialog);
     }
 
     internal unsafe static CRuntimeClass* CDropPlanStatusDlg_GetThisClass()
@@ -813,31 +813,31 @@ internal partial class Module1
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void CDropPlanStatusDlg_DoDataExchange(CDropPlanStatusDlg* b, CDataExchange* pDX)
+    internal unsafe static void CDropPlanStatusDlg_DoDataExchange(CDropPlanStatusDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1283, (CWnd*)((long)(IntPtr)b + 128L));
-        DDX_Control(pDX, 1284, (CWnd*)((long)(IntPtr)b + 608L));
-        DDX_Control(pDX, 1327, (CWnd*)((long)(IntPtr)b + 1308L));
-        DDX_Text(pDX, 1327, (ATL.CStringT*)((long)(IntPtr)b + 1392L));
-        DDX_Control(pDX, 1328, (CWnd*)((long)(IntPtr)b + 1396L));
-        DDX_Text(pDX, 1328, (ATL.CStringT*)((long)(IntPtr)b + 1480L));
-        DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)b + 1484L));
-        DDX_Text(pDX, 1329, (ATL.CStringT*)((long)(IntPtr)b + 1568L));
-        DDX_Control(pDX, 1330, (CWnd*)((long)(IntPtr)b + 1572L));
-        DDX_Text(pDX, 1330, (ATL.CStringT*)((long)(IntPtr)b + 1656L));
-        DDX_Control(pDX, 1331, (CWnd*)((long)(IntPtr)b + 1660L));
-        DDX_Text(pDX, 1331, (ATL.CStringT*)((long)(IntPtr)b + 1744L));
-        DDX_Control(pDX, 1332, (CWnd*)((long)(IntPtr)b + 1748L));
-        DDX_Text(pDX, 1332, (ATL.CStringT*)((long)(IntPtr)b + 1832L));
-        DDX_Control(pDX, 1333, (CWnd*)((long)(IntPtr)b + 1836L));
-        DDX_Text(pDX, 1333, (ATL.CStringT*)((long)(IntPtr)b + 1920L));
-        DDX_Control(pDX, 1334, (CWnd*)((long)(IntPtr)b + 1924L));
-        DDX_Text(pDX, 1334, (ATL.CStringT*)((long)(IntPtr)b + 2008L));
-        DDX_Control(pDX, 1335, (CWnd*)((long)(IntPtr)b + 2012L));
-        DDX_Text(pDX, 1335, (ATL.CStringT*)((long)(IntPtr)b + 2096L));
+        DDX_Control(pDX, 1283, (CWnd*)((long)(IntPtr)dialog + 128L));
+        DDX_Control(pDX, 1284, (CWnd*)((long)(IntPtr)dialog + 608L));
+        DDX_Control(pDX, 1327, (CWnd*)((long)(IntPtr)dialog + 1308L));
+        DDX_Text(pDX, 1327, (ATL.CStringT*)((long)(IntPtr)dialog + 1392L));
+        DDX_Control(pDX, 1328, (CWnd*)((long)(IntPtr)dialog + 1396L));
+        DDX_Text(pDX, 1328, (ATL.CStringT*)((long)(IntPtr)dialog + 1480L));
+        DDX_Control(pDX, 1329, (CWnd*)((long)(IntPtr)dialog + 1484L));
+        DDX_Text(pDX, 1329, (ATL.CStringT*)((long)(IntPtr)dialog + 1568L));
+        DDX_Control(pDX, 1330, (CWnd*)((long)(IntPtr)dialog + 1572L));
+        DDX_Text(pDX, 1330, (ATL.CStringT*)((long)(IntPtr)dialog + 1656L));
+        DDX_Control(pDX, 1331, (CWnd*)((long)(IntPtr)dialog + 1660L));
+        DDX_Text(pDX, 1331, (ATL.CStringT*)((long)(IntPtr)dialog + 1744L));
+        DDX_Control(pDX, 1332, (CWnd*)((long)(IntPtr)dialog + 1748L));
+        DDX_Text(pDX, 1332, (ATL.CStringT*)((long)(IntPtr)dialog + 1832L));
+        DDX_Control(pDX, 1333, (CWnd*)((long)(IntPtr)dialog + 1836L));
+        DDX_Text(pDX, 1333, (ATL.CStringT*)((long)(IntPtr)dialog + 1920L));
+        DDX_Control(pDX, 1334, (CWnd*)((long)(IntPtr)dialog + 1924L));
+        DDX_Text(pDX, 1334, (ATL.CStringT*)((long)(IntPtr)dialog + 2008L));
+        DDX_Control(pDX, 1335, (CWnd*)((long)(IntPtr)dialog + 2012L));
+        DDX_Text(pDX, 1335, (ATL.CStringT*)((long)(IntPtr)dialog + 2096L));
     }
 
-    internal unsafe static AFX_MSGMAP* CDropPlanStatusDlg_GetMessageMap(CDropPlanStatusDlg* b)
+    internal unsafe static AFX_MSGMAP* CDropPlanStatusDlg_GetMessageMap(CDropPlanStatusDlg* dialog)
     {
         return CDropPlanStatusDlg_GetThisMessageMap();
     }
@@ -847,124 +847,124 @@ internal partial class Module1
         return CDialog_GetThisClass();
     }
 
-    internal unsafe static void CGraphSetupDlg_DoDataExchange(CGraphSetupDlg* b, CDataExchange* pDX)
+    internal unsafe static void CGraphSetupDlg_DoDataExchange(CGraphSetupDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1079, (CWnd*)((long)(IntPtr)b + 116L));
-        DDX_Text(pDX, 1079, (ATL.CStringT*)((long)(IntPtr)b + 200L));
-        DDX_Control(pDX, 1012, (CWnd*)((long)(IntPtr)b + 204L));
-        DDX_Text(pDX, 1012, (float*)((long)(IntPtr)b + 288L));
-        DDX_Control(pDX, 1014, (CWnd*)((long)(IntPtr)b + 292L));
-        DDX_Text(pDX, 1014, (float*)((long)(IntPtr)b + 376L));
-        DDX_Control(pDX, 1015, (CWnd*)((long)(IntPtr)b + 380L));
-        DDX_Text(pDX, 1015, (float*)((long)(IntPtr)b + 464L));
-        DDX_Control(pDX, 1017, (CWnd*)((long)(IntPtr)b + 468L));
-        DDX_Text(pDX, 1017, (float*)((long)(IntPtr)b + 552L));
+        DDX_Control(pDX, 1079, (CWnd*)((long)(IntPtr)dialog + 116L));
+        DDX_Text(pDX, 1079, (ATL.CStringT*)((long)(IntPtr)dialog + 200L));
+        DDX_Control(pDX, 1012, (CWnd*)((long)(IntPtr)dialog + 204L));
+        DDX_Text(pDX, 1012, (float*)((long)(IntPtr)dialog + 288L));
+        DDX_Control(pDX, 1014, (CWnd*)((long)(IntPtr)dialog + 292L));
+        DDX_Text(pDX, 1014, (float*)((long)(IntPtr)dialog + 376L));
+        DDX_Control(pDX, 1015, (CWnd*)((long)(IntPtr)dialog + 380L));
+        DDX_Text(pDX, 1015, (float*)((long)(IntPtr)dialog + 464L));
+        DDX_Control(pDX, 1017, (CWnd*)((long)(IntPtr)dialog + 468L));
+        DDX_Text(pDX, 1017, (float*)((long)(IntPtr)dialog + 552L));
     }
 
-    internal unsafe static float CGraphSetupDlg_GetEdit1012(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1012(CGraphSetupDlg* dialog)
     {
-        return ((float*)((long)(IntPtr)b + 288L))[0];
+        return ((float*)((long)(IntPtr)dialog + 288L))[0];
     }
 
-    internal unsafe static float CGraphSetupDlg_GetEdit1014(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1014(CGraphSetupDlg* dialog)
     {
-        return ((float*)((long)(IntPtr)b + 376L))[0];
+        return ((float*)((long)(IntPtr)dialog + 376L))[0];
     }
 
-    internal unsafe static float CGraphSetupDlg_GetEdit1015(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1015(CGraphSetupDlg* dialog)
     {
-        return ((float*)((long)(IntPtr)b + 464L))[0];
+        return ((float*)((long)(IntPtr)dialog + 464L))[0];
     }
 
-    internal unsafe static float CGraphSetupDlg_GetEdit1017(CGraphSetupDlg* b)
+    internal unsafe static float CGraphSetupDlg_GetEdit1017(CGraphSetupDlg* dialog)
     {
-        return ((float*)((long)(IntPtr)b + 552L))[0];
+        return ((float*)((long)(IntPtr)dialog + 552L))[0];
     }
 
-    internal unsafe static int CGraphSetupDlg_GetEdit1079(CGraphSetupDlg* b)
+    internal unsafe static int CGraphSetupDlg_GetEdit1079(CGraphSetupDlg* dialog)
     {
         // atoi gives 0 for text that does not start with a number.
-        return atoi(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)b + 200L)));
+        return atoi(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 200L)));
     }
 
-    internal unsafe static void CIpInfo_SetMacAddress(CIpInfo* b, ATL.CStringT* sMacAddress)
+    internal unsafe static void CIpInfo_SetMacAddress(CIpInfo* info, ATL.CStringT* sMacAddress)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 12L), sMacAddress);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)info + 12L), sMacAddress);
     }
 
-    internal unsafe static void CIpInfo_SetIpAddress(CIpInfo* b, ATL.CStringT* sIpAddress)
+    internal unsafe static void CIpInfo_SetIpAddress(CIpInfo* info, ATL.CStringT* sIpAddress)
     {
-        CString_Assign((ATL.CStringT*)((long)(IntPtr)b + 16L), sIpAddress);
+        CString_Assign((ATL.CStringT*)((long)(IntPtr)info + 16L), sIpAddress);
     }
 
     /// <summary>
     /// Finds the center by truncating integer division; rect 0,0,5,3 gives 2,1.
     /// </summary>
-    internal unsafe static CPoint* CRect_CenterPoint(CRect* b, CPoint* c)
+    internal unsafe static CPoint* CRect_CenterPoint(CRect* rect, CPoint* result)
     {
-        ((int*)(IntPtr)c)[0] = (((int*)((long)(IntPtr)b + 8L))[0] + ((int*)(IntPtr)b)[0]) / 2;
-        ((int*)((long)(IntPtr)c + 4L))[0] = (((int*)((long)(IntPtr)b + 12L))[0] + ((int*)((long)(IntPtr)b + 4L))[0]) / 2;
-        return c;
+        ((int*)(IntPtr)result)[0] = (((int*)((long)(IntPtr)rect + 8L))[0] + ((int*)(IntPtr)rect)[0]) / 2;
+        ((int*)((long)(IntPtr)result + 4L))[0] = (((int*)((long)(IntPtr)rect + 12L))[0] + ((int*)((long)(IntPtr)rect + 4L))[0]) / 2;
+        return result;
     }
 
-    internal unsafe static tagRECT* CRect_OperatorLPRECT(CRect* b)
+    internal unsafe static tagRECT* CRect_OperatorLPRECT(CRect* rect)
     {
-        return (tagRECT*)(IntPtr)b;
+        return (tagRECT*)(IntPtr)rect;
     }
 
-    internal unsafe static void CRect_OffsetRect(CRect* b, int x, int y)
+    internal unsafe static void CRect_OffsetRect(CRect* rect, int x, int y)
     {
-        OffsetRect((tagRECT*)(IntPtr)b, x, y);
+        OffsetRect((tagRECT*)(IntPtr)rect, x, y);
     }
 
     /// <summary>
-    /// Grows the rect outward by each margin. Here b is the bottom margin and c is the rect.
+    /// Grows the rect outward by each margin. Here b is the bottom margin.
     /// </summary>
-    internal unsafe static void CRect_InflateRect(CRect* c, int l, int t, int r, int b)
+    internal unsafe static void CRect_InflateRect(CRect* rect, int l, int t, int r, int b)
     {
-        ((int*)(IntPtr)c)[0] = ((int*)(IntPtr)c)[0] - l;
-        ((int*)((long)(IntPtr)c + 4L))[0] = ((int*)((long)(IntPtr)c + 4L))[0] - t;
-        ((int*)((long)(IntPtr)c + 8L))[0] = ((int*)((long)(IntPtr)c + 8L))[0] + r;
-        ((int*)((long)(IntPtr)c + 12L))[0] = ((int*)((long)(IntPtr)c + 12L))[0] + b;
+        ((int*)(IntPtr)rect)[0] = ((int*)(IntPtr)rect)[0] - l;
+        ((int*)((long)(IntPtr)rect + 4L))[0] = ((int*)((long)(IntPtr)rect + 4L))[0] - t;
+        ((int*)((long)(IntPtr)rect + 8L))[0] = ((int*)((long)(IntPtr)rect + 8L))[0] + r;
+        ((int*)((long)(IntPtr)rect + 12L))[0] = ((int*)((long)(IntPtr)rect + 12L))[0] + b;
     }
 
     /// <summary>
     /// Shrinks the rect inward by each margin, the reverse of CRect_InflateRect.
     /// </summary>
-    internal unsafe static void CRect_DeflateRect(CRect* c, int l, int t, int r, int b)
+    internal unsafe static void CRect_DeflateRect(CRect* rect, int l, int t, int r, int b)
     {
-        ((int*)(IntPtr)c)[0] = ((int*)(IntPtr)c)[0] + l;
-        ((int*)((long)(IntPtr)c + 4L))[0] = ((int*)((long)(IntPtr)c + 4L))[0] + t;
-        ((int*)((long)(IntPtr)c + 8L))[0] = ((int*)((long)(IntPtr)c + 8L))[0] - r;
-        ((int*)((long)(IntPtr)c + 12L))[0] = ((int*)((long)(IntPtr)c + 12L))[0] - b;
+        ((int*)(IntPtr)rect)[0] = ((int*)(IntPtr)rect)[0] + l;
+        ((int*)((long)(IntPtr)rect + 4L))[0] = ((int*)((long)(IntPtr)rect + 4L))[0] + t;
+        ((int*)((long)(IntPtr)rect + 8L))[0] = ((int*)((long)(IntPtr)rect + 8L))[0] - r;
+        ((int*)((long)(IntPtr)rect + 12L))[0] = ((int*)((long)(IntPtr)rect + 12L))[0] - b;
     }
 
-    internal unsafe static int CDC_GetDeviceCaps(CDC* b, int nIndex)
+    internal unsafe static int CDC_GetDeviceCaps(CDC* dc, int nIndex)
     {
-        return GetDeviceCaps(((int*)((long)(IntPtr)b + 8L))[0], nIndex);
+        return GetDeviceCaps(((int*)((long)(IntPtr)dc + 8L))[0], nIndex);
     }
 
-    internal unsafe static int CDC_PtVisible(CDC* b, int x, int y)
+    internal unsafe static int CDC_PtVisible(CDC* dc, int x, int y)
     {
-        return PtVisible(((int*)((long)(IntPtr)b + 4L))[0], x, y);
+        return PtVisible(((int*)((long)(IntPtr)dc + 4L))[0], x, y);
     }
 
-    internal unsafe static int CDC_RectVisible(CDC* b, tagRECT* lpRect)
+    internal unsafe static int CDC_RectVisible(CDC* dc, tagRECT* lpRect)
     {
-        return RectVisible(((int*)((long)(IntPtr)b + 4L))[0], lpRect);
+        return RectVisible(((int*)((long)(IntPtr)dc + 4L))[0], lpRect);
     }
 
-    internal unsafe static int CDC_DrawEdge(CDC* b, tagRECT* lpRect, uint nEdge, uint nFlags)
+    internal unsafe static int CDC_DrawEdge(CDC* dc, tagRECT* lpRect, uint nEdge, uint nFlags)
     {
-        return DrawEdge(((int*)((long)(IntPtr)b + 4L))[0], lpRect, nEdge, nFlags);
+        return DrawEdge(((int*)((long)(IntPtr)dc + 4L))[0], lpRect, nEdge, nFlags);
     }
 
-    internal unsafe static int CDC_Polygon(CDC* b, tagPOINT* lpPoints, int nCount)
+    internal unsafe static int CDC_Polygon(CDC* dc, tagPOINT* lpPoints, int nCount)
     {
-        return Polygon(((int*)((long)(IntPtr)b + 4L))[0], lpPoints, nCount);
+        return Polygon(((int*)((long)(IntPtr)dc + 4L))[0], lpPoints, nCount);
     }
 
-    internal unsafe static int CDC_BitBlt(CDC* b, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal unsafe static int CDC_BitBlt(CDC* dc, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         int hdc;
         // A null source DC passes 0 as the hdc, which suits raster operations that use no source.
@@ -977,59 +977,59 @@ internal partial class Module1
             hdc = ((int*)((long)(IntPtr)pSrcDC + 4L))[0];
         }
 
-        return BitBlt(((int*)((long)(IntPtr)b + 4L))[0], x, y, nWidth, nHeight, hdc, xSrc, ySrc, dwRop);
+        return BitBlt(((int*)((long)(IntPtr)dc + 4L))[0], x, y, nWidth, nHeight, hdc, xSrc, ySrc, dwRop);
     }
 
-    internal unsafe static int CDC_TextOut(CDC* b, int x, int y, sbyte* lpszString, int nCount)
+    internal unsafe static int CDC_TextOut(CDC* dc, int x, int y, sbyte* lpszString, int nCount)
     {
-        return TextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, lpszString, nCount);
+        return TextOutA(((int*)((long)(IntPtr)dc + 4L))[0], x, y, lpszString, nCount);
     }
 
-    internal unsafe static int CDC_ExtTextOut(CDC* b, int x, int y, uint nOptions, tagRECT* lpRect, sbyte* lpszString, uint nCount, int* lpDxWidths)
+    internal unsafe static int CDC_ExtTextOut(CDC* dc, int x, int y, uint nOptions, tagRECT* lpRect, sbyte* lpszString, uint nCount, int* lpDxWidths)
     {
-        return ExtTextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
+        return ExtTextOutA(((int*)((long)(IntPtr)dc + 4L))[0], x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
     }
 
-    internal unsafe static CSize* CDC_TabbedTextOut(CDC* b, CSize* c, int x, int y, sbyte* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
+    internal unsafe static CSize* CDC_TabbedTextOut(CDC* dc, CSize* result, int x, int y, sbyte* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin)
     {
         // TabbedTextOut packs the extent into one value: the low 16 bits are the width and the
         // high 16 bits the height, each sign-extended through short. For example, 0x00140050 gives
         // 80 by 20.
-        uint num = (uint)TabbedTextOutA(((int*)((long)(IntPtr)b + 4L))[0], x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
-        ((int*)(IntPtr)c)[0] = (short)num;
-        ((int*)((long)(IntPtr)c + 4L))[0] = (short)(num >> 16);
-        return c;
+        uint num = (uint)TabbedTextOutA(((int*)((long)(IntPtr)dc + 4L))[0], x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
+        ((int*)(IntPtr)result)[0] = (short)num;
+        ((int*)((long)(IntPtr)result + 4L))[0] = (short)(num >> 16);
+        return result;
     }
 
-    internal unsafe static int CDC_DrawText(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
+    internal unsafe static int CDC_DrawText(CDC* dc, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat)
     {
-        return DrawTextA(((int*)((long)(IntPtr)b + 4L))[0], lpszString, nCount, lpRect, nFormat);
+        return DrawTextA(((int*)((long)(IntPtr)dc + 4L))[0], lpszString, nCount, lpRect, nFormat);
     }
 
-    internal unsafe static int CDC_DrawTextEx(CDC* b, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
+    internal unsafe static int CDC_DrawTextEx(CDC* dc, sbyte* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams)
     {
-        return DrawTextExA(((int*)((long)(IntPtr)b + 4L))[0], lpszString, nCount, lpRect, nFormat, lpDTParams);
+        return DrawTextExA(((int*)((long)(IntPtr)dc + 4L))[0], lpszString, nCount, lpRect, nFormat, lpDTParams);
     }
 
-    internal unsafe static int CDC_Escape(CDC* b, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
+    internal unsafe static int CDC_Escape(CDC* dc, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData)
     {
-        return Escape(((int*)((long)(IntPtr)b + 4L))[0], nEscape, nCount, lpszInData, lpOutData);
+        return Escape(((int*)((long)(IntPtr)dc + 4L))[0], nEscape, nCount, lpszInData, lpOutData);
     }
 
-    internal unsafe static int CWnd_PostMessage(CWnd* b, uint message, uint wParam, int lParam)
+    internal unsafe static int CWnd_PostMessage(CWnd* wnd, uint message, uint wParam, int lParam)
     {
-        return PostMessageA(((int*)((long)(IntPtr)b + 32L))[0], message, wParam, lParam);
+        return PostMessageA(((int*)((long)(IntPtr)wnd + 32L))[0], message, wParam, lParam);
     }
 
     /// <summary>
     /// Converts left, top, right, bottom into x, y, width, height; 10,20,110,70 becomes
     /// 10,20,100,50.
     /// </summary>
-    internal unsafe static void CWnd_MoveWindow(CWnd* b, tagRECT* lpRect, int bRepaint)
+    internal unsafe static void CWnd_MoveWindow(CWnd* wnd, tagRECT* lpRect, int bRepaint)
     {
         int top = ((int*)((long)(IntPtr)lpRect + 4L))[0];
         int left = ((int*)(IntPtr)lpRect)[0];
-        CWnd_MoveWindow(b, left, top, ((int*)((long)(IntPtr)lpRect + 8L))[0] - left, ((int*)((long)(IntPtr)lpRect + 12L))[0] - top, bRepaint);
+        CWnd_MoveWindow(wnd, left, top, ((int*)((long)(IntPtr)lpRect + 8L))[0] - left, ((int*)((long)(IntPtr)lpRect + 12L))[0] - top, bRepaint);
     }
 
     internal static int abs(int _X)
@@ -1037,33 +1037,33 @@ internal partial class Module1
         return Math.Abs(_X);
     }
 
-    internal unsafe static int CLinePlot_GetCount(CLinePlot* b)
+    internal unsafe static int CLinePlot_GetCount(CLinePlot* plot)
     {
         // The vector at 1208 holds 84-byte elements, so the count is the byte span divided by 84.
-        return (((int*)((long)(IntPtr)b + 1208L + 16L))[0] - ((int*)((long)(IntPtr)b + 1208L + 12L))[0]) / 84;
+        return (((int*)((long)(IntPtr)plot + 1208L + 16L))[0] - ((int*)((long)(IntPtr)plot + 1208L + 12L))[0]) / 84;
     }
 
-    internal unsafe static AFX_MSGMAP* CLinePlot_GetMessageMap(CLinePlot* b)
+    internal unsafe static AFX_MSGMAP* CLinePlot_GetMessageMap(CLinePlot* plot)
     {
         return CLinePlot_GetThisMessageMap();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool CLinePlot_GetNightMode(CLinePlot* b)
+    internal unsafe static bool CLinePlot_GetNightMode(CLinePlot* plot)
     {
         // Any nonzero byte at 1232 counts as night mode.
-        return ((byte*)((long)(IntPtr)b + 1232L))[0] != 0;
+        return ((byte*)((long)(IntPtr)plot + 1232L))[0] != 0;
     }
 
-    internal unsafe static void CLinePlot_SetNightMode(CLinePlot* b, [MarshalAs(UnmanagedType.U1)] bool bNightMode)
+    internal unsafe static void CLinePlot_SetNightMode(CLinePlot* plot, [MarshalAs(UnmanagedType.U1)] bool bNightMode)
     {
-        ((bool*)((long)(IntPtr)b + 1232L))[0] = bNightMode;
+        ((bool*)((long)(IntPtr)plot + 1232L))[0] = bNightMode;
     }
 
     /// <summary>
     /// Always reports 1 and leaves pDC untouched.
     /// </summary>
-    internal unsafe static int CLinePlot_OnEraseBkgnd(CLinePlot* b, CDC* pDC)
+    internal unsafe static int CLinePlot_OnEraseBkgnd(CLinePlot* plot, CDC* pDC)
     {
         return 1;
     }

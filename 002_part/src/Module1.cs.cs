@@ -6,102 +6,102 @@ using std;
 
 internal partial class Module1
 {
-    internal static unsafe void CXbtDataRecorderView_OnClear(CXbtDataRecorderView* b)
+    internal static unsafe void CXbtDataRecorderView_OnClear(CXbtDataRecorderView* view)
     {
-        CString_Empty((CSimpleStringT*)((byte*)b + 508));
-        CString_Empty((CSimpleStringT*)((byte*)b + 596));
-        CString_Empty((CSimpleStringT*)((byte*)b + 684));
-        CString_Empty((CSimpleStringT*)((byte*)b + 772));
-        CString_Empty((CSimpleStringT*)((byte*)b + 860));
-        CString_Empty((CSimpleStringT*)((byte*)b + 948));
-        CString_Empty((CSimpleStringT*)((byte*)b + 1036));
-        CString_Empty((CSimpleStringT*)((byte*)b + 1212));
-        CString_Empty((CSimpleStringT*)((byte*)b + 1124));
-        CString_Empty((CSimpleStringT*)((byte*)b + 1300));
-        CString_Empty((CSimpleStringT*)((byte*)b + 1388));
-        CString_Empty((CSimpleStringT*)((byte*)b + 1480));
-        *(int*)((byte*)b + 288) = -1;
-        CWnd_UpdateData((CWnd*)b, 0);
+        CString_Empty((CSimpleStringT*)((byte*)view + 508));
+        CString_Empty((CSimpleStringT*)((byte*)view + 596));
+        CString_Empty((CSimpleStringT*)((byte*)view + 684));
+        CString_Empty((CSimpleStringT*)((byte*)view + 772));
+        CString_Empty((CSimpleStringT*)((byte*)view + 860));
+        CString_Empty((CSimpleStringT*)((byte*)view + 948));
+        CString_Empty((CSimpleStringT*)((byte*)view + 1036));
+        CString_Empty((CSimpleStringT*)((byte*)view + 1212));
+        CString_Empty((CSimpleStringT*)((byte*)view + 1124));
+        CString_Empty((CSimpleStringT*)((byte*)view + 1300));
+        CString_Empty((CSimpleStringT*)((byte*)view + 1388));
+        CString_Empty((CSimpleStringT*)((byte*)view + 1480));
+        *(int*)((byte*)view + 288) = -1;
+        CWnd_UpdateData((CWnd*)view, 0);
     }
-    internal static unsafe void CXbtDataRecorderView_OnEngage(CXbtDataRecorderView* b)
+    internal static unsafe void CXbtDataRecorderView_OnEngage(CXbtDataRecorderView* view)
     {
-        int* state = (int*)((byte*)b + 292);
+        int* state = (int*)((byte*)view + 292);
         *state = 1;
-        CDropPlan_SwitchEngaged(*(int*)((byte*)b + 256), state);
-        CXbtDataRecorderView_Refresh(b);
+        CDropPlan_SwitchEngaged(*(int*)((byte*)view + 256), state);
+        CXbtDataRecorderView_Refresh(view);
     }
-    internal static unsafe void CXbtDataRecorderView_OnDisengage(CXbtDataRecorderView* b)
+    internal static unsafe void CXbtDataRecorderView_OnDisengage(CXbtDataRecorderView* view)
     {
-        int* state = (int*)((byte*)b + 292);
+        int* state = (int*)((byte*)view + 292);
         *state = 0;
-        CDropPlan_SwitchEngaged(*(int*)((byte*)b + 256), state);
-        CXbtDataRecorderView_Refresh(b);
+        CDropPlan_SwitchEngaged(*(int*)((byte*)view + 256), state);
+        CXbtDataRecorderView_Refresh(view);
     }
-    internal static unsafe void CXbtDataRecorderView_SetDoRedrop(CXbtDataRecorderView* b, int* bDoRedrop)
+    internal static unsafe void CXbtDataRecorderView_SetDoRedrop(CXbtDataRecorderView* view, int* bDoRedrop)
     {
-        *(int*)((byte*)b + 400) = *bDoRedrop;
+        *(int*)((byte*)view + 400) = *bDoRedrop;
     }
-    internal static unsafe void jja(CXbtDataRecorderView* b)
+    internal static unsafe void jja(CXbtDataRecorderView* view)
     {
-        CWnd_UpdateData((CWnd*)b, 1);
+        CWnd_UpdateData((CWnd*)view, 1);
     }
-    internal static unsafe void jjb(CXbtDataRecorderView* b)
+    internal static unsafe void jjb(CXbtDataRecorderView* view)
     {
-        CWnd_UpdateData((CWnd*)b, 1);
+        CWnd_UpdateData((CWnd*)view, 1);
     }
-    internal static unsafe void jjh(CXbtDataRecorderView* b)
+    internal static unsafe void jjh(CXbtDataRecorderView* view)
     {
-        jec(b);
+        jec(view);
     }
-    internal static unsafe void jjw(CXbtDataRecorderView* b)
+    internal static unsafe void jjw(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 196) = 0;
+        *(int*)((byte*)view + 196) = 0;
     }
-    internal static unsafe void jjx(CXbtDataRecorderView* b)
+    internal static unsafe void jjx(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 200) = 0;
+        *(int*)((byte*)view + 200) = 0;
     }
-    internal static unsafe void jjy(CXbtDataRecorderView* b)
+    internal static unsafe void jjy(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 212) = 0;
+        *(int*)((byte*)view + 212) = 0;
     }
-    internal static unsafe void jjz(CXbtDataRecorderView* b)
+    internal static unsafe void jjz(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 192) = 0;
+        *(int*)((byte*)view + 192) = 0;
     }
-    internal static unsafe void jka(CXbtDataRecorderView* b)
+    internal static unsafe void jka(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 204) = 0;
+        *(int*)((byte*)view + 204) = 0;
     }
-    internal static unsafe void jkb(CXbtDataRecorderView* b)
+    internal static unsafe void jkb(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 208) = 0;
+        *(int*)((byte*)view + 208) = 0;
     }
-    internal static unsafe void jkc(CXbtDataRecorderView* b)
+    internal static unsafe void jkc(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 188) = 0;
+        *(int*)((byte*)view + 188) = 0;
     }
-    internal static unsafe void jkd(CXbtDataRecorderView* b)
+    internal static unsafe void jkd(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 184) = 0;
+        *(int*)((byte*)view + 184) = 0;
     }
-    internal static unsafe void jke(CXbtDataRecorderView* b)
+    internal static unsafe void jke(CXbtDataRecorderView* view)
     {
-        *(int*)((byte*)b + 180) = 0;
+        *(int*)((byte*)view + 180) = 0;
     }
-    internal static unsafe void jki(CXbtDataRecorderView* b)
+    internal static unsafe void jki(CXbtDataRecorderView* view)
     {
-        iul(*(int*)((byte*)b + 84));
+        iul(*(int*)((byte*)view + 84));
     }
-    internal static unsafe int jmj(CXbtDataRecorderView* b)
+    internal static unsafe int jmj(CXbtDataRecorderView* view)
     {
-        return *(int*)((byte*)b + 416);
+        return *(int*)((byte*)view + 416);
     }
-    internal static unsafe void std_vector_CProfile_PopBack(vector_CProfile* b)
+    internal static unsafe void std_vector_CProfile_PopBack(vector_CProfile* vector)
     {
         CProfile* element;
-        int num = *(int*)((byte*)b + 16);
-        if ((byte)((num - *(int*)((byte*)b + 12)) / 12 == 0 ? 1 : 0) == 0)
+        int num = *(int*)((byte*)vector + 16);
+        if ((byte)((num - *(int*)((byte*)vector + 12)) / 12 == 0 ? 1 : 0) == 0)
         {
             CProfile* ptr = (CProfile*)num;
             element = (CProfile*)(num - 12);
@@ -114,25 +114,25 @@ internal partial class Module1
                 }
                 while (element != ptr);
             }
-            *(int*)((byte*)b + 16) = *(int*)((byte*)b + 16) - 12;
+            *(int*)((byte*)vector + 16) = *(int*)((byte*)vector + 16) - 12;
         }
     }
-    internal static unsafe vector_t_FLOATPOINT_iterator* std_vector_t_FLOATPOINT_End(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_iterator* c)
+    internal static unsafe vector_t_FLOATPOINT_iterator* std_vector_t_FLOATPOINT_End(vector_t_FLOATPOINT* vector, vector_t_FLOATPOINT_iterator* result)
     {
-        t_FLOATPOINT* ptr = (t_FLOATPOINT*)(*(int*)((byte*)b + 16));
-        *(int*)c = 0;
-        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        t_FLOATPOINT* ptr = (t_FLOATPOINT*)(*(int*)((byte*)vector + 16));
+        *(int*)result = 0;
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool std_vector_t_FLOATPOINT_const_iterator_NotEquals(vector_t_FLOATPOINT_const_iterator* b, vector_t_FLOATPOINT_const_iterator* _Right)
+    internal static unsafe bool std_vector_t_FLOATPOINT_const_iterator_NotEquals(vector_t_FLOATPOINT_const_iterator* iterator, vector_t_FLOATPOINT_const_iterator* _Right)
     {
-        uint num = (uint)(*(int*)b);
+        uint num = (uint)(*(int*)iterator);
         int isSet;
         if (num == 0u)
         {
@@ -146,86 +146,86 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        return (byte)((byte)((*(int*)((byte*)b + 4) == *(int*)((byte*)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return (byte)((byte)((*(int*)((byte*)iterator + 4) == *(int*)((byte*)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
-    internal static unsafe void std_container_aux_FM94Elem_ptr_Destruct(container_aux_FM94Elem_ptr* b)
+    internal static unsafe void std_container_aux_FM94Elem_ptr_Destruct(container_aux_FM94Elem_ptr* aux)
     {
-        delete(*(int*)b);
+        delete(*(int*)aux);
     }
-    internal static unsafe void std_container_aux_FXY22042S_Destruct(container_aux_FXY22042S* b)
+    internal static unsafe void std_container_aux_FXY22042S_Destruct(container_aux_FXY22042S* aux)
     {
-        delete(*(int*)b);
+        delete(*(int*)aux);
     }
-    internal static unsafe void std_container_aux_DepTemp_Destruct(container_aux_DepTemp* b)
+    internal static unsafe void std_container_aux_DepTemp_Destruct(container_aux_DepTemp* aux)
     {
-        delete(*(int*)b);
+        delete(*(int*)aux);
     }
-    internal static unsafe void std_container_aux_t_FLOATPOINT_Destruct(container_aux_t_FLOATPOINT* b)
+    internal static unsafe void std_container_aux_t_FLOATPOINT_Destruct(container_aux_t_FLOATPOINT* aux)
     {
-        delete(*(int*)b);
+        delete(*(int*)aux);
     }
-    internal static unsafe void std_container_aux_t_PROFILEPOINT_Destruct(container_aux_t_PROFILEPOINT* b)
+    internal static unsafe void std_container_aux_t_PROFILEPOINT_Destruct(container_aux_t_PROFILEPOINT* aux)
     {
-        delete(*(int*)b);
+        delete(*(int*)aux);
     }
-    internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_Begin(vector_CodeTable* b, vector_CodeTable_iterator* c)
+    internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_Begin(vector_CodeTable* vector, vector_CodeTable_iterator* result)
     {
-        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 12));
-        *(int*)c = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)vector + 12));
+        *(int*)result = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_End(vector_CodeTable* b, vector_CodeTable_iterator* c)
+    internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_End(vector_CodeTable* vector, vector_CodeTable_iterator* result)
     {
-        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)b + 16));
-        *(int*)c = 0;
-        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)vector + 16));
+        *(int*)result = 0;
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_Begin(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
+    internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_Begin(vector_FM94Elem_ptr* vector, vector_FM94Elem_ptr_iterator* result)
     {
-        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 12));
-        *(int*)c = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)vector + 12));
+        *(int*)result = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_End(vector_FM94Elem_ptr* b, vector_FM94Elem_ptr_iterator* c)
+    internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_End(vector_FM94Elem_ptr* vector, vector_FM94Elem_ptr_iterator* result)
     {
-        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)b + 16));
-        *(int*)c = 0;
-        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)vector + 16));
+        *(int*)result = 0;
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe uint std_vector_FM94Elem_ptr_Size(vector_FM94Elem_ptr* b)
+    internal static unsafe uint std_vector_FM94Elem_ptr_Size(vector_FM94Elem_ptr* vector)
     {
-        return (uint)((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) >> 2);
+        return (uint)((*(int*)((byte*)vector + 16) - *(int*)((byte*)vector + 12)) >> 2);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool std_vector_FM94Elem_ptr_Buy(vector_FM94Elem_ptr* b, uint _Capacity)
+    internal static unsafe bool std_vector_FM94Elem_ptr_Buy(vector_FM94Elem_ptr* vector, uint _Capacity)
     {
-        *(int*)((byte*)b + 12) = 0;
-        *(int*)((byte*)b + 16) = 0;
-        *(int*)((byte*)b + 20) = 0;
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
         if (_Capacity == 0u)
         {
             return false;
@@ -234,57 +234,57 @@ internal partial class Module1
         {
             std_vector_FM94Elem_ptr_Xlen();
         }
-        FM94Elem** ptr = std_allocator_FM94Elem_ptr_Allocate((allocator_FM94Elem_ptr*)((byte*)b + 8), _Capacity);
-        *(int*)((byte*)b + 12) = (int)ptr;
-        *(int*)((byte*)b + 16) = (int)ptr;
-        *(int*)((byte*)b + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
+        FM94Elem** ptr = std_allocator_FM94Elem_ptr_Allocate((allocator_FM94Elem_ptr*)((byte*)vector + 8), _Capacity);
+        *(int*)((byte*)vector + 12) = (int)ptr;
+        *(int*)((byte*)vector + 16) = (int)ptr;
+        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
         return true;
     }
-    internal static unsafe void std_vector_FM94Elem_ptr_Tidy(vector_FM94Elem_ptr* b)
+    internal static unsafe void std_vector_FM94Elem_ptr_Tidy(vector_FM94Elem_ptr* vector)
     {
-        uint num = (uint)(*(int*)((byte*)b + 12));
+        uint num = (uint)(*(int*)((byte*)vector + 12));
         if (num != 0u)
         {
             delete(num);
         }
-        *(int*)((byte*)b + 12) = 0;
-        *(int*)((byte*)b + 16) = 0;
-        *(int*)((byte*)b + 20) = 0;
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
     }
-    internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_Begin(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
+    internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_Begin(vector_FXY22042S* vector, vector_FXY22042S_iterator* result)
     {
-        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 12));
-        *(int*)c = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)vector + 12));
+        *(int*)result = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_End(vector_FXY22042S* b, vector_FXY22042S_iterator* c)
+    internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_End(vector_FXY22042S* vector, vector_FXY22042S_iterator* result)
     {
-        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 16));
-        *(int*)c = 0;
-        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)vector + 16));
+        *(int*)result = 0;
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe uint std_vector_FXY22042S_Size(vector_FXY22042S* b)
+    internal static unsafe uint std_vector_FXY22042S_Size(vector_FXY22042S* vector)
     {
-        return (uint)(((*(int*)((byte*)b + 16) - *(int*)((byte*)b + 12)) / 248));
+        return (uint)(((*(int*)((byte*)vector + 16) - *(int*)((byte*)vector + 12)) / 248));
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool std_vector_FXY22042S_Buy(vector_FXY22042S* b, uint _Capacity)
+    internal static unsafe bool std_vector_FXY22042S_Buy(vector_FXY22042S* vector, uint _Capacity)
     {
-        *(int*)((byte*)b + 12) = 0;
-        *(int*)((byte*)b + 16) = 0;
-        *(int*)((byte*)b + 20) = 0;
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
         if (_Capacity == 0u)
         {
             return false;
@@ -293,18 +293,18 @@ internal partial class Module1
         {
             std_vector_FXY22042S_Xlen();
         }
-        FXY22042S* ptr = std_allocator_FXY22042S_Allocate((allocator_FXY22042S*)((byte*)b + 8), _Capacity);
-        *(int*)((byte*)b + 12) = (int)ptr;
-        *(int*)((byte*)b + 16) = (int)ptr;
-        *(int*)((byte*)b + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
+        FXY22042S* ptr = std_allocator_FXY22042S_Allocate((allocator_FXY22042S*)((byte*)vector + 8), _Capacity);
+        *(int*)((byte*)vector + 12) = (int)ptr;
+        *(int*)((byte*)vector + 16) = (int)ptr;
+        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
         return true;
     }
-    internal static unsafe void std_vector_FXY22042S_Tidy(vector_FXY22042S* b)
+    internal static unsafe void std_vector_FXY22042S_Tidy(vector_FXY22042S* vector)
     {
-        uint num = (uint)(*(int*)((byte*)b + 12));
+        uint num = (uint)(*(int*)((byte*)vector + 12));
         if (num != 0u)
         {
-            FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)b + 16));
+            FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)vector + 16));
             FXY22042S* first = (FXY22042S*)num;
             FXY22042S* ptr2 = first;
             if (first != ptr)
@@ -316,42 +316,42 @@ internal partial class Module1
                 }
                 while (ptr2 != ptr);
             }
-            delete(*(int*)((byte*)b + 12));
+            delete(*(int*)((byte*)vector + 12));
         }
-        *(int*)((byte*)b + 12) = 0;
-        *(int*)((byte*)b + 16) = 0;
-        *(int*)((byte*)b + 20) = 0;
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
     }
-    internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_Begin(vector_DepTemp* b, vector_DepTemp_iterator* c)
+    internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_Begin(vector_DepTemp* vector, vector_DepTemp_iterator* result)
     {
-        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 12));
-        *(int*)c = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)vector + 12));
+        *(int*)result = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_End(vector_DepTemp* b, vector_DepTemp_iterator* c)
+    internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_End(vector_DepTemp* vector, vector_DepTemp_iterator* result)
     {
-        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)b + 16));
-        *(int*)c = 0;
-        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)vector + 16));
+        *(int*)result = 0;
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool std_vector_DepTemp_Buy(vector_DepTemp* b, uint _Capacity)
+    internal static unsafe bool std_vector_DepTemp_Buy(vector_DepTemp* vector, uint _Capacity)
     {
-        *(int*)((byte*)b + 12) = 0;
-        *(int*)((byte*)b + 16) = 0;
-        *(int*)((byte*)b + 20) = 0;
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
         if (_Capacity == 0u)
         {
             return false;
@@ -360,52 +360,52 @@ internal partial class Module1
         {
             std_vector_DepTemp_Xlen();
         }
-        DepTemp* ptr = std_allocator_DepTemp_Allocate((allocator_DepTemp*)((byte*)b + 8), _Capacity);
-        *(int*)((byte*)b + 12) = (int)ptr;
-        *(int*)((byte*)b + 16) = (int)ptr;
-        *(int*)((byte*)b + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
+        DepTemp* ptr = std_allocator_DepTemp_Allocate((allocator_DepTemp*)((byte*)vector + 8), _Capacity);
+        *(int*)((byte*)vector + 12) = (int)ptr;
+        *(int*)((byte*)vector + 16) = (int)ptr;
+        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
         return true;
     }
-    internal static unsafe void std_vector_DepTemp_Tidy(vector_DepTemp* b)
+    internal static unsafe void std_vector_DepTemp_Tidy(vector_DepTemp* vector)
     {
-        uint num = (uint)(*(int*)((byte*)b + 12));
+        uint num = (uint)(*(int*)((byte*)vector + 12));
         if (num != 0u)
         {
             delete(num);
         }
-        *(int*)((byte*)b + 12) = 0;
-        *(int*)((byte*)b + 16) = 0;
-        *(int*)((byte*)b + 20) = 0;
+        *(int*)((byte*)vector + 12) = 0;
+        *(int*)((byte*)vector + 16) = 0;
+        *(int*)((byte*)vector + 20) = 0;
     }
-    internal static unsafe vector_float_iterator* std_vector_float_Begin(vector_float* b, vector_float_iterator* c)
+    internal static unsafe vector_float_iterator* std_vector_float_Begin(vector_float* vector, vector_float_iterator* result)
     {
-        float* ptr = (float*)(*(int*)((byte*)b + 12));
-        *(int*)c = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)b + 16))))
+        float* ptr = (float*)(*(int*)((byte*)vector + 12));
+        *(int*)result = 0;
+        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe vector_float_iterator* std_vector_float_End(vector_float* b, vector_float_iterator* c)
+    internal static unsafe vector_float_iterator* std_vector_float_End(vector_float* vector, vector_float_iterator* result)
     {
-        float* ptr = (float*)(*(int*)((byte*)b + 16));
-        *(int*)c = 0;
-        if (!((uint)(*(int*)((byte*)b + 12)) <= (nuint)(ptr)))
+        float* ptr = (float*)(*(int*)((byte*)vector + 16));
+        *(int*)result = 0;
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)c = *(int*)b;
-        *(int*)((byte*)c + 4) = (int)ptr;
-        return c;
+        *(int*)result = *(int*)vector;
+        *(int*)((byte*)result + 4) = (int)ptr;
+        return result;
     }
-    internal static unsafe void std_allocator_FM94Elem_ptr_Deallocate(allocator_FM94Elem_ptr* b, FM94Elem** _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_FM94Elem_ptr_Deallocate(allocator_FM94Elem_ptr* allocator, FM94Elem** _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_vector_FXY22042S_Destroy(vector_FXY22042S* b, FXY22042S* _First, FXY22042S* _Last)
+    internal static unsafe void std_vector_FXY22042S_Destroy(vector_FXY22042S* vector, FXY22042S* _First, FXY22042S* _Last)
     {
         FXY22042S* ptr = _First;
         if (_First != _Last)
@@ -418,26 +418,26 @@ internal partial class Module1
             while (ptr != _Last);
         }
     }
-    internal static unsafe void std_allocator_FXY22042S_Deallocate(allocator_FXY22042S* b, FXY22042S* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_FXY22042S_Deallocate(allocator_FXY22042S* allocator, FXY22042S* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_allocator_DepTemp_Deallocate(allocator_DepTemp* b, DepTemp* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_DepTemp_Deallocate(allocator_DepTemp* allocator, DepTemp* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_allocator_t_FLOATPOINT_Deallocate(allocator_t_FLOATPOINT* b, t_FLOATPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_t_FLOATPOINT_Deallocate(allocator_t_FLOATPOINT* allocator, t_FLOATPOINT* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_allocator_t_PROFILEPOINT_Deallocate(allocator_t_PROFILEPOINT* b, t_PROFILEPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_t_PROFILEPOINT_Deallocate(allocator_t_PROFILEPOINT* allocator, t_PROFILEPOINT* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_vector_t_FLOATPOINT_Insert(vector_t_FLOATPOINT* b, vector_t_FLOATPOINT_const_iterator _Where, vector_t_FLOATPOINT_iterator _First, vector_t_FLOATPOINT_iterator _Last)
+    internal static unsafe void std_vector_t_FLOATPOINT_Insert(vector_t_FLOATPOINT* vector, vector_t_FLOATPOINT_const_iterator _Where, vector_t_FLOATPOINT_iterator _First, vector_t_FLOATPOINT_iterator _Last)
     {
         forward_iterator_tag tag = default(forward_iterator_tag);
-        std_vector_t_FLOATPOINT_InsertForward(b, _Where, _First, _Last, tag);
+        std_vector_t_FLOATPOINT_InsertForward(vector, _Where, _First, _Last, tag);
     }
     internal static unsafe CProfile* std_CopyBackward_CProfile(CProfile* _First, CProfile* _Last, CProfile* _Dest)
     {
@@ -455,7 +455,7 @@ internal partial class Module1
         }
         return ptr;
     }
-    internal static unsafe void std_allocator_CProfile_Construct(allocator_CProfile* b, CProfile* _Ptr, CProfile* _Val)
+    internal static unsafe void std_allocator_CProfile_Construct(allocator_CProfile* allocator, CProfile* _Ptr, CProfile* _Val)
     {
         CProfile* ptr;
         void* memory = _Ptr;
@@ -479,97 +479,97 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void CXbtDrop_Reset(CXbtDrop* b)
+    internal static unsafe void CXbtDrop_Reset(CXbtDrop* drop)
     {
-        CString_Empty((CSimpleStringT*)((byte*)b + 12));
-        *(int*)((byte*)b + 16) = 0;
-        CString_Empty((CSimpleStringT*)((byte*)b + 20));
-        *(int*)((byte*)b + 24) = 0;
-        *(int*)((byte*)b + 28) = 0;
-        *(int*)((byte*)b + 32) = 0;
-        CString_Empty((CSimpleStringT*)((byte*)b + 36));
-        CString_Empty((CSimpleStringT*)((byte*)b + 40));
-        CString_Empty((CSimpleStringT*)((byte*)b + 44));
-        CString_Empty((CSimpleStringT*)((byte*)b + 48));
-        CString_Empty((CSimpleStringT*)((byte*)b + 52));
-        CString_Empty((CSimpleStringT*)((byte*)b + 56));
-        *(float*)((byte*)b + 60) = 0f;
-        CString_Empty((CSimpleStringT*)((byte*)b + 64));
-        *(int*)((byte*)b + 68) = 0;
-        *(float*)((byte*)b + 72) = 0f;
-        *(int*)((byte*)b + 76) = 0;
+        CString_Empty((CSimpleStringT*)((byte*)drop + 12));
+        *(int*)((byte*)drop + 16) = 0;
+        CString_Empty((CSimpleStringT*)((byte*)drop + 20));
+        *(int*)((byte*)drop + 24) = 0;
+        *(int*)((byte*)drop + 28) = 0;
+        *(int*)((byte*)drop + 32) = 0;
+        CString_Empty((CSimpleStringT*)((byte*)drop + 36));
+        CString_Empty((CSimpleStringT*)((byte*)drop + 40));
+        CString_Empty((CSimpleStringT*)((byte*)drop + 44));
+        CString_Empty((CSimpleStringT*)((byte*)drop + 48));
+        CString_Empty((CSimpleStringT*)((byte*)drop + 52));
+        CString_Empty((CSimpleStringT*)((byte*)drop + 56));
+        *(float*)((byte*)drop + 60) = 0f;
+        CString_Empty((CSimpleStringT*)((byte*)drop + 64));
+        *(int*)((byte*)drop + 68) = 0;
+        *(float*)((byte*)drop + 72) = 0f;
+        *(int*)((byte*)drop + 76) = 0;
     }
-    internal static unsafe int CXbtDrop_GetLaunchNo(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetLaunchNo(CXbtDrop* drop)
     {
-        return *(int*)((byte*)b + 24);
+        return *(int*)((byte*)drop + 24);
     }
-    internal static unsafe void CXbtDrop_SetLaunchNo(CXbtDrop* b, int* iLaunchNo)
+    internal static unsafe void CXbtDrop_SetLaunchNo(CXbtDrop* drop, int* iLaunchNo)
     {
-        *(int*)((byte*)b + 24) = *iLaunchNo;
+        *(int*)((byte*)drop + 24) = *iLaunchNo;
     }
-    internal static unsafe int CXbtDrop_GetTubeNo(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetTubeNo(CXbtDrop* drop)
     {
-        return *(int*)((byte*)b + 32);
+        return *(int*)((byte*)drop + 32);
     }
-    internal static unsafe void CXbtDrop_SetTubeNo(CXbtDrop* b, int* iTubeNo)
+    internal static unsafe void CXbtDrop_SetTubeNo(CXbtDrop* drop, int* iTubeNo)
     {
-        *(int*)((byte*)b + 32) = *iTubeNo;
+        *(int*)((byte*)drop + 32) = *iTubeNo;
     }
-    internal static unsafe void CXbtDrop_SetDate(CXbtDrop* b, CStringT* sDate)
+    internal static unsafe void CXbtDrop_SetDate(CXbtDrop* drop, CStringT* sDate)
     {
-        CString_Assign((CStringT*)((byte*)b + 36), sDate);
+        CString_Assign((CStringT*)((byte*)drop + 36), sDate);
     }
-    internal static unsafe void CXbtDrop_SetTime(CXbtDrop* b, CStringT* sTime)
+    internal static unsafe void CXbtDrop_SetTime(CXbtDrop* drop, CStringT* sTime)
     {
-        CString_Assign((CStringT*)((byte*)b + 40), sTime);
+        CString_Assign((CStringT*)((byte*)drop + 40), sTime);
     }
-    internal static unsafe void CXbtDrop_SetLatitude(CXbtDrop* b, CStringT* sLatitude)
+    internal static unsafe void CXbtDrop_SetLatitude(CXbtDrop* drop, CStringT* sLatitude)
     {
-        CString_Assign((CStringT*)((byte*)b + 44), sLatitude);
+        CString_Assign((CStringT*)((byte*)drop + 44), sLatitude);
     }
-    internal static unsafe void CXbtDrop_SetLongitude(CXbtDrop* b, CStringT* sLongitude)
+    internal static unsafe void CXbtDrop_SetLongitude(CXbtDrop* drop, CStringT* sLongitude)
     {
-        CString_Assign((CStringT*)((byte*)b + 48), sLongitude);
+        CString_Assign((CStringT*)((byte*)drop + 48), sLongitude);
     }
-    internal static unsafe void CXbtDrop_SetEdited(CXbtDrop* b, CStringT* sEdited)
+    internal static unsafe void CXbtDrop_SetEdited(CXbtDrop* drop, CStringT* sEdited)
     {
-        CString_Assign((CStringT*)((byte*)b + 52), sEdited);
+        CString_Assign((CStringT*)((byte*)drop + 52), sEdited);
     }
-    internal static unsafe float CXbtDrop_Get700m(CXbtDrop* b)
+    internal static unsafe float CXbtDrop_Get700m(CXbtDrop* drop)
     {
-        return *(float*)((byte*)b + 60);
+        return *(float*)((byte*)drop + 60);
     }
-    internal static unsafe void CXbtDrop_Set700m(CXbtDrop* b, float* f700m)
+    internal static unsafe void CXbtDrop_Set700m(CXbtDrop* drop, float* f700m)
     {
-        *(float*)((byte*)b + 60) = *f700m;
+        *(float*)((byte*)drop + 60) = *f700m;
     }
-    internal static unsafe void CXbtDrop_SetCheckProf(CXbtDrop* b, CStringT* sCheckProf)
+    internal static unsafe void CXbtDrop_SetCheckProf(CXbtDrop* drop, CStringT* sCheckProf)
     {
-        CString_Assign((CStringT*)((byte*)b + 64), sCheckProf);
+        CString_Assign((CStringT*)((byte*)drop + 64), sCheckProf);
     }
-    internal static unsafe int CXbtDrop_GetNavNo(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetNavNo(CXbtDrop* drop)
     {
-        return *(int*)((byte*)b + 68);
+        return *(int*)((byte*)drop + 68);
     }
-    internal static unsafe void CXbtDrop_SetNavNo(CXbtDrop* b, int* iNavNo)
+    internal static unsafe void CXbtDrop_SetNavNo(CXbtDrop* drop, int* iNavNo)
     {
-        *(int*)((byte*)b + 68) = *iNavNo;
+        *(int*)((byte*)drop + 68) = *iNavNo;
     }
-    internal static unsafe float CXbtDrop_GetSST(CXbtDrop* b)
+    internal static unsafe float CXbtDrop_GetSST(CXbtDrop* drop)
     {
-        return *(float*)((byte*)b + 72);
+        return *(float*)((byte*)drop + 72);
     }
-    internal static unsafe void CXbtDrop_SetSST(CXbtDrop* b, float* fSST)
+    internal static unsafe void CXbtDrop_SetSST(CXbtDrop* drop, float* fSST)
     {
-        *(float*)((byte*)b + 72) = *fSST;
+        *(float*)((byte*)drop + 72) = *fSST;
     }
-    internal static unsafe int CXbtDrop_GetTransmitted(CXbtDrop* b)
+    internal static unsafe int CXbtDrop_GetTransmitted(CXbtDrop* drop)
     {
-        return *(int*)((byte*)b + 76);
+        return *(int*)((byte*)drop + 76);
     }
-    internal static unsafe void CXbtDrop_SetTransmitted(CXbtDrop* b, int* bTransmitted)
+    internal static unsafe void CXbtDrop_SetTransmitted(CXbtDrop* drop, int* bTransmitted)
     {
-        *(int*)((byte*)b + 76) = *bTransmitted;
+        *(int*)((byte*)drop + 76) = *bTransmitted;
     }
     internal static unsafe double ResistanceToTemperature(double* dInputResistance)
     {
@@ -585,242 +585,242 @@ internal partial class Module1
         double num2 = Math.Log(num);
         return 1.0 / (num2 * 4.5791293E-07 * num2 + (num2 * 0.00023322529 + 0.001290123) + num2 * 7.1625593E-08 * num2 * num2) - 273.15;
     }
-    internal static unsafe int CXbtLauncherTube_GetAutoLauncherNo(CXbtLauncherTube* b)
+    internal static unsafe int CXbtLauncherTube_GetAutoLauncherNo(CXbtLauncherTube* tube)
     {
-        return *(int*)((byte*)b + 12);
+        return *(int*)((byte*)tube + 12);
     }
-    internal static unsafe void CXbtLauncherTube_SetAutoLauncherNo(CXbtLauncherTube* b, int* iAutoLauncherNo)
+    internal static unsafe void CXbtLauncherTube_SetAutoLauncherNo(CXbtLauncherTube* tube, int* iAutoLauncherNo)
     {
-        *(int*)((byte*)b + 12) = *iAutoLauncherNo;
+        *(int*)((byte*)tube + 12) = *iAutoLauncherNo;
     }
-    internal static unsafe int CXbtLauncherTube_GetPinNumber(CXbtLauncherTube* b)
+    internal static unsafe int CXbtLauncherTube_GetPinNumber(CXbtLauncherTube* tube)
     {
-        return *(int*)((byte*)b + 16);
+        return *(int*)((byte*)tube + 16);
     }
-    internal static unsafe void CXbtLauncherTube_SetPinNumber(CXbtLauncherTube* b, int* iPinNumber)
+    internal static unsafe void CXbtLauncherTube_SetPinNumber(CXbtLauncherTube* tube, int* iPinNumber)
     {
-        *(int*)((byte*)b + 16) = *iPinNumber;
+        *(int*)((byte*)tube + 16) = *iPinNumber;
     }
-    internal static unsafe void CXbtLauncherTube_SetProbeSerialNumber(CXbtLauncherTube* b, CStringT* sProbeSerialNumber)
+    internal static unsafe void CXbtLauncherTube_SetProbeSerialNumber(CXbtLauncherTube* tube, CStringT* sProbeSerialNumber)
     {
-        CString_Assign((CStringT*)((byte*)b + 24), sProbeSerialNumber);
+        CString_Assign((CStringT*)((byte*)tube + 24), sProbeSerialNumber);
     }
-    internal static unsafe void CXbtLauncherTube_SetProbeManufactureDate(CXbtLauncherTube* b, CStringT* sProbeManufactureDate)
+    internal static unsafe void CXbtLauncherTube_SetProbeManufactureDate(CXbtLauncherTube* tube, CStringT* sProbeManufactureDate)
     {
-        CString_Assign((CStringT*)((byte*)b + 28), sProbeManufactureDate);
+        CString_Assign((CStringT*)((byte*)tube + 28), sProbeManufactureDate);
     }
-    internal static unsafe int CXbtLauncherTube_GetProbeType(CXbtLauncherTube* b)
+    internal static unsafe int CXbtLauncherTube_GetProbeType(CXbtLauncherTube* tube)
     {
-        return *(int*)((byte*)b + 20);
+        return *(int*)((byte*)tube + 20);
     }
-    internal static unsafe void CXbtLauncherTube_SetProbeType(CXbtLauncherTube* b, int* iProbeType)
+    internal static unsafe void CXbtLauncherTube_SetProbeType(CXbtLauncherTube* tube, int* iProbeType)
     {
-        *(int*)((byte*)b + 20) = *iProbeType;
+        *(int*)((byte*)tube + 20) = *iProbeType;
     }
-    internal static unsafe float CXbtLauncherTube_GetResistance(CXbtLauncherTube* b)
+    internal static unsafe float CXbtLauncherTube_GetResistance(CXbtLauncherTube* tube)
     {
-        return *(float*)((byte*)b + 32);
+        return *(float*)((byte*)tube + 32);
     }
-    internal static unsafe void CXbtLauncherTube_SetResistance(CXbtLauncherTube* b, float* fResistance)
+    internal static unsafe void CXbtLauncherTube_SetResistance(CXbtLauncherTube* tube, float* fResistance)
     {
-        *(float*)((byte*)b + 32) = *fResistance;
+        *(float*)((byte*)tube + 32) = *fResistance;
     }
-    internal static unsafe float CXbtLauncherTube_GetMaxDepth(CXbtLauncherTube* b)
+    internal static unsafe float CXbtLauncherTube_GetMaxDepth(CXbtLauncherTube* tube)
     {
-        return *(float*)((byte*)b + 36);
+        return *(float*)((byte*)tube + 36);
     }
-    internal static unsafe void CXbtLauncherTube_SetMaxDepth(CXbtLauncherTube* b, float* fMaxDepth)
+    internal static unsafe void CXbtLauncherTube_SetMaxDepth(CXbtLauncherTube* tube, float* fMaxDepth)
     {
-        *(float*)((byte*)b + 36) = *fMaxDepth;
+        *(float*)((byte*)tube + 36) = *fMaxDepth;
     }
-    internal static unsafe CXbtLauncherTube.EXbtTubeState CXbtLauncherTube_GetXbtTubeState(CXbtLauncherTube* b)
+    internal static unsafe CXbtLauncherTube.EXbtTubeState CXbtLauncherTube_GetXbtTubeState(CXbtLauncherTube* tube)
     {
-        return (CXbtLauncherTube.EXbtTubeState)(*(int*)((byte*)b + 40));
+        return (CXbtLauncherTube.EXbtTubeState)(*(int*)((byte*)tube + 40));
     }
-    internal static unsafe void CXbtLauncherTube_SetXbtTubeState(CXbtLauncherTube* b, CXbtLauncherTube.EXbtTubeState* eXbtTubeState)
+    internal static unsafe void CXbtLauncherTube_SetXbtTubeState(CXbtLauncherTube* tube, CXbtLauncherTube.EXbtTubeState* eXbtTubeState)
     {
-        *(int*)((byte*)b + 40) = *(int*)eXbtTubeState;
+        *(int*)((byte*)tube + 40) = *(int*)eXbtTubeState;
     }
     internal static unsafe CRuntimeClass* CXbtMetaDataDlg_GetThisClass()
     {
         return CDialog_GetThisClass();
     }
-    internal static unsafe void CXbtMetaDataDlg_DoDataExchange(CXbtMetaDataDlg* b, CDataExchange* pDX)
+    internal static unsafe void CXbtMetaDataDlg_DoDataExchange(CXbtMetaDataDlg* dialog, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1232, (CWnd*)((byte*)b + 212));
-        DDX_DateTimeCtrl(pDX, 1232, (CTime*)((byte*)b + 308));
-        DDX_Control(pDX, 1025, (CWnd*)((byte*)b + 316));
-        DDX_DateTimeCtrl(pDX, 1025, (CTime*)((byte*)b + 412));
-        DDX_Control(pDX, 1066, (CWnd*)((byte*)b + 420));
+        DDX_Control(pDX, 1232, (CWnd*)((byte*)dialog + 212));
+        DDX_DateTimeCtrl(pDX, 1232, (CTime*)((byte*)dialog + 308));
+        DDX_Control(pDX, 1025, (CWnd*)((byte*)dialog + 316));
+        DDX_DateTimeCtrl(pDX, 1025, (CTime*)((byte*)dialog + 412));
+        DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 420));
         CStringT* ptr;
-        ptr = (CStringT*)((byte*)b + 504);
+        ptr = (CStringT*)((byte*)dialog + 504);
         DDX_Text(pDX, 1066, ptr);
         DDV_MaxChars(pDX, ptr, 2);
-        DDX_Control(pDX, 1067, (CWnd*)((byte*)b + 508));
-        ptr = (CStringT*)((byte*)b + 592);
+        DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 508));
+        ptr = (CStringT*)((byte*)dialog + 592);
         DDX_Text(pDX, 1067, ptr);
         DDV_MaxChars(pDX, ptr, 5);
-        DDX_Control(pDX, 1068, (CWnd*)((byte*)b + 596));
-        DDX_Text(pDX, 1068, (CStringT*)((byte*)b + 680));
-        DDX_Control(pDX, 1069, (CWnd*)((byte*)b + 684));
-        ptr = (CStringT*)((byte*)b + 768);
+        DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 596));
+        DDX_Text(pDX, 1068, (CStringT*)((byte*)dialog + 680));
+        DDX_Control(pDX, 1069, (CWnd*)((byte*)dialog + 684));
+        ptr = (CStringT*)((byte*)dialog + 768);
         DDX_Text(pDX, 1069, ptr);
         DDV_MaxChars(pDX, ptr, 3);
-        DDX_Control(pDX, 1070, (CWnd*)((byte*)b + 772));
-        ptr = (CStringT*)((byte*)b + 856);
+        DDX_Control(pDX, 1070, (CWnd*)((byte*)dialog + 772));
+        ptr = (CStringT*)((byte*)dialog + 856);
         DDX_Text(pDX, 1070, ptr);
         DDV_MaxChars(pDX, ptr, 5);
-        DDX_Control(pDX, 1071, (CWnd*)((byte*)b + 860));
-        DDX_Text(pDX, 1071, (CStringT*)((byte*)b + 944));
-        DDX_Control(pDX, 1073, (CWnd*)((byte*)b + 948));
-        ptr = (CStringT*)((byte*)b + 1032);
+        DDX_Control(pDX, 1071, (CWnd*)((byte*)dialog + 860));
+        DDX_Text(pDX, 1071, (CStringT*)((byte*)dialog + 944));
+        DDX_Control(pDX, 1073, (CWnd*)((byte*)dialog + 948));
+        ptr = (CStringT*)((byte*)dialog + 1032);
         DDX_Text(pDX, 1073, ptr);
         DDV_MaxChars(pDX, ptr, 7);
-        DDX_Control(pDX, 1074, (CWnd*)((byte*)b + 1036));
-        DDX_DateTimeCtrl(pDX, 1074, (CTime*)((byte*)b + 1132));
-        DDX_Control(pDX, 1063, (CWnd*)((byte*)b + 124));
-        DDX_Check(pDX, 1063, (int*)((byte*)b + 208));
-        DDX_Control(pDX, 1080, (CWnd*)((byte*)b + 1140));
-        DDX_Text(pDX, 1080, (CStringT*)((byte*)b + 1224));
-        DDX_Control(pDX, 1081, (CWnd*)((byte*)b + 1228));
-        DDX_Text(pDX, 1081, (CStringT*)((byte*)b + 1312));
-        DDX_Control(pDX, 1083, (CWnd*)((byte*)b + 1316));
-        DDX_Text(pDX, 1083, (CStringT*)((byte*)b + 1400));
-        DDX_Control(pDX, 1086, (CWnd*)((byte*)b + 1404));
-        DDX_Text(pDX, 1086, (CStringT*)((byte*)b + 1488));
-        DDX_Control(pDX, 1089, (CWnd*)((byte*)b + 1492));
-        DDX_Text(pDX, 1089, (CStringT*)((byte*)b + 1576));
-        DDX_Control(pDX, 1091, (CWnd*)((byte*)b + 1580));
-        DDX_Text(pDX, 1091, (CStringT*)((byte*)b + 1664));
-        DDX_Control(pDX, 1093, (CWnd*)((byte*)b + 1668));
-        DDX_Text(pDX, 1093, (CStringT*)((byte*)b + 1752));
-        DDX_Control(pDX, 1094, (CWnd*)((byte*)b + 1756));
-        DDX_Text(pDX, 1094, (CStringT*)((byte*)b + 1840));
-        DDX_Control(pDX, 1072, (CWnd*)((byte*)b + 1844));
-        DDX_Control(pDX, 1204, (CWnd*)((byte*)b + 1932));
-        DDX_Text(pDX, 1204, (CStringT*)((byte*)b + 2016));
+        DDX_Control(pDX, 1074, (CWnd*)((byte*)dialog + 1036));
+        DDX_DateTimeCtrl(pDX, 1074, (CTime*)((byte*)dialog + 1132));
+        DDX_Control(pDX, 1063, (CWnd*)((byte*)dialog + 124));
+        DDX_Check(pDX, 1063, (int*)((byte*)dialog + 208));
+        DDX_Control(pDX, 1080, (CWnd*)((byte*)dialog + 1140));
+        DDX_Text(pDX, 1080, (CStringT*)((byte*)dialog + 1224));
+        DDX_Control(pDX, 1081, (CWnd*)((byte*)dialog + 1228));
+        DDX_Text(pDX, 1081, (CStringT*)((byte*)dialog + 1312));
+        DDX_Control(pDX, 1083, (CWnd*)((byte*)dialog + 1316));
+        DDX_Text(pDX, 1083, (CStringT*)((byte*)dialog + 1400));
+        DDX_Control(pDX, 1086, (CWnd*)((byte*)dialog + 1404));
+        DDX_Text(pDX, 1086, (CStringT*)((byte*)dialog + 1488));
+        DDX_Control(pDX, 1089, (CWnd*)((byte*)dialog + 1492));
+        DDX_Text(pDX, 1089, (CStringT*)((byte*)dialog + 1576));
+        DDX_Control(pDX, 1091, (CWnd*)((byte*)dialog + 1580));
+        DDX_Text(pDX, 1091, (CStringT*)((byte*)dialog + 1664));
+        DDX_Control(pDX, 1093, (CWnd*)((byte*)dialog + 1668));
+        DDX_Text(pDX, 1093, (CStringT*)((byte*)dialog + 1752));
+        DDX_Control(pDX, 1094, (CWnd*)((byte*)dialog + 1756));
+        DDX_Text(pDX, 1094, (CStringT*)((byte*)dialog + 1840));
+        DDX_Control(pDX, 1072, (CWnd*)((byte*)dialog + 1844));
+        DDX_Control(pDX, 1204, (CWnd*)((byte*)dialog + 1932));
+        DDX_Text(pDX, 1204, (CStringT*)((byte*)dialog + 2016));
     }
-    internal static unsafe AFX_MSGMAP* CXbtMetaDataDlg_GetMessageMap(CXbtMetaDataDlg* b)
+    internal static unsafe AFX_MSGMAP* CXbtMetaDataDlg_GetMessageMap(CXbtMetaDataDlg* dialog)
     {
         return CXbtMetaDataDlg_GetThisMessageMap();
     }
-    internal static unsafe void CXbtMetaDataDlg_SetEditingExistingProfile(CXbtMetaDataDlg* b, int* bEditingExistingProfile)
+    internal static unsafe void CXbtMetaDataDlg_SetEditingExistingProfile(CXbtMetaDataDlg* dialog, int* bEditingExistingProfile)
     {
-        *(int*)((byte*)b + 120) = *bEditingExistingProfile;
+        *(int*)((byte*)dialog + 120) = *bEditingExistingProfile;
     }
-    internal static unsafe void CXbtMetaDataDlg_SetManualEntry(CXbtMetaDataDlg* b, int* bManualEntry)
+    internal static unsafe void CXbtMetaDataDlg_SetManualEntry(CXbtMetaDataDlg* dialog, int* bManualEntry)
     {
-        *(int*)((byte*)b + 208) = *bManualEntry;
+        *(int*)((byte*)dialog + 208) = *bManualEntry;
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLatDD(CXbtMetaDataDlg* b, CStringT* sLatDD)
+    internal static unsafe void CXbtMetaDataDlg_SetLatDD(CXbtMetaDataDlg* dialog, CStringT* sLatDD)
     {
-        CString_Assign((CStringT*)((byte*)b + 504), sLatDD);
+        CString_Assign((CStringT*)((byte*)dialog + 504), sLatDD);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLatMMMM(CXbtMetaDataDlg* b, CStringT* sLatMMMM)
+    internal static unsafe void CXbtMetaDataDlg_SetLatMMMM(CXbtMetaDataDlg* dialog, CStringT* sLatMMMM)
     {
-        CString_Assign((CStringT*)((byte*)b + 592), sLatMMMM);
+        CString_Assign((CStringT*)((byte*)dialog + 592), sLatMMMM);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLatDir(CXbtMetaDataDlg* b, CStringT* sLatDir)
+    internal static unsafe void CXbtMetaDataDlg_SetLatDir(CXbtMetaDataDlg* dialog, CStringT* sLatDir)
     {
-        CString_Assign((CStringT*)((byte*)b + 680), sLatDir);
+        CString_Assign((CStringT*)((byte*)dialog + 680), sLatDir);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLonDDD(CXbtMetaDataDlg* b, CStringT* sLonDDD)
+    internal static unsafe void CXbtMetaDataDlg_SetLonDDD(CXbtMetaDataDlg* dialog, CStringT* sLonDDD)
     {
-        CString_Assign((CStringT*)((byte*)b + 768), sLonDDD);
+        CString_Assign((CStringT*)((byte*)dialog + 768), sLonDDD);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLonMMMM(CXbtMetaDataDlg* b, CStringT* sLonMMMM)
+    internal static unsafe void CXbtMetaDataDlg_SetLonMMMM(CXbtMetaDataDlg* dialog, CStringT* sLonMMMM)
     {
-        CString_Assign((CStringT*)((byte*)b + 856), sLonMMMM);
+        CString_Assign((CStringT*)((byte*)dialog + 856), sLonMMMM);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLonDir(CXbtMetaDataDlg* b, CStringT* sLonDir)
+    internal static unsafe void CXbtMetaDataDlg_SetLonDir(CXbtMetaDataDlg* dialog, CStringT* sLonDir)
     {
-        CString_Assign((CStringT*)((byte*)b + 944), sLonDir);
+        CString_Assign((CStringT*)((byte*)dialog + 944), sLonDir);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetShipSpeed(CXbtMetaDataDlg* b, CStringT* sShipSpeed)
+    internal static unsafe void CXbtMetaDataDlg_SetShipSpeed(CXbtMetaDataDlg* dialog, CStringT* sShipSpeed)
     {
-        CString_Assign((CStringT*)((byte*)b + 1400), sShipSpeed);
+        CString_Assign((CStringT*)((byte*)dialog + 1400), sShipSpeed);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetShipDirection(CXbtMetaDataDlg* b, CStringT* sShipDirection)
+    internal static unsafe void CXbtMetaDataDlg_SetShipDirection(CXbtMetaDataDlg* dialog, CStringT* sShipDirection)
     {
-        CString_Assign((CStringT*)((byte*)b + 1488), sShipDirection);
+        CString_Assign((CStringT*)((byte*)dialog + 1488), sShipDirection);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetProbeSerialNumber(CXbtMetaDataDlg* b, CStringT* sProbeSerialNumber)
+    internal static unsafe void CXbtMetaDataDlg_SetProbeSerialNumber(CXbtMetaDataDlg* dialog, CStringT* sProbeSerialNumber)
     {
-        CString_Assign((CStringT*)((byte*)b + 1032), sProbeSerialNumber);
+        CString_Assign((CStringT*)((byte*)dialog + 1032), sProbeSerialNumber);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetTotalWaterDepth(CXbtMetaDataDlg* b, CStringT* sTotalWaterDepth)
+    internal static unsafe void CXbtMetaDataDlg_SetTotalWaterDepth(CXbtMetaDataDlg* dialog, CStringT* sTotalWaterDepth)
     {
-        CString_Assign((CStringT*)((byte*)b + 1224), sTotalWaterDepth);
+        CString_Assign((CStringT*)((byte*)dialog + 1224), sTotalWaterDepth);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetCurrentSpeed(CXbtMetaDataDlg* b, CStringT* sCurrentSpeed)
+    internal static unsafe void CXbtMetaDataDlg_SetCurrentSpeed(CXbtMetaDataDlg* dialog, CStringT* sCurrentSpeed)
     {
-        CString_Assign((CStringT*)((byte*)b + 1752), sCurrentSpeed);
+        CString_Assign((CStringT*)((byte*)dialog + 1752), sCurrentSpeed);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetCurrentDirection(CXbtMetaDataDlg* b, CStringT* sCurrentDirection)
+    internal static unsafe void CXbtMetaDataDlg_SetCurrentDirection(CXbtMetaDataDlg* dialog, CStringT* sCurrentDirection)
     {
-        CString_Assign((CStringT*)((byte*)b + 1840), sCurrentDirection);
+        CString_Assign((CStringT*)((byte*)dialog + 1840), sCurrentDirection);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetFileName(CXbtMetaDataDlg* b, CStringT* sFileName)
+    internal static unsafe void CXbtMetaDataDlg_SetFileName(CXbtMetaDataDlg* dialog, CStringT* sFileName)
     {
-        CString_Assign((CStringT*)((byte*)b + 1928), sFileName);
+        CString_Assign((CStringT*)((byte*)dialog + 1928), sFileName);
     }
-    internal static unsafe void CXbtMetaDataDlg_SetLaunchHeight(CXbtMetaDataDlg* b, CStringT* sLaunchHeight)
+    internal static unsafe void CXbtMetaDataDlg_SetLaunchHeight(CXbtMetaDataDlg* dialog, CStringT* sLaunchHeight)
     {
-        CString_Assign((CStringT*)((byte*)b + 2016), sLaunchHeight);
+        CString_Assign((CStringT*)((byte*)dialog + 2016), sLaunchHeight);
     }
-    internal static unsafe int CXbtMetaDataDlg_IsInputComplete(CXbtMetaDataDlg* b)
+    internal static unsafe int CXbtMetaDataDlg_IsInputComplete(CXbtMetaDataDlg* dialog)
     {
         int result = 1;
-        if (CXbtMetaDataDlg_IsTime1232Valid(b) == 0 || CXbtMetaDataDlg_IsTime1025Valid(b) == 0 || CXbtMetaDataDlg_IsTime1074Valid(b) == 0 || CString_IsEmpty((CSimpleStringT*)((byte*)b + 504)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 592)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 680)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 768)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 856)) || CString_IsEmpty((CSimpleStringT*)((byte*)b + 944)))
+        if (CXbtMetaDataDlg_IsTime1232Valid(dialog) == 0 || CXbtMetaDataDlg_IsTime1025Valid(dialog) == 0 || CXbtMetaDataDlg_IsTime1074Valid(dialog) == 0 || CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 504)) || CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 592)) || CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 680)) || CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 768)) || CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 856)) || CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 944)))
         {
             result = 0;
         }
         return result;
     }
-    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1232(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1232(CXbtMetaDataDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
-        CWnd_UpdateData((CWnd*)b, 1);
-        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1232), (CTime*)((byte*)b + 308));
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1232), (CTime*)((byte*)dialog + 308));
         *pResult = 0;
     }
-    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1025(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1025(CXbtMetaDataDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
-        CWnd_UpdateData((CWnd*)b, 1);
-        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1025), (CTime*)((byte*)b + 412));
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1025), (CTime*)((byte*)dialog + 412));
         *pResult = 0;
     }
-    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1074(CXbtMetaDataDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CXbtMetaDataDlg_OnKillfocusDatetime1074(CXbtMetaDataDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
-        CWnd_UpdateData((CWnd*)b, 1);
-        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)b, 1074), (CTime*)((byte*)b + 1132));
+        CWnd_UpdateData((CWnd*)dialog, 1);
+        CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1074), (CTime*)((byte*)dialog + 1132));
         *pResult = 0;
     }
     internal static unsafe HINSTANCE__* AfxGetInstanceHandle()
     {
         return (HINSTANCE__*)(*(int*)((byte*)AfxGetModuleState() + 8));
     }
-    internal static unsafe void CWnd_DragAcceptFiles(CWnd* b, int bAccept)
+    internal static unsafe void CWnd_DragAcceptFiles(CWnd* wnd, int bAccept)
     {
-        DragAcceptFiles(*(int*)((byte*)b + 32), bAccept);
+        DragAcceptFiles(*(int*)((byte*)wnd + 32), bAccept);
     }
-    internal static unsafe CXbtAdminDataProvider* CXbtDataRecorderApp_GetAdminDataProvider(CXbtDataRecorderApp* b)
+    internal static unsafe CXbtAdminDataProvider* CXbtDataRecorderApp_GetAdminDataProvider(CXbtDataRecorderApp* app)
     {
-        return (CXbtAdminDataProvider*)(*(int*)((byte*)b + 256));
+        return (CXbtAdminDataProvider*)(*(int*)((byte*)app + 256));
     }
-    internal static unsafe CXbtDatabaseDataProvider* CXbtDataRecorderApp_GetDatabaseDataProvider(CXbtDataRecorderApp* b)
+    internal static unsafe CXbtDatabaseDataProvider* CXbtDataRecorderApp_GetDatabaseDataProvider(CXbtDataRecorderApp* app)
     {
-        return (CXbtDatabaseDataProvider*)(*(int*)((byte*)b + 252));
+        return (CXbtDatabaseDataProvider*)(*(int*)((byte*)app + 252));
     }
-    internal static unsafe CBathymetryProvider* CXbtDataRecorderApp_GetBathymetryProvider(CXbtDataRecorderApp* b)
+    internal static unsafe CBathymetryProvider* CXbtDataRecorderApp_GetBathymetryProvider(CXbtDataRecorderApp* app)
     {
-        return (CBathymetryProvider*)(*(int*)((byte*)b + 260));
+        return (CBathymetryProvider*)(*(int*)((byte*)app + 260));
     }
-    internal static unsafe CCruiseReportProvider* CXbtDataRecorderApp_GetCruiseReportProvider(CXbtDataRecorderApp* b)
+    internal static unsafe CCruiseReportProvider* CXbtDataRecorderApp_GetCruiseReportProvider(CXbtDataRecorderApp* app)
     {
-        return (CCruiseReportProvider*)(*(int*)((byte*)b + 264));
+        return (CCruiseReportProvider*)(*(int*)((byte*)app + 264));
     }
-    internal static unsafe CClimatologyProvider* CXbtDataRecorderApp_GetClimatologyProvider(CXbtDataRecorderApp* b)
+    internal static unsafe CClimatologyProvider* CXbtDataRecorderApp_GetClimatologyProvider(CXbtDataRecorderApp* app)
     {
-        return (CClimatologyProvider*)(*(int*)((byte*)b + 268));
+        return (CClimatologyProvider*)(*(int*)((byte*)app + 268));
     }
 }

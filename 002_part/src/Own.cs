@@ -327,11 +327,11 @@ internal partial class Module1
         XbtTimeValid(dialog, 1315, 316) != 0 && *(long*)((byte*)dialog + 316) > *(long*)((byte*)dialog + 212) ? 1 : 0;
 
     // CXbtMetaDataDlg_IsInputComplete's three checks: the date-time controls of CXbtMetaDataDlg hold valid times (read as CXbtMetaDataDlg_OnKillfocusDatetime1232, CXbtMetaDataDlg_OnKillfocusDatetime1025, CXbtMetaDataDlg_OnKillfocusDatetime1074 do).
-    internal static unsafe int CXbtMetaDataDlg_IsTime1232Valid(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1232, 308);
+    internal static unsafe int CXbtMetaDataDlg_IsTime1232Valid(CXbtMetaDataDlg* dialog) => XbtTimeValid(dialog, 1232, 308);
 
-    internal static unsafe int CXbtMetaDataDlg_IsTime1025Valid(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1025, 412);
+    internal static unsafe int CXbtMetaDataDlg_IsTime1025Valid(CXbtMetaDataDlg* dialog) => XbtTimeValid(dialog, 1025, 412);
 
-    internal static unsafe int CXbtMetaDataDlg_IsTime1074Valid(CXbtMetaDataDlg* b) => XbtTimeValid(b, 1074, 1132);
+    internal static unsafe int CXbtMetaDataDlg_IsTime1074Valid(CXbtMetaDataDlg* dialog) => XbtTimeValid(dialog, 1074, 1132);
 
     /// <summary>
     /// Destroys the four CStrings of a 16-byte plan element, last member first.
@@ -355,11 +355,11 @@ internal partial class Module1
     /// std::vector of t_SioError it shows (first +12, last +16; nothing in the first commit sets it, so
     /// 0 shows none); each 12-byte error is listed by its message, the CString at +4 that t_SioError_Destruct destroys.
     /// </summary>
-    internal static unsafe void CDropPlanErrorsDlg_RefreshErrors(CDropPlanErrorsDlg* b)
+    internal static unsafe void CDropPlanErrorsDlg_RefreshErrors(CDropPlanErrorsDlg* dialog)
     {
-        int list = *(int*)((byte*)b + 124 + 32);
+        int list = *(int*)((byte*)dialog + 124 + 32);
         SendMessageA(list, 388U, 0, 0); // LB_RESETCONTENT
-        int errors = *(int*)((byte*)b + 116);
+        int errors = *(int*)((byte*)dialog + 116);
         if (errors != 0)
             for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
                 SendMessageA(list, 384U, 0, (int)CString_GetString((CSimpleStringT*)(e + 4))); // LB_ADDSTRING
@@ -373,13 +373,13 @@ internal partial class Module1
     /// <summary>
     /// Shows the view's members in its controls again after the plan was switched on or off.
     /// </summary>
-    internal static unsafe void CXbtDataRecorderView_Refresh(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
+    internal static unsafe void CXbtDataRecorderView_Refresh(CXbtDataRecorderView* view) => CWnd_UpdateData((CWnd*)view, 0);
 
     /// <summary>
     /// The view's helper behind jjh. The first commit shows only the call; jec refreshes the view's controls
     /// from its members, the view's one display step that the first commit shows (CXbtDataRecorderView_OnClear, CXbtDataRecorderView_Refresh).
     /// </summary>
-    internal static unsafe void jec(CXbtDataRecorderView* b) => CWnd_UpdateData((CWnd*)b, 0);
+    internal static unsafe void jec(CXbtDataRecorderView* view) => CWnd_UpdateData((CWnd*)view, 0);
 
     /// <summary>
     /// The command jki forwards to the view's document (+84, CView::m_pDocument). The first commit holds
@@ -392,23 +392,23 @@ internal partial class Module1
     /// CProfile's copy constructor. CProfile_Construct, CProfile_Destruct and CProfile_Assign exist, so its three 4-byte members are not plain
     /// data; the only such 4-byte members are CStrings: three CStrings at +0, +4 and +8.
     /// </summary>
-    internal static unsafe void CProfile_Construct(CProfile* b, CProfile* other)
+    internal static unsafe void CProfile_Construct(CProfile* profile, CProfile* other)
     {
         for (int offset = 0; offset < 12; offset += 4)
-            CString_Construct((CStringT*)((byte*)b + offset), (CStringT*)((byte*)other + offset));
+            CString_Construct((CStringT*)((byte*)profile + offset), (CStringT*)((byte*)other + offset));
     }
 
-    internal static unsafe void CProfile_Destruct(CProfile* b)
+    internal static unsafe void CProfile_Destruct(CProfile* profile)
     {
         for (int offset = 8; offset >= 0; offset -= 4)
-            CString_Destruct((CStringT*)((byte*)b + offset));
+            CString_Destruct((CStringT*)((byte*)profile + offset));
     }
 
-    internal static unsafe CProfile* CProfile_Assign(CProfile* b, CProfile* other)
+    internal static unsafe CProfile* CProfile_Assign(CProfile* profile, CProfile* other)
     {
         for (int offset = 0; offset < 12; offset += 4)
-            CString_Assign((CStringT*)((byte*)b + offset), (CStringT*)((byte*)other + offset));
-        return b;
+            CString_Assign((CStringT*)((byte*)profile + offset), (CStringT*)((byte*)other + offset));
+        return profile;
     }
 
     /// <summary>
@@ -416,7 +416,7 @@ internal partial class Module1
     /// derived part has nothing to destroy, and nothing shows the base owning memory (+0 its table of
     /// virtual functions, +4 plain data). The element stops being an object: its table is cleared.
     /// </summary>
-    internal static unsafe void FM94Elem_Destruct(FM94Elem* b) => *(int*)b = 0;
+    internal static unsafe void FM94Elem_Destruct(FM94Elem* element) => *(int*)element = 0;
 
     /// <summary>
     /// The start: the five data providers (+252..+268, as CXbtDataRecorderApp_GetDatabaseDataProvider, CXbtDataRecorderApp_GetAdminDataProvider, CXbtDataRecorderApp_GetBathymetryProvider, CXbtDataRecorderApp_GetCruiseReportProvider and CXbtDataRecorderApp_GetClimatologyProvider read them) and the

@@ -175,7 +175,7 @@ public unsafe class DocumentThreadTests
     }
 
     [Fact]
-    public void CkiShutsDownAndClosesEveryClient()
+    public void ClosingClientsShutsDownAndClosesEveryClient()
     {
         var c = Connect(2);
         var l = I(D + 10708)[0];

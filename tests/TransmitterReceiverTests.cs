@@ -102,7 +102,7 @@ public unsafe class TransmitterReceiverTests
     }
 
     [Fact]
-    public void CgwSwitchesAllSixChannelsTogetherAndTheDialogHasItsView()
+    public void EnableChannelsSwitchesAllSixTogetherAndTheDialogHasItsView()
     {
         Assert.Equal(Running.At(Running.Transceiver, 248), Running.At(T, 2040));
         Assert.Equal((int)Running.Doc, Running.At((void*)Running.At(T, 2040), 84));

@@ -8,10 +8,10 @@ using System.Text;
 using ATL;
 using std;
 
-// Part 001's own logic that the first commit calls but does not contain.
+// Part 001's message maps, constructors, thread work, socket server, start and exit.
 //
-// Layouts chosen here (the first commit reaches only the offsets it names):
-// - app: +236 FTP transmission queue (first commit), +240 document, +244 main frame, +248 view,
+// Layouts chosen here (beside the offsets the other files reach):
+// - app: +236 FTP transmission queue, +240 document, +244 main frame, +248 view,
 //   +252 Transmitter dialog, +256 Receiver dialog.
 // - view (CView): +84 document (m_pDocument), +92 Transmitter dialog, +96 Receiver dialog.
 // - Receiver dialog: +116..+128 the four reading-enabled checks, +132..+140 primary/secondary/tertiary
@@ -56,7 +56,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The first commit has no Receiver template: checks 1072..1075 are the reading-enabled flags,
+    /// There is no Receiver template: checks 1072..1075 are the reading-enabled flags,
     /// 1076..1078 the three sources and 1079 the server port (free ids, chosen here).
     /// </summary>
     internal static unsafe void CReceiverDlg_DoDataExchange(CReceiverDlg* dialog, CDataExchange* pDX)
@@ -85,7 +85,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The first commit shows no ids for the four checks: 1072..1075 (BN_CLICKED) are chosen here.
+    /// No code names ids for the four checks: 1072..1075 (BN_CLICKED) are chosen here.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CReceiverDlg_GetThisMessageMap()
     {
@@ -206,7 +206,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The four empty handlers show no ids in the first commit, and their names do not tell what
+    /// The four empty handlers show no ids, and their names do not tell what
     /// they answer: they take the free command ids 32771..32774 (the first the resource editor hands out).
     /// </summary>
     internal static unsafe AFX_MSGMAP* CMainFrame_GetThisMessageMap()
@@ -279,7 +279,7 @@ internal partial class Module1
         }
     }
 
-    // A thread whose per-pass work is not in the first commit only waits for its stop flag.
+    // A thread whose per-pass work no code shows only waits for its stop flag.
     internal static unsafe uint ThreadObject_WaitForStop(void* lpArg)
     {
         while (*(int*)lpArg == 0)
@@ -315,7 +315,7 @@ internal partial class Module1
     /// <summary>
     /// One command pass: while the document has sending enabled and no stop is latched at +16, asks
     /// the transceiver for attention; its answer (the reader's status) latches the stop, as CSendCommandIridiumThread_ThreadProc does
-    /// for Iridium. The transceiver's other commands are not in the first commit.
+    /// for Iridium. No code shows the transceiver's other commands.
     /// </summary>
     internal static unsafe void CSendCommandThraneAndThraneThread_SendCommands(CSendCommandThraneAndThraneThread* thread)
     {
@@ -520,7 +520,7 @@ internal partial class Module1
         }
     }
 
-    // Archiving: what is archived and where is not in the first commit, so the thread only waits.
+    // Archiving: no code shows what is archived or where, so the thread only waits.
     internal static unsafe void CArchiveGpsDataThread_Start(CArchiveGpsDataThread* thread)
     {
         ThreadObject_Start(thread, &ThreadObject_WaitForStop);
@@ -696,7 +696,7 @@ internal partial class Module1
         }
     }
 
-    // The FTP exchange over Iridium is not in the first commit: the handler only waits for its stop flag.
+    // No code shows the FTP exchange over Iridium: the handler only waits for its stop flag.
     internal static unsafe void CIridiumFtpSocketHandlerThread_Start(CIridiumFtpSocketHandlerThread* thread)
     {
         ThreadObject_Start(thread, &ThreadObject_WaitForStop);

@@ -2,9 +2,9 @@ using System;
 using ATL;
 
 /// <summary>
-/// Part 002's own pieces that the first commit calls but does not hold: message maps, constructors,
-/// input checks, plan-array sizing, CProfile copies, the errors refresh, the view's commands and the start.
-/// Fields are reached by offset like the first commit.
+/// Part 002's message maps, constructors, input checks, plan-array sizing, CProfile copies, the errors
+/// refresh, the view's commands and the start.
+/// Fields are reached by offset like the rest of the program.
 /// </summary>
 internal partial class Module1
 {
@@ -26,8 +26,8 @@ internal partial class Module1
 
     /// <summary>
     /// CDistanceDropPlanDlg: the combo 1196 picks the plan kind (CDistanceDropPlanDlg_OnSelchangeCombo1196), the check 1170 enables the four
-    /// text fields (CDistanceDropPlanDlg_OnClickedCheck1170), and the combo 1378 is emptied as it drops down (CDistanceDropPlanDlg_OnDropdownCombo1378; the refill is not in the
-    /// first commit) and keeps its selection (CDistanceDropPlanDlg_OnSelchangeCombo1378). CDistanceDropPlanDlg_RemoveResolutionLines rewrites a file and is no control's handler.
+    /// text fields (CDistanceDropPlanDlg_OnClickedCheck1170), and the combo 1378 is emptied as it drops down (CDistanceDropPlanDlg_OnDropdownCombo1378; no code shows
+    /// the refill) and keeps its selection (CDistanceDropPlanDlg_OnSelchangeCombo1378). CDistanceDropPlanDlg_RemoveResolutionLines rewrites a file and is no control's handler.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CDistanceDropPlanDlg_GetThisMessageMap()
     {
@@ -79,7 +79,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CDistancePlanListCtrl has no handler in the first commit: its map only leads to CWnd's.
+    /// CDistancePlanListCtrl has no handler: its map only leads to CWnd's.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CDistancePlanListCtrl_GetThisMessageMap()
     {
@@ -103,7 +103,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CDropPlanStatusDlg has no handler in the first commit.
+    /// CDropPlanStatusDlg has no handler.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CDropPlanStatusDlg_GetThisMessageMap()
     {
@@ -164,7 +164,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CPositionDropPlanDlg has no handler in the first commit; OnInitDialog is a virtual, not a map entry.
+    /// CPositionDropPlanDlg has no handler; OnInitDialog is a virtual, not a map entry.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CPositionDropPlanDlg_GetThisMessageMap()
     {
@@ -215,7 +215,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The view's DoDataExchange is not in the first commit, so no handler names its control: each takes
+    /// The view has no DoDataExchange, so no handler names its control: each takes
     /// a free id, 1500 + its place in this list (CXbtDataRecorderView_OnClear 1500, CXbtDataRecorderView_OnEngage 1501, ... jki 1515), clicked as a button.
     /// CXbtDataRecorderView_SetDoRedrop and jmj are a setter and a getter, not handlers.
     /// </summary>
@@ -300,7 +300,7 @@ internal partial class Module1
 
     /// <summary>
     /// OnInitDialog: shows the file name (+368), the text of 1324 (+548) and the check 1170 (+460) in
-    /// their controls. The first commit shows nothing else to set up. Returns 1: Windows places the focus.
+    /// their controls. No code shows anything else to set up. Returns 1: Windows places the focus.
     /// </summary>
     internal static unsafe int CPositionDropPlanDlg_Init(CPositionDropPlanDlg* dialog)
     {
@@ -352,7 +352,7 @@ internal partial class Module1
 
     /// <summary>
     /// Refreshes the errors list 1329 (+124). The dialog is given at +116 the address of the
-    /// std::vector of t_SioError it shows (first +12, last +16; nothing in the first commit sets it, so
+    /// std::vector of t_SioError it shows (first +12, last +16; nothing sets it, so
     /// 0 shows none); each 12-byte error is listed by its message, the CString at +4 that t_SioError_Destruct destroys.
     /// </summary>
     internal static unsafe void CDropPlanErrorsDlg_RefreshErrors(CDropPlanErrorsDlg* dialog)
@@ -376,14 +376,14 @@ internal partial class Module1
     internal static unsafe void CXbtDataRecorderView_Refresh(CXbtDataRecorderView* view) => CWnd_UpdateData((CWnd*)view, 0);
 
     /// <summary>
-    /// The view's helper behind jjh. The first commit shows only the call; jec refreshes the view's controls
-    /// from its members, the view's one display step that the first commit shows (CXbtDataRecorderView_OnClear, CXbtDataRecorderView_Refresh).
+    /// The view's helper behind jjh. Only the call shows; jec refreshes the view's controls
+    /// from its members, the view's one display step that the code shows (CXbtDataRecorderView_OnClear, CXbtDataRecorderView_Refresh).
     /// </summary>
     internal static unsafe void jec(CXbtDataRecorderView* view) => CWnd_UpdateData((CWnd*)view, 0);
 
     /// <summary>
-    /// The command jki forwards to the view's document (+84, CView::m_pDocument). The first commit holds
-    /// neither the document class nor this body; iul starts the document afresh the way MFC's New does
+    /// The command jki forwards to the view's document (+84, CView::m_pDocument). No code shows
+    /// the document class or this body; iul starts the document afresh the way MFC's New does
     /// (CDocument::OnNewDocument), as part 001's document does in CSeasTransceiverInterfaceDoc_OnNewDocument.
     /// </summary>
     internal static unsafe int iul(int document) => CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
@@ -433,7 +433,7 @@ internal partial class Module1
         *(int*)(a + 264) = (int)@new((uint)sizeof(CCruiseReportProvider));
         *(int*)(a + 268) = (int)@new((uint)sizeof(CClimatologyProvider));
         byte* view = (byte*)@new((uint)sizeof(CXbtDataRecorderView));
-        // Slot 0: the view's own DoDataExchange is not in the first commit, so CWnd's exchanges nothing.
+        // Slot 0: the view has no DoDataExchange of its own, so CWnd's exchanges nothing.
         *(int*)view = XbtVtbl(ref vtRecorderView, (delegate*<CWnd*, CDataExchange*, void>)&CWnd_DoDataExchange, (delegate*<CXbtDataRecorderView*, AFX_MSGMAP*>)&CXbtDataRecorderView_GetMessageMap);
         *(int*)(view + 84) = (int)@new((uint)sizeof(CDocument));
         *(int*)(view + 256) = (int)@new((uint)sizeof(CPositionDropPlan));

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
-// The document's threads, devices and socket clients (offsets: 001_part/src/Own.cs).
+// The document's threads, devices and socket clients (offsets: SeasTransceiverInterfaceRuntime.cs).
 public unsafe class DocumentThreadTests
 {
     static nint D => (nint)Running.Doc;

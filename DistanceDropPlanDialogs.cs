@@ -14,16 +14,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static std.vector_double* std_Copy_vector_double(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
-        std.vector_double* b = default(std.vector_double*);
-        std.vector_double* result = default(std.vector_double*);
-        std.vector_double* c = default(std.vector_double*);
-        result = (std.vector_double*)(((long)_Last - (long)_First) / 24 * 24 + (long)_Dest);
-        b = _First;
+        std.vector_double* result = (std.vector_double*)(((long)_Last - (long)_First) / 24 * 24 + (long)_Dest);
+        std.vector_double* b = _First;
         if (_First != _Last)
         {
             // c is the byte distance between the two ranges, so c + b is the destination slot that
             // matches b.
-            c = (std.vector_double*)((long)_Dest - (long)_First);
+            std.vector_double* c = (std.vector_double*)((long)_Dest - (long)_First);
             do
             {
                 std_vector_double_Assign((std.vector_double*)((long)c + (long)b), b);
@@ -41,14 +38,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static std.vector_double* std_CopyBackward_vector_double(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
-        std.vector_double* b = default(std.vector_double*);
-        std.vector_double* result = default(std.vector_double*);
-        std.vector_double* c = default(std.vector_double*);
-        result = (std.vector_double*)((long)_Dest - ((long)_Last - (long)_First) / 24 * 24);
-        b = _Last;
+        std.vector_double* result = (std.vector_double*)((long)_Dest - ((long)_Last - (long)_First) / 24 * 24);
+        std.vector_double* b = _Last;
         if (_First != _Last)
         {
-            c = (std.vector_double*)((long)_Dest - (long)_Last);
+            std.vector_double* c = (std.vector_double*)((long)_Dest - (long)_Last);
             do
             {
                 // Steps back before copying because _Last points one past the final element.
@@ -248,9 +242,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static double* std_vector_double_Ufill(std.vector_double* vector, double* _Ptr, uint _Count, double* _Val)
     {
-        double* ptr = default(double*);
         uint num = _Count;
-        ptr = _Ptr;
+        double* ptr = _Ptr;
         if (0u < _Count)
         {
             do
@@ -262,16 +255,14 @@ internal partial class Module1
             while (num > 0u);
         }
 
-        double* result = (double*)((int)(_Count * 8u) + (long)_Ptr);
-        return result;
+        return (double*)((int)(_Count * 8u) + (long)_Ptr);
     }
 
     internal unsafe static double* std_Copy_double(double* _First, double* _Last, double* _Dest)
     {
-        double* result = default(double*);
         int num = (int)(((long)_Last - (long)_First) >> 3);
         int num2 = num * 8;
-        result = (double*)(num2 + (long)_Dest);
+        double* result = (double*)(num2 + (long)_Dest);
         if (num > 0)
         {
             // memmove_s keeps overlapping source and destination correct. An empty range copies
@@ -284,10 +275,9 @@ internal partial class Module1
 
     internal unsafe static double* std_vector_double_Ucopy(std.vector_double* vector, double* _First, double* _Last, double* _Ptr)
     {
-        double* result = default(double*);
         uint num = (uint)(int)(((long)_Last - (long)_First) >> 3);
         int num2 = (int)num * 8;
-        result = (double*)(num2 + (long)_Ptr);
+        double* result = (double*)(num2 + (long)_Ptr);
         if (num > 0u)
         {
             memmove_s((void*)_Ptr, (uint)num2, (void*)_First, (uint)num2);
@@ -418,9 +408,8 @@ internal partial class Module1
 
     internal unsafe static void CDistanceDropPlanDlg_RemoveResolutionLines(CDistanceDropPlanDlg* dialog)
     {
-        var flag = true;
         // The file is rewritten through a temp file, which is then copied over the original.
-        if (System.IO.File.Exists(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L)))) == flag)
+        if (System.IO.File.Exists(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L)))))
         {
             string text = System.IO.Path.GetTempFileName();
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
@@ -477,7 +466,7 @@ internal partial class Module1
                 throw;
             }
 
-            if (System.IO.File.Exists(text) == flag)
+            if (System.IO.File.Exists(text))
             {
                 System.IO.File.Delete(text);
             }

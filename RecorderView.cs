@@ -101,7 +101,7 @@ internal partial class Module1
     {
         CProfile* element;
         int num = *(int*)((byte*)vector + 16);
-        if ((byte)((num - *(int*)((byte*)vector + 12)) / 12 == 0 ? 1 : 0) == 0)
+        if ((num - *(int*)((byte*)vector + 12)) / 12 != 0)
         {
             CProfile* ptr = (CProfile*)num;
             element = (CProfile*)(num - 12);
@@ -133,20 +133,11 @@ internal partial class Module1
     internal static unsafe bool std_vector_t_FLOATPOINT_const_iterator_NotEquals(vector_t_FLOATPOINT_const_iterator* iterator, vector_t_FLOATPOINT_const_iterator* _Right)
     {
         uint num = (uint)(*(int*)iterator);
-        int isSet;
-        if (num == 0u)
-        {
-            isSet = 0;
-        }
-        else
-        {
-            isSet = 1;
-        }
-        if ((byte)isSet == 0 || (byte)((num == (uint)(*(int*)_Right)) ? 1 : 0) == 0)
+        if (num == 0u || num != (uint)(*(int*)_Right))
         {
             _invalid_parameter_noinfo();
         }
-        return (byte)((byte)((*(int*)((byte*)iterator + 4) == *(int*)((byte*)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)((byte*)iterator + 4) != *(int*)((byte*)_Right + 4);
     }
     internal static unsafe void std_container_aux_FM94Elem_ptr_Destruct(container_aux_FM94Elem_ptr* aux)
     {

@@ -45,8 +45,7 @@ internal partial class Module1
     internal static unsafe void CSendCommandIridiumThread_Stop(CSendCommandIridiumThread* thread, uint dwTimeout)
     {
         var num = (uint)(*(int*)((nint)thread + 4));
-        var flag = num != 0;
-        if (flag)
+        if (num != 0)
         {
             *(int*)thread = 1;
             WaitForSingleObject(num, dwTimeout);
@@ -66,8 +65,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint CSendCommandIridiumThread_ThreadProc(CSendCommandIridiumThread* thread)
     {
-        var flag = *(int*)thread == 0;
-        if (flag)
+        if (*(int*)thread == 0)
         {
             var ptr = (CSendCommandIridiumThread*)((nint)thread + 8);
             do
@@ -76,11 +74,9 @@ internal partial class Module1
                 // When the polled record reports a nonzero status, the flag at offset 16 is
                 // latched to 1. It is only ever set here, never cleared, so it can be cleared only
                 // through the setter below.
-                var flag3 = *(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader((ModemLink*)ptr)) + 12) != 0;
-                if (flag3)
+                if (*(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader((ModemLink*)ptr)) + 12) != 0)
                 {
-                    var flag2 = *(int*)((nint)thread + 16) == 0;
-                    if (flag2)
+                    if (*(int*)((nint)thread + 16) == 0)
                     {
                         *(int*)((nint)thread + 16) = 1;
                     }
@@ -110,8 +106,7 @@ internal partial class Module1
     internal static unsafe void CSendCommandThraneAndThraneThread_Stop(CSendCommandThraneAndThraneThread* thread, uint dwTimeout)
     {
         var num = (uint)(*(int*)((nint)thread + 4));
-        var flag = num != 0;
-        if (flag)
+        if (num != 0)
         {
             *(int*)thread = 1;
             WaitForSingleObject(num, dwTimeout);
@@ -126,15 +121,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint CSendCommandThraneAndThraneThread_ThreadProc(void* lpArg)
     {
-        var flag = *(int*)lpArg == 0;
-        if (flag)
+        if (*(int*)lpArg == 0)
         {
             for (;;)
             {
                 CSendCommandThraneAndThraneThread_SendCommands((CSendCommandThraneAndThraneThread*)lpArg);
                 Sleep(1000U);
-                var flag2 = *(int*)lpArg != 0;
-                if (flag2)
+                if (*(int*)lpArg != 0)
                 {
                     break;
                 }
@@ -161,7 +154,7 @@ internal partial class Module1
 
     internal static unsafe void CSendToSocketThread_SetSocket(CSendToSocketThread* thread, vector_Client_ptr* pvSocket)
     {
-        *(int*)((nint)thread + 12) = (int)((nint)pvSocket);
+        *(int*)((nint)thread + 12) = (int)pvSocket;
     }
 
     /// <summary>
@@ -170,21 +163,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint CSendToSocketThread_ThreadProc(void* lpArg)
     {
-        var flag = *(int*)lpArg == 0;
-        if (flag)
+        if (*(int*)lpArg == 0)
         {
             for (;;)
             {
                 var lpArg2 = (void*)((nint)lpArg + 8);
-                var flag2 = !CString_IsEmpty((CSimpleStringT*)lpArg2);
-                if (flag2)
+                if (!CString_IsEmpty((CSimpleStringT*)lpArg2))
                 {
                     CSendToSocketThread_SendStreamData((CSendToSocketThread*)lpArg);
                 }
 
                 Sleep(1000U);
-                var flag3 = *(int*)lpArg != 0;
-                if (flag3)
+                if (*(int*)lpArg != 0)
                 {
                     break;
                 }
@@ -259,7 +249,7 @@ internal partial class Module1
 
     internal static unsafe void CTransmitterDlg_SetView(CTransmitterDlg* dialog, CSeasTransceiverInterfaceView* pView)
     {
-        *(int*)((nint)dialog + 2040) = (int)((nint)pView);
+        *(int*)((nint)dialog + 2040) = (int)pView;
     }
 
     /// <summary>
@@ -374,9 +364,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CMainFrame_PreCreateWindow(CMainFrame* frame, tagCREATESTRUCTA* cs)
     {
-        var flag = CFrameWnd_PreCreateWindow((CFrameWnd*)frame, cs) == 0;
         int result;
-        if (flag)
+        if (CFrameWnd_PreCreateWindow((CFrameWnd*)frame, cs) == 0)
         {
             result = 0;
         }
@@ -443,8 +432,7 @@ internal partial class Module1
     internal static unsafe void Checked_memcpy_s(void* _S1, uint _S1max, void* _S2, uint _N)
     {
         var result = (int)memcpy_s(_S1, _S1max, _S2, _N);
-        var flag = result == 0 || result == 80;
-        if (flag)
+        if (result == 0 || result == 80)
         {
             return;
         }
@@ -484,8 +472,7 @@ internal partial class Module1
     internal static unsafe sbyte* Checked_strlwr_s(sbyte* sz, int nSize)
     {
         var result = (int)_strlwr_s(sz, (uint)nSize);
-        var flag = result == 0 || result == 80;
-        if (flag)
+        if (result == 0 || result == 80)
         {
             return sz;
         }
@@ -511,8 +498,7 @@ internal partial class Module1
     internal static unsafe void CAtlRegExp_Destruct(CAtlRegExp* regExp)
     {
         var num = (uint)(*(int*)((nint)regExp + 4));
-        var flag = num != 0;
-        if (flag)
+        if (num != 0)
         {
             free(num);
         }
@@ -788,8 +774,7 @@ internal partial class Module1
     internal static unsafe void CAtlRegExp_Reset(CAtlRegExp* regExp)
     {
         var num = (uint)(*(int*)((nint)regExp + 4));
-        var flag = num != 0;
-        if (flag)
+        if (num != 0)
         {
             free(num);
             *(int*)((nint)regExp + 4) = 0;
@@ -809,8 +794,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CAtlRegExp.INSTRUCTION* CAtlRegExp_GetInstruction(CAtlRegExp* regExp, uint nIndex)
     {
-        var flag = nIndex >= (uint)(*(int*)((nint)regExp + 8));
-        if (flag)
+        if (nIndex >= (uint)(*(int*)((nint)regExp + 8)))
         {
             AtlThrow(-2147024809);
         }
@@ -874,8 +858,7 @@ internal partial class Module1
     internal static unsafe void CAtlArray_voidptr_Destruct(CAtlArray_voidptr* array)
     {
         var num = (uint)(*(int*)array);
-        var flag = num != 0;
-        if (flag)
+        if (num != 0)
         {
             free(num);
         }
@@ -936,8 +919,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CAtlRegExp.INSTRUCTION* CAtlArray_INSTRUCTION_GetAt(CAtlArray_INSTRUCTION* array, uint iElement)
     {
-        var flag = iElement >= (uint)(*(int*)((nint)array + 4));
-        if (flag)
+        if (iElement >= (uint)(*(int*)((nint)array + 4)))
         {
             AtlThrow(-2147024809);
         }
@@ -948,8 +930,7 @@ internal partial class Module1
     internal static unsafe void CAtlArray_INSTRUCTION_Destruct(CAtlArray_INSTRUCTION* array)
     {
         var num = (uint)(*(int*)array);
-        var flag = num != 0;
-        if (flag)
+        if (num != 0)
         {
             free(num);
         }
@@ -972,7 +953,7 @@ internal partial class Module1
                 var growBy = (uint)(*(int*)((nint)array + 12));
                 var newCapacity = growBy > nNewSize ? growBy : nNewSize;
                 var data = calloc(newCapacity, 4U);
-                *(int*)array = (int)((nint)data);
+                *(int*)array = (int)data;
                 if (data == null)
                 {
                     return false;
@@ -1016,7 +997,7 @@ internal partial class Module1
                 // memory.
                 CElementTraits_RelocateElements(data, *(int*)array, (uint)(*(int*)((nint)array + 4)));
                 free(*(int*)array);
-                *(int*)array = (int)((nint)data);
+                *(int*)array = (int)data;
                 *(int*)((nint)array + 8) = (int)newCapacity;
             }
         }

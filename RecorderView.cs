@@ -392,7 +392,7 @@ internal partial class Module1
         *(int*)((byte*)result + 4) = (int)ptr;
         return result;
     }
-    internal static unsafe void std_allocator_FM94Elem_ptr_Deallocate(allocator_FM94Elem_ptr* allocator, FM94Elem** _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_FM94Elem_ptr_Deallocate(allocator_FM94Elem_ptr* allocator, FM94Elem** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
@@ -409,19 +409,19 @@ internal partial class Module1
             while (ptr != _Last);
         }
     }
-    internal static unsafe void std_allocator_FXY22042S_Deallocate(allocator_FXY22042S* allocator, FXY22042S* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_FXY22042S_Deallocate(allocator_FXY22042S* allocator, FXY22042S* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_allocator_DepTemp_Deallocate(allocator_DepTemp* allocator, DepTemp* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_DepTemp_Deallocate(allocator_DepTemp* allocator, DepTemp* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_allocator_t_FLOATPOINT_Deallocate(allocator_t_FLOATPOINT* allocator, t_FLOATPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_t_FLOATPOINT_Deallocate(allocator_t_FLOATPOINT* allocator, t_FLOATPOINT* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void std_allocator_t_PROFILEPOINT_Deallocate(allocator_t_PROFILEPOINT* allocator, t_PROFILEPOINT* _Ptr, uint __unnamed001)
+    internal static unsafe void std_allocator_t_PROFILEPOINT_Deallocate(allocator_t_PROFILEPOINT* allocator, t_PROFILEPOINT* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }

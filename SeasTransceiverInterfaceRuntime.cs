@@ -8,7 +8,7 @@ using System.Text;
 using ATL;
 using std;
 
-// Part 001's message maps, constructors, thread work, socket server, start and exit.
+// The transceiver interface's message maps, constructors, thread work, socket server, start and exit.
 //
 // Layouts chosen here (beside the offsets the other files reach):
 // - app: +236 FTP transmission queue, +240 document, +244 main frame, +248 view,

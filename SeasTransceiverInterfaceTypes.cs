@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// Classes of part 001, each as long as the last offset its code reaches (32-bit layout).
+// Classes of the transceiver interface, each as long as the last offset its code reaches (32-bit layout).
 [StructLayout(LayoutKind.Sequential, Size = 2048)] internal struct CTransmitterDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 160)] internal struct CReceiverDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 11888)] internal struct CSeasTransceiverInterfaceDoc { }

@@ -2,7 +2,7 @@ using System;
 using ATL;
 
 /// <summary>
-/// Part 002's message maps, constructors, input checks, plan-array sizing, CProfile copies, the errors
+/// The XBT data recorder's message maps, constructors, input checks, plan-array sizing, CProfile copies, the errors
 /// refresh, the view's commands and the start.
 /// Fields are reached by offset like the rest of the program.
 /// </summary>
@@ -384,7 +384,7 @@ internal partial class Module1
     /// <summary>
     /// The command jki forwards to the view's document (+84, CView::m_pDocument). No code shows
     /// the document class or this body; iul starts the document afresh the way MFC's New does
-    /// (CDocument::OnNewDocument), as part 001's document does in CSeasTransceiverInterfaceDoc_OnNewDocument.
+    /// (CDocument::OnNewDocument), as the transceiver interface's document does in CSeasTransceiverInterfaceDoc_OnNewDocument.
     /// </summary>
     internal static unsafe int iul(int document) => CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
 

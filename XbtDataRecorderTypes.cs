@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// Classes of part 002, each as long as the last offset its code reaches (32-bit layout).
+// Classes of the XBT data recorder, each as long as the last offset its code reaches (32-bit layout).
 [StructLayout(LayoutKind.Sequential, Size = 1972)] internal struct CNotificationsSetupDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 1032)] internal struct CPeriodicPositionTimeInputDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 104)] internal struct CPositionDropPlan { internal struct POSITION_DROP_PLAN_ELEMENT { } }

@@ -8,7 +8,7 @@ using M = Module1;
 using DE = CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT;
 using IOE = System.InvalidOperationException;
 
-// Part 002's containers, plan serialization, geometry and drawing.
+// The XBT data recorder's containers, plan serialization, geometry and drawing.
 public unsafe class ContainerGeometryTests
 {
     static byte* N(int n) => (byte*)M.@new((uint)n);

@@ -3,7 +3,7 @@ using Xunit;
 using static Module1;
 using static Running;
 
-// Part 002's position drop plan, time input, notifications and metadata dialogs.
+// The XBT data recorder's position drop plan, time input, notifications and metadata dialogs.
 public unsafe class PositionDropPlanTests
 {
     const int KF = 0x200;

@@ -5,17 +5,17 @@ using Xunit;
 // The running program as its start makes it (both applications' InitInstance, once), and a user's actions on it.
 internal static unsafe class Running
 {
-    internal static readonly CSeasTransceiverInterfaceApp* Transceiver = Start001();
-    internal static readonly CXbtDataRecorderApp* Recorder = Start002();
+    internal static readonly CSeasTransceiverInterfaceApp* Transceiver = StartTransceiver();
+    internal static readonly CXbtDataRecorderApp* Recorder = StartRecorder();
 
-    private static CSeasTransceiverInterfaceApp* Start001()
+    private static CSeasTransceiverInterfaceApp* StartTransceiver()
     {
         var app = New<CSeasTransceiverInterfaceApp>();
         Assert.Equal(1, Module1.CSeasTransceiverInterfaceApp_InitInstance(app));
         return app;
     }
 
-    private static CXbtDataRecorderApp* Start002()
+    private static CXbtDataRecorderApp* StartRecorder()
     {
         var app = New<CXbtDataRecorderApp>();
         Assert.Equal(1, Module1.CXbtDataRecorderApp_InitInstance(app));

@@ -4,7 +4,7 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using Xunit;
 
-// Part 001's Transmitter and Receiver dialogs, as the running program's view holds them, used as a user would.
+// The transceiver interface's Transmitter and Receiver dialogs, as the running program's view holds them, used as a user would.
 public unsafe class TransmitterReceiverTests
 {
     private static readonly (int Id, int Off)[] Texts =

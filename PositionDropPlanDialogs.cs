@@ -158,7 +158,7 @@ internal partial class Module1
     /// <summary>
     /// Same as the start-time handler, for control 1315 and the CTime at +316.
     /// </summary>
-    internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillFocussStoptime(CPeriodicPositionTimeInputDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void CPeriodicPositionTimeInputDlg_OnKillfocusStoptime(CPeriodicPositionTimeInputDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
         CDateTimeCtrl_GetTime((CDateTimeCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1315), (CTime*)((byte*)dialog + 316));
@@ -264,7 +264,7 @@ internal partial class Module1
                 int num2 = 0;
                 do
                 {
-                    POSITION_DROP_PLAN_ELEMENT_dtor(*(int*)((byte*)array + 4) + num2);
+                    POSITION_DROP_PLAN_ELEMENT_Destruct(*(int*)((byte*)array + 4) + num2);
                     num++;
                     num2 += 16;
                 } while (num < *(int*)((byte*)array + 8));

@@ -155,7 +155,7 @@ internal partial class Module1
             XbtCommand(map, 0, XbtKillFocus, 1069, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusEditEndfreqsec);
             XbtCommand(map, 1, XbtKillFocus, 1083, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusEditStartfreqsec);
             XbtNotify(map, 2, XbtNmKillFocus, 1314, (delegate*<CPeriodicPositionTimeInputDlg*, tagNMHDR*, int*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusStarttime);
-            XbtNotify(map, 3, XbtNmKillFocus, 1315, (delegate*<CPeriodicPositionTimeInputDlg*, tagNMHDR*, int*, void>)&CPeriodicPositionTimeInputDlg_OnKillFocussStoptime);
+            XbtNotify(map, 3, XbtNmKillFocus, 1315, (delegate*<CPeriodicPositionTimeInputDlg*, tagNMHDR*, int*, void>)&CPeriodicPositionTimeInputDlg_OnKillfocusStoptime);
             XbtCommand(map, 4, 0, XbtValidate, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnValidateStarttimeFreqSec);
             XbtCommand(map, 5, 0, XbtValidate2, (delegate*<CPeriodicPositionTimeInputDlg*, void>)&CPeriodicPositionTimeInputDlg_OnValidateStarttimeTimeMinutes);
             periodicMap = (int)map;
@@ -336,7 +336,7 @@ internal partial class Module1
     /// <summary>
     /// Destroys the four CStrings of a 16-byte plan element, last member first.
     /// </summary>
-    internal static unsafe void POSITION_DROP_PLAN_ELEMENT_dtor(int address)
+    internal static unsafe void POSITION_DROP_PLAN_ELEMENT_Destruct(int address)
     {
         for (int offset = 12; offset >= 0; offset -= 4)
             CString_Destruct((CStringT*)(address + offset));
@@ -344,11 +344,11 @@ internal partial class Module1
 
     // CArray::SetSize for the 16-byte plan elements of four CStrings.
     internal static unsafe void CPositionDropPlanElementArray_SetSize(CPositionDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
-        AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
+        AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_Destruct);
 
     // The distance plan's elements are four CStrings too (CDistanceDropPlanElementArray_SetAtGrow assigns them one by one).
     internal static unsafe void CDistanceDropPlanElementArray_SetSize(CDistanceDropPlanElementArray* array, int nNewSize, int nGrowBy) =>
-        AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_dtor);
+        AfxArraySetSize(array, nNewSize, nGrowBy, 16, &POSITION_DROP_PLAN_ELEMENT_Destruct);
 
     /// <summary>
     /// Refreshes the errors list 1329 (+124). The dialog is given at +116 the address of the

@@ -163,7 +163,7 @@ public unsafe class PositionDropPlanTests
         Assert.Equal((300L, 200L), (T(d, 212), T(d, 316)));
         int r = 5, s = 5;
         CPeriodicPositionTimeInputDlg_OnKillfocusStarttime(d, null, &r);
-        CPeriodicPositionTimeInputDlg_OnKillFocussStoptime(d, null, &s);
+        CPeriodicPositionTimeInputDlg_OnKillfocusStoptime(d, null, &s);
         Assert.Equal((0, 0), (r, s));
         Moves(d, 1069, KF, 1069, 1083, KF, 1083, 1400, 0, 1069, 1401, 0, 1083);
     }

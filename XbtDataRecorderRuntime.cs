@@ -25,9 +25,11 @@ internal partial class Module1
     private const uint XbtValidate = 1400, XbtValidate2 = 1401;
 
     /// <summary>
-    /// CDistanceDropPlanDlg: the combo 1196 picks the plan kind (CDistanceDropPlanDlg_OnSelchangeCombo1196), the check 1170 enables the four
-    /// text fields (CDistanceDropPlanDlg_OnClickedCheck1170), and the combo 1378 is emptied as it drops down (CDistanceDropPlanDlg_OnDropdownCombo1378; no code shows
-    /// the refill) and keeps its selection (CDistanceDropPlanDlg_OnSelchangeCombo1378). CDistanceDropPlanDlg_RemoveResolutionLines rewrites a file and is no control's handler.
+    /// CDistanceDropPlanDlg: the combo 1196 picks the plan kind (CDistanceDropPlanDlg_OnSelchangeCombo1196), the
+    /// check 1170 enables the four text fields (CDistanceDropPlanDlg_OnClickedCheck1170), and the combo 1378 is
+    /// emptied as it drops down (CDistanceDropPlanDlg_OnDropdownCombo1378; no code shows the refill) and keeps its
+    /// selection (CDistanceDropPlanDlg_OnSelchangeCombo1378). CDistanceDropPlanDlg_RemoveResolutionLines rewrites a
+    /// file and is no control's handler.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CDistanceDropPlanDlg_GetThisMessageMap()
     {
@@ -44,9 +46,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CDistanceDropPlanLatitudeDlg, laid out like CPositionDropPlanLatitudeDlg: leaving the direction
-    /// 1068 (CDistanceDropPlanLatitudeDlg_OnKillfocusDir, "OnKillfocusDir") or the distance 1377 (CDistanceDropPlanLatitudeDlg_OnKillfocusDistance, "OnKillfocusEditOk") focuses 1377; CDistanceDropPlanLatitudeDlg_OnValidateCoordinates is
-    /// the validate button, which no code names (free id 1400).
+    /// CDistanceDropPlanLatitudeDlg, laid out like CPositionDropPlanLatitudeDlg: leaving the direction 1068
+    /// (CDistanceDropPlanLatitudeDlg_OnKillfocusDir) or the distance 1377 (CDistanceDropPlanLatitudeDlg_OnKillfocusDistance,
+    /// the twin of OnKillfocusEditOk) focuses 1377; CDistanceDropPlanLatitudeDlg_OnValidateCoordinates is the validate
+    /// button, which no code names (free id 1400).
     /// </summary>
     internal static unsafe AFX_MSGMAP* CDistanceDropPlanLatitudeDlg_GetThisMessageMap()
     {
@@ -62,8 +65,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CDistanceDropPlanLongitudeDlg: the same for longitude, direction 1071 (CDistanceDropPlanLongitudeDlg_OnKillfocusDir) and distance 1377 (CDistanceDropPlanLongitudeDlg_OnKillfocusDistance);
-    /// CDistanceDropPlanLongitudeDlg_OnValidateCoordinates validates (free id 1400).
+    /// CDistanceDropPlanLongitudeDlg: the same for longitude, direction 1071
+    /// (CDistanceDropPlanLongitudeDlg_OnKillfocusDir) and distance 1377
+    /// (CDistanceDropPlanLongitudeDlg_OnKillfocusDistance); CDistanceDropPlanLongitudeDlg_OnValidateCoordinates
+    /// validates (free id 1400).
     /// </summary>
     internal static unsafe AFX_MSGMAP* CDistanceDropPlanLongitudeDlg_GetThisMessageMap()
     {
@@ -215,9 +220,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The view has no DoDataExchange, so no handler names its control: each takes
-    /// a free id, 1500 + its place in this list (CXbtDataRecorderView_OnClear 1500, CXbtDataRecorderView_OnEngage 1501, ... jki 1515), clicked as a button.
-    /// CXbtDataRecorderView_SetDoRedrop and jmj are a setter and a getter, not handlers.
+    /// The view has no DoDataExchange, so no handler names its control: each takes a free id, 1500 + its place in
+    /// this list (CXbtDataRecorderView_OnClear 1500, CXbtDataRecorderView_OnEngage 1501, ... jki 1515), clicked as a
+    /// button. CXbtDataRecorderView_SetDoRedrop and jmj are a setter and a getter, not handlers.
     /// </summary>
     internal static unsafe AFX_MSGMAP* CXbtDataRecorderView_GetThisMessageMap()
     {
@@ -326,7 +331,9 @@ internal partial class Module1
     internal static unsafe int CPeriodicPositionTimeInputDlg_EndTime_ExitOnNonCompliantInput(CPeriodicPositionTimeInputDlg* dialog) =>
         XbtTimeValid(dialog, 1315, 316) != 0 && *(long*)((byte*)dialog + 316) > *(long*)((byte*)dialog + 212) ? 1 : 0;
 
-    // CXbtMetaDataDlg_IsInputComplete's three checks: the date-time controls of CXbtMetaDataDlg hold valid times (read as CXbtMetaDataDlg_OnKillfocusDatetime1232, CXbtMetaDataDlg_OnKillfocusDatetime1025, CXbtMetaDataDlg_OnKillfocusDatetime1074 do).
+    // CXbtMetaDataDlg_IsInputComplete's three checks: the date-time controls of CXbtMetaDataDlg hold valid times
+    // (read as CXbtMetaDataDlg_OnKillfocusDatetime1232, CXbtMetaDataDlg_OnKillfocusDatetime1025,
+    // CXbtMetaDataDlg_OnKillfocusDatetime1074 do).
     internal static unsafe int CXbtMetaDataDlg_IsTime1232Valid(CXbtMetaDataDlg* dialog) => XbtTimeValid(dialog, 1232, 308);
 
     internal static unsafe int CXbtMetaDataDlg_IsTime1025Valid(CXbtMetaDataDlg* dialog) => XbtTimeValid(dialog, 1025, 412);
@@ -376,8 +383,8 @@ internal partial class Module1
     internal static unsafe void CXbtDataRecorderView_Refresh(CXbtDataRecorderView* view) => CWnd_UpdateData((CWnd*)view, 0);
 
     /// <summary>
-    /// The view's helper behind jjh. Only the call shows; jec refreshes the view's controls
-    /// from its members, the view's one display step that the code shows (CXbtDataRecorderView_OnClear, CXbtDataRecorderView_Refresh).
+    /// The view's helper behind jjh. Only the call shows; jec refreshes the view's controls from its members, the
+    /// view's one display step that the code shows (CXbtDataRecorderView_OnClear, CXbtDataRecorderView_Refresh).
     /// </summary>
     internal static unsafe void jec(CXbtDataRecorderView* view) => CWnd_UpdateData((CWnd*)view, 0);
 
@@ -389,8 +396,8 @@ internal partial class Module1
     internal static unsafe int iul(int document) => CDocument_OnNewDocument((CDocument*)document) != 0 ? 1 : 0;
 
     /// <summary>
-    /// CProfile's copy constructor. CProfile_Construct, CProfile_Destruct and CProfile_Assign exist, so its three 4-byte members are not plain
-    /// data; the only such 4-byte members are CStrings: three CStrings at +0, +4 and +8.
+    /// CProfile's copy constructor. CProfile_Construct, CProfile_Destruct and CProfile_Assign exist, so its three
+    /// 4-byte members are not plain data; the only such 4-byte members are CStrings: three CStrings at +0, +4 and +8.
     /// </summary>
     internal static unsafe void CProfile_Construct(CProfile* profile, CProfile* other)
     {
@@ -419,10 +426,13 @@ internal partial class Module1
     internal static unsafe void FM94Elem_Destruct(FM94Elem* element) => *(int*)element = 0;
 
     /// <summary>
-    /// The start: the five data providers (+252..+268, as CXbtDataRecorderApp_GetDatabaseDataProvider, CXbtDataRecorderApp_GetAdminDataProvider, CXbtDataRecorderApp_GetBathymetryProvider, CXbtDataRecorderApp_GetCruiseReportProvider and CXbtDataRecorderApp_GetClimatologyProvider read them) and the
+    /// The start: the five data providers (+252..+268, as CXbtDataRecorderApp_GetDatabaseDataProvider,
+    /// CXbtDataRecorderApp_GetAdminDataProvider, CXbtDataRecorderApp_GetBathymetryProvider,
+    /// CXbtDataRecorderApp_GetCruiseReportProvider and CXbtDataRecorderApp_GetClimatologyProvider read them) and the
     /// main window (CWinThread::m_pMainWnd, +32), the recorder view. The view holds its document at +84
-    /// (CView::m_pDocument, which jki reaches) and its drop plan at +256 (which CXbtDataRecorderView_OnEngage and CXbtDataRecorderView_OnDisengage switch); its
-    /// radio choice +288 starts at none, as CXbtDataRecorderView_OnClear leaves it.
+    /// (CView::m_pDocument, which jki reaches) and its drop plan at +256 (which CXbtDataRecorderView_OnEngage and
+    /// CXbtDataRecorderView_OnDisengage switch); its radio choice +288 starts at none, as
+    /// CXbtDataRecorderView_OnClear leaves it.
     /// </summary>
     internal static unsafe int CXbtDataRecorderApp_InitInstance(CXbtDataRecorderApp* app)
     {

@@ -15,18 +15,18 @@ internal partial class Module1
     internal unsafe static std.vector_double* std_Copy_vector_double(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
         std.vector_double* result = (std.vector_double*)(((long)_Last - (long)_First) / 24 * 24 + (long)_Dest);
-        std.vector_double* b = _First;
+        std.vector_double* source = _First;
         if (_First != _Last)
         {
-            // c is the byte distance between the two ranges, so c + b is the destination slot that
-            // matches b.
-            std.vector_double* c = (std.vector_double*)((long)_Dest - (long)_First);
+            // destOffset is the byte distance between the two ranges, so destOffset + source is the
+            // destination slot that matches source.
+            std.vector_double* destOffset = (std.vector_double*)((long)_Dest - (long)_First);
             do
             {
-                std_vector_double_Assign((std.vector_double*)((long)c + (long)b), b);
-                b = (std.vector_double*)((long)b + 24);
+                std_vector_double_Assign((std.vector_double*)((long)destOffset + (long)source), source);
+                source = (std.vector_double*)((long)source + 24);
             }
-            while ((long)b != (long)_Last);
+            while ((long)source != (long)_Last);
         }
         return result;
     }
@@ -39,17 +39,17 @@ internal partial class Module1
     internal unsafe static std.vector_double* std_CopyBackward_vector_double(std.vector_double* _First, std.vector_double* _Last, std.vector_double* _Dest)
     {
         std.vector_double* result = (std.vector_double*)((long)_Dest - ((long)_Last - (long)_First) / 24 * 24);
-        std.vector_double* b = _Last;
+        std.vector_double* source = _Last;
         if (_First != _Last)
         {
-            std.vector_double* c = (std.vector_double*)((long)_Dest - (long)_Last);
+            std.vector_double* destOffset = (std.vector_double*)((long)_Dest - (long)_Last);
             do
             {
                 // Steps back before copying because _Last points one past the final element.
-                b = (std.vector_double*)((long)b - 24);
-                std_vector_double_Assign((std.vector_double*)((long)c + (long)b), b);
+                source = (std.vector_double*)((long)source - 24);
+                std_vector_double_Assign((std.vector_double*)((long)destOffset + (long)source), source);
             }
-            while ((long)b != (long)_First);
+            while ((long)source != (long)_First);
         }
         return result;
     }
@@ -66,11 +66,11 @@ internal partial class Module1
             CDistanceDropPlanElementArray_SetSize(array, nIndex + 1, -1);
         // Elements are 16 bytes: four string fields at +0, +4, +8 and +12, assigned one by one
         // through CString_Assign.
-        CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)array + 4L))[0]);
-        CString_Assign((ATL.CStringT*)ptr, (ATL.CStringT*)newElement);
-        CString_Assign((ATL.CStringT*)((long)ptr + 4), (ATL.CStringT*)((long)newElement + 4));
-        CString_Assign((ATL.CStringT*)((long)ptr + 8), (ATL.CStringT*)((long)newElement + 8));
-        CString_Assign((ATL.CStringT*)((long)ptr + 12), (ATL.CStringT*)((long)newElement + 12));
+        CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* element = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)(nIndex * 16 + ((int*)((long)array + 4L))[0]);
+        CString_Assign((ATL.CStringT*)element, (ATL.CStringT*)newElement);
+        CString_Assign((ATL.CStringT*)((long)element + 4), (ATL.CStringT*)((long)newElement + 4));
+        CString_Assign((ATL.CStringT*)((long)element + 8), (ATL.CStringT*)((long)newElement + 8));
+        CString_Assign((ATL.CStringT*)((long)element + 12), (ATL.CStringT*)((long)newElement + 12));
     }
 
     internal unsafe static void CDistanceDropPlan_SerializeElements(CArchive* ar, CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* pElements, int nCount)
@@ -83,60 +83,60 @@ internal partial class Module1
         // element's four CStrings are written as strings; when it is set, they are read back.
         if ((int)(((int*)((long)ar + 24L))[0] & 1) == 0)
         {
-            uint num = (uint)nCount;
-            CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr = pElements;
+            uint toStore = (uint)nCount;
+            CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* storeAt = pElements;
             if (nCount != 0)
             {
                 do
                 {
-                    uint num2;
-                    if (num < 134217727u)
+                    uint storeChunk;
+                    if (toStore < 134217727u)
                     {
-                        num2 = num;
+                        storeChunk = toStore;
                     }
                     else
                     {
-                        num2 = 134217727u;
+                        storeChunk = 134217727u;
                     }
 
                     // Chunks are capped at 134217727 elements so the byte count fits in a signed
                     // 32-bit value: 134217727 * 16 = 2147483632, just under 2^31. Larger counts
                     // take several passes.
-                    uint num3 = num2 * 16u;
-                    CStringArray_SerializeElements(ar, (int)ptr, (int)num2 * 4);
-                    num -= num2;
-                    ptr = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num3 + (long)ptr);
+                    uint storeBytes = storeChunk * 16u;
+                    CStringArray_SerializeElements(ar, (int)storeAt, (int)storeChunk * 4);
+                    toStore -= storeChunk;
+                    storeAt = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)storeBytes + (long)storeAt);
                 }
-                while (!(num <= 0u));
+                while (!(toStore <= 0u));
             }
         }
         else
         {
-            uint num4 = (uint)nCount;
-            CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* ptr2 = pElements;
+            uint toLoad = (uint)nCount;
+            CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT* loadAt = pElements;
             if (nCount != 0)
             {
                 do
                 {
-                    uint num5;
-                    if (num4 < 134217727u)
+                    uint loadChunk;
+                    if (toLoad < 134217727u)
                     {
-                        num5 = num4;
+                        loadChunk = toLoad;
                     }
                     else
                     {
-                        num5 = 134217727u;
+                        loadChunk = 134217727u;
                     }
 
-                    uint num6 = num5 * 16u;
+                    uint loadBytes = loadChunk * 16u;
                     // A short archive raises archive exception 3, and the remaining elements are
                     // not filled.
-                    CStringArray_SerializeElements(ar, (int)ptr2, (int)num5 * 4);
+                    CStringArray_SerializeElements(ar, (int)loadAt, (int)loadChunk * 4);
 
-                    num4 -= num5;
-                    ptr2 = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)num6 + (long)ptr2);
+                    toLoad -= loadChunk;
+                    loadAt = (CDistanceDropPlan.DISTANCE_DROP_PLAN_ELEMENT*)((int)loadBytes + (long)loadAt);
                 }
-                while (!(num4 <= 0u));
+                while (!(toLoad <= 0u));
             }
         }
     }
@@ -150,55 +150,55 @@ internal partial class Module1
         // Self assignment is skipped, so the copy never reads from a buffer it may free below.
         if (vector != _Right)
         {
-            int num = ((int*)((long)_Right + 16L))[0];
-            int num2 = ((int*)((long)_Right + 12L))[0];
-            int num3 = (num - num2) >> 3;
-            if (num3 == 0)
+            int srcLast = ((int*)((long)_Right + 16L))[0];
+            int srcFirst = ((int*)((long)_Right + 12L))[0];
+            int srcSize = (srcLast - srcFirst) >> 3;
+            if (srcSize == 0)
             {
                 std_vector_double_Clear(vector);
             }
             else
             {
-                int num4 = ((int*)((long)vector + 12L))[0];
-                int num5 = (((int*)((long)vector + 16L))[0] - num4) >> 3;
-                uint num6 = (uint)num3;
+                int first = ((int*)((long)vector + 12L))[0];
+                int size = (((int*)((long)vector + 16L))[0] - first) >> 3;
+                uint srcCount = (uint)srcSize;
                 // The source fits in the current size, so it is copied over in place and last is
                 // pulled back to first + count * 8.
-                if (num6 <= (uint)num5)
+                if (srcCount <= (uint)size)
                 {
-                    std_Copy_double((double*)num2, (double*)num, (double*)num4);
+                    std_Copy_double((double*)srcFirst, (double*)srcLast, (double*)first);
                     ((int*)((long)vector + 16L))[0] = ((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3) * 8 + ((int*)((long)vector + 12L))[0];
                 }
                 else
                 {
-                    int num7 = 0;
-                    if (num4 != 0)
+                    int capacity = 0;
+                    if (first != 0)
                     {
-                        num7 = (((int*)((long)vector + 20L))[0] - num4) >> 3;
+                        capacity = (((int*)((long)vector + 20L))[0] - first) >> 3;
                     }
 
-                    // The source fits in capacity but not in size. The num5 existing slots are
+                    // The source fits in capacity but not in size. The size existing slots are
                     // overwritten, then the rest is appended after the old last. For example, with
                     // size 2, capacity 4 and a source of 3, two doubles are copied over, one is
                     // appended, and last ends at first + 24.
-                    if (num6 <= (uint)num7)
+                    if (srcCount <= (uint)capacity)
                     {
-                        int num8 = ((int*)((long)_Right + 12L))[0];
-                        double* ptr = (double*)(num5 * 8 + num8);
-                        std_Copy_double((double*)num8, ptr, (double*)num4);
-                        ((int*)((long)vector + 16L))[0] = (int)std_vector_double_Ucopy(vector, ptr, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)vector + 16L))[0]);
+                        int copyFrom = ((int*)((long)_Right + 12L))[0];
+                        double* appendFrom = (double*)(size * 8 + copyFrom);
+                        std_Copy_double((double*)copyFrom, appendFrom, (double*)first);
+                        ((int*)((long)vector + 16L))[0] = (int)std_vector_double_Ucopy(vector, appendFrom, (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)vector + 16L))[0]);
                     }
                     else
                     {
                         // The capacity is too small: the old buffer is freed before std_vector_double_Buy allocates
-                        // num9 slots, then the whole source is copied in.
-                        if (num4 != 0)
+                        // newCapacity slots, then the whole source is copied in.
+                        if (first != 0)
                         {
-                            delete((void*)num4);
+                            delete((void*)first);
                         }
 
-                        uint num9 = (uint)((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3);
-                        if (std_vector_double_Buy(vector, num9))
+                        uint newCapacity = (uint)((((int*)((long)_Right + 16L))[0] - ((int*)((long)_Right + 12L))[0]) >> 3);
+                        if (std_vector_double_Buy(vector, newCapacity))
                         {
                             ((int*)((long)vector + 16L))[0] = (int)std_vector_double_Ucopy(vector, (double*)((int*)((long)_Right + 12L))[0], (double*)((int*)((long)_Right + 16L))[0], (double*)((int*)((long)vector + 12L))[0]);
                         }
@@ -216,7 +216,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void std_allocator_vector_double_Construct(std.allocator_vector_double* allocator, std.vector_double* _Ptr, std.vector_double* _Val)
     {
-        std.vector_double* ptr = _Ptr;
+        std.vector_double* memory = _Ptr;
         bool done = false;
         try
         {
@@ -231,7 +231,7 @@ internal partial class Module1
         {
             if (!done)
             {
-                delete((void*)ptr, (void*)_Ptr);
+                delete((void*)memory, (void*)_Ptr);
             }
         }
     }
@@ -242,17 +242,17 @@ internal partial class Module1
     /// </summary>
     internal unsafe static double* std_vector_double_Ufill(std.vector_double* vector, double* _Ptr, uint _Count, double* _Val)
     {
-        uint num = _Count;
-        double* ptr = _Ptr;
+        uint remaining = _Count;
+        double* dest = _Ptr;
         if (0u < _Count)
         {
             do
             {
-                *ptr = *_Val;
-                num -= 1u;
-                ptr = (double*)((long)ptr + 8);
+                *dest = *_Val;
+                remaining -= 1u;
+                dest = (double*)((long)dest + 8);
             }
-            while (num > 0u);
+            while (remaining > 0u);
         }
 
         return (double*)((int)(_Count * 8u) + (long)_Ptr);
@@ -260,14 +260,14 @@ internal partial class Module1
 
     internal unsafe static double* std_Copy_double(double* _First, double* _Last, double* _Dest)
     {
-        int num = (int)(((long)_Last - (long)_First) >> 3);
-        int num2 = num * 8;
-        double* result = (double*)(num2 + (long)_Dest);
-        if (num > 0)
+        int count = (int)(((long)_Last - (long)_First) >> 3);
+        int byteCount = count * 8;
+        double* result = (double*)(byteCount + (long)_Dest);
+        if (count > 0)
         {
             // memmove_s keeps overlapping source and destination correct. An empty range copies
             // nothing and returns _Dest.
-            memmove_s((void*)_Dest, (uint)num2, (void*)_First, (uint)num2);
+            memmove_s((void*)_Dest, (uint)byteCount, (void*)_First, (uint)byteCount);
         }
 
         return result;
@@ -275,12 +275,12 @@ internal partial class Module1
 
     internal unsafe static double* std_vector_double_Ucopy(std.vector_double* vector, double* _First, double* _Last, double* _Ptr)
     {
-        uint num = (uint)(int)(((long)_Last - (long)_First) >> 3);
-        int num2 = (int)num * 8;
-        double* result = (double*)(num2 + (long)_Ptr);
-        if (num > 0u)
+        uint count = (uint)(int)(((long)_Last - (long)_First) >> 3);
+        int byteCount = (int)count * 8;
+        double* result = (double*)(byteCount + (long)_Ptr);
+        if (count > 0u)
         {
-            memmove_s((void*)_Ptr, (uint)num2, (void*)_First, (uint)num2);
+            memmove_s((void*)_Ptr, (uint)byteCount, (void*)_First, (uint)byteCount);
         }
 
         return result;
@@ -368,10 +368,10 @@ internal partial class Module1
     internal unsafe static int CDistanceDropPlanDlg_IsRadio1197First(CDistanceDropPlanDlg* dialog)
     {
         int result = 0;
-        int num = ((int*)((long)dialog + 724L))[0];
-        if (num != -1)
+        int choice = ((int*)((long)dialog + 724L))[0];
+        if (choice != -1)
         {
-            if (num == 0)
+            if (choice == 0)
             {
                 result = 1;
             }
@@ -390,10 +390,10 @@ internal partial class Module1
     internal unsafe static int CDistanceDropPlanDlg_IsRadio1197Second(CDistanceDropPlanDlg* dialog)
     {
         int result = 0;
-        int num = ((int*)((long)dialog + 724L))[0];
-        if (num != -1)
+        int choice = ((int*)((long)dialog + 724L))[0];
+        if (choice != -1)
         {
-            if (num == 1)
+            if (choice == 1)
             {
                 result = 1;
             }
@@ -411,30 +411,30 @@ internal partial class Module1
         // The file is rewritten through a temp file, which is then copied over the original.
         if (System.IO.File.Exists(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L)))))
         {
-            string text = System.IO.Path.GetTempFileName();
-            System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text);
+            string tempPath = System.IO.Path.GetTempFileName();
+            System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(tempPath);
             System.IO.StreamReader streamReader = null;
             try
             {
                 streamReader = new System.IO.StreamReader(new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L))));
-                int num2 = 0;
+                int nextIndex = 0;
                 if (!streamReader.EndOfStream)
                 {
                     do
                     {
-                        string text2 = streamReader.ReadLine();
-                        int num3 = num2;
+                        string line = streamReader.ReadLine();
+                        int dropIndex = nextIndex;
                         // Only the next expected index is removed. After a line containing
                         // "Resolution0" is dropped, the search moves on to "Resolution1", and so on;
                         // lines out of that order are kept. A key like "Resolution10" also contains
                         // "Resolution1".
-                        if (!text2.Contains("Resolution" + num3.ToString()))
+                        if (!line.Contains("Resolution" + dropIndex.ToString()))
                         {
-                            streamWriter.WriteLine(text2);
+                            streamWriter.WriteLine(line);
                         }
                         else
                         {
-                            num2 = num2 + 1;
+                            nextIndex = nextIndex + 1;
                         }
                     }
                     while (!streamReader.EndOfStream);
@@ -455,20 +455,20 @@ internal partial class Module1
                 }
 
                 // An empty original produces an empty temp file, which still replaces it.
-                System.IO.File.Copy(text, new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L))), overwrite: true);
+                System.IO.File.Copy(tempPath, new string(CString_GetString((ATL.CSimpleStringT*)((long)(IntPtr)dialog + 284L))), overwrite: true);
             }
             catch
             {
                 // A failed open, read or copy releases both files and the temp file before it goes on.
                 streamReader?.Dispose();
                 streamWriter.Dispose();
-                System.IO.File.Delete(text);
+                System.IO.File.Delete(tempPath);
                 throw;
             }
 
-            if (System.IO.File.Exists(text))
+            if (System.IO.File.Exists(tempPath))
             {
-                System.IO.File.Delete(text);
+                System.IO.File.Delete(tempPath);
             }
         }
     }
@@ -518,15 +518,15 @@ internal partial class Module1
         // 326 is CB_GETCOUNT and 324 is CB_DELETESTRING. Items are deleted from the last index
         // down, so each deletion leaves the lower indexes unchanged. An empty list or CB_ERR gives
         // a negative start and the loop does not run.
-        int num = SendMessageA(((int*)((long)dialog + 1288L))[0], 326u, 0u, 0) - 1;
-        if (num >= 0)
+        int item = SendMessageA(((int*)((long)dialog + 1288L))[0], 326u, 0u, 0) - 1;
+        if (item >= 0)
         {
             do
             {
-                SendMessageA(((int*)((long)dialog + 1288L))[0], 324u, (uint)num, 0);
-                num = num - 1;
+                SendMessageA(((int*)((long)dialog + 1288L))[0], 324u, (uint)item, 0);
+                item = item - 1;
             }
-            while (num >= 0);
+            while (item >= 0);
         }
     }
 
@@ -546,15 +546,15 @@ internal partial class Module1
     internal unsafe static void CDistanceDropPlanLatitudeDlg_DoDataExchange(CDistanceDropPlanLatitudeDlg* dialog, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1066, (CWnd*)((long)(IntPtr)dialog + 116L));
-        CDistanceDropPlanLatitudeDlg* ptr = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)dialog + 200L);
-        DDX_Text(pDX, 1066, (ATL.CStringT*)(IntPtr)ptr);
+        CDistanceDropPlanLatitudeDlg* latDegrees = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)dialog + 200L);
+        DDX_Text(pDX, 1066, (ATL.CStringT*)(IntPtr)latDegrees);
         // Each DDV_MaxChars must follow the DDX_Text for the same field. Degrees take at most 2
         // characters and minutes at most 5.
-        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr, 2);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)latDegrees, 2);
         DDX_Control(pDX, 1067, (CWnd*)((long)(IntPtr)dialog + 204L));
-        CDistanceDropPlanLatitudeDlg* ptr2 = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)dialog + 288L);
-        DDX_Text(pDX, 1067, (ATL.CStringT*)(IntPtr)ptr2);
-        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr2, 5);
+        CDistanceDropPlanLatitudeDlg* latMinutes = (CDistanceDropPlanLatitudeDlg*)((long)(IntPtr)dialog + 288L);
+        DDX_Text(pDX, 1067, (ATL.CStringT*)(IntPtr)latMinutes);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)latMinutes, 5);
         DDX_Control(pDX, 1068, (CWnd*)((long)(IntPtr)dialog + 292L));
         DDX_Text(pDX, 1068, (ATL.CStringT*)((long)(IntPtr)dialog + 376L));
         DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)dialog + 380L));
@@ -620,14 +620,14 @@ internal partial class Module1
     internal unsafe static void CDistanceDropPlanLongitudeDlg_DoDataExchange(CDistanceDropPlanLongitudeDlg* dialog, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1069, (CWnd*)((long)(IntPtr)dialog + 116L));
-        CDistanceDropPlanLongitudeDlg* ptr = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)dialog + 200L);
-        DDX_Text(pDX, 1069, (ATL.CStringT*)(IntPtr)ptr);
+        CDistanceDropPlanLongitudeDlg* lonDegrees = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)dialog + 200L);
+        DDX_Text(pDX, 1069, (ATL.CStringT*)(IntPtr)lonDegrees);
         // Longitude degrees take up to 3 characters, one more than latitude.
-        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr, 3);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)lonDegrees, 3);
         DDX_Control(pDX, 1070, (CWnd*)((long)(IntPtr)dialog + 204L));
-        CDistanceDropPlanLongitudeDlg* ptr2 = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)dialog + 288L);
-        DDX_Text(pDX, 1070, (ATL.CStringT*)(IntPtr)ptr2);
-        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)ptr2, 5);
+        CDistanceDropPlanLongitudeDlg* lonMinutes = (CDistanceDropPlanLongitudeDlg*)((long)(IntPtr)dialog + 288L);
+        DDX_Text(pDX, 1070, (ATL.CStringT*)(IntPtr)lonMinutes);
+        DDV_MaxChars(pDX, (ATL.CStringT*)(IntPtr)lonMinutes, 5);
         DDX_Control(pDX, 1071, (CWnd*)((long)(IntPtr)dialog + 292L));
         DDX_Text(pDX, 1071, (ATL.CStringT*)((long)(IntPtr)dialog + 376L));
         DDX_Control(pDX, 1377, (CWnd*)((long)(IntPtr)dialog + 380L));
@@ -984,9 +984,9 @@ internal partial class Module1
         // TabbedTextOut packs the extent into one value: the low 16 bits are the width and the
         // high 16 bits the height, each sign-extended through short. For example, 0x00140050 gives
         // 80 by 20.
-        uint num = (uint)TabbedTextOutA(((int*)((long)(IntPtr)dc + 4L))[0], x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
-        ((int*)(IntPtr)result)[0] = (short)num;
-        ((int*)((long)(IntPtr)result + 4L))[0] = (short)(num >> 16);
+        uint extent = (uint)TabbedTextOutA(((int*)((long)(IntPtr)dc + 4L))[0], x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
+        ((int*)(IntPtr)result)[0] = (short)extent;
+        ((int*)((long)(IntPtr)result + 4L))[0] = (short)(extent >> 16);
         return result;
     }
 

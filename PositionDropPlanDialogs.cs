@@ -77,23 +77,23 @@ internal partial class Module1
         DDX_Control(pDX, 1315, (CWnd*)((byte*)dialog + 220));
         DDX_DateTimeCtrl(pDX, 1315, (CTime*)((byte*)dialog + 316));
         DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 324));
-        CStringT* text1 = (CStringT*)((byte*)dialog + 408);
-        DDX_Text(pDX, 1066, text1);
-        DDV_MaxChars(pDX, text1, 2);
+        CStringT* latDegrees = (CStringT*)((byte*)dialog + 408);
+        DDX_Text(pDX, 1066, latDegrees);
+        DDV_MaxChars(pDX, latDegrees, 2);
         DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 412));
-        CStringT* text2 = (CStringT*)((byte*)dialog + 496);
-        DDX_Text(pDX, 1067, text2);
-        DDV_MaxChars(pDX, text2, 5);
+        CStringT* latMinutes = (CStringT*)((byte*)dialog + 496);
+        DDX_Text(pDX, 1067, latMinutes);
+        DDV_MaxChars(pDX, latMinutes, 5);
         DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 500));
         DDX_Text(pDX, 1068, (CStringT*)((byte*)dialog + 584));
         DDX_Control(pDX, 1069, (CWnd*)((byte*)dialog + 588));
-        CStringT* text3 = (CStringT*)((byte*)dialog + 672);
-        DDX_Text(pDX, 1069, text3);
-        DDV_MaxChars(pDX, text3, 3);
+        CStringT* lonDegrees = (CStringT*)((byte*)dialog + 672);
+        DDX_Text(pDX, 1069, lonDegrees);
+        DDV_MaxChars(pDX, lonDegrees, 3);
         DDX_Control(pDX, 1070, (CWnd*)((byte*)dialog + 676));
-        CStringT* text4 = (CStringT*)((byte*)dialog + 760);
-        DDX_Text(pDX, 1070, text4);
-        DDV_MaxChars(pDX, text4, 5);
+        CStringT* lonMinutes = (CStringT*)((byte*)dialog + 760);
+        DDX_Text(pDX, 1070, lonMinutes);
+        DDV_MaxChars(pDX, lonMinutes, 5);
         DDX_Control(pDX, 1071, (CWnd*)((byte*)dialog + 764));
         DDX_Text(pDX, 1071, (CStringT*)((byte*)dialog + 848));
         DDX_Control(pDX, 1083, (CWnd*)((byte*)dialog + 852));
@@ -111,7 +111,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CPeriodicPositionTimeInputDlg_IsInputComplete(CPeriodicPositionTimeInputDlg* dialog)
     {
-        int num = 1;
+        int isComplete = 1;
         if (CPeriodicPositionTimeInputDlg_StartTime_ExitOnNonCompliantInput(dialog) == 0 ||
             CPeriodicPositionTimeInputDlg_EndTime_ExitOnNonCompliantInput(dialog) == 0 ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 408)) ||
@@ -123,9 +123,9 @@ internal partial class Module1
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 936)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1024)))
         {
-            num = 0;
+            isComplete = 0;
         }
-        return num;
+        return isComplete;
     }
 
     /// <summary>
@@ -215,9 +215,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void std_DestroyRange(std.vector_CString* vector, CStringT* _First, CStringT* _Last)
     {
-        for (CStringT* ptr = _First; ptr != _Last; ptr = (CStringT*)((byte*)ptr + 4))
+        for (CStringT* element = _First; element != _Last; element = (CStringT*)((byte*)element + 4))
         {
-            CString_Destruct(ptr);
+            CString_Destruct(element);
         }
     }
 
@@ -232,9 +232,9 @@ internal partial class Module1
         if (first != null)
         {
             CStringT* last = (CStringT*)(*(int*)((byte*)vector + 16));
-            for (CStringT* ptr = first; ptr != last; ptr = (CStringT*)((byte*)ptr + 4))
+            for (CStringT* element = first; element != last; element = (CStringT*)((byte*)element + 4))
             {
-                CString_Destruct(ptr);
+                CString_Destruct(element);
             }
             delete(*(int*)((byte*)vector + 12));
         }
@@ -258,16 +258,16 @@ internal partial class Module1
     {
         if (*(int*)((byte*)array + 4) != 0)
         {
-            int num = 0;
+            int index = 0;
             if (0 < *(int*)((byte*)array + 8))
             {
-                int num2 = 0;
+                int offset = 0;
                 do
                 {
-                    POSITION_DROP_PLAN_ELEMENT_Destruct(*(int*)((byte*)array + 4) + num2);
-                    num++;
-                    num2 += 16;
-                } while (num < *(int*)((byte*)array + 8));
+                    POSITION_DROP_PLAN_ELEMENT_Destruct(*(int*)((byte*)array + 4) + offset);
+                    index++;
+                    offset += 16;
+                } while (index < *(int*)((byte*)array + 8));
             }
             free(*(int*)((byte*)array + 4));
             *(int*)((byte*)array + 4) = 0;
@@ -288,8 +288,8 @@ internal partial class Module1
         }
         else
         {
-            uint num = CArchive_ReadCount(ar);
-            CPositionDropPlanElementArray_SetSize(array, (int)num, -1);
+            uint newCount = CArchive_ReadCount(ar);
+            CPositionDropPlanElementArray_SetSize(array, (int)newCount, -1);
         }
         CPositionDropPlan_SerializeElements(ar, (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)(*(int*)((byte*)array + 4)), *(int*)((byte*)array + 8));
     }
@@ -372,31 +372,31 @@ internal partial class Module1
         }
         if ((*(int*)((byte*)ar + 24) & 1) != 0)
         {
-            uint num = (uint)nCount;
-            CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* ptr = pElements;
-            if (num > 0U)
+            uint toLoad = (uint)nCount;
+            CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* loadAt = pElements;
+            if (toLoad > 0U)
             {
                 while (true)
                 {
-                    uint num2 = num;
+                    uint loadChunk = toLoad;
                     // Each pass handles at most 134217727 elements, so the byte count stays below
                     // 2^31: 134217727 * 16 = 2147483632. A count of 300000000 is read in three
                     // passes of 134217727, 134217727 and 31564546 elements.
-                    if (num < 134217727U)
+                    if (toLoad < 134217727U)
                     {
-                        num2 = num;
+                        loadChunk = toLoad;
                     }
                     else
                     {
-                        num2 = 134217727U;
+                        loadChunk = 134217727U;
                     }
-                    uint num3 = num2 * 16U;
+                    uint loadBytes = loadChunk * 16U;
                     // A short archive throws archive exception 3. Elements already read stay in
                     // the buffer.
-                    CStringArray_SerializeElements(ar, (int)ptr, (int)num2 * 4);
-                    num -= num2;
-                    ptr = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)ptr + (num3 & 2147483647U));
-                    if (num <= 0U)
+                    CStringArray_SerializeElements(ar, (int)loadAt, (int)loadChunk * 4);
+                    toLoad -= loadChunk;
+                    loadAt = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)loadAt + (loadBytes & 2147483647U));
+                    if (toLoad <= 0U)
                     {
                         return;
                     }
@@ -405,28 +405,28 @@ internal partial class Module1
         }
         else
         {
-            uint num5 = (uint)nCount;
-            CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* ptr2 = pElements;
-            if (num5 > 0U)
+            uint toStore = (uint)nCount;
+            CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT* storeAt = pElements;
+            if (toStore > 0U)
             {
                 do
                 {
-                    uint num6 = num5;
+                    uint storeChunk = toStore;
                     // Writing uses the same 134217727-element cap as reading, so chunk sizes match
                     // on both sides.
-                    if (num5 >= 134217727U)
+                    if (toStore >= 134217727U)
                     {
-                        num6 = 134217727U;
+                        storeChunk = 134217727U;
                     }
                     else
                     {
-                        num6 = num5;
+                        storeChunk = toStore;
                     }
-                    uint num7 = num6 * 16U;
-                    CStringArray_SerializeElements(ar, (int)ptr2, (int)num6 * 4);
-                    num5 -= num6;
-                    ptr2 = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)ptr2 + (num7 & 2147483647U));
-                } while (num5 > 0U);
+                    uint storeBytes = storeChunk * 16U;
+                    CStringArray_SerializeElements(ar, (int)storeAt, (int)storeChunk * 4);
+                    toStore -= storeChunk;
+                    storeAt = (CPositionDropPlan.POSITION_DROP_PLAN_ELEMENT*)((byte*)storeAt + (storeBytes & 2147483647U));
+                } while (toStore > 0U);
             }
         }
     }
@@ -652,7 +652,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup1Complete(CPositionDropPlanIncrementsDlg* dialog)
     {
-        int num = 1;
+        int isComplete = 1;
         if (CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 200)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 288)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 376)) ||
@@ -662,9 +662,9 @@ internal partial class Module1
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 728)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 816)))
         {
-            num = 0;
+            isComplete = 0;
         }
-        return num;
+        return isComplete;
     }
 
     /// <summary>
@@ -672,7 +672,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CPositionDropPlanIncrementsDlg_IsGroup3Complete(CPositionDropPlanIncrementsDlg* dialog)
     {
-        int num = 1;
+        int isComplete = 1;
         if (CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 904)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 992)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1080)) ||
@@ -682,9 +682,9 @@ internal partial class Module1
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1432)) ||
             CString_IsEmpty((CSimpleStringT*)((byte*)dialog + 1520)))
         {
-            num = 0;
+            isComplete = 0;
         }
-        return num;
+        return isComplete;
     }
 
     internal static unsafe void CPositionDropPlanIncrementsDlg_OnKillfocusEdit1Sec1(CPositionDropPlanIncrementsDlg* dialog)
@@ -720,14 +720,14 @@ internal partial class Module1
     {
         if (*(int*)((byte*)array + 4) != 0)
         {
-            int num = 0;
+            int index = 0;
             if (0 < *(int*)((byte*)array + 8))
             {
                 do
                 {
-                    CString_Destruct((CStringT*)(num * 4 + *(int*)((byte*)array + 4)));
-                    num++;
-                } while (num < *(int*)((byte*)array + 8));
+                    CString_Destruct((CStringT*)(index * 4 + *(int*)((byte*)array + 4)));
+                    index++;
+                } while (index < *(int*)((byte*)array + 8));
             }
             free(*(int*)((byte*)array + 4));
             *(int*)((byte*)array + 4) = 0;
@@ -742,14 +742,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CStringArray_Add(CStringArray* array, CStringT* newElement)
     {
-        int num = *(int*)((byte*)array + 8);
-        if (num < 0)
+        int newIndex = *(int*)((byte*)array + 8);
+        if (newIndex < 0)
         {
             AfxThrowInvalidArgException();
         }
-        CStringArray_SetSize(array, num + 1, -1);
-        CString_Assign((CStringT*)(num * 4 + *(int*)((byte*)array + 4)), newElement);
-        return num;
+        CStringArray_SetSize(array, newIndex + 1, -1);
+        CString_Assign((CStringT*)(newIndex * 4 + *(int*)((byte*)array + 4)), newElement);
+        return newIndex;
     }
 
     /// <summary>
@@ -764,8 +764,8 @@ internal partial class Module1
         }
         else
         {
-            uint num = CArchive_ReadCount(ar);
-            CStringArray_SetSize(array, (int)num, -1);
+            uint newCount = CArchive_ReadCount(ar);
+            CStringArray_SetSize(array, (int)newCount, -1);
         }
         CStringArray_SerializeElements(ar, *(int*)((byte*)array + 4), *(int*)((byte*)array + 8));
     }
@@ -778,13 +778,13 @@ internal partial class Module1
     internal static unsafe void CPositionDropPlanLatitudeDlg_DoDataExchange(CPositionDropPlanLatitudeDlg* dialog, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 116));
-        CStringT* text1 = (CStringT*)((byte*)dialog + 200);
-        DDX_Text(pDX, 1066, text1);
-        DDV_MaxChars(pDX, text1, 2);
+        CStringT* latDegrees = (CStringT*)((byte*)dialog + 200);
+        DDX_Text(pDX, 1066, latDegrees);
+        DDV_MaxChars(pDX, latDegrees, 2);
         DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 204));
-        CStringT* text2 = (CStringT*)((byte*)dialog + 288);
-        DDX_Text(pDX, 1067, text2);
-        DDV_MaxChars(pDX, text2, 5);
+        CStringT* latMinutes = (CStringT*)((byte*)dialog + 288);
+        DDX_Text(pDX, 1067, latMinutes);
+        DDV_MaxChars(pDX, latMinutes, 5);
         DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 292));
         DDX_Text(pDX, 1068, (CStringT*)((byte*)dialog + 376));
         DDX_Control(pDX, 1204, (CWnd*)((byte*)dialog + 380));

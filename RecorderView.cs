@@ -100,40 +100,40 @@ internal partial class Module1
     internal static unsafe void std_vector_CProfile_PopBack(vector_CProfile* vector)
     {
         CProfile* element;
-        int num = *(int*)((byte*)vector + 16);
-        if ((num - *(int*)((byte*)vector + 12)) / 12 != 0)
+        int last = *(int*)((byte*)vector + 16);
+        if ((last - *(int*)((byte*)vector + 12)) / 12 != 0)
         {
-            CProfile* ptr = (CProfile*)num;
-            element = (CProfile*)(num - 12);
-            if (element != ptr)
+            CProfile* end = (CProfile*)last;
+            element = (CProfile*)(last - 12);
+            if (element != end)
             {
                 do
                 {
                     CProfile_Destruct(element);
                     element = (CProfile*)((byte*)element + 12);
                 }
-                while (element != ptr);
+                while (element != end);
             }
             *(int*)((byte*)vector + 16) = *(int*)((byte*)vector + 16) - 12;
         }
     }
     internal static unsafe vector_t_FLOATPOINT_iterator* std_vector_t_FLOATPOINT_End(vector_t_FLOATPOINT* vector, vector_t_FLOATPOINT_iterator* result)
     {
-        t_FLOATPOINT* ptr = (t_FLOATPOINT*)(*(int*)((byte*)vector + 16));
+        t_FLOATPOINT* last = (t_FLOATPOINT*)(*(int*)((byte*)vector + 16));
         *(int*)result = 0;
-        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(last)))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)last;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool std_vector_t_FLOATPOINT_const_iterator_NotEquals(vector_t_FLOATPOINT_const_iterator* iterator, vector_t_FLOATPOINT_const_iterator* _Right)
     {
-        uint num = (uint)(*(int*)iterator);
-        if (num == 0u || num != (uint)(*(int*)_Right))
+        uint container = (uint)(*(int*)iterator);
+        if (container == 0u || container != (uint)(*(int*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -161,50 +161,50 @@ internal partial class Module1
     }
     internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_Begin(vector_CodeTable* vector, vector_CodeTable_iterator* result)
     {
-        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)vector + 12));
+        CodeTable* first = (CodeTable*)(*(int*)((byte*)vector + 12));
         *(int*)result = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
+        if (!((nuint)(first) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)first;
         return result;
     }
     internal static unsafe vector_CodeTable_iterator* std_vector_CodeTable_End(vector_CodeTable* vector, vector_CodeTable_iterator* result)
     {
-        CodeTable* ptr = (CodeTable*)(*(int*)((byte*)vector + 16));
+        CodeTable* last = (CodeTable*)(*(int*)((byte*)vector + 16));
         *(int*)result = 0;
-        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(last)))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)last;
         return result;
     }
     internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_Begin(vector_FM94Elem_ptr* vector, vector_FM94Elem_ptr_iterator* result)
     {
-        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)vector + 12));
+        FM94Elem** first = (FM94Elem**)(*(int*)((byte*)vector + 12));
         *(int*)result = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
+        if (!((nuint)(first) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)first;
         return result;
     }
     internal static unsafe vector_FM94Elem_ptr_iterator* std_vector_FM94Elem_ptr_End(vector_FM94Elem_ptr* vector, vector_FM94Elem_ptr_iterator* result)
     {
-        FM94Elem** ptr = (FM94Elem**)(*(int*)((byte*)vector + 16));
+        FM94Elem** last = (FM94Elem**)(*(int*)((byte*)vector + 16));
         *(int*)result = 0;
-        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(last)))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)last;
         return result;
     }
     internal static unsafe uint std_vector_FM94Elem_ptr_Size(vector_FM94Elem_ptr* vector)
@@ -225,18 +225,18 @@ internal partial class Module1
         {
             std_vector_FM94Elem_ptr_Xlen();
         }
-        FM94Elem** ptr = std_allocator_FM94Elem_ptr_Allocate((allocator_FM94Elem_ptr*)((byte*)vector + 8), _Capacity);
-        *(int*)((byte*)vector + 12) = (int)ptr;
-        *(int*)((byte*)vector + 16) = (int)ptr;
-        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 4 + (nint)ptr);
+        FM94Elem** buffer = std_allocator_FM94Elem_ptr_Allocate((allocator_FM94Elem_ptr*)((byte*)vector + 8), _Capacity);
+        *(int*)((byte*)vector + 12) = (int)buffer;
+        *(int*)((byte*)vector + 16) = (int)buffer;
+        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 4 + (nint)buffer);
         return true;
     }
     internal static unsafe void std_vector_FM94Elem_ptr_Tidy(vector_FM94Elem_ptr* vector)
     {
-        uint num = (uint)(*(int*)((byte*)vector + 12));
-        if (num != 0u)
+        uint first = (uint)(*(int*)((byte*)vector + 12));
+        if (first != 0u)
         {
-            delete(num);
+            delete(first);
         }
         *(int*)((byte*)vector + 12) = 0;
         *(int*)((byte*)vector + 16) = 0;
@@ -244,26 +244,26 @@ internal partial class Module1
     }
     internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_Begin(vector_FXY22042S* vector, vector_FXY22042S_iterator* result)
     {
-        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)vector + 12));
+        FXY22042S* first = (FXY22042S*)(*(int*)((byte*)vector + 12));
         *(int*)result = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
+        if (!((nuint)(first) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)first;
         return result;
     }
     internal static unsafe vector_FXY22042S_iterator* std_vector_FXY22042S_End(vector_FXY22042S* vector, vector_FXY22042S_iterator* result)
     {
-        FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)vector + 16));
+        FXY22042S* last = (FXY22042S*)(*(int*)((byte*)vector + 16));
         *(int*)result = 0;
-        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(last)))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)last;
         return result;
     }
     internal static unsafe uint std_vector_FXY22042S_Size(vector_FXY22042S* vector)
@@ -284,28 +284,28 @@ internal partial class Module1
         {
             std_vector_FXY22042S_Xlen();
         }
-        FXY22042S* ptr = std_allocator_FXY22042S_Allocate((allocator_FXY22042S*)((byte*)vector + 8), _Capacity);
-        *(int*)((byte*)vector + 12) = (int)ptr;
-        *(int*)((byte*)vector + 16) = (int)ptr;
-        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 248 + (nint)ptr);
+        FXY22042S* buffer = std_allocator_FXY22042S_Allocate((allocator_FXY22042S*)((byte*)vector + 8), _Capacity);
+        *(int*)((byte*)vector + 12) = (int)buffer;
+        *(int*)((byte*)vector + 16) = (int)buffer;
+        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 248 + (nint)buffer);
         return true;
     }
     internal static unsafe void std_vector_FXY22042S_Tidy(vector_FXY22042S* vector)
     {
-        uint num = (uint)(*(int*)((byte*)vector + 12));
-        if (num != 0u)
+        uint firstAddr = (uint)(*(int*)((byte*)vector + 12));
+        if (firstAddr != 0u)
         {
-            FXY22042S* ptr = (FXY22042S*)(*(int*)((byte*)vector + 16));
-            FXY22042S* first = (FXY22042S*)num;
-            FXY22042S* ptr2 = first;
-            if (first != ptr)
+            FXY22042S* last = (FXY22042S*)(*(int*)((byte*)vector + 16));
+            FXY22042S* first = (FXY22042S*)firstAddr;
+            FXY22042S* element = first;
+            if (first != last)
             {
                 do
                 {
-                    FM94Elem_Destruct((FM94Elem*)ptr2);
-                    ptr2 = (FXY22042S*)((byte*)ptr2 + 248);
+                    FM94Elem_Destruct((FM94Elem*)element);
+                    element = (FXY22042S*)((byte*)element + 248);
                 }
-                while (ptr2 != ptr);
+                while (element != last);
             }
             delete(*(int*)((byte*)vector + 12));
         }
@@ -315,26 +315,26 @@ internal partial class Module1
     }
     internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_Begin(vector_DepTemp* vector, vector_DepTemp_iterator* result)
     {
-        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)vector + 12));
+        DepTemp* first = (DepTemp*)(*(int*)((byte*)vector + 12));
         *(int*)result = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
+        if (!((nuint)(first) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)first;
         return result;
     }
     internal static unsafe vector_DepTemp_iterator* std_vector_DepTemp_End(vector_DepTemp* vector, vector_DepTemp_iterator* result)
     {
-        DepTemp* ptr = (DepTemp*)(*(int*)((byte*)vector + 16));
+        DepTemp* last = (DepTemp*)(*(int*)((byte*)vector + 16));
         *(int*)result = 0;
-        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(last)))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)last;
         return result;
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -351,18 +351,18 @@ internal partial class Module1
         {
             std_vector_DepTemp_Xlen();
         }
-        DepTemp* ptr = std_allocator_DepTemp_Allocate((allocator_DepTemp*)((byte*)vector + 8), _Capacity);
-        *(int*)((byte*)vector + 12) = (int)ptr;
-        *(int*)((byte*)vector + 16) = (int)ptr;
-        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 8 + (nint)ptr);
+        DepTemp* buffer = std_allocator_DepTemp_Allocate((allocator_DepTemp*)((byte*)vector + 8), _Capacity);
+        *(int*)((byte*)vector + 12) = (int)buffer;
+        *(int*)((byte*)vector + 16) = (int)buffer;
+        *(int*)((byte*)vector + 20) = (int)((int)_Capacity * 8 + (nint)buffer);
         return true;
     }
     internal static unsafe void std_vector_DepTemp_Tidy(vector_DepTemp* vector)
     {
-        uint num = (uint)(*(int*)((byte*)vector + 12));
-        if (num != 0u)
+        uint first = (uint)(*(int*)((byte*)vector + 12));
+        if (first != 0u)
         {
-            delete(num);
+            delete(first);
         }
         *(int*)((byte*)vector + 12) = 0;
         *(int*)((byte*)vector + 16) = 0;
@@ -370,26 +370,26 @@ internal partial class Module1
     }
     internal static unsafe vector_float_iterator* std_vector_float_Begin(vector_float* vector, vector_float_iterator* result)
     {
-        float* ptr = (float*)(*(int*)((byte*)vector + 12));
+        float* first = (float*)(*(int*)((byte*)vector + 12));
         *(int*)result = 0;
-        if (!((nuint)(ptr) <= (uint)(*(int*)((byte*)vector + 16))))
+        if (!((nuint)(first) <= (uint)(*(int*)((byte*)vector + 16))))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)first;
         return result;
     }
     internal static unsafe vector_float_iterator* std_vector_float_End(vector_float* vector, vector_float_iterator* result)
     {
-        float* ptr = (float*)(*(int*)((byte*)vector + 16));
+        float* last = (float*)(*(int*)((byte*)vector + 16));
         *(int*)result = 0;
-        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(ptr)))
+        if (!((uint)(*(int*)((byte*)vector + 12)) <= (nuint)(last)))
         {
             _invalid_parameter_noinfo();
         }
         *(int*)result = *(int*)vector;
-        *(int*)((byte*)result + 4) = (int)ptr;
+        *(int*)((byte*)result + 4) = (int)last;
         return result;
     }
     internal static unsafe void std_allocator_FM94Elem_ptr_Deallocate(allocator_FM94Elem_ptr* allocator, FM94Elem** _Ptr, uint count)
@@ -398,15 +398,15 @@ internal partial class Module1
     }
     internal static unsafe void std_vector_FXY22042S_Destroy(vector_FXY22042S* vector, FXY22042S* _First, FXY22042S* _Last)
     {
-        FXY22042S* ptr = _First;
+        FXY22042S* element = _First;
         if (_First != _Last)
         {
             do
             {
-                FM94Elem_Destruct((FM94Elem*)ptr);
-                ptr = (FXY22042S*)((byte*)ptr + 248);
+                FM94Elem_Destruct((FM94Elem*)element);
+                element = (FXY22042S*)((byte*)element + 248);
             }
-            while (ptr != _Last);
+            while (element != _Last);
         }
     }
     internal static unsafe void std_allocator_FXY22042S_Deallocate(allocator_FXY22042S* allocator, FXY22042S* _Ptr, uint count)
@@ -432,25 +432,25 @@ internal partial class Module1
     }
     internal static unsafe CProfile* std_CopyBackward_CProfile(CProfile* _First, CProfile* _Last, CProfile* _Dest)
     {
-        CProfile* ptr = (CProfile*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 12 * 12);
-        CProfile* ptr2 = _Last;
+        CProfile* destFirst = (CProfile*)((byte*)_Dest - ((byte*)_Last - (byte*)_First) / 12 * 12);
+        CProfile* source = _Last;
         if (_First != _Last)
         {
             long offset = (byte*)_Dest - (byte*)_Last;
             do
             {
-                ptr2 = (CProfile*)((byte*)ptr2 - 12);
-                CProfile_Assign((CProfile*)((byte*)ptr2 + offset), ptr2);
+                source = (CProfile*)((byte*)source - 12);
+                CProfile_Assign((CProfile*)((byte*)source + offset), source);
             }
-            while (ptr2 != _First);
+            while (source != _First);
         }
-        return ptr;
+        return destFirst;
     }
     internal static unsafe void std_allocator_CProfile_Construct(allocator_CProfile* allocator, CProfile* _Ptr, CProfile* _Val)
     {
-        CProfile* ptr;
+        CProfile* target;
         void* memory = _Ptr;
-        ptr = _Ptr;
+        target = _Ptr;
         bool constructed = false;
         try
         {
@@ -466,7 +466,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete(ptr, memory);
+                delete(target, memory);
             }
         }
     }
@@ -564,17 +564,17 @@ internal partial class Module1
     }
     internal static unsafe double ResistanceToTemperature(double* dInputResistance)
     {
-        double num = *dInputResistance;
-        if (num < 3200.0)
+        double resistance = *dInputResistance;
+        if (resistance < 3200.0)
         {
-            num = 3200.0;
+            resistance = 3200.0;
         }
-        else if (num > 18600.0)
+        else if (resistance > 18600.0)
         {
-            num = 18600.0;
+            resistance = 18600.0;
         }
-        double num2 = Math.Log(num);
-        return 1.0 / (num2 * 4.5791293E-07 * num2 + (num2 * 0.00023322529 + 0.001290123) + num2 * 7.1625593E-08 * num2 * num2) - 273.15;
+        double logResistance = Math.Log(resistance);
+        return 1.0 / (logResistance * 4.5791293E-07 * logResistance + (logResistance * 0.00023322529 + 0.001290123) + logResistance * 7.1625593E-08 * logResistance * logResistance) - 273.15;
     }
     internal static unsafe int CXbtLauncherTube_GetAutoLauncherNo(CXbtLauncherTube* tube)
     {
@@ -643,30 +643,30 @@ internal partial class Module1
         DDX_Control(pDX, 1025, (CWnd*)((byte*)dialog + 316));
         DDX_DateTimeCtrl(pDX, 1025, (CTime*)((byte*)dialog + 412));
         DDX_Control(pDX, 1066, (CWnd*)((byte*)dialog + 420));
-        CStringT* ptr;
-        ptr = (CStringT*)((byte*)dialog + 504);
-        DDX_Text(pDX, 1066, ptr);
-        DDV_MaxChars(pDX, ptr, 2);
+        CStringT* limitedText;
+        limitedText = (CStringT*)((byte*)dialog + 504);
+        DDX_Text(pDX, 1066, limitedText);
+        DDV_MaxChars(pDX, limitedText, 2);
         DDX_Control(pDX, 1067, (CWnd*)((byte*)dialog + 508));
-        ptr = (CStringT*)((byte*)dialog + 592);
-        DDX_Text(pDX, 1067, ptr);
-        DDV_MaxChars(pDX, ptr, 5);
+        limitedText = (CStringT*)((byte*)dialog + 592);
+        DDX_Text(pDX, 1067, limitedText);
+        DDV_MaxChars(pDX, limitedText, 5);
         DDX_Control(pDX, 1068, (CWnd*)((byte*)dialog + 596));
         DDX_Text(pDX, 1068, (CStringT*)((byte*)dialog + 680));
         DDX_Control(pDX, 1069, (CWnd*)((byte*)dialog + 684));
-        ptr = (CStringT*)((byte*)dialog + 768);
-        DDX_Text(pDX, 1069, ptr);
-        DDV_MaxChars(pDX, ptr, 3);
+        limitedText = (CStringT*)((byte*)dialog + 768);
+        DDX_Text(pDX, 1069, limitedText);
+        DDV_MaxChars(pDX, limitedText, 3);
         DDX_Control(pDX, 1070, (CWnd*)((byte*)dialog + 772));
-        ptr = (CStringT*)((byte*)dialog + 856);
-        DDX_Text(pDX, 1070, ptr);
-        DDV_MaxChars(pDX, ptr, 5);
+        limitedText = (CStringT*)((byte*)dialog + 856);
+        DDX_Text(pDX, 1070, limitedText);
+        DDV_MaxChars(pDX, limitedText, 5);
         DDX_Control(pDX, 1071, (CWnd*)((byte*)dialog + 860));
         DDX_Text(pDX, 1071, (CStringT*)((byte*)dialog + 944));
         DDX_Control(pDX, 1073, (CWnd*)((byte*)dialog + 948));
-        ptr = (CStringT*)((byte*)dialog + 1032);
-        DDX_Text(pDX, 1073, ptr);
-        DDV_MaxChars(pDX, ptr, 7);
+        limitedText = (CStringT*)((byte*)dialog + 1032);
+        DDX_Text(pDX, 1073, limitedText);
+        DDV_MaxChars(pDX, limitedText, 7);
         DDX_Control(pDX, 1074, (CWnd*)((byte*)dialog + 1036));
         DDX_DateTimeCtrl(pDX, 1074, (CTime*)((byte*)dialog + 1132));
         DDX_Control(pDX, 1063, (CWnd*)((byte*)dialog + 124));

@@ -44,11 +44,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CSendCommandIridiumThread_Stop(CSendCommandIridiumThread* thread, uint dwTimeout)
     {
-        var num = (uint)(*(int*)((nint)thread + 4));
-        if (num != 0)
+        var threadHandle = (uint)(*(int*)((nint)thread + 4));
+        if (threadHandle != 0)
         {
             *(int*)thread = 1;
-            WaitForSingleObject(num, dwTimeout);
+            WaitForSingleObject(threadHandle, dwTimeout);
             CloseHandle(*(int*)((nint)thread + 4));
             *(int*)((nint)thread + 4) = 0;
         }
@@ -67,14 +67,14 @@ internal partial class Module1
     {
         if (*(int*)thread == 0)
         {
-            var ptr = (CSendCommandIridiumThread*)((nint)thread + 8);
+            var link = (CSendCommandIridiumThread*)((nint)thread + 8);
             do
             {
                 CSendCommandIridiumThread_PollStatus(thread);
                 // When the polled record reports a nonzero status, the flag at offset 16 is
                 // latched to 1. It is only ever set here, never cleared, so it can be cleared only
                 // through the setter below.
-                if (*(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader((ModemLink*)ptr)) + 12) != 0)
+                if (*(int*)((nint)StatusReader_GetRecord(ModemLink_GetReader((ModemLink*)link)) + 12) != 0)
                 {
                     if (*(int*)((nint)thread + 16) == 0)
                     {
@@ -105,11 +105,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CSendCommandThraneAndThraneThread_Stop(CSendCommandThraneAndThraneThread* thread, uint dwTimeout)
     {
-        var num = (uint)(*(int*)((nint)thread + 4));
-        if (num != 0)
+        var threadHandle = (uint)(*(int*)((nint)thread + 4));
+        if (threadHandle != 0)
         {
             *(int*)thread = 1;
-            WaitForSingleObject(num, dwTimeout);
+            WaitForSingleObject(threadHandle, dwTimeout);
             CloseHandle(*(int*)((nint)thread + 4));
             *(int*)((nint)thread + 4) = 0;
         }
@@ -167,8 +167,8 @@ internal partial class Module1
         {
             for (;;)
             {
-                var lpArg2 = (void*)((nint)lpArg + 8);
-                if (!CString_IsEmpty((CSimpleStringT*)lpArg2))
+                var streamData = (void*)((nint)lpArg + 8);
+                if (!CString_IsEmpty((CSimpleStringT*)streamData))
                 {
                     CSendToSocketThread_SendStreamData((CSendToSocketThread*)lpArg);
                 }
@@ -272,15 +272,15 @@ internal partial class Module1
     internal static unsafe void CTransmitterDlg_OnClickedCheck1053(CTransmitterDlg* dialog)
     {
         CWnd_UpdateData((CWnd*)dialog, 1);
-        var num = *(int*)((nint)dialog + 1592);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 980), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 1152), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 1240), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 1328), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 1416), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 1504), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 1600), (num == 0) ? 1 : 0);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1057), (num == 0) ? 1 : 0);
+        var checkState = *(int*)((nint)dialog + 1592);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 980), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1152), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1240), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1328), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1416), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1504), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow((CWnd*)((nint)dialog + 1600), (checkState == 0) ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1057), (checkState == 0) ? 1 : 0);
         CTransmitterDlg_UpdateChannels(dialog);
         CTransmitterDlg_ApplyCheck1053(dialog);
     }
@@ -372,11 +372,11 @@ internal partial class Module1
         else
         {
             *(int*)((nint)cs + 32) = 524288;
-            var systemMetrics = GetSystemMetrics(16);
-            var systemMetrics2 = GetSystemMetrics(17);
+            var screenWidth = GetSystemMetrics(16);
+            var screenHeight = GetSystemMetrics(17);
             *(int*)((nint)cs + 32) = (*(int*)((nint)cs + 32) & -262145);
-            *(int*)((nint)cs + 28) = (systemMetrics - 850) / 2;
-            *(int*)((nint)cs + 24) = (systemMetrics2 - 715) / 2;
+            *(int*)((nint)cs + 28) = (screenWidth - 850) / 2;
+            *(int*)((nint)cs + 24) = (screenHeight - 715) / 2;
             *(int*)((nint)cs + 20) = 850;
             *(int*)((nint)cs + 16) = 715;
             result = 1;
@@ -497,10 +497,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CAtlRegExp_Destruct(CAtlRegExp* regExp)
     {
-        var num = (uint)(*(int*)((nint)regExp + 4));
-        if (num != 0)
+        var instructions = (uint)(*(int*)((nint)regExp + 4));
+        if (instructions != 0)
         {
-            free(num);
+            free(instructions);
         }
     }
 
@@ -510,7 +510,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CSerialMFC_Open(CSerialMFC* port, sbyte* lpszDevice, CWnd* pwndDest, uint nComMsg, int lParam, uint dwInQueue, uint dwOutQueue)
     {
-        CSerialWnd* _this = (CSerialWnd*)port;
+        CSerialWnd* serialWnd = (CSerialWnd*)port;
 
         HWND__* hwnd;
         if (pwndDest == null)
@@ -522,7 +522,7 @@ internal partial class Module1
             hwnd = (HWND__*)(*(int*)((nint)pwndDest + 32));
         }
 
-        return CSerialWnd_Open(_this, lpszDevice, hwnd, nComMsg, lParam, dwInQueue, dwOutQueue);
+        return CSerialWnd_Open(serialWnd, lpszDevice, hwnd, nComMsg, lParam, dwInQueue, dwOutQueue);
     }
 
     /// <summary>
@@ -773,10 +773,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CAtlRegExp_Reset(CAtlRegExp* regExp)
     {
-        var num = (uint)(*(int*)((nint)regExp + 4));
-        if (num != 0)
+        var instructions = (uint)(*(int*)((nint)regExp + 4));
+        if (instructions != 0)
         {
-            free(num);
+            free(instructions);
             *(int*)((nint)regExp + 4) = 0;
         }
 
@@ -857,10 +857,10 @@ internal partial class Module1
 
     internal static unsafe void CAtlArray_voidptr_Destruct(CAtlArray_voidptr* array)
     {
-        var num = (uint)(*(int*)array);
-        if (num != 0)
+        var data = (uint)(*(int*)array);
+        if (data != 0)
         {
-            free(num);
+            free(data);
         }
     }
 
@@ -929,10 +929,10 @@ internal partial class Module1
 
     internal static unsafe void CAtlArray_INSTRUCTION_Destruct(CAtlArray_INSTRUCTION* array)
     {
-        var num = (uint)(*(int*)array);
-        if (num != 0)
+        var data = (uint)(*(int*)array);
+        if (data != 0)
         {
-            free(num);
+            free(data);
         }
     }
 

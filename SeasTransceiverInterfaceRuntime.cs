@@ -178,30 +178,30 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CStringT* GetLocalIpAddress()
     {
-        string text = null;
+        string addressText = null;
         foreach (var nic in NetworkInterface.GetAllNetworkInterfaces())
         {
-            if (text != null || nic.OperationalStatus != OperationalStatus.Up)
+            if (addressText != null || nic.OperationalStatus != OperationalStatus.Up)
             {
                 continue;
             }
 
             foreach (var address in nic.GetIPProperties().UnicastAddresses)
             {
-                if (text == null && address.Address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address.Address))
+                if (addressText == null && address.Address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address.Address))
                 {
-                    text = address.Address.ToString();
+                    addressText = address.Address.ToString();
                 }
             }
         }
 
-        text ??= IPAddress.Loopback.ToString();
+        addressText ??= IPAddress.Loopback.ToString();
         if (localAddressText == 0)
         {
             localAddressText = (int)(nint)@new(4);
         }
 
-        CString_SetText((CStringT*)localAddressText, text);
+        CString_SetText((CStringT*)localAddressText, addressText);
         return (CStringT*)localAddressText;
     }
 
@@ -229,10 +229,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CSeasStatusBar_SetTime(CSeasStatusBar* statusBar, CTime* tTime)
     {
-        var text = 0;
-        CString_SetText((CStringT*)&text, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
-        SetWindowTextA(*(int*)((nint)statusBar + 32), CString_GetString((CSimpleStringT*)&text));
-        CString_Destruct((CStringT*)&text);
+        var timeText = 0;
+        CString_SetText((CStringT*)&timeText, DateTimeOffset.FromUnixTimeSeconds(*(long*)tTime).UtcDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " UTC");
+        SetWindowTextA(*(int*)((nint)statusBar + 32), CString_GetString((CSimpleStringT*)&timeText));
+        CString_Destruct((CStringT*)&timeText);
     }
 
     /// <summary>
@@ -269,11 +269,11 @@ internal partial class Module1
 
     internal static unsafe void ThreadObject_Stop(void* thread, uint dwTimeout)
     {
-        var num = (uint)(*(int*)((nint)thread + 4));
-        if (num != 0)
+        var threadHandle = (uint)(*(int*)((nint)thread + 4));
+        if (threadHandle != 0)
         {
             *(int*)thread = 1;
-            WaitForSingleObject(num, dwTimeout);
+            WaitForSingleObject(threadHandle, dwTimeout);
             CloseHandle(*(int*)((nint)thread + 4));
             *(int*)((nint)thread + 4) = 0;
         }
@@ -417,7 +417,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CSeasTransceiverInterfaceDoc* CSeasTransceiverInterfaceDoc_Construct(CSeasTransceiverInterfaceDoc* document)
     {
-        var d = (nint)document;
+        var docAddress = (nint)document;
         // Its table of virtual functions: slot 0 the deleting destructor, which OnCloseDocument calls.
         if (documentVtbl == 0)
         {
@@ -425,32 +425,32 @@ internal partial class Module1
             *(long*)documentVtbl = (long)(delegate*<void*, void>)&CSeasTransceiverInterfaceDoc_Delete;
         }
 
-        *(int*)d = documentVtbl;
-        *(int*)(d + 8220) = (int)(nint)@new(64);
-        *(int*)(d + 8224) = (int)(nint)@new(64);
+        *(int*)docAddress = documentVtbl;
+        *(int*)(docAddress + 8220) = (int)(nint)@new(64);
+        *(int*)(docAddress + 8224) = (int)(nint)@new(64);
         var server = (nint)@new(16);
-        *(int*)(server + 12) = (int)d;
-        *(int*)(d + 10704) = (int)server;
-        *(int*)(d + 10708) = (int)(nint)@new(24);
+        *(int*)(server + 12) = (int)docAddress;
+        *(int*)(docAddress + 10704) = (int)server;
+        *(int*)(docAddress + 10708) = (int)(nint)@new(24);
         // Port openers: NMEA in and out.
-        *(int*)(d + 10464 + 8) = *(int*)(d + 8220);
-        *(int*)(d + 10464 + 12) = (int)(d + 10820);
-        *(int*)(d + 10616 + 8) = *(int*)(d + 8224);
-        *(int*)(d + 10616 + 12) = (int)(d + 10832);
+        *(int*)(docAddress + 10464 + 8) = *(int*)(docAddress + 8220);
+        *(int*)(docAddress + 10464 + 12) = (int)(docAddress + 10820);
+        *(int*)(docAddress + 10616 + 8) = *(int*)(docAddress + 8224);
+        *(int*)(docAddress + 10616 + 12) = (int)(docAddress + 10832);
         // Iridium and Thrane & Thrane readers: own port, its name, status record.
-        *(int*)(d + 10536 + 8) = (int)(nint)@new(64);
-        *(int*)(d + 10536 + 12) = (int)(d + 10824);
-        *(int*)(d + 10536 + 16) = (int)(nint)@new(16);
-        *(int*)(d + 10592 + 8) = (int)(nint)@new(64);
-        *(int*)(d + 10592 + 12) = (int)(d + 10828);
-        *(int*)(d + 10592 + 16) = (int)(nint)@new(16);
-        *(int*)(d + 10484 + 8) = (int)d;
-        CSendCommandIridiumThread_Construct((CSendCommandIridiumThread*)(d + 10444));
-        *(int*)(d + 10444 + 8) = (int)(d + 10536);
-        *(int*)(d + 10444 + 12) = (int)d;
-        CSendCommandThraneAndThraneThread_Construct((CSendCommandThraneAndThraneThread*)(d + 10424));
-        *(int*)(d + 10424 + 8) = (int)(d + 10592);
-        *(int*)(d + 10424 + 12) = (int)d;
+        *(int*)(docAddress + 10536 + 8) = (int)(nint)@new(64);
+        *(int*)(docAddress + 10536 + 12) = (int)(docAddress + 10824);
+        *(int*)(docAddress + 10536 + 16) = (int)(nint)@new(16);
+        *(int*)(docAddress + 10592 + 8) = (int)(nint)@new(64);
+        *(int*)(docAddress + 10592 + 12) = (int)(docAddress + 10828);
+        *(int*)(docAddress + 10592 + 16) = (int)(nint)@new(16);
+        *(int*)(docAddress + 10484 + 8) = (int)docAddress;
+        CSendCommandIridiumThread_Construct((CSendCommandIridiumThread*)(docAddress + 10444));
+        *(int*)(docAddress + 10444 + 8) = (int)(docAddress + 10536);
+        *(int*)(docAddress + 10444 + 12) = (int)docAddress;
+        CSendCommandThraneAndThraneThread_Construct((CSendCommandThraneAndThraneThread*)(docAddress + 10424));
+        *(int*)(docAddress + 10424 + 8) = (int)(docAddress + 10592);
+        *(int*)(docAddress + 10424 + 12) = (int)docAddress;
         return document;
     }
 
@@ -460,43 +460,43 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CSeasTransceiverInterfaceDoc_Delete(void* p)
     {
-        var d = (nint)p;
+        var docAddress = (nint)p;
         CSeasTransceiverInterfaceDoc_StopThreads((CSeasTransceiverInterfaceDoc*)p);
         foreach (var off in new[] { 8220, 8224, 10536 + 8, 10592 + 8 })
         {
-            if (*(int*)(d + off) != 0)
+            if (*(int*)(docAddress + off) != 0)
             {
-                CSerialMFC_Destruct((CSerialMFC*)(*(int*)(d + off)));
-                free(*(int*)(d + off));
+                CSerialMFC_Destruct((CSerialMFC*)(*(int*)(docAddress + off)));
+                free(*(int*)(docAddress + off));
             }
         }
 
         foreach (var off in new[] { 10536 + 16, 10592 + 16 })
         {
-            if (*(int*)(d + off) != 0)
+            if (*(int*)(docAddress + off) != 0)
             {
-                CString_Destruct((CStringT*)(*(int*)(d + off)));
-                free(*(int*)(d + off));
+                CString_Destruct((CStringT*)(*(int*)(docAddress + off)));
+                free(*(int*)(docAddress + off));
             }
         }
 
-        var clients = *(int*)(d + 10708);
+        var clients = *(int*)(docAddress + 10708);
         if (clients != 0)
         {
-            for (var at = *(int*)(clients + 12); at < *(int*)(clients + 16); at += 4)
+            for (var clientSlot = *(int*)(clients + 12); clientSlot < *(int*)(clients + 16); clientSlot += 4)
             {
-                free(*(int*)at);
+                free(*(int*)clientSlot);
             }
 
             free(*(int*)(clients + 12));
             free(clients);
         }
 
-        free(*(int*)(d + 10704));
-        CSendToSocketThread_Destruct((CSendToSocketThread*)(d + 10484 + 12));
+        free(*(int*)(docAddress + 10704));
+        CSendToSocketThread_Destruct((CSendToSocketThread*)(docAddress + 10484 + 12));
         foreach (var off in new[] { 10648, 10652, 10672, 10820, 10824, 10828, 10832 })
         {
-            CString_Destruct((CStringT*)(d + off));
+            CString_Destruct((CStringT*)(docAddress + off));
         }
 
         free(p);
@@ -505,18 +505,18 @@ internal partial class Module1
     // Every thread of the document and its server, stopped (ExitInstance and the destructor).
     internal static unsafe void CSeasTransceiverInterfaceDoc_StopThreads(CSeasTransceiverInterfaceDoc* document)
     {
-        var d = (nint)document;
+        var docAddress = (nint)document;
         if (CSeasTransceiverInterfaceDoc_GetSocketServer(document) != null)
         {
             CWSocketServer_Stop(CSeasTransceiverInterfaceDoc_GetSocketServer(document), 5000U);
         }
 
         CSeasTransceiverInterfaceDoc_StopArchiveGpsData(document);
-        CSendCommandIridiumThread_Stop((CSendCommandIridiumThread*)(d + 10444), 5000U);
-        CSendCommandThraneAndThraneThread_Stop((CSendCommandThraneAndThraneThread*)(d + 10424), 5000U);
+        CSendCommandIridiumThread_Stop((CSendCommandIridiumThread*)(docAddress + 10444), 5000U);
+        CSendCommandThraneAndThraneThread_Stop((CSendCommandThraneAndThraneThread*)(docAddress + 10424), 5000U);
         foreach (var off in new[] { 10464, 10484, 10484 + 12, 10536, 10592, 10616, 10748 })
         {
-            ThreadObject_Stop((void*)(d + off), 5000U);
+            ThreadObject_Stop((void*)(docAddress + off), 5000U);
         }
     }
 
@@ -714,19 +714,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CWSocketServer_Start(CWSocketServer* server)
     {
-        var s = socket(2, 1, 6);
+        var listenSocket = socket(2, 1, 6);
         var address = stackalloc byte[16];
         *(short*)address = 2;
         *(ushort*)(address + 2) = htons((ushort)(*(int*)(*(int*)((nint)server + 12) + 10712)));
         address[4] = 127;
         address[7] = 1;
-        if (s == -1 || bind(s, address, 16) != 0 || listen(s, 5) != 0)
+        if (listenSocket == -1 || bind(listenSocket, address, 16) != 0 || listen(listenSocket, 5) != 0)
         {
-            closesocket(s);
+            closesocket(listenSocket);
             return 0;
         }
 
-        *(int*)((nint)server + 8) = s;
+        *(int*)((nint)server + 8) = listenSocket;
         ThreadObject_Start(server, &CWSocketServer_Run);
         return 1;
     }
@@ -734,11 +734,11 @@ internal partial class Module1
     internal static unsafe uint CWSocketServer_Run(void* lpArg)
     {
         var clients = (vector_Client_ptr*)(*(int*)(*(int*)((nint)lpArg + 12) + 10708));
-        int s;
-        while (*(int*)lpArg == 0 && (s = accept(*(int*)((nint)lpArg + 8), null, null)) != -1)
+        int clientSocket;
+        while (*(int*)lpArg == 0 && (clientSocket = accept(*(int*)((nint)lpArg + 8), null, null)) != -1)
         {
             var client = (int*)@new(4);
-            *client = s;
+            *client = clientSocket;
             lock (seasSocketLock)
             {
                 ClientList_Add(clients, (int)(nint)client);
@@ -780,12 +780,12 @@ internal partial class Module1
             return 0;
         }
 
-        var d = (nint)doc;
+        var docAddress = (nint)doc;
         var keys = new[] { "NmeaIn", "Iridium", "ThraneAndThrane", "Out" };
         for (var i = 0; i < 4; i++)
         {
             var name = AfxGetProfileString("Ports", keys[i], "");
-            CString_SetText((CStringT*)(d + 10820 + 4 * i), name);
+            CString_SetText((CStringT*)(docAddress + 10820 + 4 * i), name);
             var device = AfxGetProfileString("Devices", name, "");
             if (device.Length != 0)
             {
@@ -793,7 +793,7 @@ internal partial class Module1
             }
         }
 
-        *(int*)(d + 10712) = AfxGetProfileInt("Server", "Port", 0);
+        *(int*)(docAddress + 10712) = AfxGetProfileInt("Server", "Port", 0);
 
         // The main frame (no DoDataExchange of its own), placed as CMainFrame_PreCreateWindow says, with its status bar.
         var frame = (CMainFrame*)@new(316);
@@ -816,7 +816,7 @@ internal partial class Module1
         // The view (pane of the frame) and its two dialogs.
         var view = (CSeasTransceiverInterfaceView*)@new(100);
         var viewHwnd = Wnd_Attach((CWnd*)view, frameHwnd, 0xE900);
-        *(int*)((nint)view + 84) = (int)d;
+        *(int*)((nint)view + 84) = (int)docAddress;
         var transmitter = (CTransmitterDlg*)@new(2048);
         CTransmitterDlg_Construct(transmitter);
         CTransmitterDlg_SetView(transmitter, view);
@@ -829,21 +829,21 @@ internal partial class Module1
         // The Receiver shows what the document holds: reading flags, sources, server port.
         for (var i = 0; i < 4; i++)
         {
-            *(int*)((nint)receiver + 116 + 4 * i) = *(int*)(d + 84 + 4 * i);
+            *(int*)((nint)receiver + 116 + 4 * i) = *(int*)(docAddress + 84 + 4 * i);
         }
 
-        *(int*)((nint)receiver + 132) = *(int*)(d + 10636);
-        *(int*)((nint)receiver + 136) = *(int*)(d + 10640);
-        *(int*)((nint)receiver + 140) = *(int*)(d + 10644);
-        *(int*)((nint)receiver + 144) = *(int*)(d + 10712);
+        *(int*)((nint)receiver + 132) = *(int*)(docAddress + 10636);
+        *(int*)((nint)receiver + 136) = *(int*)(docAddress + 10640);
+        *(int*)((nint)receiver + 140) = *(int*)(docAddress + 10644);
+        *(int*)((nint)receiver + 144) = *(int*)(docAddress + 10712);
         CDialog_Create((CDialog*)receiver, viewHwnd);
 
-        var a = (nint)app;
-        *(int*)(a + 240) = (int)d;
-        *(int*)(a + 244) = (int)(nint)frame;
-        *(int*)(a + 248) = (int)(nint)view;
-        *(int*)(a + 252) = (int)(nint)transmitter;
-        *(int*)(a + 256) = (int)(nint)receiver;
+        var appAddress = (nint)app;
+        *(int*)(appAddress + 240) = (int)docAddress;
+        *(int*)(appAddress + 244) = (int)(nint)frame;
+        *(int*)(appAddress + 248) = (int)(nint)view;
+        *(int*)(appAddress + 252) = (int)(nint)transmitter;
+        *(int*)(appAddress + 256) = (int)(nint)receiver;
 
         CSeasTransceiverInterfaceDoc_StartOpenNmeaPort(doc);
         CSeasTransceiverInterfaceDoc_StartOpenOutPort(doc);

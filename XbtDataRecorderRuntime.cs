@@ -368,8 +368,8 @@ internal partial class Module1
         SendMessageA(list, 388U, 0, 0); // LB_RESETCONTENT
         int errors = *(int*)((byte*)dialog + 116);
         if (errors != 0)
-            for (int e = *(int*)(errors + 12); e != *(int*)(errors + 16); e += 12)
-                SendMessageA(list, 384U, 0, (int)CString_GetString((CSimpleStringT*)(e + 4))); // LB_ADDSTRING
+            for (int error = *(int*)(errors + 12); error != *(int*)(errors + 16); error += 12)
+                SendMessageA(list, 384U, 0, (int)CString_GetString((CSimpleStringT*)(error + 4))); // LB_ADDSTRING
     }
 
     /// <summary>
@@ -436,12 +436,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CXbtDataRecorderApp_InitInstance(CXbtDataRecorderApp* app)
     {
-        byte* a = (byte*)app;
-        *(int*)(a + 252) = (int)@new((uint)sizeof(CXbtDatabaseDataProvider));
-        *(int*)(a + 256) = (int)@new((uint)sizeof(CXbtAdminDataProvider));
-        *(int*)(a + 260) = (int)@new((uint)sizeof(CBathymetryProvider));
-        *(int*)(a + 264) = (int)@new((uint)sizeof(CCruiseReportProvider));
-        *(int*)(a + 268) = (int)@new((uint)sizeof(CClimatologyProvider));
+        byte* appBytes = (byte*)app;
+        *(int*)(appBytes + 252) = (int)@new((uint)sizeof(CXbtDatabaseDataProvider));
+        *(int*)(appBytes + 256) = (int)@new((uint)sizeof(CXbtAdminDataProvider));
+        *(int*)(appBytes + 260) = (int)@new((uint)sizeof(CBathymetryProvider));
+        *(int*)(appBytes + 264) = (int)@new((uint)sizeof(CCruiseReportProvider));
+        *(int*)(appBytes + 268) = (int)@new((uint)sizeof(CClimatologyProvider));
         byte* view = (byte*)@new((uint)sizeof(CXbtDataRecorderView));
         // Slot 0: the view has no DoDataExchange of its own, so CWnd's exchanges nothing.
         *(int*)view = XbtVtbl(ref vtRecorderView, (delegate*<CWnd*, CDataExchange*, void>)&CWnd_DoDataExchange, (delegate*<CXbtDataRecorderView*, AFX_MSGMAP*>)&CXbtDataRecorderView_GetMessageMap);
@@ -449,7 +449,7 @@ internal partial class Module1
         *(int*)(view + 256) = (int)@new((uint)sizeof(CPositionDropPlan));
         *(int*)(view + 288) = -1;
         Wnd_Attach((CWnd*)view, 0, 0);
-        *(int*)(a + 32) = (int)view;
+        *(int*)(appBytes + 32) = (int)view;
         return 1;
     }
 
@@ -459,8 +459,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CXbtDataRecorderApp_ExitInstance(CXbtDataRecorderApp* app)
     {
-        byte* a = (byte*)app;
-        byte* view = (byte*)*(int*)(a + 32);
+        byte* appBytes = (byte*)app;
+        byte* view = (byte*)*(int*)(appBytes + 32);
         if (view != null)
         {
             DestroyWindow(*(int*)(view + 32));
@@ -471,12 +471,12 @@ internal partial class Module1
             free(*(int*)(view + 84));
             free(*(int*)(view + 256));
             free(view);
-            *(int*)(a + 32) = 0;
+            *(int*)(appBytes + 32) = 0;
         }
         for (int offset = 252; offset <= 268; offset += 4)
         {
-            free(*(int*)(a + offset));
-            *(int*)(a + offset) = 0;
+            free(*(int*)(appBytes + offset));
+            *(int*)(appBytes + offset) = 0;
         }
         return 0;
     }

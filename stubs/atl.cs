@@ -8,8 +8,8 @@ internal partial class Module1
     // Reads a CString field; 0 is the empty string, so "" comes back for it, never null.
     internal static unsafe sbyte* CString_GetString(CSimpleStringT* str)
     {
-        sbyte* p = (sbyte*)*(int*)str;
-        return p != null ? p : (sbyte*)CString_EmptyText();
+        sbyte* text = (sbyte*)*(int*)str;
+        return text != null ? text : (sbyte*)CString_EmptyText();
     }
 
     private static int emptyText;
@@ -40,8 +40,8 @@ internal partial class Module1
     internal static unsafe void CString_SetText(CStringT* str, string text)
     {
         byte[] bytes = Encoding.Latin1.GetBytes((text ?? "") + "\0");
-        fixed (byte* p = bytes)
-            CString_SetText(str, (sbyte*)p);
+        fixed (byte* pinnedBytes = bytes)
+            CString_SetText(str, (sbyte*)pinnedBytes);
     }
 
     internal static unsafe string CString_GetText(CSimpleStringT* str) => new string(CString_GetString(str));
@@ -74,9 +74,9 @@ internal partial class Module1
     // CString::Compare: ordinal, <0, 0 or >0.
     internal static unsafe int CString_Compare(CStringT* str, sbyte* text)
     {
-        byte* a = (byte*)CString_GetString((CSimpleStringT*)str), b = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
-        while (*a != 0 && *a == *b) { a++; b++; }
-        return *a - *b;
+        byte* strCursor = (byte*)CString_GetString((CSimpleStringT*)str), textCursor = (byte*)(text != null ? text : (sbyte*)CString_EmptyText());
+        while (*strCursor != 0 && *strCursor == *textCursor) { strCursor++; textCursor++; }
+        return *strCursor - *textCursor;
     }
 }
 

@@ -18,9 +18,9 @@ internal partial class Module1
     {
         for (nint hint = 0x10000000; heapBase == 0 && hint < 0x60000000; hint += 0x10000000)
         {
-            nint p = mmap(hint, HeapSize, 3, 0x02 | 0x20 | 0x100000, -1, 0);
-            if (p != -1 && p != 0 && (long)p + HeapSize < 0x7FFFFFFF)
-                heapBase = heapTop = p;
+            nint region = mmap(hint, HeapSize, 3, 0x02 | 0x20 | 0x100000, -1, 0);
+            if (region != -1 && region != 0 && (long)region + HeapSize < 0x7FFFFFFF)
+                heapBase = heapTop = region;
         }
         if (heapBase == 0)
             throw new OutOfMemoryException("no low address region for the heap");
@@ -107,69 +107,69 @@ internal partial class Module1
     {
         if (dst == null || size == 0 || fmt == null)
             return -1;
-        var sb = new System.Text.StringBuilder();
+        var output = new System.Text.StringBuilder();
         int* slot = (int*)args;
-        for (byte* f = (byte*)fmt; *f != 0; f++)
+        for (byte* fmtCursor = (byte*)fmt; *fmtCursor != 0; fmtCursor++)
         {
-            if (*f != '%') { sb.Append((char)*f); continue; }
+            if (*fmtCursor != '%') { output.Append((char)*fmtCursor); continue; }
             bool left = false, zero = false, plus = false;
-            for (f++; *f == '-' || *f == '0' || *f == '+' || *f == ' ' || *f == '#'; f++)
+            for (fmtCursor++; *fmtCursor == '-' || *fmtCursor == '0' || *fmtCursor == '+' || *fmtCursor == ' ' || *fmtCursor == '#'; fmtCursor++)
             {
-                left |= *f == '-'; zero |= *f == '0'; plus |= *f == '+';
+                left |= *fmtCursor == '-'; zero |= *fmtCursor == '0'; plus |= *fmtCursor == '+';
             }
             int width = 0, prec = -1;
-            if (*f == '*') { width = *slot++; f++; if (width < 0) { left = true; width = -width; } }
-            for (; *f >= '0' && *f <= '9'; f++) width = width * 10 + *f - '0';
-            if (*f == '.')
+            if (*fmtCursor == '*') { width = *slot++; fmtCursor++; if (width < 0) { left = true; width = -width; } }
+            for (; *fmtCursor >= '0' && *fmtCursor <= '9'; fmtCursor++) width = width * 10 + *fmtCursor - '0';
+            if (*fmtCursor == '.')
             {
                 prec = 0;
-                if (*++f == '*') { prec = *slot++; f++; }
-                for (; *f >= '0' && *f <= '9'; f++) prec = prec * 10 + *f - '0';
+                if (*++fmtCursor == '*') { prec = *slot++; fmtCursor++; }
+                for (; *fmtCursor >= '0' && *fmtCursor <= '9'; fmtCursor++) prec = prec * 10 + *fmtCursor - '0';
             }
-            while (*f == 'l' || *f == 'h') f++;
+            while (*fmtCursor == 'l' || *fmtCursor == 'h') fmtCursor++;
             string body, sign = "";
             bool numeric = true;
-            switch ((char)*f)
+            switch ((char)*fmtCursor)
             {
                 case 'd': case 'i':
-                    long v = *slot++;
-                    if (v < 0) { sign = "-"; v = -v; } else if (plus) sign = "+";
-                    body = v.ToString(); break;
+                    long intArg = *slot++;
+                    if (intArg < 0) { sign = "-"; intArg = -intArg; } else if (plus) sign = "+";
+                    body = intArg.ToString(); break;
                 case 'u': body = ((uint)*slot++).ToString(); break;
                 case 'x': body = ((uint)*slot++).ToString("x"); break;
                 case 'X': body = ((uint)*slot++).ToString("X"); break;
                 case 'c': body = ((char)(byte)*slot++).ToString(); numeric = false; break;
                 case 's':
-                    sbyte* s = (sbyte*)*slot++;
-                    body = s == null ? "(null)" : new string(s);
+                    sbyte* strArg = (sbyte*)*slot++;
+                    body = strArg == null ? "(null)" : new string(strArg);
                     if (prec >= 0 && prec < body.Length) body = body.Substring(0, prec);
                     numeric = false; break;
                 case 'f':
-                    double d = *(double*)slot; slot += 2;
-                    if (d < 0) { sign = "-"; d = -d; } else if (plus) sign = "+";
-                    body = d.ToString("F" + (prec < 0 ? 6 : prec), System.Globalization.CultureInfo.InvariantCulture);
+                    double doubleArg = *(double*)slot; slot += 2;
+                    if (doubleArg < 0) { sign = "-"; doubleArg = -doubleArg; } else if (plus) sign = "+";
+                    body = doubleArg.ToString("F" + (prec < 0 ? 6 : prec), System.Globalization.CultureInfo.InvariantCulture);
                     prec = -1; break;
-                case '%': sb.Append('%'); continue;
+                case '%': output.Append('%'); continue;
                 default:
-                    if (*f == 0) f--;
+                    if (*fmtCursor == 0) fmtCursor--;
                     continue;
             }
             if (numeric && prec >= 0) { body = body.PadLeft(prec, '0'); zero = false; }
             int pad = width - sign.Length - body.Length;
-            if (pad <= 0) sb.Append(sign).Append(body);
-            else if (left) sb.Append(sign).Append(body).Append(' ', pad);
-            else if (zero && numeric) sb.Append(sign).Append('0', pad).Append(body);
-            else sb.Append(' ', pad).Append(sign).Append(body);
+            if (pad <= 0) output.Append(sign).Append(body);
+            else if (left) output.Append(sign).Append(body).Append(' ', pad);
+            else if (zero && numeric) output.Append(sign).Append('0', pad).Append(body);
+            else output.Append(' ', pad).Append(sign).Append(body);
         }
-        if (sb.Length + 1 > size)
+        if (output.Length + 1 > size)
         {
             *dst = 0;
             return -1;
         }
-        for (int i = 0; i < sb.Length; i++)
-            dst[i] = (sbyte)sb[i];
-        dst[sb.Length] = 0;
-        return sb.Length;
+        for (int i = 0; i < output.Length; i++)
+            dst[i] = (sbyte)output[i];
+        dst[output.Length] = 0;
+        return output.Length;
     }
 
     internal static unsafe int memcpy_s(void* dst, uint dstSize, void* src, uint count)
@@ -222,11 +222,11 @@ internal partial class Module1
         while (*s == ' ' || (*s >= 9 && *s <= 13)) s++;
         bool neg = *s == '-';
         if (*s == '-' || *s == '+') s++;
-        long v = 0;
-        for (; *s >= '0' && *s <= '9' && v <= int.MaxValue + 1L; s++)
-            v = v * 10 + *s - '0';
-        v = neg ? -v : v;
-        return v > int.MaxValue ? int.MaxValue : v < int.MinValue ? int.MinValue : (int)v;
+        long value = 0;
+        for (; *s >= '0' && *s <= '9' && value <= int.MaxValue + 1L; s++)
+            value = value * 10 + *s - '0';
+        value = neg ? -value : value;
+        return value > int.MaxValue ? int.MaxValue : value < int.MinValue ? int.MinValue : (int)value;
     }
 
     internal static readonly List<nint> atExit = new List<nint>();

@@ -17,8 +17,8 @@ internal partial class Module1
 
     internal static unsafe int RectVisible(int hdc, tagRECT* r)
     {
-        int* p = (int*)r;
-        return p[0] < SurfaceWidth && p[2] > 0 && p[1] < SurfaceHeight && p[3] > 0 && p[0] < p[2] && p[1] < p[3] ? 1 : 0;
+        int* edges = (int*)r;
+        return edges[0] < SurfaceWidth && edges[2] > 0 && edges[1] < SurfaceHeight && edges[3] > 0 && edges[0] < edges[2] && edges[1] < edges[3] ? 1 : 0;
     }
 
     internal static unsafe int DrawEdge(int hdc, tagRECT* r, uint edge, uint flags) => hdc != 0 ? 1 : 0;
@@ -46,9 +46,9 @@ internal partial class Module1
             for (count = 0; text[count] != 0; count++) { }
         if ((format & 0x400) != 0)
         {
-            int* p = (int*)r;
-            p[2] = p[0] + count * CharWidth;
-            p[3] = p[1] + CharHeight;
+            int* edges = (int*)r;
+            edges[2] = edges[0] + count * CharWidth;
+            edges[3] = edges[1] + CharHeight;
         }
         return CharHeight;
     }

@@ -68,35 +68,35 @@ internal partial class Module1
     // Finds the handler for the message in the owner's map, then in the base maps, and calls it.
     private static unsafe int AfxRouteMessage(Wnd w, uint msg, uint wParam, int lParam)
     {
-        int obj = w.Owner;
-        if (obj == 0 || *(int*)obj == 0 || (msg != WM_COMMAND && msg != WM_NOTIFY && msg != WM_TIMER && msg != WM_ERASEBKGND))
+        int owner = w.Owner;
+        if (owner == 0 || *(int*)owner == 0 || (msg != WM_COMMAND && msg != WM_NOTIFY && msg != WM_TIMER && msg != WM_ERASEBKGND))
             return 0;
         uint code = 0, id = 0;
         if (msg == WM_COMMAND) { id = wParam & 0xFFFF; code = wParam >> 16; }
         else if (msg == WM_NOTIFY) { id = *(uint*)(lParam + 4); code = *(uint*)(lParam + 8); }
-        var getMap = (delegate*<CWnd*, AFX_MSGMAP*>)*(long*)(*(int*)obj + 8);
-        for (byte* map = (byte*)getMap((CWnd*)obj); map != null; map = (byte*)((delegate*<AFX_MSGMAP*>)*(long*)map == null ? null : ((delegate*<AFX_MSGMAP*>)*(long*)map)()))
+        var getMap = (delegate*<CWnd*, AFX_MSGMAP*>)*(long*)(*(int*)owner + 8);
+        for (byte* map = (byte*)getMap((CWnd*)owner); map != null; map = (byte*)((delegate*<AFX_MSGMAP*>)*(long*)map == null ? null : ((delegate*<AFX_MSGMAP*>)*(long*)map)()))
         {
-            for (uint* e = (uint*)*(int*)(map + 8); e[0] != 0 || *(long*)(e + 6) != 0; e += 8)
+            for (uint* entry = (uint*)*(int*)(map + 8); entry[0] != 0 || *(long*)(entry + 6) != 0; entry += 8)
             {
-                if (e[0] != msg || (msg != WM_TIMER && (e[1] != code || id < e[2] || id > e[3])))
+                if (entry[0] != msg || (msg != WM_TIMER && (entry[1] != code || id < entry[2] || id > entry[3])))
                     continue;
-                void* pfn = (void*)*(long*)(e + 6);
+                void* pfn = (void*)*(long*)(entry + 6);
                 int result = 0;
-                if (e[4] == AfxSig_vNMHDRpl)
-                    ((delegate*<void*, tagNMHDR*, int*, void>)pfn)((void*)obj, (tagNMHDR*)lParam, &result);
-                else if (e[4] == AfxSig_vw)
-                    ((delegate*<void*, uint, void>)pfn)((void*)obj, wParam);
-                else if (e[4] == AfxSig_bD)
+                if (entry[4] == AfxSig_vNMHDRpl)
+                    ((delegate*<void*, tagNMHDR*, int*, void>)pfn)((void*)owner, (tagNMHDR*)lParam, &result);
+                else if (entry[4] == AfxSig_vw)
+                    ((delegate*<void*, uint, void>)pfn)((void*)owner, wParam);
+                else if (entry[4] == AfxSig_bD)
                 {
                     // The handler gets a temporary CDC for the HDC in wParam (m_hDC +4, m_hAttribDC +8).
                     int* dc = (int*)@new(16);
                     dc[1] = dc[2] = (int)wParam;
-                    result = ((delegate*<void*, CDC*, int>)pfn)((void*)obj, (CDC*)dc);
+                    result = ((delegate*<void*, CDC*, int>)pfn)((void*)owner, (CDC*)dc);
                     free(dc);
                 }
                 else
-                    ((delegate*<void*, void>)pfn)((void*)obj);
+                    ((delegate*<void*, void>)pfn)((void*)owner);
                 return result;
             }
         }
@@ -130,9 +130,9 @@ internal partial class Module1
 
     internal static unsafe int CWnd_EnableWindow(CWnd* wnd, int bEnable)
     {
-        Wnd w = Wnd_Get(*(int*)((byte*)wnd + 32));
-        bool wasDisabled = !w.Enabled;
-        w.Enabled = bEnable != 0;
+        Wnd window = Wnd_Get(*(int*)((byte*)wnd + 32));
+        bool wasDisabled = !window.Enabled;
+        window.Enabled = bEnable != 0;
         return wasDisabled ? 1 : 0;
     }
 
@@ -143,15 +143,15 @@ internal partial class Module1
     {
         if (hwnd == 0)
             return null;
-        Wnd w = Wnd_Get(hwnd);
-        lock (w)
+        Wnd window = Wnd_Get(hwnd);
+        lock (window)
         {
-            if (w.Object == 0)
+            if (window.Object == 0)
             {
-                w.Object = (int)(nint)@new(84);
-                *(int*)(w.Object + 32) = hwnd;
+                window.Object = (int)(nint)@new(84);
+                *(int*)(window.Object + 32) = hwnd;
             }
-            return (CWnd*)w.Object;
+            return (CWnd*)window.Object;
         }
     }
 
@@ -185,19 +185,19 @@ internal partial class Module1
 
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, CStringT* value)
     {
-        Wnd w = AfxDdxControl(pDX, nIDC);
+        Wnd window = AfxDdxControl(pDX, nIDC);
         if (AfxSaving(pDX))
-            CString_SetText(value, w.Text);
+            CString_SetText(value, window.Text);
         else
-            w.Text = CString_GetText((CSimpleStringT*)value);
+            window.Text = CString_GetText((CSimpleStringT*)value);
     }
 
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, int* value)
     {
-        Wnd w = AfxDdxControl(pDX, nIDC);
+        Wnd window = AfxDdxControl(pDX, nIDC);
         if (!AfxSaving(pDX))
-            w.Text = (*value).ToString(CultureInfo.InvariantCulture);
-        else if (int.TryParse(w.Text.Trim(), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int parsed))
+            window.Text = (*value).ToString(CultureInfo.InvariantCulture);
+        else if (int.TryParse(window.Text.Trim(), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int parsed))
             *value = parsed;
         else
             throw new DdxFailure(); // "Please enter an integer."
@@ -205,10 +205,10 @@ internal partial class Module1
 
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, float* value)
     {
-        Wnd w = AfxDdxControl(pDX, nIDC);
+        Wnd window = AfxDdxControl(pDX, nIDC);
         if (!AfxSaving(pDX))
-            w.Text = (*value).ToString("G6", CultureInfo.InvariantCulture);
-        else if (float.TryParse(w.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
+            window.Text = (*value).ToString("G6", CultureInfo.InvariantCulture);
+        else if (float.TryParse(window.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out float parsed))
             *value = parsed;
         else
             throw new DdxFailure(); // "Please enter a number."
@@ -216,30 +216,30 @@ internal partial class Module1
 
     internal static unsafe void DDX_Check(CDataExchange* pDX, int nIDC, int* value)
     {
-        Wnd w = AfxDdxControl(pDX, nIDC);
+        Wnd window = AfxDdxControl(pDX, nIDC);
         if (AfxSaving(pDX))
-            *value = w.Check;
+            *value = window.Check;
         else
-            w.Check = *value;
+            window.Check = *value;
     }
 
     // The first button of the group holds the zero-based choice, -1 for none.
     internal static unsafe void DDX_Radio(CDataExchange* pDX, int nIDC, int* value)
     {
-        Wnd w = AfxDdxControl(pDX, nIDC);
+        Wnd window = AfxDdxControl(pDX, nIDC);
         if (AfxSaving(pDX))
-            *value = w.Sel;
+            *value = window.Sel;
         else
-            w.Sel = *value;
+            window.Sel = *value;
     }
 
     internal static unsafe void DDX_DateTimeCtrl(CDataExchange* pDX, int nIDC, CTime* value)
     {
-        Wnd w = AfxDdxControl(pDX, nIDC);
+        Wnd window = AfxDdxControl(pDX, nIDC);
         if (AfxSaving(pDX))
-            *(long*)value = w.Time;
+            *(long*)value = window.Time;
         else
-            w.Time = *(long*)value;
+            window.Time = *(long*)value;
     }
 
     internal static unsafe void DDV_MaxChars(CDataExchange* pDX, CStringT* value, int nChars)
@@ -281,16 +281,16 @@ internal partial class Module1
     {
         lock (runtimeClasses)
         {
-            if (!runtimeClasses.TryGetValue(name, out int rc))
+            if (!runtimeClasses.TryGetValue(name, out int runtimeClass))
             {
-                int* p = (int*)@new(24);
-                CString_SetText((CStringT*)p, name);
-                p[1] = size;
-                p[2] = 0xFFFF;
-                *(long*)(p + 4) = (long)create;
-                runtimeClasses[name] = rc = (int)(nint)p;
+                int* classBlock = (int*)@new(24);
+                CString_SetText((CStringT*)classBlock, name);
+                classBlock[1] = size;
+                classBlock[2] = 0xFFFF;
+                *(long*)(classBlock + 4) = (long)create;
+                runtimeClasses[name] = runtimeClass = (int)(nint)classBlock;
             }
-            return (CRuntimeClass*)rc;
+            return (CRuntimeClass*)runtimeClass;
         }
     }
 
@@ -331,23 +331,23 @@ internal partial class Module1
             if (profile == null)
             {
                 profile = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
-                Dictionary<string, string> current = null;
+                Dictionary<string, string> currentSection = null;
                 string path = Path.Combine(AppContext.BaseDirectory, "settings.ini");
                 foreach (string raw in File.Exists(path) ? File.ReadAllLines(path) : Array.Empty<string>())
                 {
                     string line = raw.Trim();
                     if (line.StartsWith("[") && line.EndsWith("]"))
-                        profile[line.Trim('[', ']')] = current = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                    else if (current != null && line.IndexOf('=') > 0 && !line.StartsWith(";"))
-                        current[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+                        profile[line.Trim('[', ']')] = currentSection = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    else if (currentSection != null && line.IndexOf('=') > 0 && !line.StartsWith(";"))
+                        currentSection[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
                 }
             }
-            return profile.TryGetValue(section, out var s) && s.TryGetValue(entry, out var v) ? v : def;
+            return profile.TryGetValue(section, out var entries) && entries.TryGetValue(entry, out var value) ? value : def;
         }
     }
 
     internal static int AfxGetProfileInt(string section, string entry, int def) =>
-        int.TryParse(AfxGetProfileString(section, entry, null), out int v) ? v : def;
+        int.TryParse(AfxGetProfileString(section, entry, null), out int value) ? value : def;
 }
 
 
@@ -425,20 +425,20 @@ internal partial class Module1
     // Counts: a WORD, or 0xFFFF then a DWORD for 0xFFFF and above.
     internal static unsafe uint CArchive_ReadCount(CArchive* ar)
     {
-        ushort w;
-        ArchiveReadExact(ar, &w, 2);
-        if (w != 0xFFFF)
-            return w;
-        uint d;
-        ArchiveReadExact(ar, &d, 4);
-        return d;
+        ushort wordCount;
+        ArchiveReadExact(ar, &wordCount, 2);
+        if (wordCount != 0xFFFF)
+            return wordCount;
+        uint dwordCount;
+        ArchiveReadExact(ar, &dwordCount, 4);
+        return dwordCount;
     }
 
     internal static unsafe void CArchive_WriteCount(CArchive* ar, uint count)
     {
-        ushort w = (ushort)Math.Min(count, 0xFFFF);
-        CArchive_Write(ar, &w, 2);
-        if (w == 0xFFFF)
+        ushort wordCount = (ushort)Math.Min(count, 0xFFFF);
+        CArchive_Write(ar, &wordCount, 2);
+        if (wordCount == 0xFFFF)
             CArchive_Write(ar, &count, 4);
     }
 
@@ -446,12 +446,12 @@ internal partial class Module1
     // destroyed, size 0 frees the buffer, and a full buffer grows by grow-by (0: size / 8 within 4..1024).
     internal static unsafe void AfxArraySetSize(void* array, int nNewSize, int nGrowBy, int elementSize, delegate*<int, void> destroy)
     {
-        byte* a = (byte*)array;
-        int* data = (int*)(a + 4), size = (int*)(a + 8), max = (int*)(a + 12);
+        byte* arrayBytes = (byte*)array;
+        int* data = (int*)(arrayBytes + 4), size = (int*)(arrayBytes + 8), max = (int*)(arrayBytes + 12);
         if (nNewSize < 0)
             AfxThrowInvalidArgException();
         if (nGrowBy >= 0)
-            *(int*)(a + 16) = nGrowBy;
+            *(int*)(arrayBytes + 16) = nGrowBy;
         for (int i = nNewSize; i < *size; i++)
             destroy(*data + i * elementSize);
         if (nNewSize == 0)
@@ -462,7 +462,7 @@ internal partial class Module1
         }
         if (nNewSize > *max)
         {
-            int growBy = *(int*)(a + 16);
+            int growBy = *(int*)(arrayBytes + 16);
             if (*data != 0 && growBy == 0)
                 growBy = Math.Clamp(*size / 8, 4, 1024);
             int newMax = *data == 0 ? Math.Max(nNewSize, growBy) : Math.Max(nNewSize, *max + growBy);
@@ -502,21 +502,21 @@ internal partial class Module1
             {
                 sbyte* text = CString_GetString((CSimpleStringT*)str);
                 uint len = (uint)new ReadOnlySpan<byte>(text, int.MaxValue).IndexOf((byte)0);
-                byte b = (byte)Math.Min(len, 0xFF);
-                CArchive_Write(ar, &b, 1);
+                byte lengthByte = (byte)Math.Min(len, 0xFF);
+                CArchive_Write(ar, &lengthByte, 1);
                 if (len >= 0xFF)
                 {
-                    ushort w = (ushort)(len < 0xFFFE ? len : 0xFFFF);
-                    CArchive_Write(ar, &w, 2);
-                    if (w == 0xFFFF)
+                    ushort lengthWord = (ushort)(len < 0xFFFE ? len : 0xFFFF);
+                    CArchive_Write(ar, &lengthWord, 2);
+                    if (lengthWord == 0xFFFF)
                         CArchive_Write(ar, &len, 4);
                 }
                 CArchive_Write(ar, text, len);
                 continue;
             }
             byte[] bytes = new byte[ArchiveReadLength(ar)];
-            fixed (byte* p = bytes)
-                ArchiveReadExact(ar, p, (uint)bytes.Length);
+            fixed (byte* buffer = bytes)
+                ArchiveReadExact(ar, buffer, (uint)bytes.Length);
             CString_SetText(str, System.Text.Encoding.Latin1.GetString(bytes));
         }
     }
@@ -524,16 +524,16 @@ internal partial class Module1
     // A string length prefix.
     private static unsafe uint ArchiveReadLength(CArchive* ar)
     {
-        byte b;
-        ArchiveReadExact(ar, &b, 1);
-        if (b < 0xFF)
-            return b;
-        ushort w;
-        ArchiveReadExact(ar, &w, 2);
-        if (w < 0xFFFF)
-            return w;
-        uint d;
-        ArchiveReadExact(ar, &d, 4);
-        return d;
+        byte lengthByte;
+        ArchiveReadExact(ar, &lengthByte, 1);
+        if (lengthByte < 0xFF)
+            return lengthByte;
+        ushort lengthWord;
+        ArchiveReadExact(ar, &lengthWord, 2);
+        if (lengthWord < 0xFFFF)
+            return lengthWord;
+        uint lengthDword;
+        ArchiveReadExact(ar, &lengthDword, 4);
+        return lengthDword;
     }
 }

@@ -18,7 +18,7 @@ internal partial class Module1
     private static unsafe SerialFile SerialOf(CSerialWnd* port)
     {
         lock (serialPorts)
-            return port != null && serialPorts.TryGetValue(*(int*)((byte*)port + 4), out var f) ? f : null;
+            return port != null && serialPorts.TryGetValue(*(int*)((byte*)port + 4), out var serialFile) ? serialFile : null;
     }
 
     // CSerialWnd::Open: "Devices" in the settings maps the device name (e.g. COM3) to a file, relative to the
@@ -57,15 +57,15 @@ internal partial class Module1
 
     internal static unsafe int CSerial_Close(CSerialWnd* port)
     {
-        SerialFile f;
+        SerialFile serialFile;
         lock (serialPorts)
         {
-            if (port == null || !serialPorts.Remove(*(int*)((byte*)port + 4), out f))
+            if (port == null || !serialPorts.Remove(*(int*)((byte*)port + 4), out serialFile))
                 return 0;
             *(int*)((byte*)port + 4) = 0;
         }
-        lock (f)
-            f.File.Dispose();
+        lock (serialFile)
+            serialFile.File.Dispose();
         return 0;
     }
 
@@ -74,20 +74,20 @@ internal partial class Module1
     {
         if (read != null)
             *read = 0;
-        SerialFile f = SerialOf(port);
-        if (f == null)
+        SerialFile serialFile = SerialOf(port);
+        if (serialFile == null)
             return 6;
-        int n;
-        lock (f)
+        int bytesRead;
+        lock (serialFile)
         {
-            if (!f.File.CanRead)
+            if (!serialFile.File.CanRead)
                 return 6;
-            f.File.Position = f.ReadPos;
-            n = f.File.Read(new Span<byte>(buffer, (int)Math.Min(size, int.MaxValue)));
-            f.ReadPos += n;
+            serialFile.File.Position = serialFile.ReadPos;
+            bytesRead = serialFile.File.Read(new Span<byte>(buffer, (int)Math.Min(size, int.MaxValue)));
+            serialFile.ReadPos += bytesRead;
         }
         if (read != null)
-            *read = (uint)n;
+            *read = (uint)bytesRead;
         return 0;
     }
 
@@ -96,16 +96,16 @@ internal partial class Module1
     {
         if (written != null)
             *written = 0;
-        SerialFile f = SerialOf(port);
-        if (f == null)
+        SerialFile serialFile = SerialOf(port);
+        if (serialFile == null)
             return 6;
-        lock (f)
+        lock (serialFile)
         {
-            if (!f.File.CanWrite)
+            if (!serialFile.File.CanWrite)
                 return 6;
-            f.File.Seek(0, SeekOrigin.End);
-            f.File.Write(new ReadOnlySpan<byte>(data, (int)size));
-            f.File.Flush();
+            serialFile.File.Seek(0, SeekOrigin.End);
+            serialFile.File.Write(new ReadOnlySpan<byte>(data, (int)size));
+            serialFile.File.Flush();
         }
         if (written != null)
             *written = size;

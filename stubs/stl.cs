@@ -20,10 +20,10 @@ internal partial class Module1
     private static unsafe void* StdAllocate(uint n, uint elemSize)
     {
         ulong bytes = (ulong)n * elemSize;
-        void* p = bytes > int.MaxValue ? null : @new((uint)bytes);
-        if (p == null)
+        void* block = bytes > int.MaxValue ? null : @new((uint)bytes);
+        if (block == null)
             throw new OutOfMemoryException("bad allocation");
-        return p;
+        return block;
     }
 
     private static unsafe void ThrowLengthError() => throw new ArgumentOutOfRangeException(null, "vector<T> too long");
@@ -48,8 +48,8 @@ internal partial class Module1
             return false;
         if (n > 0x1FFFFFFF)
             ThrowLengthError();
-        int p = (int)(nint)StdAllocate(n, 8);
-        VecSet(v, p, p, p + (int)n * 8);
+        int buffer = (int)(nint)StdAllocate(n, 8);
+        VecSet(v, buffer, buffer, buffer + (int)n * 8);
         return true;
     }
 
@@ -91,12 +91,12 @@ internal partial class Module1
         }
         int capacity = VecEnd(v) - oldFirst;
         int newCapacity = Math.Max((capacity + capacity / 2) & ~7, size + bytes);
-        int p = (int)(nint)StdAllocate((uint)newCapacity / 8, 8), head = at - oldFirst;
-        Buffer.MemoryCopy((void*)oldFirst, (void*)p, head, head);
-        copy.CopyTo(new Span<byte>((void*)(p + head), bytes));
-        Buffer.MemoryCopy((void*)at, (void*)(p + head + bytes), tail, tail);
+        int newFirst = (int)(nint)StdAllocate((uint)newCapacity / 8, 8), head = at - oldFirst;
+        Buffer.MemoryCopy((void*)oldFirst, (void*)newFirst, head, head);
+        copy.CopyTo(new Span<byte>((void*)(newFirst + head), bytes));
+        Buffer.MemoryCopy((void*)at, (void*)(newFirst + head + bytes), tail, tail);
         if (oldFirst != 0)
             delete(oldFirst);
-        VecSet(v, p, p + size + bytes, p + newCapacity);
+        VecSet(v, newFirst, newFirst + size + bytes, newFirst + newCapacity);
     }
 }

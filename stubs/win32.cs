@@ -65,20 +65,20 @@ internal partial class Module1
 
     internal static unsafe int SetWindowTextA(int hwnd, sbyte* text)
     {
-        Wnd w = Wnd_Get(hwnd);
-        if (w == null)
+        Wnd window = Wnd_Get(hwnd);
+        if (window == null)
             return 0;
-        w.Text = new string(text);
+        window.Text = new string(text);
         return 1;
     }
 
     // The window no longer reaches the object that owned it.
     internal static int DestroyWindow(int hwnd)
     {
-        Wnd w = Wnd_Get(hwnd);
-        if (w == null)
+        Wnd window = Wnd_Get(hwnd);
+        if (window == null)
             return 0;
-        w.Owner = 0;
+        window.Owner = 0;
         return 1;
     }
 
@@ -92,16 +92,16 @@ internal partial class Module1
 
     internal static unsafe int OffsetRect(tagRECT* rect, int dx, int dy)
     {
-        int* r = (int*)rect;
-        r[0] += dx; r[1] += dy; r[2] += dx; r[3] += dy;
+        int* edges = (int*)rect;
+        edges[0] += dx; edges[1] += dy; edges[2] += dx; edges[3] += dy;
         return 1;
     }
 
     // CWnd::MoveWindow.
     internal static unsafe void CWnd_MoveWindow(CWnd* wnd, int x, int y, int nWidth, int nHeight, int bRepaint)
     {
-        Wnd w = Wnd_Get(*(int*)((byte*)wnd + 32));
-        w.Left = x; w.Top = y; w.Right = x + nWidth; w.Bottom = y + nHeight;
+        Wnd window = Wnd_Get(*(int*)((byte*)wnd + 32));
+        window.Left = x; window.Top = y; window.Right = x + nWidth; window.Bottom = y + nHeight;
     }
 
     internal static int PostMessageA(int hwnd, uint msg, uint wParam, int lParam)
@@ -116,56 +116,56 @@ internal partial class Module1
     // The message loop's part: delivers what was posted, in order; returns how many.
     internal static int AfxPumpMessages()
     {
-        int n = 0;
+        int delivered = 0;
         while (true)
         {
-            (int hwnd, uint msg, uint wParam, int lParam) m;
+            (int hwnd, uint msg, uint wParam, int lParam) message;
             lock (postedMessages)
             {
                 if (postedMessages.Count == 0)
-                    return n;
-                m = postedMessages.Dequeue();
+                    return delivered;
+                message = postedMessages.Dequeue();
             }
-            SendMessageA(m.hwnd, m.msg, m.wParam, m.lParam);
-            n++;
+            SendMessageA(message.hwnd, message.msg, message.wParam, message.lParam);
+            delivered++;
         }
     }
 
     internal static unsafe int SendMessageA(int hwnd, uint msg, uint wParam, int lParam)
     {
-        Wnd w = Wnd_Get(hwnd);
-        if (w == null)
+        Wnd window = Wnd_Get(hwnd);
+        if (window == null)
             return 0;
-        lock (w)
+        lock (window)
         {
             switch (msg)
             {
                 case 384: // LB_ADDSTRING
-                    w.Items.Add(new string((sbyte*)lParam));
-                    return w.Items.Count - 1;
+                    window.Items.Add(new string((sbyte*)lParam));
+                    return window.Items.Count - 1;
                 case 388: // LB_RESETCONTENT
-                    w.Items.Clear();
+                    window.Items.Clear();
                     return 0;
                 case 207: // EM_SETREADONLY
-                    w.ReadOnly = wParam != 0;
+                    window.ReadOnly = wParam != 0;
                     return 1;
                 case 324: // CB_DELETESTRING
-                    if (wParam >= (uint)w.Items.Count)
+                    if (wParam >= (uint)window.Items.Count)
                         return -1;
-                    w.Items.RemoveAt((int)wParam);
-                    if (w.Sel >= w.Items.Count)
-                        w.Sel = -1;
-                    return w.Items.Count;
+                    window.Items.RemoveAt((int)wParam);
+                    if (window.Sel >= window.Items.Count)
+                        window.Sel = -1;
+                    return window.Items.Count;
                 case 326: // CB_GETCOUNT
-                    return w.Items.Count;
+                    return window.Items.Count;
                 case 327: // CB_GETCURSEL
-                    return w.Sel;
+                    return window.Sel;
                 case 334: // CB_SETCURSEL
-                    w.Sel = (int)wParam < w.Items.Count ? (int)wParam : -1;
-                    return w.Sel;
+                    window.Sel = (int)wParam < window.Items.Count ? (int)wParam : -1;
+                    return window.Sel;
             }
         }
-        return AfxRouteMessage(w, msg, wParam, lParam);
+        return AfxRouteMessage(window, msg, wParam, lParam);
     }
 
     // Win32 threads run the procedure on a managed thread; the handle indexes this table.
@@ -174,23 +174,23 @@ internal partial class Module1
 
     internal static unsafe int CreateThread(delegate*<void*, uint> proc, void* arg)
     {
-        nint fn = (nint)proc, a = (nint)arg;
-        var t = new Thread(() => ((delegate*<void*, uint>)fn)((void*)a)) { IsBackground = true };
-        int h;
+        nint procAddress = (nint)proc, argAddress = (nint)arg;
+        var thread = new Thread(() => ((delegate*<void*, uint>)procAddress)((void*)argAddress)) { IsBackground = true };
+        int handle;
         lock (threads)
-            threads[h = Interlocked.Increment(ref lastHandle)] = t;
-        t.Start();
-        return h;
+            threads[handle = Interlocked.Increment(ref lastHandle)] = thread;
+        thread.Start();
+        return handle;
     }
 
     internal static uint WaitForSingleObject(uint handle, uint ms)
     {
-        Thread t;
+        Thread thread;
         lock (threads)
-            threads.TryGetValue((int)handle, out t);
-        if (t == null)
+            threads.TryGetValue((int)handle, out thread);
+        if (thread == null)
             return 0xFFFFFFFF; // WAIT_FAILED
-        bool ended = ms == uint.MaxValue ? t.Join(-1) : t.Join((int)Math.Min(ms, int.MaxValue));
+        bool ended = ms == uint.MaxValue ? thread.Join(-1) : thread.Join((int)Math.Min(ms, int.MaxValue));
         return ended ? 0u : 0x102u; // WAIT_OBJECT_0 / WAIT_TIMEOUT
     }
 

@@ -29,8 +29,8 @@ internal partial class Module1
     {
         if (addr == null || len < 16)
             return null;
-        byte* a = (byte*)addr;
-        return new IPEndPoint(new IPAddress(new ReadOnlySpan<byte>(a + 4, 4)), a[2] << 8 | a[3]);
+        byte* addrBytes = (byte*)addr;
+        return new IPEndPoint(new IPAddress(new ReadOnlySpan<byte>(addrBytes + 4, 4)), addrBytes[2] << 8 | addrBytes[3]);
     }
 
     // Runs a call on a socket: -1 when the handle is unknown or the call fails.
@@ -73,12 +73,12 @@ internal partial class Module1
             return -1;
         if (addr != null && len != null && *len >= 16 && client.RemoteEndPoint is IPEndPoint ep)
         {
-            byte* a = (byte*)addr;
-            new Span<byte>(a, 16).Clear();
-            *(short*)a = 2;
-            a[2] = (byte)(ep.Port >> 8);
-            a[3] = (byte)ep.Port;
-            ep.Address.MapToIPv4().TryWriteBytes(new Span<byte>(a + 4, 4), out _);
+            byte* addrBytes = (byte*)addr;
+            new Span<byte>(addrBytes, 16).Clear();
+            *(short*)addrBytes = 2;
+            addrBytes[2] = (byte)(ep.Port >> 8);
+            addrBytes[3] = (byte)ep.Port;
+            ep.Address.MapToIPv4().TryWriteBytes(new Span<byte>(addrBytes + 4, 4), out _);
             *len = 16;
         }
         return SocketAdd(client);
@@ -88,8 +88,8 @@ internal partial class Module1
     {
         if (buf == null || len < 0)
             return -1;
-        nint p = (nint)buf;
-        return SocketCall(s, sock => sock.Send(new ReadOnlySpan<byte>((void*)p, len), (SocketFlags)flags));
+        nint bufAddress = (nint)buf;
+        return SocketCall(s, sock => sock.Send(new ReadOnlySpan<byte>((void*)bufAddress, len), (SocketFlags)flags));
     }
 
     // how: 0 receive, 1 send, 2 both, as SocketShutdown numbers them.
